@@ -1,0 +1,64 @@
+using System;
+using System.Xml;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+using System.Web.Services.Protocols;
+
+namespace eBayAPIManager {
+    public enum ServiceHeaderNames {
+        CONTENT_TYPE,
+        X_EBAY_SOA_GLOBAL_ID,
+        X_EBAY_SOA_MESSAGE_ENCODING,
+        X_EBAY_SOA_MESSAGE_PROTOCOL,
+        X_EBAY_SOA_SERVICE_NAME,
+        X_EBAY_SOA_OPERATION_NAME,
+        X_EBAY_SOA_REQUEST_DATA_FORMAT,
+        X_EBAY_SOA_RESPONSE_DATA_FORMAT,
+        X_EBAY_SOA_SECURITY_APPNAME,
+        X_EBAY_SOA_SECURITY_TOKEN,
+        X_EBAY_SOA_SERVICE_VERSION
+    }
+
+    public enum ServiceNamesEnum {
+        BulkDataExchangeService,
+        FileTransferService
+    }
+
+    public enum UploadJobTypeEnum {
+        AddFixedPriceItem,
+        AddItem,
+        EndFixedPriceItem,
+        EndItem,
+        OrderAck,
+        RelistFixedPriceItem,
+        RelistItem,
+        ReviseFixedPriceItem,
+        ReviseItem,
+        ReviseInventoryStatus,
+        SetShipmentTrackingInfo,
+        UploadSiteHostedPictures,
+        VerifyAddFixedPriceItem,
+        VerifyItem
+    }
+}
+
+namespace eBayAPIManager.BDX {
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ebay.com/marketplace/services")]
+    public enum AckValue {
+        
+        /// <remarks/>
+        Success,
+        
+        /// <remarks/>
+        Failure,
+        
+        /// <remarks/>
+        Warning,
+        
+        /// <remarks/>
+        PartialFailure,
+    }
+}

@@ -1,0 +1,17 @@
+namespace Main.Public
+{
+    using ShopifyPlugin.ShopifySvc;
+    using ShopifyPlugin;
+    using System.Windows;
+    using MahApps.Metro;
+
+    /// <summary>
+    /// Declares no members; marketplace plugins derive from it through the protected constructor.
+    /// </summary>
+    public abstract class IMarketplacePlugin
+    {
+        protected IMarketplacePlugin()
+        {
+        }
+    }
+}

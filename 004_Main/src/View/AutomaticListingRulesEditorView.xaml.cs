@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Controls;
+using ViewModels;
+
+namespace Main.View
+{
+  public partial class AutomaticListingRulesEditorView : UserControl
+  {
+    public AutomaticListingRulesEditorView()
+    {
+      InitializeComponent();
+    }
+
+    private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+    {
+      // The event is marked handled only when UnloadViewIfRequired returns true.
+      if (ViewHelper.UnloadViewIfRequired(this))
+      {
+        e.Handled = true;
+      }
+    }
+  }
+}

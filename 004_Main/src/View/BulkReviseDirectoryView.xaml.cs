@@ -1,0 +1,25 @@
+using System.Windows;
+using System.Windows.Controls;
+using Common;
+using DataObject;
+using ViewModels;
+
+namespace Main.View
+{
+    public partial class BulkReviseDirectoryView : UserControl
+    {
+        public BulkReviseDirectoryView()
+        {
+            InitializeComponent();
+        }
+
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            // The event is marked handled only when UnloadViewIfRequired returns true.
+            if (ViewHelper.UnloadViewIfRequired(this))
+            {
+                e.Handled = true;
+            }
+        }
+    }
+}

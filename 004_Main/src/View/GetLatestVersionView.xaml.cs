@@ -1,0 +1,28 @@
+namespace Main.View
+{
+    using System.Windows;
+    using System.Windows.Controls;
+
+    using ViewModels;
+
+    /// <summary>
+    /// Interaction logic for GetLatestVersionView.xaml
+    /// </summary>
+    public partial class GetLatestVersionView : UserControl
+    {
+        public GetLatestVersionView()
+        {
+            this.InitializeComponent();
+        }
+
+        private void UserControl_Unloaded(object sender,RoutedEventArgs e)
+        {
+            // The event is marked handled only when the helper reports this view is being
+            // unloaded. Otherwise it keeps routing.
+            if (ViewHelper.UnloadViewIfRequired(this))
+            {
+                e.Handled = true;
+            }
+        }
+    }
+}

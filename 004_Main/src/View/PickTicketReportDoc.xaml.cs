@@ -1,0 +1,29 @@
+using System.Windows;
+
+namespace Main.View
+{
+    public partial class PickTicketReportDoc
+    {
+        #region Constructor
+        public PickTicketReportDoc()
+        {
+            InitializeComponent();
+        }
+
+        
+        #endregion
+
+        #region Event Handler(s)
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            // Unloaded is marked handled only when ViewHelper tears the view down. Otherwise the
+            // event keeps bubbling.
+            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            {                
+                e.Handled = true;                                
+            }
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,25 @@
+using System.Windows;
+
+namespace Main.View
+{
+    public partial class PreviewListingWindow 
+    {
+        #region Constructor
+        public PreviewListingWindow()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
+        #region Event Handlers
+        private void Window_Unloaded(object sender, RoutedEventArgs e)
+        {
+            // Unloaded is marked handled only when ViewHelper decides the window is torn down.
+            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            {
+                e.Handled = true;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,28 @@
+using System.Windows;
+using System.Windows.Controls;
+using ViewModels;
+
+namespace Main.View
+{
+    /// <summary>
+    /// Interaction logic for SelectAutoListRuleView.xaml
+    /// </summary>
+    public partial class SelectAutoListRuleView : UserControl
+    {
+        public SelectAutoListRuleView()
+        {
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// Marks the event handled only when the helper reports that it unloaded this view;
+        /// otherwise the event keeps routing.
+        /// </summary>
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (ViewHelper.UnloadViewIfRequired(this))
+                e.Handled = true;
+        }
+
+    }
+}

@@ -1,0 +1,27 @@
+using System.Windows;
+using System.Windows.Controls;
+using Syncfusion.Windows.Tools.Controls;
+using ViewModels;
+using System.Deployment.Application;
+using Syncfusion.Windows.Edit;
+using System.Runtime.CompilerServices;
+
+namespace Main.View
+{
+    /// <summary>
+    /// Interaction logic for SelectCategorySpecificListingPropertiesView.xaml
+    /// </summary>
+    public partial class SelectCategorySpecificListingPropertiesView : UserControl
+    {
+        public SelectCategorySpecificListingPropertiesView()
+        {
+            InitializeComponent();
+        }
+
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            // The helper's result is ignored, so this handler never marks the event handled.
+            ViewHelper.UnloadViewIfRequired(this);
+        }
+    }
+}

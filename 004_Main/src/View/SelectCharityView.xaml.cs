@@ -1,0 +1,41 @@
+using System.Windows;
+using System.Windows.Controls;
+using Syncfusion.Windows.Tools.Controls;
+using ViewModels;
+using System.Deployment.Application;
+using Syncfusion.Windows.Edit;
+using Syncfusion.UI.Xaml.Grid;
+using Common;
+using System.Runtime.CompilerServices;
+
+namespace Main.View
+{
+    /// <summary>
+    /// Interaction logic for SelectCharityView.xaml
+    /// </summary>
+    public partial class SelectCharityView : UserControl
+    {
+        public SelectCharityView()
+        {
+            InitializeComponent();
+        }
+
+        
+
+
+
+        /// <summary>
+        /// Handled is set only when the shared helper reports that the view was unloaded. Otherwise
+        /// the event is left unhandled.
+        /// </summary>
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (ViewHelper.UnloadViewIfRequired(this))
+            {
+                e.Handled = true;
+            }
+        }
+
+       
+    }
+}

@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Main.View
+{
+    /// <summary>
+    /// Interaction logic for SelectInvoiceTemplateView.xaml
+    /// </summary>
+    public partial class SelectInvoiceTemplateView : UserControl
+    {
+        public SelectInvoiceTemplateView()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// Unloaded is marked handled only when the helper reports that it unloaded the view.
+        /// </summary>
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+                e.Handled = true;
+        }
+    }
+}

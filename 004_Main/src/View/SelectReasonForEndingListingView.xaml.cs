@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Main.View
+{
+    /// <summary>
+    /// Interaction logic for SelectReasonForEndingListingView.xaml
+    /// </summary>
+    public partial class SelectReasonForEndingListingView : UserControl
+    {
+        public SelectReasonForEndingListingView()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// Unloaded is marked handled only when the helper reports that it unloaded the view.
+        /// </summary>
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+                e.Handled = true;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Main.View
+{
+    /// <summary>
+    /// Interaction logic for SelectSiteAndSellerAccountView.xaml
+    /// </summary>
+    public partial class SelectSiteAndSellerAccountView : UserControl
+    {
+        public SelectSiteAndSellerAccountView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The accounts dialog gets a new view model every time and is not disposed here.
+        /// </summary>
+        private void ManageeBayAccountsCommand_Click(object sender, RoutedEventArgs e)
+        {
+            if (false == this.DataContext is ViewModels.SelectSiteAndSellerAccountViewModel)
+                return;
+            var manageeBayAccountsDlg = new ManageeBayAccountsDlg(new ViewModels.ManageeBayAccountsViewModel());
+            manageeBayAccountsDlg.ShowDialog();
+        }
+
+        private void ManageSitesCommand_Click(object sender, RoutedEventArgs e)
+        {
+            if (false == this.DataContext is ViewModels.SelectSiteAndSellerAccountViewModel)
+                return;
+            // Only the sites dialog has its view model disposed, through Dlg_Closed, once the
+            // dialog closes.
+            var manageSitesDlg = new ManageSitesDlg(new ViewModels.ManageSitesViewModel());
+            manageSitesDlg.Closed += Dlg_Closed;
+            manageSitesDlg.ShowDialog();
+        }
+
+        /// <summary>
+        /// The sender must be a ManageSitesDlg whose DataContext is still a ManageSitesViewModel,
+        /// or this throws a null reference.
+        /// </summary>
+        private void Dlg_Closed(object sender, EventArgs e)
+        {
+            (((sender as ManageSitesDlg).DataContext as ViewModels.ManageSitesViewModel)).Dispose();
+        }
+
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+                e.Handled = true;
+        }
+    }
+}

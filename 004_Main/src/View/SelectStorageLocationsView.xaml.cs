@@ -1,0 +1,36 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Main.View
+{
+    /// <summary>
+    /// Interaction logic for SelectStorageLocationsView.xaml
+    /// </summary>
+    public partial class SelectStorageLocationsView : UserControl
+    {
+        public SelectStorageLocationsView()
+        {
+            InitializeComponent();
+
+        }
+        private void AddNewLocationCommand_Click(object sender, RoutedEventArgs e)
+        {
+            if (false == this.DataContext is ViewModels.SelectStorageLocationsViewModel)
+                return;
+            // The dialog gets a new view model with AutoCloseOnSave set to true, and nothing from
+            // this view's DataContext is passed to it.
+            var addStorageLocationDlg = new AddStorageLocationDlg(new ViewModels.AddStorageLocationViewModel() { AutoCloseOnSave = true });
+            addStorageLocationDlg.ShowDialog();
+        }
+
+        /// <summary>
+        /// Unloaded is never marked handled here, whatever the helper returns.
+        /// </summary>
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            ViewModels.ViewHelper.UnloadViewIfRequired(this);
+        }
+    }
+
+
+}

@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Controls;
+using ViewModels;
+namespace Main.View
+{
+    /// <summary>
+    /// Interaction logic for ShowSpaceUsedByEachDBView.xaml
+    /// </summary>
+    public partial class ShowSpaceUsedByEachDBView : UserControl
+    {
+        public ShowSpaceUsedByEachDBView()
+        {
+            InitializeComponent();
+        }
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            // The event is marked handled only when ViewHelper reports that it performed the
+            // unload.
+            if (ViewHelper.UnloadViewIfRequired(this))
+                e.Handled = true;
+        }
+    }
+}
