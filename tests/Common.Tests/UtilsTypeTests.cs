@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Xunit;
+
+namespace Common.Tests
+{
+    public class UtilsTypeTests
+    {
+        [Fact]
+        public void CompressString_DecompressStringGivesTheTextBack()
+        {
+            string text = "Größe 10 € " + new string('x', 500);
+            string compressed = UtilsType.CompressString(text);
+            Assert.Equal(Encoding.UTF8.GetByteCount(text), BitConverter.ToInt32(Convert.FromBase64String(compressed), 0));
+            Assert.Equal(text, UtilsType.DecompressString(compressed));
+        }
+
+        [Fact]
+        public void CollectionToCSV_SkipsNullsAndQuotesOnRequest()
+        {
+            List<long?> ids = new List<long?> { 1, null, 3 };
+            Assert.Equal("1,3", UtilsType.CollectionToCSV(ids));
+            Assert.Equal("'1','3'", UtilsType.CollectionToCSV(ids, true));
+            Assert.Equal("'O''Brien',,'b'", UtilsType.StringArrayToCSV(new[] { "O'Brien", " ", "b" }));
+        }
+
+        [Fact]
+        public void AreNotEqual_TreatsBlankStringsAlikeAndNullAsZeroOnRequest()
+        {
+            Assert.False(UtilsType.AreNotEqual(null, " "));
+            Assert.True(UtilsType.AreNotEqual("Lamp", "lamp"));
+            Assert.False(UtilsType.AreNotEqual((int?)null, 0, true));
+            Assert.True(UtilsType.AreNotEqual((long?)null, 0, false));
+        }
+    }
+}
