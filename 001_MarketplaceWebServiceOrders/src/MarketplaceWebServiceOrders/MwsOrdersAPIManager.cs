@@ -8,9 +8,6 @@ using Models = MarketplaceWebServiceOrders.Model;
 using MarketplaceWebServiceOrders;
 using MWSClientCsRuntime;
 
-using Lib_SolutionCommonRuntime;
-using Common = Lib_SolutionCommonRuntime.CommonMember;
-
 namespace MarketplaceWebServiceOrders
 {
     public class MWSOrdersAPIManager
