@@ -25,7 +25,7 @@ namespace MarketplaceWebServiceOrders.Tests
 
         private static MWSOrdersAPIManager NewManager(LogManagerType logManager = null)
         {
-            return new MWSOrdersAPIManager("key", "secret", "Wonder Lister", "04.00.000", SellerId, MarketplaceEnum.US, new List<string> { UsMarketplaceId }, logManager);
+            return new MWSOrdersAPIManager("key", "secret", "TestApp", "04.00.000", SellerId, MarketplaceEnum.US, new List<string> { UsMarketplaceId }, logManager);
         }
 
         [Fact]

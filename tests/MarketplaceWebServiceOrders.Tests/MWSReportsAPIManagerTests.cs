@@ -20,7 +20,7 @@ namespace MarketplaceWebServiceOrders.Tests
 
         private static MWSReportsAPIManager NewManager()
         {
-            return new MWSReportsAPIManager("key", "secret", "Wonder Lister", "04.00.000", SellerId, MarketplaceEnum.US, null);
+            return new MWSReportsAPIManager("key", "secret", "TestApp", "04.00.000", SellerId, MarketplaceEnum.US, null);
         }
 
         [Fact]
