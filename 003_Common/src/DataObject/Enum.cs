@@ -230,6 +230,14 @@ namespace Common.DataObject
         /// <summary>
         /// Covers all the APIs and Core service level methods
         /// </summary>
-        Method
+        Method,
+        /// <summary>
+        /// Request and response of an eBay API call
+        /// </summary>
+        API_REQUEST,
+        /// <summary>
+        /// Request and response of an eBay web service (product, seller profiles, shopping, file transfer)
+        /// </summary>
+        Service
     }
 }
