@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using System.Xml.Serialization.ebay;
 using System.IO;
 using System.Security.Cryptography;
 using System.Reflection;
@@ -17,8 +16,6 @@ using System.Threading;
 using Microsoft.Win32;
 using Common;
 using Common.DataObject;
-using ManagementDataClasses;
-using ManagementDataClasses.DAL;
 using eBayAPIManager.ebaySvc;
 using eBayAPIManager.ProductService;
 using eBayAPIManager.ProductMetadataService;
@@ -26,7 +23,6 @@ using eBayAPIManager.FT;
 using eBayAPIManager.BDX;
 using eBayAPIManager.SellerProfilesManagementService;
 using eBayAPIManager.ShoppingService;
-using eBayAPIManager.UED;
 using System.IO.Compression;
 
 namespace eBayAPIManager

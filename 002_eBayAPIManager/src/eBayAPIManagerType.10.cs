@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Web.Services.Protocols;
 using System.Threading;
 
-using ExpDestinationObject = Common.ExportDestinationObject;
 using eBayAPIManager.ProductService;
 using eBayAPIManager.ProductMetadataService;
 using eBayAPIManager.SellerProfilesManagementService;

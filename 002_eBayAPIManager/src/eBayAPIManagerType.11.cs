@@ -2,7 +2,6 @@ using Common;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using eBayAPIManager.MMS;
 using eBayAPIManager.SellerProfilesManagementService;
 using eBayAPIManager.ShoppingService;
 using eBayAPIManager.FT;
@@ -20,6 +19,10 @@ using System.Xml.Serialization;
 using System.Threading;
 using System.Runtime.InteropServices;
 using Exception = System.Exception;
+using SiteCodeType = eBayAPIManager.ebaySvc.SiteCodeType;
+using ErrorData = eBayAPIManager.BDX.ErrorData;
+using ErrorSeverity = eBayAPIManager.BDX.ErrorSeverity;
+using AckValue = eBayAPIManager.BDX.AckValue;
 using System.IO.Compression;
 
 namespace eBayAPIManager

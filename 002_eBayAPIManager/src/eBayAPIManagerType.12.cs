@@ -5,7 +5,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 
 using eBayAPIManager.ebaySvc;
-using eBayAPIManager.MSS;
 
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;

@@ -29,7 +29,7 @@ namespace eBayAPIManager
         /// </summary>
         private string GetXMLLogFileName(SiteCodeType siteId, string apiCallName, bool? isResponseSuccessful = null, string identifier = null)
         {
-            if (LogManager == null || !LogManager.IsEnabled(LogCategory.TradingAPI))
+            if (LogManager == null || !LogManager.IsEnabled(LogCategory.ApiCall))
             {
                 return string.Empty;
             }

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using Common;
+using DataObject = Common.DataObject;
 
 using eBayAPIManager.ebaySvc;
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Web.Services.Protocols;
 using Common;
+using DataObject = Common.DataObject;
 
 namespace eBayAPIManager
 {

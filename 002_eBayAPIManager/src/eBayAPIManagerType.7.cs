@@ -11,7 +11,6 @@ using Common;
 using Common.DataObject;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using CommonSharedProjectUtils;
 using eBayAPIManager.ebaySvc;
 
 namespace eBayAPIManager

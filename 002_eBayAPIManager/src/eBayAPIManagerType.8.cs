@@ -2,11 +2,8 @@ using System;
 using System.ServiceModel;
 using System.Xml.Serialization;
 using System.Web.Services.Protocols;
-using Mitara.Braravio.DataAccess;
-using Mitara.Braravio.Common;
 using System.Data;
 using eBayAPIManager.ebaySvc;
-using Mitara.Braravio.DataAccess.DataSetTableAdapters;
 using System.Threading;
 using Common.DataObject;
 using Common;
@@ -206,8 +203,8 @@ namespace eBayAPIManager
             apiResponse.PerformanceDataObject.AddInput("OrderLineItemID", orderLineItemID);
             // The tracking numbers and carriers are recorded as CSV inputs before the try block.
             // Anything thrown here is not caught or logged by the handlers below.
-            apiResponse.PerformanceDataObject.AddInput("ShipmentTrackingNumber", shipmentTrackingNumbers.StringCollectionToCSV(true));
-            apiResponse.PerformanceDataObject.AddInput("ShippingCarrierUsed", shippingCarriersUsed.StringCollectionToCSV(true));
+            apiResponse.PerformanceDataObject.AddInput("ShipmentTrackingNumber", UtilsType.StringCollectionToCSV(shipmentTrackingNumbers, true));
+            apiResponse.PerformanceDataObject.AddInput("ShippingCarrierUsed", UtilsType.StringCollectionToCSV(shippingCarriersUsed, true));
 
             #region Performance Enablement code
             //Pickup the current method name for performance measurement

@@ -130,7 +130,7 @@ namespace eBayAPIManager
                     // Only the request is logged here, because no response exists.
                     myApiResponse.AddErrorMessage(errorMessage);
                     LogManagerType.LogAPICalls(LogManager, "Started eBay API Call...");
-                    LogManagerType.LogApiCallAsXML(LogManager, myRequest, GetXMLLogFileName(eBaySiteId, myRequest.GetType().Name, isSuccessful: false, appendText: pageNumber.ToString()), errorMessage);
+                    LogManagerType.LogApiCallAsXML(LogManager, myRequest, GetXMLLogFileName(eBaySiteId, myRequest.GetType().Name, isResponseSuccessful: false, identifier: pageNumber.ToString()), errorMessage);
                 }
             }
             catch (Exception myException)

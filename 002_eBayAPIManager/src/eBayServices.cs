@@ -40,6 +40,12 @@ namespace eBayAPIManager {
         VerifyAddFixedPriceItem,
         VerifyItem
     }
+
+    public enum DownloadJobTypeEnum {
+        ActiveInventoryReport,
+        FeeSettlementReport,
+        SoldReport
+    }
 }
 
 namespace eBayAPIManager.BDX {
