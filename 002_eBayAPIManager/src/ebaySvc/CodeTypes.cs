@@ -5,6 +5,37 @@ namespace eBayAPIManager.ebaySvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum AccountDetailEntryCodeType {
+        
+        /// <remarks/>
+        Unknown,
+        
+        /// <remarks/>
+        FeeInsertion,
+        
+        /// <remarks/>
+        FeeBold,
+        
+        /// <remarks/>
+        FeeFeatured,
+        
+        /// <remarks/>
+        FeeCategoryFeatured,
+        
+        /// <remarks/>
+        FeeFinalValue,
+        
+        /// <remarks/>
+        InsertionFee,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum AckCodeType {
         
         /// <remarks/>
@@ -28,6 +59,62 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum AdFormatEnabledCodeType {
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Only,
+        
+        /// <remarks/>
+        ClassifiedAdEnabled,
+        
+        /// <remarks/>
+        ClassifiedAdOnly,
+        
+        /// <remarks/>
+        LocalMarketBestOfferOnly,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum AddressOwnerCodeType {
+        
+        /// <remarks/>
+        eBay,
+        
+        /// <remarks/>
+        PayPal,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum AddressUsageCodeType {
+        
+        /// <remarks/>
+        DefaultShipping,
+        
+        /// <remarks/>
+        Shipping,
+        
+        /// <remarks/>
+        Invalid,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -35,6 +122,18 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum AttributeConversionEnabledCodeType {
+        
+        /// <remarks/>
+        NotApplicable,
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -60,7 +159,125 @@ namespace eBayAPIManager.ebaySvc {
     public enum BestOfferStatusCodeType {
         
         /// <remarks/>
+        Pending,
+        
+        /// <remarks/>
+        Accepted,
+        
+        /// <remarks/>
+        Declined,
+        
+        /// <remarks/>
+        Expired,
+        
+        /// <remarks/>
+        Retracted,
+        
+        /// <remarks/>
+        AdminEnded,
+        
+        /// <remarks/>
+        Active,
+        
+        /// <remarks/>
+        Countered,
+        
+        /// <remarks/>
         All,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum BestOfferTypeCodeType {
+        
+        /// <remarks/>
+        BuyerBestOffer,
+        
+        /// <remarks/>
+        BuyerCounterOffer,
+        
+        /// <remarks/>
+        SellerCounterOffer,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum BidActionCodeType {
+        
+        /// <remarks/>
+        Unknown,
+        
+        /// <remarks/>
+        Bid,
+        
+        /// <remarks/>
+        NotUsed,
+        
+        /// <remarks/>
+        Retraction,
+        
+        /// <remarks/>
+        AutoRetraction,
+        
+        /// <remarks/>
+        Cancelled,
+        
+        /// <remarks/>
+        AutoCancel,
+        
+        /// <remarks/>
+        Absentee,
+        
+        /// <remarks/>
+        BuyItNow,
+        
+        /// <remarks/>
+        Purchase,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum BoldTitleCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum BorderCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -68,6 +285,201 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum BuyerPaymentMethodCodeType {
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        MOCC,
+        
+        /// <remarks/>
+        AmEx,
+        
+        /// <remarks/>
+        PaymentSeeDescription,
+        
+        /// <remarks/>
+        CCAccepted,
+        
+        /// <remarks/>
+        PersonalCheck,
+        
+        /// <remarks/>
+        COD,
+        
+        /// <remarks/>
+        VisaMC,
+        
+        /// <remarks/>
+        PaisaPayAccepted,
+        
+        /// <remarks/>
+        Other,
+        
+        /// <remarks/>
+        PayPal,
+        
+        /// <remarks/>
+        Discover,
+        
+        /// <remarks/>
+        CashOnPickup,
+        
+        /// <remarks/>
+        MoneyXferAccepted,
+        
+        /// <remarks/>
+        MoneyXferAcceptedInCheckout,
+        
+        /// <remarks/>
+        OtherOnlinePayments,
+        
+        /// <remarks/>
+        Escrow,
+        
+        /// <remarks/>
+        PrePayDelivery,
+        
+        /// <remarks/>
+        CODPrePayDelivery,
+        
+        /// <remarks/>
+        PostalTransfer,
+        
+        /// <remarks/>
+        CustomCode,
+        
+        /// <remarks/>
+        LoanCheck,
+        
+        /// <remarks/>
+        CashInPerson,
+        
+        /// <remarks/>
+        ELV,
+        
+        /// <remarks/>
+        PaisaPayEscrowEMI,
+        
+        /// <remarks/>
+        PaisaPayEscrow,
+        
+        /// <remarks/>
+        IntegratedMerchantCreditCard,
+        
+        /// <remarks/>
+        Moneybookers,
+        
+        /// <remarks/>
+        Paymate,
+        
+        /// <remarks/>
+        ProPay,
+        
+        /// <remarks/>
+        PayOnPickup,
+        
+        /// <remarks/>
+        Diners,
+        
+        /// <remarks/>
+        StandardPayment,
+        
+        /// <remarks/>
+        DirectDebit,
+        
+        /// <remarks/>
+        CreditCard,
+        
+        /// <remarks/>
+        PayUponInvoice,
+        
+        /// <remarks/>
+        QIWI,
+        
+        /// <remarks/>
+        PayPalCredit,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum CancelStatusCodeType {
+        
+        /// <remarks/>
+        Invalid,
+        
+        /// <remarks/>
+        NotApplicable,
+        
+        /// <remarks/>
+        CancelRequested,
+        
+        /// <remarks/>
+        CancelPending,
+        
+        /// <remarks/>
+        CancelComplete,
+        
+        /// <remarks/>
+        CancelFailed,
+        
+        /// <remarks/>
+        CancelRejected,
+        
+        /// <remarks/>
+        CancelClosedWithRefund,
+        
+        /// <remarks/>
+        CancelClosedNoRefund,
+        
+        /// <remarks/>
+        CancelClosedUnknownRefund,
+        
+        /// <remarks/>
+        CancelClosedForCommitment,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum CharityStatusCodeType {
+        
+        /// <remarks/>
+        Valid,
+        
+        /// <remarks/>
+        NoLongerValid,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum CheckoutStatusCodeType {
+        
+        /// <remarks/>
+        CheckoutComplete,
+        
+        /// <remarks/>
+        CheckoutIncomplete,
+        
+        /// <remarks/>
+        BuyerRequestsTotal,
+        
+        /// <remarks/>
+        SellerResponded,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -75,6 +487,18 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ClassifiedAdBestOfferEnabledCodeType {
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Required,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -82,6 +506,18 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ClassifiedAdPaymentMethodEnabledCodeType {
+        
+        /// <remarks/>
+        EnabledWithCheckout,
+        
+        /// <remarks/>
+        EnabledWithoutCheckout,
+        
+        /// <remarks/>
+        NotSupported,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -89,6 +525,24 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum CommentTypeCodeType {
+        
+        /// <remarks/>
+        Positive,
+        
+        /// <remarks/>
+        Neutral,
+        
+        /// <remarks/>
+        Negative,
+        
+        /// <remarks/>
+        Withdrawn,
+        
+        /// <remarks/>
+        IndependentlyWithdrawn,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -115,6 +569,31 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ConditionEnabledCodeType {
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Required,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum CountryCodeType {
+        
+        /// <remarks/>
+        US,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -656,6 +1135,60 @@ namespace eBayAPIManager.ebaySvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum DepositTypeCodeType {
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        OtherMethod,
+        
+        /// <remarks/>
+        FastDeposit,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum DescriptionReviseModeCodeType {
+        
+        /// <remarks/>
+        Replace,
+        
+        /// <remarks/>
+        Prepend,
+        
+        /// <remarks/>
+        Append,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum DescriptionTemplateCodeType {
+        
+        /// <remarks/>
+        Layout,
+        
+        /// <remarks/>
+        Theme,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum DetailLevelCodeType {
         
         /// <remarks/>
@@ -678,6 +1211,9 @@ namespace eBayAPIManager.ebaySvc {
         
         /// <remarks/>
         ReturnMessages,
+        
+        /// <remarks/>
+        ReturnAllButIncompleteItems,
     }
     
     /// <remarks/>
@@ -763,7 +1299,117 @@ namespace eBayAPIManager.ebaySvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum DiscountCodeType {
+        
+        /// <remarks/>
+        Percentage,
+        
+        /// <remarks/>
+        Price,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum DiscountNameCodeType {
+        
+        /// <remarks/>
+        EachAdditionalAmount,
+        
+        /// <remarks/>
+        EachAdditionalAmountOff,
+        
+        /// <remarks/>
+        EachAdditionalPercentOff,
+        
+        /// <remarks/>
+        IndividualItemWeight,
+        
+        /// <remarks/>
+        CombinedItemWeight,
+        
+        /// <remarks/>
+        WeightOff,
+        
+        /// <remarks/>
+        ShippingCostXForAmountY,
+        
+        /// <remarks/>
+        ShippingCostXForItemCountN,
+        
+        /// <remarks/>
+        MaximumShippingCostPerOrder,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum DisputeExplanationCodeType {
+        
+        /// <remarks/>
+        BuyerHasNotResponded,
+        
+        /// <remarks/>
+        BuyerRefusedToPay,
+        
+        /// <remarks/>
+        BuyerNotClearedToPay,
+        
+        /// <remarks/>
+        ShippingAddressNotConfirmed,
+        
+        /// <remarks/>
+        BuyerReturnedItemForRefund,
+        
+        /// <remarks/>
+        UnableToResolveTerms,
+        
+        /// <remarks/>
+        BuyerNoLongerWantsItem,
+        
+        /// <remarks/>
+        BuyerPurchasingMistake,
+        
+        /// <remarks/>
+        ShipCountryNotSupported,
+        
+        /// <remarks/>
+        SellerRanOutOfStock,
+        
+        /// <remarks/>
+        ShippingAddressChanged,
+        
+        /// <remarks/>
+        OtherExplanation,
+        
+        /// <remarks/>
+        PaymentMethodNotSupported,
+        
+        /// <remarks/>
+        BuyerNoLongerRegistered,
+        
+        /// <remarks/>
+        CustomCode,
+        
+        /// <remarks/>
+        SellerDoesntShipToCountry,
+        
+        /// <remarks/>
+        BuyerNotPaid,
+        
+        /// <remarks/>
+        BuyerPaymentNotReceivedOrCleared,
+        
+        /// <remarks/>
+        UPIAssistanceDisabled,
     }
     
     /// <remarks/>
@@ -781,6 +1427,109 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum DisputeReasonCodeType {
+        
+        /// <remarks/>
+        BuyerHasNotPaid,
+        
+        /// <remarks/>
+        TransactionMutuallyCanceled,
+        
+        /// <remarks/>
+        ItemNotReceived,
+        
+        /// <remarks/>
+        SignificantlyNotAsDescribed,
+        
+        /// <remarks/>
+        NoRefund,
+        
+        /// <remarks/>
+        ReturnPolicyUnpaidItem,
+        
+        /// <remarks/>
+        UPIAssistance,
+        
+        /// <remarks/>
+        UPIAssistanceDisabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum EBaySubscriptionTypeCodeType {
+        
+        /// <remarks/>
+        VeROMembership,
+        
+        /// <remarks/>
+        BasicStore,
+        
+        /// <remarks/>
+        FeaturedStore,
+        
+        /// <remarks/>
+        AnchorStore,
+        
+        /// <remarks/>
+        SellingManager,
+        
+        /// <remarks/>
+        SellingManagerPro,
+        
+        /// <remarks/>
+        PictureManagerLevel1,
+        
+        /// <remarks/>
+        PictureManagerLevel2,
+        
+        /// <remarks/>
+        PictureManagerLevel3,
+        
+        /// <remarks/>
+        PictureManagerLevel4,
+        
+        /// <remarks/>
+        PictureManagerLevel5,
+        
+        /// <remarks/>
+        PictureManagerLevel6,
+        
+        /// <remarks/>
+        PictureManagerLevel7,
+        
+        /// <remarks/>
+        SellerAssistant,
+        
+        /// <remarks/>
+        SellerAssistantPro,
+        
+        /// <remarks/>
+        EBayStoreManager,
+        
+        /// <remarks/>
+        BlackthornePro,
+        
+        /// <remarks/>
+        BlackthorneStandard,
+        
+        /// <remarks/>
+        FileExchange,
+        
+        /// <remarks/>
+        LocalMarketSpecialty,
+        
+        /// <remarks/>
+        LocalMarketRegular,
+        
+        /// <remarks/>
+        LocalMarketPremium,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -788,6 +1537,27 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum EndReasonCodeType {
+        
+        /// <remarks/>
+        LostOrBroken,
+        
+        /// <remarks/>
+        NotAvailable,
+        
+        /// <remarks/>
+        Incorrect,
+        
+        /// <remarks/>
+        OtherListingError,
+        
+        /// <remarks/>
+        CustomCode,
+        
+        /// <remarks/>
+        SellToHighBidder,
+        
+        /// <remarks/>
+        Sold,
     }
     
     /// <remarks/>
@@ -795,6 +1565,99 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ErrorHandlingCodeType {
+        
+        /// <remarks/>
+        Legacy,
+        
+        /// <remarks/>
+        BestEffort,
+        
+        /// <remarks/>
+        AllOrNothing,
+        
+        /// <remarks/>
+        FailOnError,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum FeaturedFirstCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum FeaturedPlusCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum FeedbackRatingStarCodeType {
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        Yellow,
+        
+        /// <remarks/>
+        Blue,
+        
+        /// <remarks/>
+        Turquoise,
+        
+        /// <remarks/>
+        Purple,
+        
+        /// <remarks/>
+        Red,
+        
+        /// <remarks/>
+        Green,
+        
+        /// <remarks/>
+        YellowShooting,
+        
+        /// <remarks/>
+        TurquoiseShooting,
+        
+        /// <remarks/>
+        PurpleShooting,
+        
+        /// <remarks/>
+        RedShooting,
+        
+        /// <remarks/>
+        GreenShooting,
+        
+        /// <remarks/>
+        SilverShooting,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -820,7 +1683,81 @@ namespace eBayAPIManager.ebaySvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum GalleryStatusCodeType {
+        
+        /// <remarks/>
+        Success,
+        
+        /// <remarks/>
+        Pending,
+        
+        /// <remarks/>
+        InvalidUrl,
+        
+        /// <remarks/>
+        InvalidProtocol,
+        
+        /// <remarks/>
+        InvalidFile,
+        
+        /// <remarks/>
+        ServerDown,
+        
+        /// <remarks/>
+        ImageNonExistent,
+        
+        /// <remarks/>
+        ImageReadTimeOut,
+        
+        /// <remarks/>
+        InvalidFileFormat,
+        
+        /// <remarks/>
+        ImageProcessingError,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum GalleryTypeCodeType {
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        Featured,
+        
+        /// <remarks/>
+        Gallery,
+        
+        /// <remarks/>
+        Plus,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum GeographicExposureCodeType {
+        
+        /// <remarks/>
+        National,
+        
+        /// <remarks/>
+        LocalOnly,
+        
+        /// <remarks/>
+        LocalOptional,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -846,7 +1783,139 @@ namespace eBayAPIManager.ebaySvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum GiftIconCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum HighlightCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum HitCounterCodeType {
+        
+        /// <remarks/>
+        NoHitCounter,
+        
+        /// <remarks/>
+        HonestyStyle,
+        
+        /// <remarks/>
+        GreenLED,
+        
+        /// <remarks/>
+        Hidden,
+        
+        /// <remarks/>
+        BasicStyle,
+        
+        /// <remarks/>
+        RetroStyle,
+        
+        /// <remarks/>
+        HiddenStyle,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum HomePageFeaturedCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum INEscrowWorkflowTimelineCodeType {
+        
+        /// <remarks/>
+        Default,
+        
+        /// <remarks/>
+        WorkflowA,
+        
+        /// <remarks/>
+        WorkflowB,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum InsuranceOptionCodeType {
+        
+        /// <remarks/>
+        Optional,
+        
+        /// <remarks/>
+        Required,
+        
+        /// <remarks/>
+        NotOffered,
+        
+        /// <remarks/>
+        IncludedInShippingHandling,
+        
+        /// <remarks/>
+        NotOfferedOnSite,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum InventoryTrackingMethodCodeType {
+        
+        /// <remarks/>
+        SKU,
+        
+        /// <remarks/>
+        ItemID,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -854,6 +1923,18 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ItemCompatibilityEnabledCodeType {
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        ByApplication,
+        
+        /// <remarks/>
+        BySpecification,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -870,7 +1951,110 @@ namespace eBayAPIManager.ebaySvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ItemSpecificSourceCodeType {
+        
+        /// <remarks/>
+        ItemSpecific,
+        
+        /// <remarks/>
+        Attribute,
+        
+        /// <remarks/>
+        Product,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ItemSpecificsEnabledCodeType {
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ListingEnhancementsCodeType {
+        
+        /// <remarks/>
+        Border,
+        
+        /// <remarks/>
+        BoldTitle,
+        
+        /// <remarks/>
+        Featured,
+        
+        /// <remarks/>
+        Highlight,
+        
+        /// <remarks/>
+        HomePageFeatured,
+        
+        /// <remarks/>
+        ProPackBundle,
+        
+        /// <remarks/>
+        BasicUpgradePackBundle,
+        
+        /// <remarks/>
+        ValuePackBundle,
+        
+        /// <remarks/>
+        ProPackPlusBundle,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ListingStatusCodeType {
+        
+        /// <remarks/>
+        Active,
+        
+        /// <remarks/>
+        Ended,
+        
+        /// <remarks/>
+        Completed,
+        
+        /// <remarks/>
+        CustomCode,
+        
+        /// <remarks/>
+        Custom,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ListingSubtypeCodeType {
+        
+        /// <remarks/>
+        ClassifiedAd,
+        
+        /// <remarks/>
+        LocalMarketBestOfferOnly,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -926,7 +2110,270 @@ namespace eBayAPIManager.ebaySvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum MeasurementSystemCodeType {
+        
+        /// <remarks/>
+        English,
+        
+        /// <remarks/>
+        Metric,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum MinimumAdvertisedPriceExposureCodeType {
+        
+        /// <remarks/>
+        PreCheckout,
+        
+        /// <remarks/>
+        DuringCheckout,
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ModifyActionCodeType {
+        
+        /// <remarks/>
+        Add,
+        
+        /// <remarks/>
+        Delete,
+        
+        /// <remarks/>
+        Update,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum OrderStatusCodeType {
+        
+        /// <remarks/>
+        Active,
+        
+        /// <remarks/>
+        Inactive,
+        
+        /// <remarks/>
+        Completed,
+        
+        /// <remarks/>
+        Cancelled,
+        
+        /// <remarks/>
+        Shipped,
+        
+        /// <remarks/>
+        Default,
+        
+        /// <remarks/>
+        Authenticated,
+        
+        /// <remarks/>
+        InProcess,
+        
+        /// <remarks/>
+        Invalid,
+        
+        /// <remarks/>
+        CustomCode,
+        
+        /// <remarks/>
+        CancelPending,
+        
+        /// <remarks/>
+        All,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PaidStatusCodeType {
+        
+        /// <remarks/>
+        NotPaid,
+        
+        /// <remarks/>
+        BuyerHasNotCompletedCheckout,
+        
+        /// <remarks/>
+        PaymentPendingWithPayPal,
+        
+        /// <remarks/>
+        PaidWithPayPal,
+        
+        /// <remarks/>
+        PaidWithEscrow,
+        
+        /// <remarks/>
+        PaymentPendingWithEscrow,
+        
+        /// <remarks/>
+        PaidWithPaisaPay,
+        
+        /// <remarks/>
+        PaymentPendingWithPaisaPay,
+        
+        /// <remarks/>
+        PaidCOD,
+        
+        /// <remarks/>
+        MarkedAsPaid,
+        
+        /// <remarks/>
+        PaymentPending,
+        
+        /// <remarks/>
+        Refunded,
+        
+        /// <remarks/>
+        EscrowPaymentCancelled,
+        
+        /// <remarks/>
+        PaidWithPaisaPayEscrow,
+        
+        /// <remarks/>
+        PaymentPendingWithPaisaPayEscrow,
+        
+        /// <remarks/>
+        PaisaPayNotPaid,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PayPalAccountLevelCodeType {
+        
+        /// <remarks/>
+        Unverified,
+        
+        /// <remarks/>
+        InternationalUnverified,
+        
+        /// <remarks/>
+        Verified,
+        
+        /// <remarks/>
+        InternationalVerified,
+        
+        /// <remarks/>
+        Trusted,
+        
+        /// <remarks/>
+        Unknown,
+        
+        /// <remarks/>
+        Invalid,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PayPalAccountStatusCodeType {
+        
+        /// <remarks/>
+        Active,
+        
+        /// <remarks/>
+        Closed,
+        
+        /// <remarks/>
+        HighRestricted,
+        
+        /// <remarks/>
+        LowRestricted,
+        
+        /// <remarks/>
+        Locked,
+        
+        /// <remarks/>
+        CustomCode,
+        
+        /// <remarks/>
+        WireOff,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PayPalAccountTypeCodeType {
+        
+        /// <remarks/>
+        Personal,
+        
+        /// <remarks/>
+        Premier,
+        
+        /// <remarks/>
+        Business,
+        
+        /// <remarks/>
+        Unknown,
+        
+        /// <remarks/>
+        Invalid,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PaymentHoldStatusCodeType {
+        
+        /// <remarks/>
+        PaymentReview,
+        
+        /// <remarks/>
+        MerchantHold,
+        
+        /// <remarks/>
+        Released,
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        NewSellerHold,
+        
+        /// <remarks/>
+        PaymentHold,
+        
+        /// <remarks/>
+        ReleasePending,
+        
+        /// <remarks/>
+        ReleaseConfirmed,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -934,6 +2381,175 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum PaymentOptionsGroupEnabledCodeType {
+        
+        /// <remarks/>
+        eBayPaymentProcessEnabled,
+        
+        /// <remarks/>
+        NonStandardPaymentsEnabled,
+        
+        /// <remarks/>
+        eBayPaymentProcessExcluded,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PaymentStatusCodeType {
+        
+        /// <remarks/>
+        NoPaymentFailure,
+        
+        /// <remarks/>
+        BuyerECheckBounced,
+        
+        /// <remarks/>
+        BuyerCreditCardFailed,
+        
+        /// <remarks/>
+        BuyerFailedPaymentReportedBySeller,
+        
+        /// <remarks/>
+        PayPalPaymentInProcess,
+        
+        /// <remarks/>
+        PaymentInProcess,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PaymentTransactionStatusCodeType {
+        
+        /// <remarks/>
+        Failed,
+        
+        /// <remarks/>
+        Successful,
+        
+        /// <remarks/>
+        Pending,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PeriodCodeType {
+        
+        /// <remarks/>
+        Days_30,
+        
+        /// <remarks/>
+        Days_180,
+        
+        /// <remarks/>
+        Days_360,
+        
+        /// <remarks/>
+        Days_540,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PhotoDisplayCodeType {
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        SlideShow,
+        
+        /// <remarks/>
+        SuperSize,
+        
+        /// <remarks/>
+        PicturePack,
+        
+        /// <remarks/>
+        SiteHostedPictureShow,
+        
+        /// <remarks/>
+        VendorHostedPictureShow,
+        
+        /// <remarks/>
+        SuperSizePictureShow,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PictureSourceCodeType {
+        
+        /// <remarks/>
+        EPS,
+        
+        /// <remarks/>
+        PictureManager,
+        
+        /// <remarks/>
+        Vendor,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PricingTreatmentCodeType {
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        MAP,
+        
+        /// <remarks/>
+        STP,
+        
+        /// <remarks/>
+        MFO,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ProPackCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -941,6 +2557,18 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ProductCreationEnabledCodeType {
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Required,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -948,6 +2576,18 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ProductIdentiferEnabledCodeType {
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Required,
+        
+        /// <remarks/>
+        CustomCode,
     }
     
     /// <remarks/>
@@ -955,6 +2595,131 @@ namespace eBayAPIManager.ebaySvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum ProfileCategoryGroupCodeType {
+        
+        /// <remarks/>
+        Inherit,
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        ALL_OTHER_GOODS,
+        
+        /// <remarks/>
+        MOTORS_VEHICLE,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PromotionalSaleStatusCodeType {
+        
+        /// <remarks/>
+        Active,
+        
+        /// <remarks/>
+        Scheduled,
+        
+        /// <remarks/>
+        Processing,
+        
+        /// <remarks/>
+        Inactive,
+        
+        /// <remarks/>
+        Deleted,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum PromotionalSaleTypeCodeType {
+        
+        /// <remarks/>
+        PriceDiscountOnly,
+        
+        /// <remarks/>
+        FreeShippingOnly,
+        
+        /// <remarks/>
+        PriceDiscountAndFreeShipping,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ReasonHideFromSearchCodeType {
+        
+        /// <remarks/>
+        DuplicateListing,
+        
+        /// <remarks/>
+        OutOfStock,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum RequiredSellerActionCodeType {
+        
+        /// <remarks/>
+        MarkAsShipped,
+        
+        /// <remarks/>
+        UploadTrackingInfo,
+        
+        /// <remarks/>
+        ContacteBayCS,
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum SelectionModeCodeType {
+        
+        /// <remarks/>
+        Automatic,
+        
+        /// <remarks/>
+        Manual,
+        
+        /// <remarks/>
+        Prefilled,
+        
+        /// <remarks/>
+        SelectionOnly,
+        
+        /// <remarks/>
+        FreeText,
+        
+        /// <remarks/>
+        CustomCode,
+        
+        /// <remarks/>
+        Custom,
     }
     
     /// <remarks/>
@@ -968,6 +2733,172 @@ namespace eBayAPIManager.ebaySvc {
         
         /// <remarks/>
         Error,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ShippingPackageCodeType {
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        Letter,
+        
+        /// <remarks/>
+        LargeEnvelope,
+        
+        /// <remarks/>
+        USPSLargePack,
+        
+        /// <remarks/>
+        VeryLargePack,
+        
+        /// <remarks/>
+        ExtraLargePack,
+        
+        /// <remarks/>
+        UPSLetter,
+        
+        /// <remarks/>
+        USPSFlatRateEnvelope,
+        
+        /// <remarks/>
+        PackageThickEnvelope,
+        
+        /// <remarks/>
+        Roll,
+        
+        /// <remarks/>
+        Europallet,
+        
+        /// <remarks/>
+        OneWayPallet,
+        
+        /// <remarks/>
+        BulkyGoods,
+        
+        /// <remarks/>
+        Furniture,
+        
+        /// <remarks/>
+        Cars,
+        
+        /// <remarks/>
+        Motorbikes,
+        
+        /// <remarks/>
+        Caravan,
+        
+        /// <remarks/>
+        IndustryVehicles,
+        
+        /// <remarks/>
+        ParcelOrPaddedEnvelope,
+        
+        /// <remarks/>
+        SmallCanadaPostBox,
+        
+        /// <remarks/>
+        MediumCanadaPostBox,
+        
+        /// <remarks/>
+        LargeCanadaPostBox,
+        
+        /// <remarks/>
+        SmallCanadaPostBubbleMailer,
+        
+        /// <remarks/>
+        MediumCanadaPostBubbleMailer,
+        
+        /// <remarks/>
+        LargeCanadaPostBubbleMailer,
+        
+        /// <remarks/>
+        PaddedBags,
+        
+        /// <remarks/>
+        ToughBags,
+        
+        /// <remarks/>
+        ExpandableToughBags,
+        
+        /// <remarks/>
+        MailingBoxes,
+        
+        /// <remarks/>
+        Winepak,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ShippingServiceCodeType {
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ShippingServiceType {
+        
+        /// <remarks/>
+        Domestic,
+        
+        /// <remarks/>
+        International,
+        
+        /// <remarks/>
+        LocalDelivery,
+        
+        /// <remarks/>
+        InternationalDelivery,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ShippingTypeCodeType {
+        
+        /// <remarks/>
+        Flat,
+        
+        /// <remarks/>
+        Calculated,
+        
+        /// <remarks/>
+        Freight,
+        
+        /// <remarks/>
+        Free,
+        
+        /// <remarks/>
+        NotSpecified,
+        
+        /// <remarks/>
+        FlatDomesticCalculatedInternational,
+        
+        /// <remarks/>
+        CalculatedDomesticFlatInternational,
+        
+        /// <remarks/>
+        FreightFlat,
         
         /// <remarks/>
         CustomCode,
@@ -1062,6 +2993,12 @@ namespace eBayAPIManager.ebaySvc {
         
         /// <remarks/>
         Israel,
+        
+        /// <remarks/>
+        Ignore,
+        
+        /// <remarks/>
+        None,
     }
     
     /// <remarks/>
@@ -1084,6 +3021,212 @@ namespace eBayAPIManager.ebaySvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum TransactionPlatformCodeType {
+        
+        /// <remarks/>
+        eBay,
+        
+        /// <remarks/>
+        Express,
+        
+        /// <remarks/>
+        Half,
+        
+        /// <remarks/>
+        Shopping,
+        
+        /// <remarks/>
+        eBayClassifieds,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum URLTypeCodeType {
+        
+        /// <remarks/>
+        ViewItemURL,
+        
+        /// <remarks/>
+        ViewUserURL,
+        
+        /// <remarks/>
+        MyeBayURL,
+        
+        /// <remarks/>
+        MyeBayBiddingURL,
+        
+        /// <remarks/>
+        MyeBayNotWonURL,
+        
+        /// <remarks/>
+        MyeBayWonURL,
+        
+        /// <remarks/>
+        MyeBayWatchingURL,
+        
+        /// <remarks/>
+        eBayStoreURL,
+        
+        /// <remarks/>
+        SmallLogoURL,
+        
+        /// <remarks/>
+        MediumLogoURL,
+        
+        /// <remarks/>
+        LargeLogoURL,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum UnpaidItemCaseOpenTypeCodeType {
+        
+        /// <remarks/>
+        Auto,
+        
+        /// <remarks/>
+        Manual,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum UnpaidItemStatusTypeCodeType {
+        
+        /// <remarks/>
+        FinalValueFeeDenied,
+        
+        /// <remarks/>
+        FinalValueFeeCredited,
+        
+        /// <remarks/>
+        FinalValueFeeEligible,
+        
+        /// <remarks/>
+        AwaitingSellerResponse,
+        
+        /// <remarks/>
+        AwaitingBuyerResponse,
+        
+        /// <remarks/>
+        UnpaidItemFiled,
+        
+        /// <remarks/>
+        UnpaidItemEligible,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ValueFormatCodeType {
+        
+        /// <remarks/>
+        FullDate,
+        
+        /// <remarks/>
+        PartialDate,
+        
+        /// <remarks/>
+        Year,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum ValueTypeCodeType {
+        
+        /// <remarks/>
+        Decimal,
+        
+        /// <remarks/>
+        Date,
+        
+        /// <remarks/>
+        Numeric,
+        
+        /// <remarks/>
+        Text,
+        
+        /// <remarks/>
+        ISBN,
+        
+        /// <remarks/>
+        UPC,
+        
+        /// <remarks/>
+        EAN,
+        
+        /// <remarks/>
+        CustomCode,
+        
+        /// <remarks/>
+        Custom,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum VariationPictureRuleCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public enum VariationSpecificsRuleCodeType {
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        CustomCode,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public enum WarningLevelCodeType {
+        
+        /// <remarks/>
+        Low,
+        
+        /// <remarks/>
+        High,
     }
 }

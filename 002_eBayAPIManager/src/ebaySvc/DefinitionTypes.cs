@@ -484,7 +484,68 @@ namespace eBayAPIManager.ebaySvc {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public partial class ListingDurationDefinitionType {
+        
+        private string[] durationField;
+        
+        private int durationSetIDField;
+        
+        private bool durationSetIDFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Duration", Order=0)]
+        public string[] Duration {
+            get {
+                return this.durationField;
+            }
+            set {
+                this.durationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int durationSetID {
+            get {
+                return this.durationSetIDField;
+            }
+            set {
+                this.durationSetIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool durationSetIDSpecified {
+            get {
+                return this.durationSetIDFieldSpecified;
+            }
+            set {
+                this.durationSetIDFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class ListingDurationDefinitionsType {
+        
+        private ListingDurationDefinitionType[] listingDurationField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ListingDuration", Order=0)]
+        public ListingDurationDefinitionType[] ListingDuration {
+            get {
+                return this.listingDurationField;
+            }
+            set {
+                this.listingDurationField = value;
+            }
+        }
     }
     
     /// <remarks/>

@@ -280,6 +280,19 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class AddFixedPriceItemResponseType : AbstractResponseType {
+        
+        private string itemIDField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string ItemID {
+            get {
+                return this.itemIDField;
+            }
+            set {
+                this.itemIDField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -545,6 +558,45 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class FetchTokenResponseType : AbstractResponseType {
+        
+        private string eBayAuthTokenField;
+        
+        private System.DateTime hardExpirationTimeField;
+        
+        private bool hardExpirationTimeFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string eBayAuthToken {
+            get {
+                return this.eBayAuthTokenField;
+            }
+            set {
+                this.eBayAuthTokenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public System.DateTime HardExpirationTime {
+            get {
+                return this.hardExpirationTimeField;
+            }
+            set {
+                this.hardExpirationTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HardExpirationTimeSpecified {
+            get {
+                return this.hardExpirationTimeFieldSpecified;
+            }
+            set {
+                this.hardExpirationTimeFieldSpecified = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -554,6 +606,59 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetAccountResponseType : AbstractResponseType {
+        
+        private AccountEntryType[] accountEntriesField;
+        
+        private PaginationResultType paginationResultField;
+        
+        private bool hasMoreEntriesField;
+        
+        private bool hasMoreEntriesFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("AccountEntry", IsNullable=false)]
+        public AccountEntryType[] AccountEntries {
+            get {
+                return this.accountEntriesField;
+            }
+            set {
+                this.accountEntriesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public PaginationResultType PaginationResult {
+            get {
+                return this.paginationResultField;
+            }
+            set {
+                this.paginationResultField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public bool HasMoreEntries {
+            get {
+                return this.hasMoreEntriesField;
+            }
+            set {
+                this.hasMoreEntriesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HasMoreEntriesSpecified {
+            get {
+                return this.hasMoreEntriesFieldSpecified;
+            }
+            set {
+                this.hasMoreEntriesFieldSpecified = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -572,6 +677,20 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetAllBiddersResponseType : AbstractResponseType {
+        
+        private OfferType[] bidArrayField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Offer", IsNullable=false)]
+        public OfferType[] BidArray {
+            get {
+                return this.bidArrayField;
+            }
+            set {
+                this.bidArrayField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -590,6 +709,46 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetBestOffersResponseType : AbstractResponseType {
+        
+        private BestOfferType[] bestOfferArrayField;
+        
+        private ItemType itemField;
+        
+        private PaginationResultType paginationResultField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("BestOffer", IsNullable=false)]
+        public BestOfferType[] BestOfferArray {
+            get {
+                return this.bestOfferArrayField;
+            }
+            set {
+                this.bestOfferArrayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public ItemType Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public PaginationResultType PaginationResult {
+            get {
+                return this.paginationResultField;
+            }
+            set {
+                this.paginationResultField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -608,6 +767,137 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetCategoriesResponseType : AbstractResponseType {
+        
+        private CategoryType[] categoryArrayField;
+        
+        private System.DateTime updateTimeField;
+        
+        private bool updateTimeFieldSpecified;
+        
+        private string categoryVersionField;
+        
+        private bool reservePriceAllowedField;
+        
+        private bool reservePriceAllowedFieldSpecified;
+        
+        private double minimumReservePriceField;
+        
+        private bool minimumReservePriceFieldSpecified;
+        
+        private bool reduceReserveAllowedField;
+        
+        private bool reduceReserveAllowedFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Category", IsNullable=false)]
+        public CategoryType[] CategoryArray {
+            get {
+                return this.categoryArrayField;
+            }
+            set {
+                this.categoryArrayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public System.DateTime UpdateTime {
+            get {
+                return this.updateTimeField;
+            }
+            set {
+                this.updateTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UpdateTimeSpecified {
+            get {
+                return this.updateTimeFieldSpecified;
+            }
+            set {
+                this.updateTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string CategoryVersion {
+            get {
+                return this.categoryVersionField;
+            }
+            set {
+                this.categoryVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public bool ReservePriceAllowed {
+            get {
+                return this.reservePriceAllowedField;
+            }
+            set {
+                this.reservePriceAllowedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ReservePriceAllowedSpecified {
+            get {
+                return this.reservePriceAllowedFieldSpecified;
+            }
+            set {
+                this.reservePriceAllowedFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public double MinimumReservePrice {
+            get {
+                return this.minimumReservePriceField;
+            }
+            set {
+                this.minimumReservePriceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool MinimumReservePriceSpecified {
+            get {
+                return this.minimumReservePriceFieldSpecified;
+            }
+            set {
+                this.minimumReservePriceFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public bool ReduceReserveAllowed {
+            get {
+                return this.reduceReserveAllowedField;
+            }
+            set {
+                this.reduceReserveAllowedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ReduceReserveAllowedSpecified {
+            get {
+                return this.reduceReserveAllowedFieldSpecified;
+            }
+            set {
+                this.reduceReserveAllowedFieldSpecified = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -617,6 +907,84 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetCategoryFeaturesResponseType : AbstractResponseType {
+        
+        private string categoryVersionField;
+        
+        private System.DateTime updateTimeField;
+        
+        private bool updateTimeFieldSpecified;
+        
+        private CategoryFeatureType[] categoryField;
+        
+        private SiteDefaultsType siteDefaultsField;
+        
+        private FeatureDefinitionsType featureDefinitionsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string CategoryVersion {
+            get {
+                return this.categoryVersionField;
+            }
+            set {
+                this.categoryVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public System.DateTime UpdateTime {
+            get {
+                return this.updateTimeField;
+            }
+            set {
+                this.updateTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UpdateTimeSpecified {
+            get {
+                return this.updateTimeFieldSpecified;
+            }
+            set {
+                this.updateTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Category", Order=2)]
+        public CategoryFeatureType[] Category {
+            get {
+                return this.categoryField;
+            }
+            set {
+                this.categoryField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public SiteDefaultsType SiteDefaults {
+            get {
+                return this.siteDefaultsField;
+            }
+            set {
+                this.siteDefaultsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public FeatureDefinitionsType FeatureDefinitions {
+            get {
+                return this.featureDefinitionsField;
+            }
+            set {
+                this.featureDefinitionsField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -626,6 +994,32 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetCategoryMappingsResponseType : AbstractResponseType {
+        
+        private CategoryMappingType[] categoryMappingField;
+        
+        private string categoryVersionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("CategoryMapping", Order=0)]
+        public CategoryMappingType[] CategoryMapping {
+            get {
+                return this.categoryMappingField;
+            }
+            set {
+                this.categoryMappingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string CategoryVersion {
+            get {
+                return this.categoryVersionField;
+            }
+            set {
+                this.categoryVersionField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -635,6 +1029,19 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetCategorySpecificsResponseType : AbstractResponseType {
+        
+        private RecommendationsType[] recommendationsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Recommendations", Order=0)]
+        public RecommendationsType[] Recommendations {
+            get {
+                return this.recommendationsField;
+            }
+            set {
+                this.recommendationsField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -653,6 +1060,19 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetCharitiesResponseType : AbstractResponseType {
+        
+        private CharityInfoType[] charityField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Charity", Order=0)]
+        public CharityInfoType[] Charity {
+            get {
+                return this.charityField;
+            }
+            set {
+                this.charityField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -680,6 +1100,32 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetDescriptionTemplatesResponseType : AbstractResponseType {
+        
+        private DescriptionTemplateType[] descriptionTemplateField;
+        
+        private ThemeGroupType[] themeGroupField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("DescriptionTemplate", Order=0)]
+        public DescriptionTemplateType[] DescriptionTemplate {
+            get {
+                return this.descriptionTemplateField;
+            }
+            set {
+                this.descriptionTemplateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ThemeGroup", Order=1)]
+        public ThemeGroupType[] ThemeGroup {
+            get {
+                return this.themeGroupField;
+            }
+            set {
+                this.themeGroupField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -707,6 +1153,19 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetItemResponseType : AbstractResponseType {
+        
+        private ItemType itemField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ItemType Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -824,6 +1283,59 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetOrdersResponseType : AbstractResponseType {
+        
+        private PaginationResultType paginationResultField;
+        
+        private bool hasMoreOrdersField;
+        
+        private bool hasMoreOrdersFieldSpecified;
+        
+        private OrderType[] orderArrayField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public PaginationResultType PaginationResult {
+            get {
+                return this.paginationResultField;
+            }
+            set {
+                this.paginationResultField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public bool HasMoreOrders {
+            get {
+                return this.hasMoreOrdersField;
+            }
+            set {
+                this.hasMoreOrdersField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HasMoreOrdersSpecified {
+            get {
+                return this.hasMoreOrdersFieldSpecified;
+            }
+            set {
+                this.hasMoreOrdersFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=2)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Order", IsNullable=false)]
+        public OrderType[] OrderArray {
+            get {
+                return this.orderArrayField;
+            }
+            set {
+                this.orderArrayField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -833,6 +1345,20 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetPromotionalSaleDetailsResponseType : AbstractResponseType {
+        
+        private PromotionalSaleType[] promotionalSaleDetailsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("PromotionalSale", IsNullable=false)]
+        public PromotionalSaleType[] PromotionalSaleDetails {
+            get {
+                return this.promotionalSaleDetailsField;
+            }
+            set {
+                this.promotionalSaleDetailsField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -874,6 +1400,59 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetSellerListResponseType : AbstractResponseType {
+        
+        private PaginationResultType paginationResultField;
+        
+        private bool hasMoreItemsField;
+        
+        private bool hasMoreItemsFieldSpecified;
+        
+        private ItemType[] itemArrayField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public PaginationResultType PaginationResult {
+            get {
+                return this.paginationResultField;
+            }
+            set {
+                this.paginationResultField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public bool HasMoreItems {
+            get {
+                return this.hasMoreItemsField;
+            }
+            set {
+                this.hasMoreItemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HasMoreItemsSpecified {
+            get {
+                return this.hasMoreItemsFieldSpecified;
+            }
+            set {
+                this.hasMoreItemsFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=2)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Item", IsNullable=false)]
+        public ItemType[] ItemArray {
+            get {
+                return this.itemArrayField;
+            }
+            set {
+                this.itemArrayField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -982,6 +1561,19 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetSessionIDResponseType : AbstractResponseType {
+        
+        private string sessionIDField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string SessionID {
+            get {
+                return this.sessionIDField;
+            }
+            set {
+                this.sessionIDField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -991,6 +1583,32 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetShippingDiscountProfilesResponseType : AbstractResponseType {
+        
+        private FlatShippingDiscountType flatShippingDiscountField;
+        
+        private CalculatedShippingDiscountType calculatedShippingDiscountField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public FlatShippingDiscountType FlatShippingDiscount {
+            get {
+                return this.flatShippingDiscountField;
+            }
+            set {
+                this.flatShippingDiscountField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public CalculatedShippingDiscountType CalculatedShippingDiscount {
+            get {
+                return this.calculatedShippingDiscountField;
+            }
+            set {
+                this.calculatedShippingDiscountField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1090,6 +1708,45 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetUserPreferencesResponseType : AbstractResponseType {
+        
+        private SellerProfilePreferencesType sellerProfilePreferencesField;
+        
+        private bool offerGlobalShippingProgramPreferenceField;
+        
+        private bool offerGlobalShippingProgramPreferenceFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public SellerProfilePreferencesType SellerProfilePreferences {
+            get {
+                return this.sellerProfilePreferencesField;
+            }
+            set {
+                this.sellerProfilePreferencesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public bool OfferGlobalShippingProgramPreference {
+            get {
+                return this.offerGlobalShippingProgramPreferenceField;
+            }
+            set {
+                this.offerGlobalShippingProgramPreferenceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool OfferGlobalShippingProgramPreferenceSpecified {
+            get {
+                return this.offerGlobalShippingProgramPreferenceFieldSpecified;
+            }
+            set {
+                this.offerGlobalShippingProgramPreferenceFieldSpecified = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1099,6 +1756,19 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetUserResponseType : AbstractResponseType {
+        
+        private UserType userField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public UserType User {
+            get {
+                return this.userField;
+            }
+            set {
+                this.userField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1126,6 +1796,292 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GeteBayDetailsResponseType : AbstractResponseType {
+        
+        private CountryDetailsType[] countryDetailsField;
+        
+        private CurrencyDetailsType[] currencyDetailsField;
+        
+        private DispatchTimeMaxDetailsType[] dispatchTimeMaxDetailsField;
+        
+        private PaymentOptionDetailsType[] paymentOptionDetailsField;
+        
+        private RegionDetailsType[] regionDetailsField;
+        
+        private ShippingLocationDetailsType[] shippingLocationDetailsField;
+        
+        private ShippingServiceDetailsType[] shippingServiceDetailsField;
+        
+        private SiteDetailsType[] siteDetailsField;
+        
+        private TaxJurisdictionType[] taxJurisdictionField;
+        
+        private URLDetailsType[] uRLDetailsField;
+        
+        private TimeZoneDetailsType[] timeZoneDetailsField;
+        
+        private ItemSpecificDetailsType[] itemSpecificDetailsField;
+        
+        private UnitOfMeasurementDetailsType[] unitOfMeasurementDetailsField;
+        
+        private RegionOfOriginDetailsType[] regionOfOriginDetailsField;
+        
+        private ShippingPackageDetailsType[] shippingPackageDetailsField;
+        
+        private ReturnPolicyDetailsType returnPolicyDetailsField;
+        
+        private ListingStartPriceDetailsType[] listingStartPriceDetailsField;
+        
+        private ListingFeatureDetailsType[] listingFeatureDetailsField;
+        
+        private VariationDetailsType variationDetailsField;
+        
+        private ExcludeShippingLocationDetailsType[] excludeShippingLocationDetailsField;
+        
+        private RecoupmentPolicyDetailsType[] recoupmentPolicyDetailsField;
+        
+        private ShippingCategoryDetailsType[] shippingCategoryDetailsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("CountryDetails", Order=0)]
+        public CountryDetailsType[] CountryDetails {
+            get {
+                return this.countryDetailsField;
+            }
+            set {
+                this.countryDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("CurrencyDetails", Order=1)]
+        public CurrencyDetailsType[] CurrencyDetails {
+            get {
+                return this.currencyDetailsField;
+            }
+            set {
+                this.currencyDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("DispatchTimeMaxDetails", Order=2)]
+        public DispatchTimeMaxDetailsType[] DispatchTimeMaxDetails {
+            get {
+                return this.dispatchTimeMaxDetailsField;
+            }
+            set {
+                this.dispatchTimeMaxDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("PaymentOptionDetails", Order=3)]
+        public PaymentOptionDetailsType[] PaymentOptionDetails {
+            get {
+                return this.paymentOptionDetailsField;
+            }
+            set {
+                this.paymentOptionDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("RegionDetails", Order=4)]
+        public RegionDetailsType[] RegionDetails {
+            get {
+                return this.regionDetailsField;
+            }
+            set {
+                this.regionDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ShippingLocationDetails", Order=5)]
+        public ShippingLocationDetailsType[] ShippingLocationDetails {
+            get {
+                return this.shippingLocationDetailsField;
+            }
+            set {
+                this.shippingLocationDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ShippingServiceDetails", Order=6)]
+        public ShippingServiceDetailsType[] ShippingServiceDetails {
+            get {
+                return this.shippingServiceDetailsField;
+            }
+            set {
+                this.shippingServiceDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("SiteDetails", Order=7)]
+        public SiteDetailsType[] SiteDetails {
+            get {
+                return this.siteDetailsField;
+            }
+            set {
+                this.siteDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("TaxJurisdiction", Order=8)]
+        public TaxJurisdictionType[] TaxJurisdiction {
+            get {
+                return this.taxJurisdictionField;
+            }
+            set {
+                this.taxJurisdictionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("URLDetails", Order=9)]
+        public URLDetailsType[] URLDetails {
+            get {
+                return this.uRLDetailsField;
+            }
+            set {
+                this.uRLDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("TimeZoneDetails", Order=10)]
+        public TimeZoneDetailsType[] TimeZoneDetails {
+            get {
+                return this.timeZoneDetailsField;
+            }
+            set {
+                this.timeZoneDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ItemSpecificDetails", Order=11)]
+        public ItemSpecificDetailsType[] ItemSpecificDetails {
+            get {
+                return this.itemSpecificDetailsField;
+            }
+            set {
+                this.itemSpecificDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("UnitOfMeasurementDetails", Order=12)]
+        public UnitOfMeasurementDetailsType[] UnitOfMeasurementDetails {
+            get {
+                return this.unitOfMeasurementDetailsField;
+            }
+            set {
+                this.unitOfMeasurementDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("RegionOfOriginDetails", Order=13)]
+        public RegionOfOriginDetailsType[] RegionOfOriginDetails {
+            get {
+                return this.regionOfOriginDetailsField;
+            }
+            set {
+                this.regionOfOriginDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ShippingPackageDetails", Order=14)]
+        public ShippingPackageDetailsType[] ShippingPackageDetails {
+            get {
+                return this.shippingPackageDetailsField;
+            }
+            set {
+                this.shippingPackageDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        public ReturnPolicyDetailsType ReturnPolicyDetails {
+            get {
+                return this.returnPolicyDetailsField;
+            }
+            set {
+                this.returnPolicyDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ListingStartPriceDetails", Order=16)]
+        public ListingStartPriceDetailsType[] ListingStartPriceDetails {
+            get {
+                return this.listingStartPriceDetailsField;
+            }
+            set {
+                this.listingStartPriceDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ListingFeatureDetails", Order=17)]
+        public ListingFeatureDetailsType[] ListingFeatureDetails {
+            get {
+                return this.listingFeatureDetailsField;
+            }
+            set {
+                this.listingFeatureDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=18)]
+        public VariationDetailsType VariationDetails {
+            get {
+                return this.variationDetailsField;
+            }
+            set {
+                this.variationDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ExcludeShippingLocationDetails", Order=19)]
+        public ExcludeShippingLocationDetailsType[] ExcludeShippingLocationDetails {
+            get {
+                return this.excludeShippingLocationDetailsField;
+            }
+            set {
+                this.excludeShippingLocationDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("RecoupmentPolicyDetails", Order=20)]
+        public RecoupmentPolicyDetailsType[] RecoupmentPolicyDetails {
+            get {
+                return this.recoupmentPolicyDetailsField;
+            }
+            set {
+                this.recoupmentPolicyDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ShippingCategoryDetails", Order=21)]
+        public ShippingCategoryDetailsType[] ShippingCategoryDetails {
+            get {
+                return this.shippingCategoryDetailsField;
+            }
+            set {
+                this.shippingCategoryDetailsField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1180,6 +2136,19 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class RelistFixedPriceItemResponseType : AbstractResponseType {
+        
+        private string itemIDField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string ItemID {
+            get {
+                return this.itemIDField;
+            }
+            set {
+                this.itemIDField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1189,6 +2158,19 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class RelistItemResponseType : AbstractResponseType {
+        
+        private string itemIDField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string ItemID {
+            get {
+                return this.itemIDField;
+            }
+            set {
+                this.itemIDField = value;
+            }
+        }
     }
     
     /// <remarks/>
