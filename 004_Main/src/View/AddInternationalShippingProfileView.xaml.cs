@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using ViewModels;
+using Main.ViewModel;
 using GlobalData;
 
 

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 namespace Main.View

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Common;
 using DataObject;
-using ViewModels;
+using Main.ViewModel;
 using System.Collections.ObjectModel;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using Common;
 using System.Windows;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {
@@ -22,10 +22,10 @@ namespace Main.View
             // The view model closes this dialog by raising RequestClose.
             ltsvm.RequestClose += ltsvm_RequestClose;
             DataContext = ltsvm; 
-            Common.ToolTipBehavior.SetToolTipEnabled(this, ViewModels.BaseViewModel.ShowToolTips);
+            Common.ToolTipBehavior.SetToolTipEnabled(this, Main.ViewModel.BaseViewModel.ShowToolTips);
         }
 
-        private void ltsvm_RequestClose(object sender, ViewModels.CloseEventArgs e)
+        private void ltsvm_RequestClose(object sender, Main.ViewModel.CloseEventArgs e)
         {
             (sender as ConfigureShopifyAccountViewModel).RequestClose -= ltsvm_RequestClose;
             Close();

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {    

@@ -4,7 +4,7 @@ using System.Xml.XPath;
 
 using Syncfusion.Windows.Shared;
 
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 namespace Main.View

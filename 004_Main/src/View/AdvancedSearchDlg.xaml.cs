@@ -1,6 +1,6 @@
 using System.Windows;
 using Common;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

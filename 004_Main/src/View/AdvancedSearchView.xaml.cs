@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 namespace Main.View

@@ -1,5 +1,5 @@
 using System.Windows;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {
@@ -19,7 +19,7 @@ namespace Main.View
             InitializeComponent();
             DataContext = alrevm;
             // Tooltips follow the global ShowToolTips setting as read at construction time.
-            Common.ToolTipBehavior.SetToolTipEnabled(this, ViewModels.BaseViewModel.ShowToolTips);
+            Common.ToolTipBehavior.SetToolTipEnabled(this, Main.ViewModel.BaseViewModel.ShowToolTips);
         }
 
         /// <summary>

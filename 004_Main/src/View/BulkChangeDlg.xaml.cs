@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Shared;
-using ViewModels;
+using Main.ViewModel;
 using Common;
 using DataObject;
 

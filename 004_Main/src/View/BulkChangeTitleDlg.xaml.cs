@@ -1,6 +1,6 @@
 using System.Windows;
 using Syncfusion.Windows.Shared;
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 namespace Main.View

@@ -4,7 +4,7 @@ using System.Windows.Input;
 using System;
 using System.Linq;
 using Microsoft.Win32;
-using ViewModels;
+using Main.ViewModel;
 using System.Threading.Tasks;
 using System.IO;
 using System.Windows.Media.Imaging;

@@ -1,6 +1,6 @@
 using System.Windows;
 
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 namespace Main.View

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Common;
 using DataObject;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

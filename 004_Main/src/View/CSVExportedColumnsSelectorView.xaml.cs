@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using DataObject;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -2,7 +2,7 @@ using System.Windows;
 
 using Syncfusion.Windows.Shared;
 
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 namespace Main.View {

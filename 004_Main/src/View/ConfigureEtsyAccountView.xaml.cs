@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
 using Common;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -1,7 +1,7 @@
 using Common;
 using System;
 using System.Windows;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

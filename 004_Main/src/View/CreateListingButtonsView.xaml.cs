@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
 using System.Diagnostics;
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 namespace Main.View

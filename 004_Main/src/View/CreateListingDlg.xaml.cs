@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using ViewModels;
+using Main.ViewModel;
 using Syncfusion.Windows.Shared;
 
 namespace Main.View

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using Common;
 using Syncfusion.Windows.Shared;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

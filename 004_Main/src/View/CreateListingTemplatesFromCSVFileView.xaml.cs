@@ -8,7 +8,7 @@ using Syncfusion.UI.Xaml.Grid;
 using Syncfusion.UI.Xaml.Grid.Converter;
 using Syncfusion.Windows.Shared;
 using Syncfusion.XlsIO;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -6,7 +6,7 @@ using Microsoft.Win32;
 using Syncfusion.Pdf.Grid;
 using Syncfusion.Windows.Shared;
 using Syncfusion.UI.Xaml.Grid.Converter;
-using ViewModels;
+using Main.ViewModel;
 using Syncfusion.UI.Xaml.Grid;
 using Syncfusion.XlsIO;
 

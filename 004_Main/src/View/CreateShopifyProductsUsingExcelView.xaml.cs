@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
 using Common;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

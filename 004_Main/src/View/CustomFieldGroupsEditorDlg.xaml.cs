@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using GlobalData;
 using SDM;
 using SDM.Classes;
-using ViewModels;
+using Main.ViewModel;
 using DataObject;
 using Autofac;
 using Common;

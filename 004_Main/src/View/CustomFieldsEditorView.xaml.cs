@@ -10,7 +10,7 @@ using Common;
 using Syncfusion.UI.Xaml.Controls.DataPager;
 using Syncfusion.UI.Xaml.Grid;
 using Syncfusion.UI.Xaml.Grid.Helpers;
-using ViewModels;
+using Main.ViewModel;
 using Syncfusion.Windows.Tools.Controls;
 
 namespace Main.View

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Automation;
 using Common;
 using GlobalData;
-using ViewModels;
+using Main.ViewModel;
 using System.Windows.Controls.Primitives;
 using Syncfusion.Windows.Tools.Controls;
 

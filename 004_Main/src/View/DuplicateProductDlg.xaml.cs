@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using Common;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
 using GlobalData;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -3,7 +3,7 @@ namespace Main.View
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Navigation;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for EnableIntegrationWithTwitterView.xaml

@@ -8,7 +8,7 @@ namespace Main.View
 
     using Common;
     using Microsoft.Win32;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for EndListingsFromCSVFileView.xaml

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -4,7 +4,7 @@ namespace Main.View
     using System.Windows;
 
     using Common;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for FindProductsUsingShoppingDlg.xaml

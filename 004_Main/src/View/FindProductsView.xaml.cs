@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace Main.View
 {
     using System.Windows.Input;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for FindProductsView.xaml

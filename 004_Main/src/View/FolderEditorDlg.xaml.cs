@@ -3,7 +3,7 @@ namespace Main.View
     using System.Windows;
 
     using Common;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for FolderEditorDlg.xaml

@@ -7,7 +7,7 @@ using DataObject.Abstract;
 using GlobalData;
 using SDM;
 using SDM.Classes;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

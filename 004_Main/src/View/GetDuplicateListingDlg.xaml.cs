@@ -3,7 +3,7 @@ namespace Main.View
     using System;
     using System.Windows;
 
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for GetDuplicateListingDlg.xaml

@@ -2,7 +2,7 @@ namespace Main.View
 {
     using System.Windows;
 
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for GetInventoryTrackingStatusToSetDlg.xaml

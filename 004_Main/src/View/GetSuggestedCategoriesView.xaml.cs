@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using GlobalData;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

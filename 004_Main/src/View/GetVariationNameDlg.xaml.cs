@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using ViewModels;
+using Main.ViewModel;
 using DataObject;
 using GlobalData;
 using System.Windows.Controls;

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using DataObject;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -1,7 +1,7 @@
 using System.Windows;
 using DataObject;
 using System.Data;
-using ViewModels;
+using Main.ViewModel;
 using System.Windows.Controls;
 
 namespace Main.View

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows;
-using ViewModels;
+using Main.ViewModel;
 using DataObject;
 using GlobalData;
 using System.Windows.Controls;

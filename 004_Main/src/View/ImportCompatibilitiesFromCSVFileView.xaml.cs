@@ -3,7 +3,7 @@ using Microsoft.Win32;
 using Syncfusion.UI.Xaml.Grid;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

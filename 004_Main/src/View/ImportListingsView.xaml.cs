@@ -6,7 +6,7 @@ namespace Main.View
     using System.Windows;
     using System.Windows.Controls;
     
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for ImportListingsView.xaml

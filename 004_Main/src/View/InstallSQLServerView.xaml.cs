@@ -1,6 +1,6 @@
 namespace Main.View
 {
-    using ViewModels;
+    using Main.ViewModel;
 
     using System.Windows;
 

@@ -9,7 +9,7 @@ namespace Main.View
     using System.IO;
     using System.Windows;
 
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for ItemFeesView.xaml

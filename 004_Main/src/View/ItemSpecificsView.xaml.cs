@@ -14,7 +14,7 @@ using System.Windows.Media;
 using Common;
 using DataObject;
 using Syncfusion.Windows.Tools.Controls;
-using ViewModels;
+using Main.ViewModel;
 using Collection = System.Collections.ObjectModel.Collection<string>;
 using ObservableCollection = System.Collections.ObjectModel.ObservableCollection<System.Data.DataRowView>;
 namespace Main.View

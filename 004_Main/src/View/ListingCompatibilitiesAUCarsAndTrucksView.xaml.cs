@@ -6,7 +6,7 @@ namespace Main.View
     using System.Collections.Generic;
     using System.Windows.Controls;
 
-    using ViewModels;
+    using Main.ViewModel;
     using Common;
 
     /// <summary>

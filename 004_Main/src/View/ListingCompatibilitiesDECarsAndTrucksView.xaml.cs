@@ -3,7 +3,7 @@ namespace Main.View
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Documents;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for ListingCompatibilitiesDECarsAndTrucksView.xaml

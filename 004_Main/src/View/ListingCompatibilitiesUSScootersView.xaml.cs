@@ -2,7 +2,7 @@ namespace Main.View
 {
     using System.Windows;
     using System.Windows.Controls;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for ListingCompatibilitiesUSScootersView.xaml

@@ -6,7 +6,7 @@ using System.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

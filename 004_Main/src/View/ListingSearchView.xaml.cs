@@ -13,7 +13,7 @@ namespace Main.View
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
             // Make sure we have the right UserControl
-            if(! ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if(! Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
                 return;
 
             // The view model reference is dropped only when ViewHelper.UnloadViewIfRequired

@@ -5,7 +5,7 @@ using Tweetinvi;
 using Tweetinvi.Models;
 using Common;
 using Main.View;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Shared;
 using Common;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

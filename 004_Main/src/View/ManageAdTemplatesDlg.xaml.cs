@@ -1,5 +1,5 @@
 using System.Windows;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

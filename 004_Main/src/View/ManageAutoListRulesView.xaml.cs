@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 namespace Main.View

@@ -2,7 +2,7 @@ using System.CodeDom.Compiler;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

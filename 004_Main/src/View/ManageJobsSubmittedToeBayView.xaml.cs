@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -21,7 +21,7 @@ namespace Main.View
     using Syncfusion.UI.Xaml.Grid;
     using Syncfusion.Windows.Tools.Controls;
 
-    using ViewModels;
+    using Main.ViewModel;
 
     public partial class ManageListingTemplatesView : UserControl
     {

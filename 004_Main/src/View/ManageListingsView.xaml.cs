@@ -12,7 +12,7 @@ using Common;
 using DataObject;
 using GlobalData;
 using Syncfusion.UI.Xaml.Grid;
-using ViewModels;
+using Main.ViewModel;
 using Control = System.Windows.Controls.Control;
 
 namespace Main.View

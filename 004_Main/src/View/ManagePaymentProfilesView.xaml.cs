@@ -8,7 +8,7 @@ namespace Main.View
     using System.Windows.Input;
     using Common;
     using eBayAPIManager.ebaySvc;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for ManagePaymentProfilesView.xaml

@@ -7,7 +7,7 @@ namespace Main.View
     using System.Windows.Controls;
     using System.Windows.Input;
     using eBayAPIManager.ebaySvc;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for ManageReturnPolicyProfilesView.xaml

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 using Syncfusion.UI.Xaml.Grid;
@@ -33,7 +33,7 @@ namespace Main.View
 			var viewModel = this.DataContext; ;
 			if (!(viewModel is ManageShippingProfilesViewModel))
 				return;
-			var mspvm = viewModel as ViewModels.ManageShippingProfilesViewModel;
+			var mspvm = viewModel as Main.ViewModel.ManageShippingProfilesViewModel;
 
 			// The rows are copied into a separate list before the task starts, so later selection
 			// changes in the grid do not change what is passed on.
@@ -79,7 +79,7 @@ namespace Main.View
 			// above only rules out blank text.
 			eBayAPIManager.ebaySvc.SiteCodeType siteCode = (eBayAPIManager.ebaySvc.SiteCodeType)Enum.Parse(typeof(eBayAPIManager.ebaySvc.SiteCodeType), msvm.SelectedSite);
 
-			var avsvm = new ViewModels.AddShippingProfileViewModel();
+			var avsvm = new Main.ViewModel.AddShippingProfileViewModel();
 			avsvm.AddProfile(siteCode, msvm.SelectedSellerAccount["UserID"] as string);
 
 			var profileDlg = new AddShippingProfileDlg(avsvm);
@@ -105,7 +105,7 @@ namespace Main.View
 			if (msvm.SelectedShippingProfile == null)
 				return;
 
-			var avsvm = new ViewModels.AddShippingProfileViewModel();
+			var avsvm = new Main.ViewModel.AddShippingProfileViewModel();
 			avsvm.Initialize(msvm.SelectedShippingProfile, null);
 
 			var profileDlg = new AddShippingProfileDlg(avsvm);
@@ -129,7 +129,7 @@ namespace Main.View
 			var viewModel = this.DataContext; ;
 			if (!(viewModel is ManageShippingProfilesViewModel))
 				return;
-			var mspvm = viewModel as ViewModels.ManageShippingProfilesViewModel;
+			var mspvm = viewModel as Main.ViewModel.ManageShippingProfilesViewModel;
 
 			var selectedProfiles = new List<System.Data.DataRowView>();
 			foreach (System.Data.DataRowView dg in this.lbAvailableShippingProfiles.SelectedItems)

@@ -2,8 +2,8 @@ using Common;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
-using ViewModels.Common;
+using Main.ViewModel;
+using Main.ViewModel.Common;
 
 namespace Main.View
 {

@@ -4,7 +4,7 @@ using GlobalData;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {    

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {
@@ -100,7 +100,7 @@ namespace Main.View
 
 		private void UserControl_Unloaded(object sender, RoutedEventArgs e)
 		{
-			if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+			if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
 			{
 				this.UnregisterName("dgItemFees");
 				e.Handled = true;

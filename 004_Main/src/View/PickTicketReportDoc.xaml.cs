@@ -18,7 +18,7 @@ namespace Main.View
         {
             // Unloaded is marked handled only when ViewHelper tears the view down. Otherwise the
             // event keeps bubbling.
-            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
             {                
                 e.Handled = true;                                
             }

@@ -17,7 +17,7 @@ namespace Main.View
 		private void UserControl_Unloaded(object sender, RoutedEventArgs e)
 		{
 			// The event is marked handled only when the helper reports that the view was unloaded.
-			if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+			if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
 			{
 				e.Handled = true;
 			}

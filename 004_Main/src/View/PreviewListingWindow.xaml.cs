@@ -15,7 +15,7 @@ namespace Main.View
         private void Window_Unloaded(object sender, RoutedEventArgs e)
         {
             // Unloaded is marked handled only when ViewHelper decides the window is torn down.
-            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
             {
                 e.Handled = true;
             }

@@ -20,7 +20,7 @@ namespace Main.View
         {
             // As in the other views, Unloaded is handled only if ViewHelper reports the dialog
             // should unload.
-            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
             {
                 e.Handled = true;
             }

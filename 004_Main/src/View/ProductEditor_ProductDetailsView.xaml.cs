@@ -4,7 +4,7 @@ using System;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {
@@ -19,26 +19,26 @@ namespace Main.View
 
 			// MaxLength stops typing past each limit. Each remaining count starts at the full
 			// limit because the boxes start empty.
-			this.txtTitleMaxChars.MaxLength = ViewModels.MainWindowViewModel.MaxCharsForTitle;
-			this.txtSubTitleMaxChars.MaxLength = ViewModels.MainWindowViewModel.MaxCharsForSubTitle;
-			this.txtSKUMaxChars.MaxLength = ViewModels.MainWindowViewModel.MaxCharsForSKU;
+			this.txtTitleMaxChars.MaxLength = Main.ViewModel.MainWindowViewModel.MaxCharsForTitle;
+			this.txtSubTitleMaxChars.MaxLength = Main.ViewModel.MainWindowViewModel.MaxCharsForSubTitle;
+			this.txtSKUMaxChars.MaxLength = Main.ViewModel.MainWindowViewModel.MaxCharsForSKU;
 
-			this.txtMaxCharsForTitle.Text = ViewModels.MainWindowViewModel.MaxCharsForTitle.ToString();
-			this.txtTitleCharsRemaining.Text = ViewModels.MainWindowViewModel.MaxCharsForTitle.ToString();
+			this.txtMaxCharsForTitle.Text = Main.ViewModel.MainWindowViewModel.MaxCharsForTitle.ToString();
+			this.txtTitleCharsRemaining.Text = Main.ViewModel.MainWindowViewModel.MaxCharsForTitle.ToString();
 
-			this.txtMaxCharsForSubTitle.Text = ViewModels.MainWindowViewModel.MaxCharsForSubTitle.ToString();
-			this.txtSubTitleCharsRemaining.Text = ViewModels.MainWindowViewModel.MaxCharsForSubTitle.ToString();
+			this.txtMaxCharsForSubTitle.Text = Main.ViewModel.MainWindowViewModel.MaxCharsForSubTitle.ToString();
+			this.txtSubTitleCharsRemaining.Text = Main.ViewModel.MainWindowViewModel.MaxCharsForSubTitle.ToString();
 
-			this.txtMaxCharsForSKU.Text = ViewModels.MainWindowViewModel.MaxCharsForSKU.ToString();
-			this.txtSKUCharsRemaining.Text = ViewModels.MainWindowViewModel.MaxCharsForSKU.ToString();
+			this.txtMaxCharsForSKU.Text = Main.ViewModel.MainWindowViewModel.MaxCharsForSKU.ToString();
+			this.txtSKUCharsRemaining.Text = Main.ViewModel.MainWindowViewModel.MaxCharsForSKU.ToString();
 
 			// The editor mode is chosen once, at construction. Later changes to
 			// DescriptionEditorMode do not reach a view that already exists.
-			if (ViewModels.MainWindowViewModel.Instance.DescriptionEditorMode == DescriptionEditorModesEnum.eBayEditor)
+			if (Main.ViewModel.MainWindowViewModel.Instance.DescriptionEditorMode == DescriptionEditorModesEnum.eBayEditor)
 			{
 				this.wpfHtmlEditor.EditorMode = SpiceLogic.HtmlEditorControl.Domain.BOs.EditorModes.HTML;
 			}
-			else if (ViewModels.MainWindowViewModel.Instance.DescriptionEditorMode == DescriptionEditorModesEnum.FACEBOOKSTOREEDITOR)
+			else if (Main.ViewModel.MainWindowViewModel.Instance.DescriptionEditorMode == DescriptionEditorModesEnum.FACEBOOKSTOREEDITOR)
 			{
 				this.wpfHtmlEditor.EditorMode = SpiceLogic.HtmlEditorControl.Domain.BOs.EditorModes.Basic;
 			}
@@ -54,21 +54,21 @@ namespace Main.View
 			this.txtTitleCharsUsed.Text = txt.Text.Length.ToString();
 			// Remaining is the limit minus the length, e.g. limit 80 with 75 characters shows "5".
 			// MaxLength only limits typing, so text set from code can make the value negative.
-			this.txtTitleCharsRemaining.Text = (ViewModels.MainWindowViewModel.MaxCharsForTitle - txt.Text.Length).ToString();
+			this.txtTitleCharsRemaining.Text = (Main.ViewModel.MainWindowViewModel.MaxCharsForTitle - txt.Text.Length).ToString();
 		}
 
 		private void SubTitleTextBox_TextChanged(object sender, TextChangedEventArgs e)
 		{
 			var txt = sender as TextBox;
 			this.txtSubTitleCharsUsed.Text = txt.Text.Length.ToString();
-			this.txtSubTitleCharsRemaining.Text = (ViewModels.MainWindowViewModel.MaxCharsForSubTitle - txt.Text.Length).ToString();
+			this.txtSubTitleCharsRemaining.Text = (Main.ViewModel.MainWindowViewModel.MaxCharsForSubTitle - txt.Text.Length).ToString();
 		}
 
 		private void SKUTextBox_TextChanged(object sender, TextChangedEventArgs e)
 		{
 			var txt = sender as TextBox;
 			this.txtSKUCharsUsed.Text = txt.Text.Length.ToString();
-			this.txtSKUCharsRemaining.Text = (ViewModels.MainWindowViewModel.MaxCharsForSKU - txt.Text.Length).ToString();
+			this.txtSKUCharsRemaining.Text = (Main.ViewModel.MainWindowViewModel.MaxCharsForSKU - txt.Text.Length).ToString();
 		}
 
 		private void ManageAdTemplatesCommand_Click(object sender, RoutedEventArgs e)
@@ -79,7 +79,7 @@ namespace Main.View
 
 			// The DataContext check only gates opening. The dialog gets a new view model of its
 			// own.
-			var dlg = new ManageAdTemplatesDlg(new ViewModels.ManageAdTemplatesViewModel());
+			var dlg = new ManageAdTemplatesDlg(new Main.ViewModel.ManageAdTemplatesViewModel());
 			dlg.ShowDialog();
 		}
 
@@ -91,7 +91,7 @@ namespace Main.View
 
 		private void UserControl_Unloaded(object sender, RoutedEventArgs e)
 		{
-			if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+			if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
 			{
 				// The editor's DataContext is detached before names are unregistered and the
 				// view's own DataContext is cleared.
@@ -141,7 +141,7 @@ namespace Main.View
 			if (viewModel == null)
 				return;
 
-			var vm = new ViewModels.DescriptionBuilderViewModel(viewModel.Description, true);
+			var vm = new Main.ViewModel.DescriptionBuilderViewModel(viewModel.Description, true);
 			var designer = new DescriptionBuilderDlg(vm);
 			// ShowDialog blocks until the designer closes.
 			designer.ShowDialog();

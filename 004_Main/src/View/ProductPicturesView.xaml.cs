@@ -4,7 +4,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

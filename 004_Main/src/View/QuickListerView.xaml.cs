@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
 using Common;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -4,7 +4,7 @@ namespace Main.View
 {
     using System.Windows;
     using System.Windows.Controls;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for RefreshAccountView.xaml

@@ -3,7 +3,7 @@ namespace Main.View
     using System.Collections.Generic;
     using System.Windows;
     using System.Windows.Controls;
-    using ViewModels;
+    using Main.ViewModel;
 
     /// <summary>
     /// Interaction logic for RefreshBusinessProfilesView.xaml

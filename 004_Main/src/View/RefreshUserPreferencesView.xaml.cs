@@ -2,7 +2,7 @@ using DataObject;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

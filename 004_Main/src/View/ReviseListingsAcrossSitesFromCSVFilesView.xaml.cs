@@ -5,7 +5,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using Common;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

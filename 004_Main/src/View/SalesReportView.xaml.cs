@@ -5,7 +5,7 @@ using DataObject;
 using Syncfusion.UI.Xaml.Grid;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ViewModels;
+using Main.ViewModel;
 using Syncfusion.Windows.Tools.Controls;
 using System.Windows.Documents;
 using Common;

@@ -2,7 +2,7 @@ using System.Windows;
 using DataObject;
 using Syncfusion.UI.Xaml.Grid;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 using Common;
 using Syncfusion.XlsIO;
 using Syncfusion.Pdf.Graphics;

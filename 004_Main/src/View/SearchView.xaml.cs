@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using Common;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
 using System.Windows.Shell;
-using ViewModels;
+using Main.ViewModel;
 using System.Timers;
 using Common;
 using DataObject;

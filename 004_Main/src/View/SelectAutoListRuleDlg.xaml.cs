@@ -1,5 +1,5 @@
 using Common;
-using ViewModels;
+using Main.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
-using ViewModels;
+using Main.ViewModel;
 using System.Windows.Documents;
 using System.Deployment.Application;
 using Syncfusion.Windows.Edit;

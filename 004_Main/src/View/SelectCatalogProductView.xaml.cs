@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
-using ViewModels;
+using Main.ViewModel;
 using System.Deployment.Application;
 using Syncfusion.Windows.Edit;
 using Syncfusion.UI.Xaml.Grid;

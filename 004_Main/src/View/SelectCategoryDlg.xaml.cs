@@ -1,5 +1,5 @@
 using System.Windows;
-using ViewModels;
+using Main.ViewModel;
 using Syncfusion.Windows.Tools.Controls;
 using Common;
 using Syncfusion.Windows.Edit;

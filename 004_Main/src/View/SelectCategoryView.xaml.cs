@@ -9,7 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

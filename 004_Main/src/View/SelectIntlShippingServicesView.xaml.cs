@@ -21,44 +21,44 @@ namespace Main.View
         /// </summary>
         private void lbShipToLocations1_LostFocus(object sender, RoutedEventArgs e)
         {
-            (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations1.Clear();
+            (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations1.Clear();
             // Each selected item must be a DataRowView, or the foreach cast throws
             // InvalidCastException.
             foreach (DataRowView drv in lbShipToLocations1.SelectedItems)
             {
-                (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations1.Add(drv);
+                (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations1.Add(drv);
             }
         }
         private void lbShipToLocations2_LostFocus(object sender, RoutedEventArgs e)
         {
-            (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations2.Clear();
+            (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations2.Clear();
             foreach (DataRowView drv in lbShipToLocations2.SelectedItems)
             {
-                (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations2.Add(drv);
+                (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations2.Add(drv);
             }
         }
         private void lbShipToLocations3_LostFocus(object sender, RoutedEventArgs e)
         {
-            (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations3.Clear();
+            (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations3.Clear();
             foreach (DataRowView drv in lbShipToLocations3.SelectedItems)
             {
-                (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations3.Add(drv);
+                (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations3.Add(drv);
             }
         }
         private void lbShipToLocations4_LostFocus(object sender, RoutedEventArgs e)
         {
-            (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations4.Clear();
+            (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations4.Clear();
             foreach (DataRowView drv in lbShipToLocations4.SelectedItems)
             {
-                (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations4.Add(drv);
+                (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations4.Add(drv);
             }
         }
         private void lbShipToLocations5_LostFocus(object sender, RoutedEventArgs e)
         {
-            (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations5.Clear();
+            (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations5.Clear();
             foreach (DataRowView drv in lbShipToLocations5.SelectedItems)
             {
-                (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations5.Add(drv);
+                (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations5.Add(drv);
             }
         }
 
@@ -69,7 +69,7 @@ namespace Main.View
         private void ShipToLocations1Changed(object sender, DependencyPropertyChangedEventArgs e)
         {
             lbShipToLocations1.SelectedItems.Clear();
-            foreach (DataRowView drv in (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations1)
+            foreach (DataRowView drv in (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations1)
             {
                 lbShipToLocations1.SelectedItems.Add(drv);
             }
@@ -77,7 +77,7 @@ namespace Main.View
         private void ShipToLocations2Changed(object sender, DependencyPropertyChangedEventArgs e)
         {
             lbShipToLocations2.SelectedItems.Clear();
-            foreach (DataRowView drv in (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations2)
+            foreach (DataRowView drv in (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations2)
             {
                 lbShipToLocations2.SelectedItems.Add(drv);
             }
@@ -85,7 +85,7 @@ namespace Main.View
         private void ShipToLocations3Changed(object sender, DependencyPropertyChangedEventArgs e)
         {
             lbShipToLocations3.SelectedItems.Clear();
-            foreach (DataRowView drv in (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations3)
+            foreach (DataRowView drv in (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations3)
             {
                 lbShipToLocations3.SelectedItems.Add(drv);
             }
@@ -93,7 +93,7 @@ namespace Main.View
         private void ShipToLocations4Changed(object sender, DependencyPropertyChangedEventArgs e)
         {
             lbShipToLocations4.SelectedItems.Clear();
-            foreach (DataRowView drv in (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations4)
+            foreach (DataRowView drv in (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations4)
             {
                 lbShipToLocations4.SelectedItems.Add(drv);
             }
@@ -101,7 +101,7 @@ namespace Main.View
         private void ShipToLocations5Changed(object sender, DependencyPropertyChangedEventArgs e)
         {
             lbShipToLocations5.SelectedItems.Clear();
-            foreach (DataRowView drv in (this.DataContext as ViewModels.SelectIntlShippingServicesViewModel).ShipToLocations5)
+            foreach (DataRowView drv in (this.DataContext as Main.ViewModel.SelectIntlShippingServicesViewModel).ShipToLocations5)
             {
                 lbShipToLocations5.SelectedItems.Add(drv);
             }
@@ -123,7 +123,7 @@ namespace Main.View
         {
             // UnregisterName throws if a name is not registered, so this block must run at most
             // once for each registration.
-            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
             {
                 this.UnregisterName("lbShipToLocations1");
                 this.UnregisterName("lbShipToLocations2");

@@ -19,15 +19,15 @@ namespace Main.View
         /// </summary>
         private void CreateNewRuleCommand_Click(object sender, RoutedEventArgs e)
         {
-            if (false == this.DataContext is ViewModels.SelectListingAutomationRuleViewModel)
+            if (false == this.DataContext is Main.ViewModel.SelectListingAutomationRuleViewModel)
                 return;
-            var automaticListingRulesEditorViewModel = new ViewModels.AutomaticListingRulesEditorViewModel();
+            var automaticListingRulesEditorViewModel = new Main.ViewModel.AutomaticListingRulesEditorViewModel();
             var automaticListingRulesEditorDlg = new AutomaticListingRulesEditorDlg(automaticListingRulesEditorViewModel);
             automaticListingRulesEditorDlg.ShowDialog();
         }
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
                 e.Handled = true;
         }
     }

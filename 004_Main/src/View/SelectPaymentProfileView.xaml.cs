@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {
@@ -31,7 +31,7 @@ namespace Main.View
         /// </summary>
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            ViewModels.ViewHelper.UnloadViewIfRequired(this);
+            Main.ViewModel.ViewHelper.UnloadViewIfRequired(this);
         }
     }
 }

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {
@@ -47,7 +47,7 @@ namespace Main.View
         /// </summary>
         private void Window_Unloaded(object sender, RoutedEventArgs e)
         {
-            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
             {
                 this.DataContext = null;
                 selectReasonForEndingListingViewModel.CloseCommand.ExecuteInCallingThread(null, true);

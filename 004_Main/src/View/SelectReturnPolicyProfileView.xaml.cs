@@ -19,15 +19,15 @@ namespace Main.View
         /// </summary>
         private void ManageProfilesCommand_Click(object sender, RoutedEventArgs e)
         {
-            if (false == this.DataContext is ViewModels.SelectReturnPolicyProfileViewModel)
+            if (false == this.DataContext is Main.ViewModel.SelectReturnPolicyProfileViewModel)
                 return;
-            var manageProfilesDlg = new ManageProfilesDlg(this.DataContext as ViewModels.SelectReturnPolicyProfileViewModel);
+            var manageProfilesDlg = new ManageProfilesDlg(this.DataContext as Main.ViewModel.SelectReturnPolicyProfileViewModel);
             manageProfilesDlg.ShowDialog();
         }
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
                 e.Handled = true;
         }
     }

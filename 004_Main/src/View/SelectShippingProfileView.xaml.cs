@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {
@@ -17,9 +17,9 @@ namespace Main.View
 
         private void ManageProfilesCommand_Click(object sender, RoutedEventArgs e)
         {
-            if (false == this.DataContext is ViewModels.SelectShippingProfileViewModel)
+            if (false == this.DataContext is Main.ViewModel.SelectShippingProfileViewModel)
                 return;
-            var manageProfilesDlg = new ManageProfilesDlg(this.DataContext as ViewModels.SelectShippingProfileViewModel);
+            var manageProfilesDlg = new ManageProfilesDlg(this.DataContext as Main.ViewModel.SelectShippingProfileViewModel);
             manageProfilesDlg.ShowDialog();
         }
 
@@ -28,7 +28,7 @@ namespace Main.View
         /// </summary>
         private void EditShippingCosts_Click(object sender, RoutedEventArgs e)
         {
-            if (false == this.DataContext is ViewModels.SelectShippingProfileViewModel)
+            if (false == this.DataContext is Main.ViewModel.SelectShippingProfileViewModel)
                 return;
             SelectShippingProfileViewModel selectShippingProfileViewModel = this.DataContext as SelectShippingProfileViewModel;
             ShippingCostOverrideViewModel shippingCostOverrideViewModel = selectShippingProfileViewModel.GetShippingCostOverrideViewModel();
@@ -53,7 +53,7 @@ namespace Main.View
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            ViewModels.ViewHelper.UnloadViewIfRequired(this);
+            Main.ViewModel.ViewHelper.UnloadViewIfRequired(this);
         }
     }
 }

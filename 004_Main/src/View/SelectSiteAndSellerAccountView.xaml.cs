@@ -19,19 +19,19 @@ namespace Main.View
         /// </summary>
         private void ManageeBayAccountsCommand_Click(object sender, RoutedEventArgs e)
         {
-            if (false == this.DataContext is ViewModels.SelectSiteAndSellerAccountViewModel)
+            if (false == this.DataContext is Main.ViewModel.SelectSiteAndSellerAccountViewModel)
                 return;
-            var manageeBayAccountsDlg = new ManageeBayAccountsDlg(new ViewModels.ManageeBayAccountsViewModel());
+            var manageeBayAccountsDlg = new ManageeBayAccountsDlg(new Main.ViewModel.ManageeBayAccountsViewModel());
             manageeBayAccountsDlg.ShowDialog();
         }
 
         private void ManageSitesCommand_Click(object sender, RoutedEventArgs e)
         {
-            if (false == this.DataContext is ViewModels.SelectSiteAndSellerAccountViewModel)
+            if (false == this.DataContext is Main.ViewModel.SelectSiteAndSellerAccountViewModel)
                 return;
             // Only the sites dialog has its view model disposed, through Dlg_Closed, once the
             // dialog closes.
-            var manageSitesDlg = new ManageSitesDlg(new ViewModels.ManageSitesViewModel());
+            var manageSitesDlg = new ManageSitesDlg(new Main.ViewModel.ManageSitesViewModel());
             manageSitesDlg.Closed += Dlg_Closed;
             manageSitesDlg.ShowDialog();
         }
@@ -42,12 +42,12 @@ namespace Main.View
         /// </summary>
         private void Dlg_Closed(object sender, EventArgs e)
         {
-            (((sender as ManageSitesDlg).DataContext as ViewModels.ManageSitesViewModel)).Dispose();
+            (((sender as ManageSitesDlg).DataContext as Main.ViewModel.ManageSitesViewModel)).Dispose();
         }
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
                 e.Handled = true;
         }
     }

@@ -18,7 +18,7 @@ namespace Main.View
         /// </summary>
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            if (ViewModels.ViewHelper.UnloadViewIfRequired(this))
+            if (Main.ViewModel.ViewHelper.UnloadViewIfRequired(this))
                 e.Handled = true;
         }
     }

@@ -15,11 +15,11 @@ namespace Main.View
         }
         private void AddNewLocationCommand_Click(object sender, RoutedEventArgs e)
         {
-            if (false == this.DataContext is ViewModels.SelectStorageLocationsViewModel)
+            if (false == this.DataContext is Main.ViewModel.SelectStorageLocationsViewModel)
                 return;
             // The dialog gets a new view model with AutoCloseOnSave set to true, and nothing from
             // this view's DataContext is passed to it.
-            var addStorageLocationDlg = new AddStorageLocationDlg(new ViewModels.AddStorageLocationViewModel() { AutoCloseOnSave = true });
+            var addStorageLocationDlg = new AddStorageLocationDlg(new Main.ViewModel.AddStorageLocationViewModel() { AutoCloseOnSave = true });
             addStorageLocationDlg.ShowDialog();
         }
 
@@ -28,7 +28,7 @@ namespace Main.View
         /// </summary>
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            ViewModels.ViewHelper.UnloadViewIfRequired(this);
+            Main.ViewModel.ViewHelper.UnloadViewIfRequired(this);
         }
     }
 

@@ -10,7 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using ViewModels;
+using Main.ViewModel;
 using System.Diagnostics;
 
 namespace Main.View

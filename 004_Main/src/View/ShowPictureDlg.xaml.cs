@@ -1,4 +1,4 @@
-using ViewModels;
+using Main.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using ViewModels;
+using Main.ViewModel;
 using Syncfusion.UI.Xaml.Grid;
 using Common;
 using System.Windows.Markup;

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using System.Linq;
 
-using ViewModels;
+using Main.ViewModel;
 using Common;
 
 namespace Main.View

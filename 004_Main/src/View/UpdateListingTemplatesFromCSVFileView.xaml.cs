@@ -3,7 +3,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

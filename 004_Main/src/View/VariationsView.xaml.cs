@@ -15,7 +15,7 @@ using System.Windows.Markup;
 using Common;
 using DataObject;
 using Syncfusion.Windows.Tools.Controls;
-using ViewModels;
+using Main.ViewModel;
 namespace Main.View
 {
   public class VariationsView : UserControl, IComponentConnector, IStyleConnector
