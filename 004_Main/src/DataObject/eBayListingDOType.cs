@@ -1,0 +1,143 @@
+using Common.DataObject;
+using System;
+using eBayAPIManager.ebaySvc;
+
+namespace Main.DataObject
+{
+    /// <summary>
+    /// A listing as eBay gives it, flattened to the columns of the Listing table; members that
+    /// eBay did not send stay null.
+    /// </summary>
+    public class eBayListingDOType : BaseDOType
+    {
+        public long ListingID { get; set; }
+        public long? ProductID { get; set; }
+        public long? ConsignorID { get; set; }
+        public long? ConsignorPolicyID { get; set; }
+        public string eBayItemID { get; set; }
+        public string eBayUserID { get; set; }
+        public string Title { get; set; }
+        public SiteCodeType Site { get; set; }
+        public string ListingStatus { get; set; }
+        public string ListingType { get; set; }
+        public string ListingDuration { get; set; }
+        public string ListingSubtype2 { get; set; }
+        public int? Quantity { get; set; }
+        public int? QuantitySold { get; set; }
+        public string Country { get; set; }
+        public string Currency { get; set; }
+        public double? StartPrice { get; set; }
+        public double? CurrentPrice { get; set; }
+        public double? ConvertedCurrentPrice { get; set; }
+        public double? BuyItNowPrice { get; set; }
+        public double? ReservePrice { get; set; }
+        public double? BestOfferAmount { get; set; }
+        public double? TotaleBayFees { get; set; }
+        public double? MaxBid { get; set; }
+        public double? BestOfferAutoAcceptPrice { get; set; }
+        public double? MinimumBestOfferPrice { get; set; }
+        public double? MinimumToBid { get; set; }
+        public double? OriginalPrice { get; set; }
+        public int? BestOfferCount { get; set; }
+        public string BestOfferStatus { get; set; }
+        public long? TotalQuestionCount { get; set; }
+        public long? WatchCount { get; set; }
+        public int? BidCount { get; set; }
+        public int? LeadCount { get; set; }
+        public DateTime? ScheduleTime { get; set; }
+        public DateTime? StartTime { get; set; }
+        public DateTime? EndTime { get; set; }
+        public DateTime? DateLastRefreshed { get; set; }
+        public DateTime? DateLastModifiedByWL { get; set; }
+        public bool? AdminEnded { get; set; }
+        public bool? ApplyShippingDiscount { get; set; }
+        public bool? AutoPay { get; set; }
+        public bool? BestOfferEnabled { get; set; }
+        public bool? BuyerResponsibleForShipping { get; set; }
+        public bool? CategoryBasedAttributesPrefill { get; set; }
+        public bool? CategoryMappingAllowed { get; set; }
+        public bool? DisableBuyerRequirements { get; set; }
+        public bool? GetItFast { get; set; }
+        public bool? IntegratedMerchantCreditCardEnabled { get; set; }
+        public bool? ListingDesigner_OptimalPictureSize { get; set; }
+        public bool? PrivateListing { get; set; }
+        public bool? Adult { get; set; }
+        public bool? BindingAuction { get; set; }
+        public bool? CheckoutEnabled { get; set; }
+        public bool? HasPublicMessages { get; set; }
+        public bool? HasReservePrice { get; set; }
+        public bool? HasUnansweredQuestions { get; set; }
+        public bool? PayPerLeadEnabled { get; set; }
+        public bool? ReserveMet { get; set; }
+        public bool? SecondChanceEligible { get; set; }
+        public bool? GiftIcon { get; set; }
+        public bool? ShippingIrregular { get; set; }
+        public bool? HideFromSearch { get; set; }
+        public bool? SoldOffeBay { get; set; }
+        public bool? SoldOneBay { get; set; }
+        public bool? UseTaxTable { get; set; }
+        public bool? ShippingIncludedInTax { get; set; }
+        public bool IsFlagged { get; set; }
+        public bool IsInventoryTrackingMethodSKU { get; set; }
+        public int flaggedCount { get; set; }
+        public int? DispatchTimeMax { get; set; }
+        public string Location { get; set; }
+        public string PaymentMethods { get; set; }
+        public string PayPalEmailAddress { get; set; }
+        public string PostalCode { get; set; }
+        public string ShipToLocations { get; set; }
+        public string ExcludeShipToLocations { get; set; }
+        public string ConditionDisplayName { get; set; }
+        public int? ConditionID { get; set; }
+        public string ApplicationData { get; set; }
+        public long? HitCount { get; set; }
+        public string HitCounter { get; set; }
+        public long? ItemPolicyViolation_PolicyID { get; set; }
+        public string ItemPolicyViolation_PolicyText { get; set; }
+        public int? ListingDesigner_LayoutID { get; set; }
+        public int? ListingDesigner_ThemeID { get; set; }
+        public string ListingEnhancement { get; set; }
+        public string GalleryDuration { get; set; }
+        public string GalleryType { get; set; }
+        public string PhotoDisplay { get; set; }
+        public string PictureSource { get; set; }
+        public string PictureDetails_GalleryErrorInfo { get; set; }
+        public string PictureDetails_GalleryStatus { get; set; }
+        public string PrimaryCategoryId { get; set; }
+        public string SecondaryCategory_CategoryID { get; set; }
+        public string FreeAddedCategory_CategoryID { get; set; }
+        public long? Storefront_StoreCategoryID { get; set; }
+        public long? Storefront_StoreCategory2ID { get; set; }
+        public string Storefront_StoreURL { get; set; }
+        public string PictureVariationSpecificName { get; set; }
+        public string SelectedValuesForEachVariationName { get; set; }
+        public string RelistedItemID { get; set; }
+        public string ViewItemURL { get; set; }
+        public string SecondChanceOriginalItemID { get; set; }
+        public string ShippingPackage { get; set; }
+        public long? PaymentProfileID { get; set; }
+        public long? WLPaymentProfileID { get; set; }
+        public long? ReturnProfileID { get; set; }
+        public long? WLReturnProfileID { get; set; }
+        public long? ShippingProfileID { get; set; }
+        public long? WLShippingProfileID { get; set; }
+        public string CharityID { get; set; }
+        public decimal? DonationPercent { get; set; }
+        public long StorageLocationID { get; set; }
+        public string ReasonHideFromSearch { get; set; }
+        public string CrossBorderTrade { get; set; }
+        public decimal? MadeForOutletComparisonPrice { get; set; }
+        public decimal? MinimumAdvertisedPrice { get; set; }
+        public string MinimumAdvertisedPriceExposure { get; set; }
+        public decimal? OriginalRetailPrice { get; set; }
+        public string PricingTreatment { get; set; }
+        public bool? VATDetails_BusinessSeller { get; set; }
+        public bool? VATDetails_RestrictedToBusiness { get; set; }
+        public string VATDetails_VATID { get; set; }
+        public decimal? VATDetails_VATPercent { get; set; }
+        public string VATDetails_VATSite { get; set; }
+        public float? SalesTaxPercent { get; set; }
+        public string SalesTaxState { get; set; }
+        public string BTListingID { get; set; }
+    }
+}
