@@ -189,4 +189,12 @@ namespace Common
         {
         }
     }
+
+    public class UseCaseResponseType : MyAbstractResponseType
+    {
+        public UseCaseResponseType()
+            : base(EntityTypeEnum.UseCase)
+        {
+        }
+    }
 }

@@ -25,8 +25,6 @@ namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-
         private static string GetParameterNamesCSV(int firstParameterNumber, List<string> values)
         {
             List<string> parameterNames = new List<string>();

@@ -10,8 +10,6 @@ namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-
         /// <param name="dbConnection">pass null if not applicable</param>
         /// <param name="dbTransaction">pass null if not applicable</param>
         public System.Data.DataTable GetFolderByTitle(Main.DataObject.FolderTypeEnum folderType, string folderTitle, DbConnection dbConnection = null, DbTransaction dbTransaction = null)

@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
-using Main.Common;
+using Common;
 using Main.Common.UtilityType;
 using MarketPlaceItemManager.Common;
 using MarketPlaceItemManager.Properties;
@@ -21,9 +21,6 @@ namespace Main.DatabaseManager
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
       
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-    
-       
         /// <summary>
         /// Builds the catalogue of columns a listing export can offer. DisplayIndex runs on across
         /// every table, so the order here is the order shown: Listing, Products, AdTemplates, the

@@ -36,7 +36,6 @@ namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
-        public abstract DbParameter[] GetDbParameters(int numParameters);
         /// <summary>
         /// Inserts or updates the Orders row keyed by OrderID, using the given connection and
         /// transaction for both the lookup and the save. Errors are not rethrown. They are recorded

@@ -5,8 +5,8 @@ using System.Data.Common;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
 using System.Data.SqlClient;
-using Main.Common;
-using Main.Common.DataObject;
+using Common;
+using Common.DataObject;
 using Main.DataObject;
 using System.Linq;
 

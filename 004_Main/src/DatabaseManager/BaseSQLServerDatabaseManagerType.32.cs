@@ -12,8 +12,6 @@ namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-
         /// <summary>
         /// Inserts or updates the Listing row keyed by eBayItemID and then copies its ListingID
         /// onto eBayListingDO. It returns false when SaveChanges fails. The connection and

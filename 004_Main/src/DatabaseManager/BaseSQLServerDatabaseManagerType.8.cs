@@ -9,8 +9,6 @@ namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-
         /// <summary>
         /// Saves ledger entries. An entry that matches a stored row on date, entry type, item,
         /// reference and memo is never inserted again. On such a row, only a missing conversion

@@ -6,8 +6,6 @@ namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-
         /// <summary>
         /// Inserts or refreshes one category row in the in-memory table; nothing reaches the
         /// database here.
