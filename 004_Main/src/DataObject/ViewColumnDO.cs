@@ -30,5 +30,14 @@ namespace Main.DataObject
             this.ColumnName = columnName;
             this.DisplayIndex = displayIndex;
         }
+
+        public ViewColumnDO(TableNamesEnum tableName, string columnName, int displayIndex, string columnTitle,
+            bool isHidden, bool isEditableInGrid)
+            : this(tableName, columnName, displayIndex)
+        {
+            this.ColumnTitle = columnTitle;
+            this.IsHidden = isHidden;
+            this.IsEditableInGrid = isEditableInGrid;
+        }
     }
 }

@@ -1,5 +1,4 @@
 using Common.DataObject;
-using Common.Enums;
 using Main.DatabaseManager;
 using System.Collections.Generic;
 using System.Data;

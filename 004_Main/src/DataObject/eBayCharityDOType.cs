@@ -14,9 +14,9 @@ namespace Main.DataObject
         public string Description { get; set; }
         public string Mission { get; set; }
         public string CharityRegion { get; set; }
-        public string CharityDomain1 { get; set; }
-        public string CharityDomain2 { get; set; }
-        public string CharityDomain3 { get; set; }
+        public int? CharityDomain1 { get; set; }
+        public int? CharityDomain2 { get; set; }
+        public int? CharityDomain3 { get; set; }
         public string ExternalID { get; set; }
         public string LogoURL { get; set; }
         public string LogoURLSelling { get; set; }

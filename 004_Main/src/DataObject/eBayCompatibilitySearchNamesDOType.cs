@@ -1,5 +1,4 @@
 using Common.DataObject;
-using Main.Helper;
 using eBayAPIManager.ebaySvc;
 
 namespace Main.DataObject
@@ -10,7 +9,7 @@ namespace Main.DataObject
     public class eBayCompatibilitySearchNamesDOType : BaseDOType
     {
         public SiteCodeType SiteID { get; set; }
-        public CompatibleVehicleTypeEnum CompatibleVehicleType { get; set; }
+        public string CompatibleVehicleType { get; set; }
         public string Name { get; set; }
         public string DisplayName { get; set; }
         public int DisplaySequence { get; set; }

@@ -70,7 +70,7 @@ namespace Main.DataObject
         public bool? PayPerLeadEnabled { get; set; }
         public bool? ReserveMet { get; set; }
         public bool? SecondChanceEligible { get; set; }
-        public bool? GiftIcon { get; set; }
+        public int? GiftIcon { get; set; }
         public bool? ShippingIrregular { get; set; }
         public bool? HideFromSearch { get; set; }
         public bool? SoldOffeBay { get; set; }

@@ -11,6 +11,6 @@ namespace Main.DataObject
         public string Name { get; set; }
         public string Value { get; set; }
         public string Source { get; set; }
-        public bool IsUsedByVariations { get; set; }
+        public bool? IsUsedByVariations { get; set; }
     }
 }

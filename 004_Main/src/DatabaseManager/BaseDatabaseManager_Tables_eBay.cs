@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using Common;
-using Common.DateTimeToString;
 using Microsoft.SqlServer.Management.Smo;
 using MySql.Data.MySqlClient;
 

@@ -3,14 +3,6 @@ using System.Data;
 using System.Text;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
-using eBayListingManager;
-using Main.DatabaseManagerDataSet;
-using Main.DataSetConverter;
-using Main.DataSetConverter.ComparerType;
-using Main.DataSetUpdater;
-using Shared.Model;
-using Shared.Repository;
-using Shared.Service;
 
 namespace Main.DatabaseManager
 {

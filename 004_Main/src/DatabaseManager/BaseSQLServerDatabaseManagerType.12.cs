@@ -4,14 +4,9 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Threading.Tasks;
-using Main.Base.DataObject;
 using Main.DataObject;
-using Main.DatabaseManager.Exceptions;
-using Main.DatabaseManager.Utility;
-using Main.Global;
 using eBayAPIManager.ebaySvc;
 using MySql.Data.MySqlClient;
-using DatabaseManager.Classes;
 
 namespace Main.DatabaseManager
 {

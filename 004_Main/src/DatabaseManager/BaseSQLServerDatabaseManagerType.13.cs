@@ -1,24 +1,14 @@
-using Main.StatusManager;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using Global;
-using ShopifyHelper;
 using eBayAPIManager;
 using System.Data;
 using Common;
-using Amazon.MarketplaceWebServiceProducts.Model;
-using Amazon.MWS.Model;
 using System.Data.Common;
 using System.Windows.Controls;
-using MarkupConverter;
-using Amazon.SellingPartnerAPIAA;
 using eBayAPIManager.ebaySvc;
-using static eBayAPIManager.eBayDBManager;
 using System.Linq;
 using Main;
-using ShopifySharp;
-using ShopifySharp.Filters;
 
 
 namespace Main.DatabaseManager

@@ -13,7 +13,6 @@ using eBayAPIManager.SellerProfilesManagementService;
 
 using Common.DataObject;
 
-using Main.Shared_Classes;
 
 namespace Main.DatabaseManager
 {

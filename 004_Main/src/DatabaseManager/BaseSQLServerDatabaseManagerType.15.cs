@@ -7,19 +7,14 @@ using System.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using Google.Apis.Drive.v3.Data;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;
 using Google.Apis.Util;
 using System.Web;
 using System.Data.SqlClient;
 
-using eBayAPIManager.SellingManagerProductService;
 using eBayAPIManager.SellerProfilesManagementService;
-using Amazon.MarketplaceWebService.Model;
-using Amazon.MarketplaceWebServiceProducts.Model;
 using Main.DataObject;
-using ShopifyUtilsType = ShopifyPlugin.UtilsType;
 
 namespace Main.DatabaseManager
 {

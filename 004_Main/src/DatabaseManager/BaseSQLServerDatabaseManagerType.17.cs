@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using Main.DataObject;
-using Main.Entity;
 using Main.Helper;
 using Main.ViewModel;
 

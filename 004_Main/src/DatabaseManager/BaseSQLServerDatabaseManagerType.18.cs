@@ -1,7 +1,4 @@
-using Main.BusinessRules;
 using Main.DataObject;
-using Shared;
-using Shared.SearchCriteriaMappings;
 using System;
 using System.Collections.Generic;
 using System.Data;

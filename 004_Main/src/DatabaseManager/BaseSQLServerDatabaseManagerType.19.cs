@@ -5,16 +5,9 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using Common;
-using Main.Common.UtilityType;
-using MarketPlaceItemManager.Common;
-using MarketPlaceItemManager.Properties;
 using MySql.Data.MySqlClient;
-using Main.AuditLog;
 using Main.DataObject;
 using eBayAPIManager.ebaySvc;
-using Main.View.Module.ListingController;
-using Main.Forms;
-using Main.View.Module.InventoryController;
 
 namespace Main.DatabaseManager
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common;
-using Main.Common.Util;
 using Main.DataObject;
 using System.Data;
 using Main;

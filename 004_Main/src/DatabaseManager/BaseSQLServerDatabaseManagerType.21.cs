@@ -1,7 +1,6 @@
 namespace Main.DatabaseManager
 {
     using Common;
-    using Common.Constants;
     using Common.DataObject;
     using Main.DataObject;
     using Main.ViewModel;

@@ -1,20 +1,10 @@
 using Common;
 using Common.DataObject;
 using eBayAPIManager.ebaySvc;
-using Main.AmazonMWS.lib.MWSEndpoint;
-using Main.DataObject.UIDO;
-using Main.SharedCode.DebugOptions;
 using Main.ViewModel;
 using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using MySql.Data.MySqlClient;
-using Shared;
-using Shared.DataObject.Cache;
-using Shared.DataObject.FileTransfer;
-using Shared.DataObject.Logging;
-using ShopifyPlugin.ShopifyManager;
-using ShopifyPlugin.ShopifyManager.authentication;
-using ShopifyPlugin.ShopifyManager.Metafields;
 using System;
 using System.Collections.Concurrent;
 using System.Data;
@@ -29,7 +19,6 @@ using Main.DataObject;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using System.Data.OleDb;
-using ValueType = Common.ValueType;
 using Main;
 
 namespace Main.DatabaseManager

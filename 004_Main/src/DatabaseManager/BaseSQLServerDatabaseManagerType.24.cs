@@ -9,7 +9,6 @@ using Common;
 using Common.DataObject;
 using Main.DataObject;
 using Main.NormeVel;
-using Main.eBay.DataObject;
 using eBayAPIManager.ebaySvc;
 
 namespace Main.DatabaseManager

@@ -2,7 +2,6 @@ using Common.DataObject;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
 using Main.DataObject;
-using Shared;
 using System;
 using System.Collections.Generic;
 using System.Data;

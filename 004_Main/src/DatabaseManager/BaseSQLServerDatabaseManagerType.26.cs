@@ -9,7 +9,6 @@ using System.Transactions;
 using System.Windows;
 using System.Security;
 using System.Security.Cryptography;
-using Main.Providers.DTO;
 using System.Drawing.Imaging;
 using Microsoft.VisualBasic;
 

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using Common;
-using Common.DatabaseManager;
 using eBayAPIManager;
 using Main.DataObject;
 using System.Linq;
-using Tweetinvi.Models;
 
 namespace Main.DatabaseManager
 {

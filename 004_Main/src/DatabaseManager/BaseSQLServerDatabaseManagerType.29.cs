@@ -6,20 +6,12 @@ using System.Data;
 using System.Data.Common;
 using MySql.Data.MySqlClient;
 using Common;
-using Shared;
-using ShopifyHelper;
-using ShopifyHelper.ShopifySvc;
 using eBayAPIManager;
 using Main.DataObject;
 using Main.ViewModel;
-using Main.FormSingleton;
-using Main.EventArgsType;
 using System.Windows.Threading;
-using Zen.Barcode;
 using System.Windows.Controls;
-using static Main.DatabaseManager.BaseDatabaseManager;
 using Main.Helper;
-using shopifySvc = ShopifyHelper.ShopifySvc;
 using eBaySvc = eBayAPIManager.ebaySvc;
 
 

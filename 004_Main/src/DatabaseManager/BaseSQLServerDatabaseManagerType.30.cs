@@ -14,18 +14,11 @@ using MySql.Data.MySqlClient;
 using Microsoft.Win32;
 
 using Common;
-using Main.Controls.Popups.Inventory;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
-using eBayAPIManager.eBayAPIInterfaces;
 using eBayAPIManager.BDX;
-using eBayAPIManager.ProductAdvertising;
-using Shopify;
 
 using Main.DataObject;
-using MarketplaceRestApiManager;
-using Shared;
-using MarketplaceRestApiManager.AccountManagement;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using Common.DataObject;
 using eBayAPIManager.ebaySvc;
 using Main.DataObject;
-using Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,9 +5,7 @@ using System.Data.Common;
 using System.Linq;
 using Common;
 using Common.DataObject;
-using Common.Interfaces;
 using Main.DataObject;
-using ListingDamageReportType = Common.DataObject.ListingDamageReportType;
 using ebaySvc = eBayAPIManager.ebaySvc;
 
 namespace Main.DatabaseManager

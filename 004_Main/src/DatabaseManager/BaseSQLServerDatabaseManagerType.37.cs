@@ -8,7 +8,6 @@ using Main;
 using Main.DataObject;
 using eBayAPIManager.ebaySvc;
 using MySql.Data.MySqlClient;
-using Zen.Barcode;
 
 namespace Main.DatabaseManager
 {

@@ -7,19 +7,9 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows;
-using ChannelAdvisorAPI.ChannelAdvisorService;
-using eBayAPIUtils.Finding.v1_9_1;
-using eBayAPIUtils.Shopping;
-using Main.CommonCode;
-using Main.ExtensionMethodsNamespace;
-using Main.ListingBuilder;
 using Main.Properties;
-using Main.ShopifyUtil;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using Shared;
-using Shared.Common;
-using ShopifyShared.Model;
 using Enumerable = System.Linq.Enumerable;
 
 #endregion

@@ -1,4 +1,3 @@
-using DataAccess;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
 using eBayAPIManager.SellerProfilesManagementService;

@@ -1,18 +1,8 @@
 using Main;
-using Main.DataSet;
-using MahApps.Metro.Controls.Dialogs;
 using Microsoft.SqlServer.Management.Smo.Wmi;
 using Microsoft.SqlServer.Management.Common;
 using System.Data.SqlClient;
 using System.Windows;
-using EM = Main.ErrorManagerType;
-using IM = Main.ItemManagerType;
-using GM = Main.GeneralManagerType;
-using SOM = Main.ShippingOptionManagerType;
-using LM = Main.ListingManagerType;
-using FM = Main.FileManagerType;
-using DM = Main.DialogManagerType;
-using NM = Main.NavigationManagerType;
 
 namespace Main.DatabaseManager
 {

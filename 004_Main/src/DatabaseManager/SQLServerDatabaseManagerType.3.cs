@@ -1,7 +1,4 @@
-using Main.DBManagers;
-using Main.Framework;
 using System.Data.SqlClient;
-using Utility = Main.Framework.Utility;
 
 namespace Main.DatabaseManager
 {

@@ -14,7 +14,7 @@ namespace Main.DatabaseManager
             // Every path that gets past the existence check returns true. Any failure of the
             // CREATE comes out as an exception from ExecuteNonQuery, so the result never tells the
             // caller whether the table was created or was already there.
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBayMessages.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBayMessages.ToString(), tableNames))
             {
                 // Nothing is altered when the table is already present, so columns added to the
                 // statement below never reach a database that already has the table.
@@ -78,7 +78,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBayOffers(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBayOffers.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBayOffers.ToString(), tableNames))
             {
                 return true;
             }
@@ -120,7 +120,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBayPaymentProfiles(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBayPaymentProfiles.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBayPaymentProfiles.ToString(), tableNames))
             {
                 return true;
             }
@@ -172,7 +172,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBayReturnPolicies(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBayReturnPolicies.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBayReturnPolicies.ToString(), tableNames))
             {
                 return true;
             }
@@ -212,7 +212,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBayReturnPolicyProfiles(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBayReturnPolicyProfiles.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBayReturnPolicyProfiles.ToString(), tableNames))
             {
                 return true;
             }
@@ -262,7 +262,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBaySellerAccounts(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBaySellerAccounts.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBaySellerAccounts.ToString(), tableNames))
             {
                 return true;
             }
@@ -332,7 +332,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBayShippingPolicyInfoService(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBayShippingPolicyInfoService.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBayShippingPolicyInfoService.ToString(), tableNames))
             {
                 return true;
             }
@@ -381,7 +381,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBayShippingDiscountProfiles(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBayShippingDiscountProfiles.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBayShippingDiscountProfiles.ToString(), tableNames))
             {
                 return true;
             }
@@ -416,7 +416,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBayShippingProfiles(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBayShippingProfiles.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBayShippingProfiles.ToString(), tableNames))
             {
                 return true;
             }
@@ -472,7 +472,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBayShippingService(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBayShippingService.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBayShippingService.ToString(), tableNames))
             {
                 return true;
             }
@@ -518,7 +518,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_eBaySiteProperties(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.eBaySiteProperties.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.eBaySiteProperties.ToString(), tableNames))
             {
                 return true;
             }
@@ -553,7 +553,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_FacebookAccounts(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.FacebookAccounts.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.FacebookAccounts.ToString(), tableNames))
             {
                 return true;
             }
@@ -583,7 +583,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_Folders(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.Folders.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.Folders.ToString(), tableNames))
             {
                 return true;
             }
@@ -636,7 +636,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_FolderContents(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.FolderContents.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.FolderContents.ToString(), tableNames))
             {
                 return true;
             }
@@ -667,7 +667,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_Inventory(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.Inventory.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.Inventory.ToString(), tableNames))
             {
                 return true;
             }
@@ -708,7 +708,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_InvoiceTemplates(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.InvoiceTemplates.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.InvoiceTemplates.ToString(), tableNames))
             {
                 return true;
             }
@@ -742,7 +742,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_InvoiceTemplateTags(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.InvoiceTemplateTags.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.InvoiceTemplateTags.ToString(), tableNames))
             {
                 return true;
             }
@@ -772,7 +772,7 @@ namespace Main.DatabaseManager
         // returns true if successful
         public bool CreateTable_Jobs(string[] tableNames)
         {
-            if (DoesTableExist(BaseDatabaseManager.TableNamesEnum.Jobs.ToString(), tableNames))
+            if (DoesTableExist(TableNamesEnum.Jobs.ToString(), tableNames))
             {
                 return true;
             }

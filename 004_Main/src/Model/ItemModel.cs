@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Windows;
-using EbayUserManager;
 using Common;
 using Main.DataObject;
 using Amazon;
-using ShopifyShared;
 
 namespace Main.Model
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using eBayAPIManager.ebaySvc;
-using ShopifyShared.Shopify3;
 using System.Windows.Documents;
-using ShopifyShared;
 
 namespace Main.Model
 {

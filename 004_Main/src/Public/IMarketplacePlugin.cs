@@ -1,7 +1,5 @@
 namespace Main.Public
 {
-    using ShopifyPlugin.ShopifySvc;
-    using ShopifyPlugin;
     using System.Windows;
     using MahApps.Metro;
 

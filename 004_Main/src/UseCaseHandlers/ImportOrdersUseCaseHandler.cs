@@ -9,7 +9,6 @@ using Main.DatabaseManager;
 using Main.ViewModel;
 using Common;
 using System.Data.Common;
-using Main.UseCaseProgressMessageHandlers;
 
 
 namespace Main.UseCaseHandlers

@@ -1,7 +1,6 @@
 using Common;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
-using Main.BusinessLogic;
 using Main.DatabaseManager;
 using Main.DataObject;
 using Main.ViewModel;

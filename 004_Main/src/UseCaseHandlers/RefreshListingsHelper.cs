@@ -2,6 +2,7 @@ namespace Main.UseCaseHandlers
 {
     using Common;
     using eBayAPIManager;
+    using ebaySvc = eBayAPIManager.ebaySvc;
     using Main.DataObject;
     using Main.ViewModel;
     using System;
