@@ -57,7 +57,7 @@ namespace Main.ViewModel
                 SettingNameEnum.SendErrorReportsToCSOption.ToString(), null, dbConnection, dbTransaction);
             if (string.IsNullOrWhiteSpace(p_v))
             {
-                SendErrorReportsTOCSOption = Common.SendErrorReportsToCSEnum.ASK_BEFORE_EACH_SENDING;
+                SendErrorReportsTOCSOption = Common.SendErrorReportsToCSEnum.Prompt;
             }
             else
             {
@@ -69,22 +69,22 @@ namespace Main.ViewModel
                 SettingNameEnum.AllowFolderSeparation, null, dbConnection, dbTransaction);
             if (string.IsNullOrWhiteSpace(p_f))
             {
-                this.AllowFolderSeparation = true;
+                AllowFolderSeparation = true;
             }
             else
             {
-                this.AllowFolderSeparation = Convert.ToBoolean(p_f);
+                AllowFolderSeparation = Convert.ToBoolean(p_f);
             }
 
             string p_RP = BaseViewModel.DbManager.GetSettingValue(
                 SettingNameEnum.UploadPicturesImmediateDisabled, null, dbConnection, dbTransaction);
             if (string.IsNullOrWhiteSpace(p_RP))
             {
-                this.UploadPicturesImmediateEnabled = true;
+                UploadPicturesImmediateEnabled = true;
             }
             else
             {
-                this.UploadPicturesImmediateEnabled = !Convert.ToBoolean(p_RP);
+                UploadPicturesImmediateEnabled = !Convert.ToBoolean(p_RP);
             }
 
             //Listing Automatin Rules
@@ -189,11 +189,11 @@ namespace Main.ViewModel
             //If the preference is not set, the default should be 50 characters
             if (string.IsNullOrWhiteSpace(maxCharactersForSKU))
             {
-                this.MaxCharsForSKU = 50;
+                MaxCharsForSKU = 50;
             }
             else
             {
-                this.MaxCharsForSKU = Convert.ToInt32(maxCharactersForSKU);
+                MaxCharsForSKU = Convert.ToInt32(maxCharactersForSKU);
             }
 
             string maxCharactersForTitle = BaseViewModel.DbManager.GetSettingValue(
@@ -202,11 +202,11 @@ namespace Main.ViewModel
             //If the preference is not set, the default should be 80 characters
             if (string.IsNullOrWhiteSpace(maxCharactersForTitle))
             {
-                this.MaxCharsForTitle = 80;
+                MaxCharsForTitle = 80;
             }
             else
             {
-                this.MaxCharsForTitle = Convert.ToInt32(maxCharactersForTitle);
+                MaxCharsForTitle = Convert.ToInt32(maxCharactersForTitle);
             }
 
             //Subtitle
@@ -216,11 +216,11 @@ namespace Main.ViewModel
             //If the preference is not set, the default should be 55 characters
             if (string.IsNullOrWhiteSpace(maxCharactersForSubTitle))
             {
-                this.MaxCharsForSubTitle = 55;
+                MaxCharsForSubTitle = 55;
             }
             else
             {
-                this.MaxCharsForSubTitle = Convert.ToInt32(maxCharactersForSubTitle);
+                MaxCharsForSubTitle = Convert.ToInt32(maxCharactersForSubTitle);
             }
 
             //Picture Height and Width
@@ -229,11 +229,11 @@ namespace Main.ViewModel
 
             if (string.IsNullOrWhiteSpace(pictureHeight))
             {
-                this.SelectedPictureHeight = 64;
+                SelectedPictureHeight = 64;
             }
             else
             {
-                this.SelectedPictureHeight = Convert.ToInt32(pictureHeight);
+                SelectedPictureHeight = Convert.ToInt32(pictureHeight);
             }
 
             string pictureWidth = BaseViewModel.DbManager.GetSettingValue(
@@ -241,11 +241,11 @@ namespace Main.ViewModel
 
             if (string.IsNullOrWhiteSpace(pictureWidth))
             {
-                this.SelectedPictureWidth = 64;
+                SelectedPictureWidth = 64;
             }
             else
             {
-                this.SelectedPictureWidth = Convert.ToInt32(pictureWidth);
+                SelectedPictureWidth = Convert.ToInt32(pictureWidth);
             }
 
             //Customize Sell Item screen

@@ -1,0 +1,272 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.Windows;
+using Common;
+using Main.DatabaseManager;
+using Main.Helper;
+using Main.NormeVel;
+using eBayAPIManager;
+
+namespace Main.ViewModel
+{
+    /// <summary>
+    /// The start: the main window creates this view model, which runs the start-up steps in order
+    /// and holds the screens open in the main window.
+    /// </summary>
+    public partial class MainWindowViewModel : BaseViewModel
+    {
+        #region Setup file
+        internal static string ComputerName;
+        internal static string InstanceName;
+        internal static bool IsNTAuthentication = true;
+        internal static string Username;
+        internal static string Password;
+        internal static string DatabaseName;
+        #endregion
+
+        #region Preferences read at start-up
+        internal static int MaxCharsForSKU;
+        internal static int MaxCharsForTitle;
+        internal static int MaxCharsForSubTitle;
+        internal static int SelectedPictureHeight;
+        internal static int SelectedPictureWidth;
+
+        public bool ShowSKU { get; set; }
+        public bool ShowConditionDescription { get; set; }
+        public bool ShowLotSize { get; set; }
+        public bool ShowAvgUnitCost { get; set; }
+        public bool ShowPictures { get; set; }
+        public bool ShowTheme { get; set; }
+        public bool ShowVisitorCounter { get; set; }
+        public bool ShowNotes { get; set; }
+        public bool ShowStorageLocationBin { get; set; }
+        public bool ShowCustomFields { get; set; }
+        public bool EnableListingAutomationRules { get; set; }
+        public bool EnableFeedbackAutomationRules { get; set; }
+        public bool DoNotCopyPicturesOnDuplicate { get; set; }
+        public bool DoNotCopyTitleOnDuplicate { get; set; }
+        public bool DoNotCopyDescriptionOnDuplicate { get; set; }
+        public bool DoNotCopySKUOnDuplicate { get; set; }
+        public bool AppendRandomStringOnDuplicate { get; set; }
+        public string CurrentTheme { get; set; }
+        public string CurrentColorScheme { get; set; }
+
+        private bool _showSalesOptions;
+        private bool _showInventoryOptions;
+        private bool _showConsignor;
+        private bool _showAmznProductDetails;
+        private string _splashScreenVisibility;
+        private string _windowTitle;
+        private BaseViewModel _selectedViewModel;
+
+        public int SelectedFontSize
+        {
+            get { return _selectedFontSize; }
+            set { SetNotifyingProperty(() => SelectedFontSize, ref _selectedFontSize, value); }
+        }
+
+        /// <summary>
+        /// The preference is shared by all views through BaseViewModel.ShowToolTips.
+        /// </summary>
+        public new bool ShowToolTips
+        {
+            get { return BaseViewModel.ShowToolTips; }
+            set
+            {
+                BaseViewModel.ShowToolTips = value;
+                OnPropertyChanged("ShowToolTips");
+            }
+        }
+
+        internal static SubscriptionLevelEnum SubscriptionLevel
+        {
+            get { return _subscriptionLevel; }
+            set { _subscriptionLevel = value; }
+        }
+        #endregion
+
+        #region Main window
+        public static MainWindowViewModel Instance
+        {
+            get { return _mainWindowViewModel; }
+        }
+
+        /// <summary>
+        /// The screens open in the main window, one tab each.
+        /// </summary>
+        public MyObservableCollection<BaseViewModel> ListOfViewModels { get; private set; }
+
+        public BaseViewModel SelectedViewModel
+        {
+            get { return _selectedViewModel; }
+            set
+            {
+                _selectedViewModel = value;
+                OnPropertyChanged("SelectedViewModel");
+            }
+        }
+
+        public string WindowTitle
+        {
+            get { return _windowTitle; }
+            set { SetNotifyingProperty(() => WindowTitle, ref _windowTitle, value); }
+        }
+
+        public string DatabaseConnectedTo
+        {
+            get { return _databaseConnectedTo; }
+            set { SetNotifyingProperty(() => DatabaseConnectedTo, ref _databaseConnectedTo, value); }
+        }
+
+        /// <summary>
+        /// A setup file is written once setup has completed on this computer.
+        /// </summary>
+        private bool SetupCompletedSuccessfully
+        {
+            get { return !IsFirstRunOnLocalMachine(); }
+        }
+        #endregion
+
+        #region Start-up
+        public MainWindowViewModel()
+            : base(null)
+        {
+            _mainWindowViewModel = this;
+            Header = "Wonder Lister";
+            ListOfViewModels = MyObservableCollection<BaseViewModel>.CreateObservableCollection();
+            IsMainWindowVisible = false;
+            SplashMessage = "Starting Wonder Lister. Please stand by...";
+
+            SetupEnvironment();
+            WindowTitle = "Wonder Lister - " + AppVersionString;
+
+            if (IsFirstRunOnLocalMachine())
+            {
+                StartSetupWizard();
+                return;
+            }
+
+            bwInitialize = new BackgroundWorker();
+            bwInitialize.DoWork += InitializeInBackground;
+            bwInitialize.RunWorkerCompleted += InitializeCompleted;
+            bwInitialize.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// First run on this computer: there is no setup file yet, so the setup wizard takes the
+        /// user through setup with the main menu hidden.
+        /// </summary>
+        private void StartSetupWizard()
+        {
+            BaseViewModel.IsInFirstTimeSetupMode = true;
+            OnPropertyChanged("MainMenuVisibility");
+            OnPropertyChanged("TestMenuOptionVisibility");
+            IsMainWindowVisible = true;
+
+            SetupWizard setupWizard = new SetupWizard(this);
+            setupWizard.StartWizard();
+        }
+
+        /// <summary>
+        /// Connects to the database named in the setup file and to eBay, checks the Wonder Lister
+        /// account and reads the preferences. Runs on bwInitialize.
+        /// </summary>
+        private void InitializeInBackground(object sender, DoWorkEventArgs e)
+        {
+            SplashMessage1 = "Reading setup file...";
+            ReadSetupFile();
+
+            BaseViewModel.DbManager = new SQLServerDatabaseManagerType(ComputerName, InstanceName, DatabaseName,
+                IsNTAuthentication, Username, Password);
+            BaseViewModel.ApiManager = new eBayAPIManagerType(_eBayEndPoint, _eBayAppId, _eBayDevId, _eBayCertId, _ruName,
+                _eBayProductServiceEndPoint, ApiNonUIConstants.EBAY_PRODUCT_SERVICE_VERSION,
+                _eBayProductMetdadataServiceEndPoint, ApiNonUIConstants.EBAY_PRODUCT_METADATA_SERVICE_VERSION,
+                _eBayEPSURL,
+                _eBaySellerProfilesManagementServiceEndPoint, ApiNonUIConstants.EBAY_SELLER_PROFILES_MGMT_SERVICE_VERSION,
+                _eBayShoppingServiceEndPoint, ApiNonUIConstants.EBAY_SHOPPING_SERVICE_VERSION,
+                _eBaySignInEndPoint,
+                _bulkDataExchangeServiceEndPoint, ApiNonUIConstants.EBAY_BULK_DATA_EXCHANGE_SERVICE_VERSION,
+                _fileTransferServiceEndPoint, ApiNonUIConstants.EBAY_FILE_TRANSFER_SERVICE_VERSION,
+                BaseViewModel.LogManager);
+            InitializeBaseViewModelAndUseCaseHandler();
+
+            SplashMessage1 = "Verifying your Wonder Lister account...";
+            GetClientSettingsFromServer();
+            if (DbManager.GetCustomerId(null, null) <= 0)
+            {
+                if (!AskUserToLoginToWLAccount())
+                {
+                    Shutdown();
+                    return;
+                }
+            }
+            bool shutdownInitiated;
+            BLManager.LoginToWLAccountAndSaveCustomerDetails(out shutdownInitiated);
+            if (shutdownInitiated)
+            {
+                return;
+            }
+
+            SplashMessage1 = "Reading preferences...";
+            ReadSystemPreferences(null, null);
+
+            IsSystemSuccessfullyConfigured = VerifyIfAllConfigurationTasksAreCompleted()
+                ? null
+                : "Setup is not complete: select the eBay sites you sell on and log in to your eBay seller account.";
+        }
+
+        /// <summary>
+        /// Back on the UI thread: shows the main window with the screens that were open when it was
+        /// last closed.
+        /// </summary>
+        private void InitializeCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                WLExceptionHandler.HandleException(e.Error, this);
+                IsMainWindowVisible = true;
+                return;
+            }
+            if (ShutdownInitiated)
+            {
+                return;
+            }
+
+            WindowTitle = CreateWindowTitle();
+            if (!String.IsNullOrWhiteSpace(IsSystemSuccessfullyConfigured))
+            {
+                Message = new InfoMessageType(IsSystemSuccessfullyConfigured);
+            }
+
+            List<string> openViewModels;
+            GetViewModelsToOpen(out openViewModels);
+            foreach (string typeName in openViewModels)
+            {
+                Type viewModelType = Type.GetType(typeName);
+                if (viewModelType == null || viewModelType.GetConstructor(new Type[] { typeof(BaseViewModel) }) == null)
+                {
+                    continue;
+                }
+                AddViewModel((BaseViewModel)Activator.CreateInstance(viewModelType, this));
+            }
+
+            IsMainWindowVisible = true;
+        }
+
+        /// <summary>
+        /// Null when the system is configured; otherwise the message telling what is left to do.
+        /// </summary>
+        internal string GetSystemSuccessfullyConfiguredMessage()
+        {
+            return IsSystemSuccessfullyConfigured;
+        }
+
+        internal void Shutdown()
+        {
+            ShutdownInitiated = true;
+            Application.Current.Dispatcher.BeginInvoke((Action)(() => Application.Current.Shutdown()));
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace Main.ViewModel
+{
+    public enum ReleaseTypeEnum
+    {
+        Production
+    }
+}
