@@ -226,6 +226,29 @@ namespace Common
             return retValue;
         }
 
+        /// <summary>
+        /// Instance forms of the calls above, for callers that hold the manager itself.
+        /// </summary>
+        public bool LogDebug(string logContent)
+        {
+            return LogDebug(this, logContent);
+        }
+
+        public bool LogInfo(string logContent)
+        {
+            return LogInfo(this, logContent);
+        }
+
+        public bool LogError(string logContent)
+        {
+            return LogError(this, logContent);
+        }
+
+        public bool LogException(Exception exception)
+        {
+            return LogException(this, exception);
+        }
+
         public static bool LogPerformance(LogManagerType logManager, string logContent)
         {
             if (logManager == null)
