@@ -11,6 +11,22 @@ namespace Common.DataObject
         Api,
         Database,
         General,
+        AppInterface,
+        CS_EbayAPIManager,
+        EBayAPIManager,
+        MiddleWare,
+        Post,
+        eBayAPILibrary,
+        eBayAPIManager,
+        eBayAPIManager_ApplyPromotionToListings,
+        eBayAPIManager_GetBuyerDetails,
+        eBayAPIManager_GetCompatibilitySearchDataVersion,
+        eBayAPIManager_GetPromotionalSaleDetails,
+        eBayAPIManager_GetStore,
+        eBayAPIManager_GetUser,
+        eBayAPIManager_SetPromotionalSale,
+        eBayLibrary,
+        eLister,
     }
     /// <summary>
     /// Has the same order as Common.MessageTypeEnum (0 Info/Information, 1 Warning, 2 Error, 3
@@ -206,6 +222,65 @@ namespace Common.DataObject
         /// later member.
         /// </summary>
         SaveListingBRD,
+        BestOffer,
+        Bidding_Detail,
+        BuyerDetails,
+        Category,
+        CategoryFeatures,
+        CategoryMappings,
+        CategorySpecifics,
+        CommunicationULBuyerSellerLeftFeedBack,
+        CommunicationULBuyerSellerOrderMarkedAsShipped,
+        CommunicationULPaymentAddDispute,
+        CommunicationULPaymentGetDispute,
+        CommunicationULSellerInitiatedTrackingNumbersUpdated,
+        CommunicationULSellerLeftFeedBackOnBuyer,
+        DescriptionTemplate,
+        Dispute,
+        Download,
+        EBAYAPIACCESSRULE,
+        End_Item,
+        GenericEntity,
+        Invoice,
+        Item,
+        ItemTransactions,
+        Listing,
+        MyEBaySelling,
+        OfficialTime,
+        Order,
+        PaymentConfirmation,
+        Posts_Board,
+        Posts_Board_Detail,
+        ProductMetadataService,
+        Product_Metadata_CompatibilitySearchNames,
+        Product_Metadata_CompatibilitySearchValuesBulk,
+        Product_Metadata_GetProductSearchNames,
+        Product_Service_FindProducts,
+        Product_Service_ProductDetails,
+        Promotional_Shipping,
+        SellerProfile,
+        SellerProfilesManage_RemoveProfile,
+        SellerProfilesManagement_GetSellerProfiles,
+        SetPromotionalSaleListings,
+        ShippingServices,
+        SitePreference,
+        Store,
+        SuggestedCategory,
+        TransactionLog,
+        Upload,
+        User,
+        UserPreference,
+        VerifyAdd,
+        eBayOrder,
+        eBay_API,
+        eBay_AddFixedPriceItemPerformance,
+        eBay_AddItemPerformance,
+        eBay_AddToItemDescriptionPerformance,
+        eBay_Best_Offers,
+        eBay_RelistItemPerformance,
+        eBay_ReviseFixedPriceItemPerformance,
+        eBay_ReviseItemPerformance,
+        eBay_VerifyRelistItemPerformance,
     }
 
     /// <summary>
@@ -230,6 +305,14 @@ namespace Common.DataObject
         /// <summary>
         /// Covers all the APIs and Core service level methods
         /// </summary>
-        Method
+        Method,
+        /// <summary>
+        /// Request and response of an eBay API call
+        /// </summary>
+        API_REQUEST,
+        /// <summary>
+        /// Request and response of an eBay web service (product, seller profiles, shopping, file transfer)
+        /// </summary>
+        Service
     }
 }
