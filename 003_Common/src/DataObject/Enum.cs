@@ -27,6 +27,10 @@ namespace Common.DataObject
         eBayAPIManager_SetPromotionalSale,
         eBayLibrary,
         eLister,
+        DB,
+        Method,
+        Other,
+        SQLServerDatabaseManager,
     }
     /// <summary>
     /// Has the same order as Common.MessageTypeEnum (0 Info/Information, 1 Warning, 2 Error, 3
@@ -281,6 +285,56 @@ namespace Common.DataObject
         eBay_ReviseFixedPriceItemPerformance,
         eBay_ReviseItemPerformance,
         eBay_VerifyRelistItemPerformance,
+        Account,
+        Categories,
+        CategoryFeature,
+        CategoryMapping,
+        EbayData,
+        GetEBayDetails,
+        ImportInitialListings,
+        ImportOrder,
+        ImportOrders_AIO,
+        ListingBestOffers,
+        ListingDataObject,
+        Orders,
+        Pictures,
+        SaveListingTemplateCompatibility,
+        SaveListingTemplateDataObject,
+        SaveListingTemplateVariationPictures,
+        Save_Payment_Profile,
+        Save_Payment_Profiles,
+        Save_Return_Policies,
+        Save_Return_Profile,
+        Save_Return_Profiles,
+        SaveeBayCategoryFeatures,
+        SellerAccount,
+        Settings,
+        ShippingPolicyInfoService,
+        ShippingPolicyProfile,
+        ShippingProfile,
+        StoreCategories,
+        Transactions,
+        eBayBaseMethodSaveListingTemplateX12,
+        eBayCategories,
+        eBayCategoryFeatures,
+        eBayCategoryMapping,
+        eBayCategorySpecifics,
+        eBayCategorySpecificsNames,
+        eBayCategorySpecificsValues,
+        eBayCharities,
+        eBayCharity,
+        eBayCompatibilitySearchDataVersion,
+        eBayCompatibilitySearchNames,
+        eBayCompatibilitySearchValues,
+        eBayDescTemplate,
+        eBayListingBRD,
+        eBayListingCompatibility,
+        eBayListingItemSpecifics,
+        eBayListingVariation,
+        eBayShippingService,
+        eBaySite,
+        eBaySiteProperties,
+        picture,
     }
 
     /// <summary>
@@ -313,6 +367,7 @@ namespace Common.DataObject
         /// <summary>
         /// Request and response of an eBay web service (product, seller profiles, shopping, file transfer)
         /// </summary>
-        Service
+        Service,
+        mySQL,
     }
 }

@@ -13,7 +13,7 @@ namespace Main.DataObject
         public string Name { get; set; }
         public string Description { get; set; }
         public string Mission { get; set; }
-        public string CharityRegion { get; set; }
+        public int? CharityRegion { get; set; }
         public int? CharityDomain1 { get; set; }
         public int? CharityDomain2 { get; set; }
         public int? CharityDomain3 { get; set; }

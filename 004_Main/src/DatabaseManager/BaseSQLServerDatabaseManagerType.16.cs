@@ -137,7 +137,7 @@ namespace Main.DatabaseManager
         /// However, other join tables are still performed but only necessary to drive the primary table.</param>
         /// <param name="dbConnection">pass null if not applicable</param>
         /// <param name="dbTransaction">pass null if not applicable</param>
-        public System.Data.DataTable GetListingTemplateByListingTemplateID(long listingTemplateID, string viewName, bool generateColumnListOnlyForPrimaryTable = false, DbConnection dbConnection = null, global::System.Data.Common.DbTransaction dbTransaction = null)
+        public System.Data.DataTable GetListingTemplateByListingTemplateID(long listingTemplateID, string viewName = null, bool generateColumnListOnlyForPrimaryTable = false, DbConnection dbConnection = null, global::System.Data.Common.DbTransaction dbTransaction = null)
         {
             // Appending " AND ..." requires the view SQL to end inside a WHERE clause. Unlike
             // GetListingByListingID, no TableName is set on the result.
@@ -152,7 +152,7 @@ namespace Main.DatabaseManager
         /// However, other join tables are still performed but only necessary to drive the primary table.</param>
         /// <param name="dbConnection">pass null if not applicable</param>
         /// <param name="dbTransaction">pass null if not applicable</param>
-        public System.Data.DataTable GetListingByListingID(long listingID, string viewName, bool generateColumnListOnlyForPrimaryTable = false, DbConnection dbConnection = null, global::System.Data.Common.DbTransaction dbTransaction = null)
+        public System.Data.DataTable GetListingByListingID(long listingID, string viewName = null, bool generateColumnListOnlyForPrimaryTable = false, DbConnection dbConnection = null, global::System.Data.Common.DbTransaction dbTransaction = null)
         {
             string SQL = GetListingsViewSQL(viewName, generateColumnListOnlyForPrimaryTable) + " AND " + GetTablePrefix(TableNamesEnum.Listing) + ".ListingID = @p1";
             var parameters = GetDbParameters(1);

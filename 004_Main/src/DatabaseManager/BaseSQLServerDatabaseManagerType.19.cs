@@ -677,7 +677,7 @@ namespace Main.DatabaseManager
 
             // The table is given the alias from GetTablePrefix before the shared where clause is
             // appended. No parameters are bound, so that clause must not need any.
-            string tableAlias = this.GetTablePrefix(TableNamesEnum.Listing);
+            string tableAlias = GetTablePrefix(TableNamesEnum.Listing);
             string selectSQL = "SELECT COALESCE(COUNT(*),0) FROM "
                                    + TableNamesEnum.Listing + " " + tableAlias
                                    + " WHERE "
@@ -724,7 +724,7 @@ namespace Main.DatabaseManager
         /// </summary>
         public DataTable GetAllListingsThatAreEndedButHaveActiveStatus(long maxListingsToProcess = 250)
         {
-            string tableAlias = this.GetTablePrefix(TableNamesEnum.Listing);
+            string tableAlias = GetTablePrefix(TableNamesEnum.Listing);
             string topStr = "";
             // The row cap is put into the SQL text because it is a long and not user text.
             if (maxListingsToProcess > 0)

@@ -392,8 +392,8 @@ namespace Main.DatabaseManager
         }
 
         public DataTable GetOrderByID(string orderID,
-                                          DbConnection dbConnection,
-                                          DbTransaction dbTransaction)
+                                          DbConnection dbConnection = null,
+                                          DbTransaction dbTransaction = null)
         {
             string strSQL = "SELECT * FROM " + TableNamesEnum.Orders + " WHERE OrderID = @p1";
 

@@ -475,7 +475,7 @@ namespace Main.DatabaseManager
                 settingsDO.SettingName = SettingNameEnum.BMV;
                 // Every billing method other than BasedOnActiveListings is stored as the
                 // subscription-level constant.
-                settingsDO.SettingValue = (billingMethod == BillingMethodEnum.BasedOnActiveListings ? MainNonUIConstantsType.BILLING_METHOD_BASED_ON_ACTIVE_LISTINGS : MainNonUIConstantsType.BILLING_METHOD_BASED_ON_SUBSCRIPTION_LEVEL);
+                settingsDO.SettingValue = (billingMethod == BillingMethodEnum.BasedOnNumberOfActiveListings ? MainNonUIConstantsType.BILLING_METHOD_BASED_ON_ACTIVE_LISTINGS : MainNonUIConstantsType.BILLING_METHOD_BASED_ON_SUBSCRIPTION_LEVEL);
                 SaveSettings(settingsDO, dbConnection, dbTransaction);
 
                 settingsDO = new SettingsDOType();

@@ -72,7 +72,7 @@ namespace Main.DatabaseManager
             string strSQL = "SELECT * FROM " + TableNamesEnum.InvoiceTemplateTags + " WHERE IsSystem = 'true'";
             DataTable dtInvoiceTemplateTags = this.ExecuteSelectSQL(strSQL);
             //Add "Deleted" column to the table
-            DataColumn deletedColumn = this.AddDeletedColumnToTable(dtInvoiceTemplateTags);
+            DataColumn deletedColumn = AddDeletedColumnToTable(dtInvoiceTemplateTags);
             //Process all the invoice template tags in the list
             foreach (AdTemplateTagDOType t in listOfSystemDefinedInvoiceTemplateTags)
             {
@@ -113,7 +113,7 @@ namespace Main.DatabaseManager
 
             // The helper column is taken off before saving, since it is not a column of the
             // InvoiceTemplateTags table.
-            this.RemoveDeletedColumnFromTable(dtInvoiceTemplateTags, deletedColumn);
+            RemoveDeletedColumnFromTable(dtInvoiceTemplateTags, deletedColumn);
             this.SaveChanges(dtInvoiceTemplateTags, TableNamesEnum.InvoiceTemplateTags.ToString());
         }
 

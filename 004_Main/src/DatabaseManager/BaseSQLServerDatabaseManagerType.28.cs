@@ -6,6 +6,7 @@ using Common;
 using eBayAPIManager;
 using Main.DataObject;
 using System.Linq;
+using Tweetinvi.Models;
 
 namespace Main.DatabaseManager
 {
@@ -117,7 +118,7 @@ namespace Main.DatabaseManager
             // The IDs are written into the IN list as quoted literals rather than passed as
             // parameters, so single quotes are doubled. For example, O'Neil becomes 'O''Neil'.
             List<string> escapedContentIDs = contentIDs.Select(id => id == null ? null : id.Replace("'", "''")).ToList();
-            string contentIDString = UtilsType.CollectionToCSV<string>(escapedContentIDs, enclodeValueInSingleQuotes: true);
+            string contentIDString = UtilsType.CollectionToCSV<string>(escapedContentIDs, generateQuoted: true);
             string sqlCommand = "DELETE FROM " + TableNamesEnum.FolderContents + " WHERE ContentType = @p1 AND ContentID IN (" + contentIDString + ")";
 
             DbParameter[] pars = this.GetDbParameters(1);
@@ -502,7 +503,7 @@ namespace Main.DatabaseManager
             if (idOfFolderAndItsChildrenToIgnore != null)
             {
                 List<long> allChildFolderIDs = null;
-                DataTable dt = this.GetAllChildrenFolders(out allChildFolderIDs, idOfFolderAndItsChildrenToIgnore.Value, includeDescendants: true, dbConnection: dbConnection, dbTransaction: dbTransaction);
+                DataTable dt = this.GetAllChildrenFolders(out allChildFolderIDs, idOfFolderAndItsChildrenToIgnore.Value, includeOriginalFolderID: true, dbConnection: dbConnection, dbTransaction: dbTransaction);
                 foreach (var childFolderID in allChildFolderIDs)
                 {
                     // Descendants of another folder type or rule-based flag were never loaded, so

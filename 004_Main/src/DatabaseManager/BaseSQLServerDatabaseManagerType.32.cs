@@ -563,7 +563,7 @@ namespace Main.DatabaseManager
             }
             // The marker column is removed before SaveChanges so that it is not sent to the
             // ListingCompatibilities table.
-            this.RemoveDeletedColumnFromTable(itemDT, deletedDC);
+            RemoveDeletedColumnFromTable(itemDT, deletedDC);
             retValue = this.SaveChanges(itemDT, TableNamesEnum.ListingCompatibilities.ToString(), dbConnection, dbTransaction, "");
             if (!retValue)
             {

@@ -29,7 +29,7 @@ namespace Main.DatabaseManager
 
             DataTable dt = ExecuteSelectSQL(selectSQL, dbParameters, dbConnection, dbTransaction);
 
-            DataColumn delCol = this.AddDeletedColumnToTable(dt);
+            DataColumn delCol = AddDeletedColumnToTable(dt);
 
             foreach (ListingVariationPicturesDOType listingVariationPicturesDO in listingVariationPicturesDOs)
             {
@@ -90,7 +90,7 @@ namespace Main.DatabaseManager
 
             // The helper column comes off before the early return as well as before the save, so
             // the table's columns match the database table either way.
-            this.RemoveDeletedColumnFromTable(dt, delCol);
+            RemoveDeletedColumnFromTable(dt, delCol);
 
             if (!successfull)
             {
@@ -103,7 +103,7 @@ namespace Main.DatabaseManager
         public int GetCountOfListings()
         {
             int count = 0;
-            string tablePrefix = this.GetTablePrefix(TableNamesEnum.Listing);
+            string tablePrefix = GetTablePrefix(TableNamesEnum.Listing);
             string sql = "SELECT COALESCE(COUNT(*),0) FROM " + TableNamesEnum.Listing + " " + tablePrefix + " " + SharedNonUIConstantsType.WHERE + this.GetCountOfListingsWhereClause(true);
             DataTable dt = this.ExecuteSelectSQL(sql);
             // A null table gives a null comparison, which is false, so the count stays 0.
@@ -117,7 +117,7 @@ namespace Main.DatabaseManager
         public int GetCountOfActiveListings()
         {
             int count = 0;
-            string tablePrefix = this.GetTablePrefix(TableNamesEnum.Listing);
+            string tablePrefix = GetTablePrefix(TableNamesEnum.Listing);
             string sql = "SELECT COALESCE(COUNT(*),0) FROM " + TableNamesEnum.Listing + " " + tablePrefix + " " + SharedNonUIConstantsType.WHERE + this.GetCountOfActiveListingsWhereClause(null, true, null, null);
             DataTable dt = this.ExecuteSelectSQL(sql);
             if (dt?.Rows.Count > 0)
@@ -248,7 +248,7 @@ namespace Main.DatabaseManager
                 return;
             }
 
-            DataColumn delCol = this.AddDeletedColumnToTable(scoDT);
+            DataColumn delCol = AddDeletedColumnToTable(scoDT);
 
             // With a null list no row has its flag cleared, so the loaded overrides are handled
             // the same way as in DeleteShippingCostOverride.
@@ -294,7 +294,7 @@ namespace Main.DatabaseManager
                 }
             }
 
-            this.RemoveDeletedColumnFromTable(scoDT, delCol);
+            RemoveDeletedColumnFromTable(scoDT, delCol);
             this.SaveChanges(scoDT, TableNamesEnum.ListingShippingCostOverride.ToString());
         }
 
@@ -583,7 +583,7 @@ namespace Main.DatabaseManager
         {
             Dictionary<long, long> profileCount = new Dictionary<long, long>();
 
-            string tablePrefix = this.GetTablePrefix(TableNamesEnum.Listing);
+            string tablePrefix = GetTablePrefix(TableNamesEnum.Listing);
             // NULL profile IDs are excluded. GROUP BY yields each ID once, so Dictionary.Add never
             // meets a duplicate key.
             string sql = "SELECT "+tablePrefix+".WLPaymentProfileID, COUNT(*) FROM "+TableNamesEnum.Listing+" "+tablePrefix+" WHERE "+tablePrefix+".WLPaymentProfileID IS NOT NULL AND "+this.GetCountOfActiveListingsWhereClause(null, true, null, null)+" GROUP BY "+tablePrefix+".WLPaymentProfileID";
@@ -606,7 +606,7 @@ namespace Main.DatabaseManager
         {
             Dictionary<long, long> profileCount = new Dictionary<long, long>();
 
-            string tablePrefix = this.GetTablePrefix(TableNamesEnum.Listing);
+            string tablePrefix = GetTablePrefix(TableNamesEnum.Listing);
             // NULL profile IDs are excluded. GROUP BY yields each ID once, so Dictionary.Add never
             // meets a duplicate key.
             string sql = "SELECT " + tablePrefix + ".WLShippingProfileID, COUNT(*) FROM " + TableNamesEnum.Listing + " " + tablePrefix + " WHERE " + tablePrefix + ".WLShippingProfileID IS NOT NULL AND " + this.GetCountOfActiveListingsWhereClause(null, true, null, null) + " GROUP BY " + tablePrefix + ".WLShippingProfileID";
@@ -629,7 +629,7 @@ namespace Main.DatabaseManager
         {
             Dictionary<long, long> profileCount = new Dictionary<long, long>();
 
-            string tablePrefix = this.GetTablePrefix(TableNamesEnum.Listing);
+            string tablePrefix = GetTablePrefix(TableNamesEnum.Listing);
             // NULL profile IDs are excluded. GROUP BY yields each ID once, so Dictionary.Add never
             // meets a duplicate key.
             string sql = "SELECT " + tablePrefix + ".WLReturnProfileID, COUNT(*) FROM " + TableNamesEnum.Listing + " " + tablePrefix + " WHERE " + tablePrefix + ".WLReturnProfileID IS NOT NULL AND " + this.GetCountOfActiveListingsWhereClause(null, true, null, null) + " GROUP BY " + tablePrefix + ".WLReturnProfileID";
@@ -845,7 +845,7 @@ namespace Main.DatabaseManager
             if (isNewRow)
             {
                 dt.Rows.Add(dr);
-                this.SaveChanges(dt, TableNamesEnum.AutoListRule.ToString(), filterExpr: "RuleID");
+                this.SaveChanges(dt, TableNamesEnum.AutoListRule.ToString(), identityColumnName: "RuleID");
                 // After an insert, the generated RuleID is copied back from the saved row only
                 // when the save left no error on it.
                 if (!dr.HasErrors)
@@ -855,7 +855,7 @@ namespace Main.DatabaseManager
             }
             else
             {
-                this.SaveChanges(dt, TableNamesEnum.AutoListRule.ToString(), filterExpr: "RuleID");
+                this.SaveChanges(dt, TableNamesEnum.AutoListRule.ToString(), identityColumnName: "RuleID");
             }
 
             // The result reflects row errors from SaveChanges only. It returns false only when the

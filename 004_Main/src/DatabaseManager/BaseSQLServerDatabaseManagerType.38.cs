@@ -652,11 +652,11 @@ namespace Main.DatabaseManager
    if (isInsert)
    {
     // Only inserts pass SysId as the key name, the column whose value is read back below.
-    SaveChanges(dt, ShopifyTableNamesEnum.ShopifyProduct.ToString(), primaryKeyName: "SysId");
+    SaveChanges(dt, ShopifyTableNamesEnum.ShopifyProduct.ToString(), identityColumnName: "SysId");
    }
    else
    {
-    SaveChanges(dt, ShopifyTableNamesEnum.ShopifyProduct.ToString(), primaryKeyName: "");
+    SaveChanges(dt, ShopifyTableNamesEnum.ShopifyProduct.ToString(), identityColumnName: "");
    }
    // SysId is read back from the row after SaveChanges, so on insert the generated key has to be
    // present on dr by then. The child loops below depend on it, so they must stay after the save.
@@ -786,7 +786,7 @@ namespace Main.DatabaseManager
     dt.Rows.Add(dr);
    }
 
-   SaveChanges(dt, ShopifyTableNamesEnum.ShopifyProductImage.ToString(), primaryKeyName: "");
+   SaveChanges(dt, ShopifyTableNamesEnum.ShopifyProductImage.ToString(), identityColumnName: "");
   }
 
   public void DeleteAllShopifyProductImages(long sysId)

@@ -10,6 +10,7 @@ using System.Windows;
 using Main.Properties;
 using Microsoft.Win32;
 using Newtonsoft.Json;
+using ShopifyShared.Model;
 using Enumerable = System.Linq.Enumerable;
 
 #endregion

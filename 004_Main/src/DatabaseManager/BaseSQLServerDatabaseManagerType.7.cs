@@ -219,7 +219,7 @@ namespace Main.DatabaseManager
         /// Runs the synchronous SaveCategories on a thread-pool task, so the passed connection and
         /// transaction are used from that thread.
         /// </summary>
-        public async Task<MySqlResponseType> SaveCategoriesAsync(SiteCodeType siteCode, CategoryType[] categories, CategoryType[] category2CSCategories, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
+        public async Task<MySqlResponseType> SaveCategoriesAsync(SiteCodeType siteCode, CategoryType[] categories, CategoryType[] category2CSCategories = null, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             Task<MySqlResponseType> saveCategoriesTask = Task.Factory.StartNew(() =>
             {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Threading.Tasks;
+using Main.DataObject;
 namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType

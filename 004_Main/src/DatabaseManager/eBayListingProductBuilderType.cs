@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Main.DataObject;
 using eBayAPIManager.ebaySvc;
+using MeasurementSystemCodeType = eBayAPIManager.ebaySvc.MeasurementSystemCodeType;
 using Common;
 using Main.DatabaseManager;
 using Main.ViewModel;

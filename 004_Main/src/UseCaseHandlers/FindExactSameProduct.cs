@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using eBayAPIManager.ebaySvc;
+using MeasurementSystemCodeType = eBayAPIManager.ebaySvc.MeasurementSystemCodeType;
 using Main.DatabaseManager;
 using Common;
 using Main.ViewModel;

@@ -32,7 +32,7 @@ namespace Main.UseCaseHandlers
         /// processed key adds one to exactly one of them.
         /// </summary>
         public UseCaseResponseType RefreshSpecifiedListings(IDictionary<string, string> itemIdsToProcessInThisIteration,
-            IDictionary<string, long> itemIdsToProductIds, bool forceRefresh, DbConnection dbConnection, DbTransaction dbTransaction)
+            IDictionary<string, long> itemIdsToProductIds, bool forceRefresh, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             UseCaseResponseType useCaseResponse = new UseCaseResponseType();
             _dtSellerAccounts = DbManager.GetAllSellerAccounts(true, dbConnection, dbTransaction);

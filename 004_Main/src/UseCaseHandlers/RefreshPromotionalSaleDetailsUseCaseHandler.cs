@@ -24,7 +24,7 @@ namespace Main.UseCaseHandlers
                 listOfSellerAccounts = new List<string>();
 
                 // get list of seller accounts
-                var dataTable = DbManager.GetAllSellerAccounts(loadCredentialsInDataTable: false, serverSortList: null, clientSortList: null);
+                var dataTable = DbManager.GetAllSellerAccounts();
                 foreach (DataRow dbRow in dataTable.Rows)
                 {
                     var eBayUserID = dbRow["UserID"] as string;
@@ -53,7 +53,7 @@ namespace Main.UseCaseHandlers
             var useCaseResponse = new UseCaseResponseType();
 
             // get credentials
-            var sellerAccountsDataTable = DbManager.GetAllSellerAccounts(loadCredentialsInDataTable: false, serverSortList: null, clientSortList: null);
+            var sellerAccountsDataTable = DbManager.GetAllSellerAccounts();
             var selectedDataRow = DbManager.GetSellerAccountDataRow(sellerAccountsDataTable, eBayUserID);
             if (selectedDataRow == null)
             {
