@@ -3,20 +3,14 @@ using System.Windows;
 using System.Windows.Input;
 using Common;
 using eBayAPIManager;
-using eBayAPIManager.eBaySDK;
 using MahApps.Metro;
 using MWSClientCsRuntime;
 using Main.Helper;
-using BLManager;
-using DataAccessLayer;
 using Shared;
-using tss2cpv34.TaskSchedulerV2;
-using eBay.Service.Core.Soap;
 using System.Configuration;
 using System.Xml.Serialization;
 using System.ServiceModel.Channels;
 using System.ServiceModel;
-using Thinktecture.IdentityModel.Selectors;
 using Newtonsoft.Json;
 using Tweetinvi;
 using Tweetinvi.Models;
@@ -29,20 +23,11 @@ using Google.Apis.Drive.v3;
 using Google.Apis.Drive.v3.Data;
 using Google.Apis.Services;
 using Google.Apis.Util.Store;
-using Amazon.Formatter;
-using Amazon.Algorithms;
 
-using Event = eBay.Service.Core.Soap.Event;
-using Item = eBay.Service.Core.Soap.Item;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Amazon;
-using Amazon.CloudSearchDomain;
 using System.Linq.Expressions;
-using Amazon.ElasticTranscoder.Model;
-using Amazon.MachineLearning.Model;
-using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 using Microsoft.SqlServer.Management.Smo.Wmi;
 using System.Diagnostics.PerformanceData;
 
@@ -693,7 +678,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ADTemplates)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ADTemplates)));
 			}
 		}
 
@@ -701,7 +686,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.InventoryLabels)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.InventoryLabels)));
 			}
 		}
 
@@ -719,7 +704,7 @@ namespace Main.ViewModel
 				// would move the cutoff by the local zone offset.
 				if(!IsGrantedFreeSubsForLife && (BillingStartDate > DateTime.UtcNow))
 					return false; // disable access till free subscription period is going on
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.BulkOperations)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.BulkOperations)));
 			}
 		}
 
@@ -733,7 +718,7 @@ namespace Main.ViewModel
 			get
 			{
 				if(!ShowConsignor) return false;
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ConsignorModule)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ConsignorModule)));
 			}
 		}
 
@@ -741,7 +726,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.CustomDataExportAsFlatFilesForOtherECommerceSites)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.CustomDataExportAsFlatFilesForOtherECommerceSites)));
 			}
 		}
 
@@ -749,7 +734,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.CustomFields)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.CustomFields)));
 			}
 		}
 
@@ -757,7 +742,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ListingAndFeedbackAutomationRules)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ListingAndFeedbackAutomationRules)));
 			}
 		}
 
@@ -765,7 +750,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ListingTemplates)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ListingTemplates)));
 			}
 		}
 
@@ -773,7 +758,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ManageListingsUsingFlatFiles)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ManageListingsUsingFlatFiles)));
 			}
 		}
 
@@ -785,7 +770,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				if(!BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ManageListingsUsingFlatFiles)) return false; // if whole feature is not available return false
+				if(!BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ManageListingsUsingFlatFiles)) return false; // if whole feature is not available return false
 					
 				return (_isUpdateProductsUsingFlatFileAvailableToUser);
 			}
@@ -807,7 +792,7 @@ namespace Main.ViewModel
 			get
 			{
 				if(!ShowSalesOptions) return false;
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.SalesPromotion)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.SalesPromotion)));
 			}
 		}
 
@@ -815,7 +800,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.SocialMediaIntegration)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.SocialMediaIntegration)));
 			}
 		}
 
@@ -823,7 +808,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.UserDefinedFolders)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.UserDefinedFolders)));
 			}
 		}
 
@@ -831,7 +816,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ShowPotentialDuplicateListings)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.ShowPotentialDuplicateListings)));
 			}
 		}
 
@@ -839,7 +824,7 @@ namespace Main.ViewModel
 		{
 			get
 			{
-				return ((BLManager.BLManager.IsFeatureAvailableToUser(FeatureIDEnum.WLScheduling)));
+				return ((BLManager.IsFeatureAvailableToUser(FeatureIDEnum.WLScheduling)));
 			}
 		}
 		#endregion Application Context properties

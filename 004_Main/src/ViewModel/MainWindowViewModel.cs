@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows;
 using Main.Helper;
 using Main.DataObject;
-using Main.DataAccess;
 using Main.NormeVel;
 using eBayAPIManager.ebaySvc;
 
