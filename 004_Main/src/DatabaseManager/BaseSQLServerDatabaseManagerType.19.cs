@@ -4,26 +4,16 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
-using Main.Common;
-using Main.Common.UtilityType;
-using MarketPlaceItemManager.Common;
-using MarketPlaceItemManager.Properties;
+using Common;
 using MySql.Data.MySqlClient;
-using Main.AuditLog;
 using Main.DataObject;
 using eBayAPIManager.ebaySvc;
-using Main.View.Module.ListingController;
-using Main.Forms;
-using Main.View.Module.InventoryController;
 
 namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
       
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-    
-       
         /// <summary>
         /// Builds the catalogue of columns a listing export can offer. DisplayIndex runs on across
         /// every table, so the order here is the order shown: Listing, Products, AdTemplates, the

@@ -1,7 +1,6 @@
 using Common.DataObject;
 using eBayAPIManager.ebaySvc;
 using Main.DataObject;
-using Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,8 +11,6 @@ namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-
         /// <summary>
         /// Inserts or updates the Listing row keyed by eBayItemID and then copies its ListingID
         /// onto eBayListingDO. It returns false when SaveChanges fails. The connection and
