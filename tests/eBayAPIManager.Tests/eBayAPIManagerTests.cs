@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using eBayAPIManager.ebaySvc;
+using Spms = eBayAPIManager.SellerProfilesManagementService;
+using Shopping = eBayAPIManager.ShoppingService;
+using Xunit;
+
+namespace eBayAPIManager.Tests
+{
+    public class eBayAPIManagerTests
+    {
+        /// <summary>
+        /// Answers one request on 127.0.0.1 with the given SOAP body and keeps what was sent.
+        /// </summary>
+        private sealed class SoapStandIn : IDisposable
+        {
+            private readonly HttpListener _listener = new HttpListener();
+            private readonly Task _served;
+            private readonly Dictionary<string, string> _headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            private string _requestBody;
+            public string Url { get; }
+            public Dictionary<string, string> Headers { get { _served.Wait(); return _headers; } }
+            public string RequestBody { get { _served.Wait(); return _requestBody; } }
+
+            public SoapStandIn(string responseBody)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                Url = "http://127.0.0.1:" + port + "/";
+                _listener.Prefixes.Add(Url);
+                _listener.Start();
+                _served = Task.Run(() =>
+                {
+                    var context = _listener.GetContext();
+                    foreach (string name in context.Request.Headers.AllKeys) _headers[name] = context.Request.Headers[name];
+                    using (var reader = new StreamReader(context.Request.InputStream)) _requestBody = reader.ReadToEnd();
+                    byte[] bytes = System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + responseBody + "</soap:Body></soap:Envelope>");
+                    context.Response.ContentType = "text/xml; charset=utf-8";
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                });
+            }
+
+            public void Dispose()
+            {
+                _listener.Close();
+            }
+        }
+
+        [Fact]
+        public void SiteIds_MapBothWaysAndUnknownIdIsCustomCode()
+        {
+            const string endPoint = "http://127.0.0.1/";
+            new eBayAPIManagerType(endPoint, "app", "dev", "cert", "ru", endPoint, "1.4.0", endPoint, "1.6.0", endPoint,
+                endPoint, "1.0.0", endPoint, "991", endPoint, endPoint, "1.5.0", endPoint, "1.1.0", null);
+
+            Assert.Equal(3, eBayAPIManagerType.GetNumericSiteId(SiteCodeType.UK));
+            Assert.Equal(SiteCodeType.eBayMotors, eBayAPIManagerType.GetSiteCodeType(100));
+            Assert.Equal(SiteCodeType.CustomCode, eBayAPIManagerType.GetSiteCodeType(999));
+            Assert.Throws<KeyNotFoundException>(() => eBayAPIManagerType.GetNumericSiteId(SiteCodeType.CustomCode));
+        }
+
+        [Fact]
+        public void GetSitesSelectedAsCSV_JoinsNamesAndEmptyForNone()
+        {
+            Assert.Equal("US, UK", eBayAPIManagerType.GetSitesSelectedAsCSV(new List<SiteCodeType> { SiteCodeType.US, SiteCodeType.UK }));
+            Assert.Equal(string.Empty, eBayAPIManagerType.GetSitesSelectedAsCSV(null));
+        }
+
+        [Fact]
+        public void SellerProfilesManagementServiceEx_SendsHeadersAndReadsErrors()
+        {
+            using (var standIn = new SoapStandIn("<getSellerProfilesResponse xmlns=\"http://www.ebay.com/marketplace/selling/v1/services\"><ack>Failure</ack>" +
+                "<errorMessage><error><errorId>1</errorId><severity>Error</severity><message>Invalid token</message></error></errorMessage></getSellerProfilesResponse>"))
+            {
+                var service = new SellerProfilesManagementServiceEx(standIn.Url);
+                service.SetHeaderOperationName("getSellerProfiles");
+                service.SetHeaderSecurityToken("token-1");
+                var response = service.getSellerProfiles(new Spms.GetSellerProfilesRequest { includeDetails = true, includeDetailsSpecified = true });
+
+                Assert.Equal(Spms.AckValue.Failure, response.ack);
+                Assert.Equal(Spms.ErrorSeverity.Error, response.errorMessage[0].severity);
+                Assert.Equal("Invalid token", response.errorMessage[0].message);
+                Assert.Equal("getSellerProfiles", standIn.Headers["X-EBAY-SOA-OPERATION-NAME"]);
+                Assert.Equal("token-1", standIn.Headers["X-EBAY-SOA-SECURITY-TOKEN"]);
+                Assert.Contains("<includeDetails>true</includeDetails>", standIn.RequestBody);
+            }
+        }
+
+        [Fact]
+        public void SellerProfilesManagementService_ReadsProfilesAndTheirType()
+        {
+            using (var standIn = new SoapStandIn("<getSellerProfilesResponse xmlns=\"http://www.ebay.com/marketplace/selling/v1/services\"><ack>Success</ack>" +
+                "<paymentProfileList><PaymentProfile><profileName>Pay</profileName><profileId>5</profileId><profileType>PAYMENT</profileType></PaymentProfile></paymentProfileList></getSellerProfilesResponse>"))
+            {
+                var response = new Spms.SellerProfilesManagementService { Url = standIn.Url }.getSellerProfiles(new Spms.GetSellerProfilesRequest());
+
+                Assert.Equal(5, response.paymentProfileList[0].profileId);
+                Assert.Equal(Spms.ProfileType.PaymentPolicyProfile, response.paymentProfileList[0].profileType);
+            }
+        }
+
+        [Fact]
+        public void Shopping_FindProductsReadsDomainHistogram()
+        {
+            using (var standIn = new SoapStandIn("<FindProductsResponse xmlns=\"urn:ebay:apis:eBLBaseComponents\"><Ack>Success</Ack>" +
+                "<DomainHistogram><Domain name=\"Phones\" count=\"2\"/></DomainHistogram><TotalProducts>2</TotalProducts></FindProductsResponse>"))
+            {
+                var request = new Shopping.FindProductsRequestType { QueryKeywords = "phone", IncludeSelector = "DomainHistogram" };
+                var response = new Shopping.Shopping { Url = standIn.Url }.FindProducts(request);
+
+                Assert.Contains("<QueryKeywords>phone</QueryKeywords>", standIn.RequestBody);
+                Assert.Equal(Shopping.AckCodeType.Success, response.Ack);
+                Assert.Equal("Phones", response.DomainHistogram.Domain[0].Name);
+                Assert.Equal(2, response.TotalProducts);
+            }
+        }
+    }
+}
