@@ -201,7 +201,7 @@ namespace eBayAPIManager
 		/// <param name="includeFinalValueFee"></param>
 		/// <param name="inRefreshMode"></param>
 		/// <returns></returns>
-        public MyApiResponseType GetOrders(SiteCodeType eBaySiteId, string[] orderIDs = null, DateTime? createTimeFrom = null, DateTime? createTimeTo = null, bool? includeFinalValueFee = true, bool inRefreshMode = false, int pageNumber = 1)
+        public MyApiResponseType GetOrders(SiteCodeType eBaySiteId, string[] orderIDs = null, DateTime? createTimeFrom = null, DateTime? createTimeTo = null, bool? includeFinalValueFee = true, bool inRefreshMode = false, int pageNumber = 1, DetailLevelCodeType detailLevel = DetailLevelCodeType.ReturnAll)
         {
             // Gets one page of orders. Order IDs take precedence over any dates. Without IDs, the
             // dates pick a window of creation time, or of modification time in refresh mode.
@@ -230,7 +230,7 @@ namespace eBayAPIManager
             {
                 apiRequest = new GetOrdersRequestType();
                 apiRequest.Version = eBayAPIVersion;
-                apiRequest.DetailLevel = new DetailLevelCodeType[] { DetailLevelCodeType.ReturnAll };
+                apiRequest.DetailLevel = new DetailLevelCodeType[] { detailLevel };
                 // A null includeFinalValueFee leaves the field unspecified, so the API default
                 // applies.
                 if (includeFinalValueFee != null)
