@@ -590,10 +590,754 @@ namespace eBayAPIManager.ebaySvc {
     public enum CountryCodeType {
         
         /// <remarks/>
+        AF,
+        
+        /// <remarks/>
+        AL,
+        
+        /// <remarks/>
+        DZ,
+        
+        /// <remarks/>
+        AS,
+        
+        /// <remarks/>
+        AD,
+        
+        /// <remarks/>
+        AO,
+        
+        /// <remarks/>
+        AI,
+        
+        /// <remarks/>
+        AQ,
+        
+        /// <remarks/>
+        AG,
+        
+        /// <remarks/>
+        AR,
+        
+        /// <remarks/>
+        AM,
+        
+        /// <remarks/>
+        AW,
+        
+        /// <remarks/>
+        AU,
+        
+        /// <remarks/>
+        AT,
+        
+        /// <remarks/>
+        AZ,
+        
+        /// <remarks/>
+        BS,
+        
+        /// <remarks/>
+        BH,
+        
+        /// <remarks/>
+        BD,
+        
+        /// <remarks/>
+        BB,
+        
+        /// <remarks/>
+        BY,
+        
+        /// <remarks/>
+        BE,
+        
+        /// <remarks/>
+        BZ,
+        
+        /// <remarks/>
+        BJ,
+        
+        /// <remarks/>
+        BM,
+        
+        /// <remarks/>
+        BT,
+        
+        /// <remarks/>
+        BO,
+        
+        /// <remarks/>
+        BA,
+        
+        /// <remarks/>
+        BW,
+        
+        /// <remarks/>
+        BV,
+        
+        /// <remarks/>
+        BR,
+        
+        /// <remarks/>
+        IO,
+        
+        /// <remarks/>
+        BN,
+        
+        /// <remarks/>
+        BG,
+        
+        /// <remarks/>
+        BF,
+        
+        /// <remarks/>
+        BI,
+        
+        /// <remarks/>
+        KH,
+        
+        /// <remarks/>
+        CM,
+        
+        /// <remarks/>
+        CA,
+        
+        /// <remarks/>
+        CV,
+        
+        /// <remarks/>
+        KY,
+        
+        /// <remarks/>
+        CF,
+        
+        /// <remarks/>
+        TD,
+        
+        /// <remarks/>
+        CL,
+        
+        /// <remarks/>
+        CN,
+        
+        /// <remarks/>
+        CX,
+        
+        /// <remarks/>
+        CC,
+        
+        /// <remarks/>
+        CO,
+        
+        /// <remarks/>
+        KM,
+        
+        /// <remarks/>
+        CG,
+        
+        /// <remarks/>
+        CD,
+        
+        /// <remarks/>
+        CK,
+        
+        /// <remarks/>
+        CR,
+        
+        /// <remarks/>
+        CI,
+        
+        /// <remarks/>
+        HR,
+        
+        /// <remarks/>
+        CU,
+        
+        /// <remarks/>
+        CY,
+        
+        /// <remarks/>
+        CZ,
+        
+        /// <remarks/>
+        DK,
+        
+        /// <remarks/>
+        DJ,
+        
+        /// <remarks/>
+        DM,
+        
+        /// <remarks/>
+        DO,
+        
+        /// <remarks/>
+        TP,
+        
+        /// <remarks/>
+        EC,
+        
+        /// <remarks/>
+        EG,
+        
+        /// <remarks/>
+        SV,
+        
+        /// <remarks/>
+        GQ,
+        
+        /// <remarks/>
+        ER,
+        
+        /// <remarks/>
+        EE,
+        
+        /// <remarks/>
+        ET,
+        
+        /// <remarks/>
+        FK,
+        
+        /// <remarks/>
+        FO,
+        
+        /// <remarks/>
+        FJ,
+        
+        /// <remarks/>
+        FI,
+        
+        /// <remarks/>
+        FR,
+        
+        /// <remarks/>
+        GF,
+        
+        /// <remarks/>
+        PF,
+        
+        /// <remarks/>
+        TF,
+        
+        /// <remarks/>
+        GA,
+        
+        /// <remarks/>
+        GM,
+        
+        /// <remarks/>
+        GE,
+        
+        /// <remarks/>
+        DE,
+        
+        /// <remarks/>
+        GH,
+        
+        /// <remarks/>
+        GI,
+        
+        /// <remarks/>
+        GR,
+        
+        /// <remarks/>
+        GL,
+        
+        /// <remarks/>
+        GD,
+        
+        /// <remarks/>
+        GP,
+        
+        /// <remarks/>
+        GU,
+        
+        /// <remarks/>
+        GT,
+        
+        /// <remarks/>
+        GN,
+        
+        /// <remarks/>
+        GW,
+        
+        /// <remarks/>
+        GY,
+        
+        /// <remarks/>
+        HT,
+        
+        /// <remarks/>
+        HM,
+        
+        /// <remarks/>
+        VA,
+        
+        /// <remarks/>
+        HN,
+        
+        /// <remarks/>
+        HK,
+        
+        /// <remarks/>
+        HU,
+        
+        /// <remarks/>
+        IS,
+        
+        /// <remarks/>
+        IN,
+        
+        /// <remarks/>
+        ID,
+        
+        /// <remarks/>
+        IR,
+        
+        /// <remarks/>
+        IQ,
+        
+        /// <remarks/>
+        IE,
+        
+        /// <remarks/>
+        IL,
+        
+        /// <remarks/>
+        IT,
+        
+        /// <remarks/>
+        JM,
+        
+        /// <remarks/>
+        JP,
+        
+        /// <remarks/>
+        JO,
+        
+        /// <remarks/>
+        KZ,
+        
+        /// <remarks/>
+        KE,
+        
+        /// <remarks/>
+        KI,
+        
+        /// <remarks/>
+        KP,
+        
+        /// <remarks/>
+        KR,
+        
+        /// <remarks/>
+        KW,
+        
+        /// <remarks/>
+        KG,
+        
+        /// <remarks/>
+        LA,
+        
+        /// <remarks/>
+        LV,
+        
+        /// <remarks/>
+        LB,
+        
+        /// <remarks/>
+        LS,
+        
+        /// <remarks/>
+        LR,
+        
+        /// <remarks/>
+        LY,
+        
+        /// <remarks/>
+        LI,
+        
+        /// <remarks/>
+        LT,
+        
+        /// <remarks/>
+        LU,
+        
+        /// <remarks/>
+        MO,
+        
+        /// <remarks/>
+        MK,
+        
+        /// <remarks/>
+        MG,
+        
+        /// <remarks/>
+        MW,
+        
+        /// <remarks/>
+        MY,
+        
+        /// <remarks/>
+        MV,
+        
+        /// <remarks/>
+        ML,
+        
+        /// <remarks/>
+        MT,
+        
+        /// <remarks/>
+        MH,
+        
+        /// <remarks/>
+        MQ,
+        
+        /// <remarks/>
+        MR,
+        
+        /// <remarks/>
+        MU,
+        
+        /// <remarks/>
+        YT,
+        
+        /// <remarks/>
+        MX,
+        
+        /// <remarks/>
+        FM,
+        
+        /// <remarks/>
+        MD,
+        
+        /// <remarks/>
+        MC,
+        
+        /// <remarks/>
+        MN,
+        
+        /// <remarks/>
+        MS,
+        
+        /// <remarks/>
+        MA,
+        
+        /// <remarks/>
+        MZ,
+        
+        /// <remarks/>
+        MM,
+        
+        /// <remarks/>
+        NA,
+        
+        /// <remarks/>
+        NR,
+        
+        /// <remarks/>
+        NP,
+        
+        /// <remarks/>
+        NL,
+        
+        /// <remarks/>
+        AN,
+        
+        /// <remarks/>
+        NC,
+        
+        /// <remarks/>
+        NZ,
+        
+        /// <remarks/>
+        NI,
+        
+        /// <remarks/>
+        NE,
+        
+        /// <remarks/>
+        NG,
+        
+        /// <remarks/>
+        NU,
+        
+        /// <remarks/>
+        NF,
+        
+        /// <remarks/>
+        MP,
+        
+        /// <remarks/>
+        NO,
+        
+        /// <remarks/>
+        OM,
+        
+        /// <remarks/>
+        PK,
+        
+        /// <remarks/>
+        PW,
+        
+        /// <remarks/>
+        PS,
+        
+        /// <remarks/>
+        PA,
+        
+        /// <remarks/>
+        PG,
+        
+        /// <remarks/>
+        PY,
+        
+        /// <remarks/>
+        PE,
+        
+        /// <remarks/>
+        PH,
+        
+        /// <remarks/>
+        PN,
+        
+        /// <remarks/>
+        PL,
+        
+        /// <remarks/>
+        PT,
+        
+        /// <remarks/>
+        PR,
+        
+        /// <remarks/>
+        QA,
+        
+        /// <remarks/>
+        RE,
+        
+        /// <remarks/>
+        RO,
+        
+        /// <remarks/>
+        RU,
+        
+        /// <remarks/>
+        RW,
+        
+        /// <remarks/>
+        SH,
+        
+        /// <remarks/>
+        KN,
+        
+        /// <remarks/>
+        LC,
+        
+        /// <remarks/>
+        PM,
+        
+        /// <remarks/>
+        VC,
+        
+        /// <remarks/>
+        WS,
+        
+        /// <remarks/>
+        SM,
+        
+        /// <remarks/>
+        ST,
+        
+        /// <remarks/>
+        SA,
+        
+        /// <remarks/>
+        SN,
+        
+        /// <remarks/>
+        SC,
+        
+        /// <remarks/>
+        SL,
+        
+        /// <remarks/>
+        SG,
+        
+        /// <remarks/>
+        SK,
+        
+        /// <remarks/>
+        SI,
+        
+        /// <remarks/>
+        SB,
+        
+        /// <remarks/>
+        SO,
+        
+        /// <remarks/>
+        ZA,
+        
+        /// <remarks/>
+        GS,
+        
+        /// <remarks/>
+        ES,
+        
+        /// <remarks/>
+        LK,
+        
+        /// <remarks/>
+        SD,
+        
+        /// <remarks/>
+        SR,
+        
+        /// <remarks/>
+        SJ,
+        
+        /// <remarks/>
+        SZ,
+        
+        /// <remarks/>
+        SE,
+        
+        /// <remarks/>
+        CH,
+        
+        /// <remarks/>
+        SY,
+        
+        /// <remarks/>
+        TW,
+        
+        /// <remarks/>
+        TJ,
+        
+        /// <remarks/>
+        TZ,
+        
+        /// <remarks/>
+        TH,
+        
+        /// <remarks/>
+        TG,
+        
+        /// <remarks/>
+        TK,
+        
+        /// <remarks/>
+        TO,
+        
+        /// <remarks/>
+        TT,
+        
+        /// <remarks/>
+        TN,
+        
+        /// <remarks/>
+        TR,
+        
+        /// <remarks/>
+        TM,
+        
+        /// <remarks/>
+        TC,
+        
+        /// <remarks/>
+        TV,
+        
+        /// <remarks/>
+        UG,
+        
+        /// <remarks/>
+        UA,
+        
+        /// <remarks/>
+        AE,
+        
+        /// <remarks/>
+        GB,
+        
+        /// <remarks/>
         US,
         
         /// <remarks/>
+        UM,
+        
+        /// <remarks/>
+        UY,
+        
+        /// <remarks/>
+        UZ,
+        
+        /// <remarks/>
+        VU,
+        
+        /// <remarks/>
+        VE,
+        
+        /// <remarks/>
+        VN,
+        
+        /// <remarks/>
+        VG,
+        
+        /// <remarks/>
+        VI,
+        
+        /// <remarks/>
+        WF,
+        
+        /// <remarks/>
+        EH,
+        
+        /// <remarks/>
+        YE,
+        
+        /// <remarks/>
+        YU,
+        
+        /// <remarks/>
+        ZM,
+        
+        /// <remarks/>
+        ZW,
+        
+        /// <remarks/>
+        AA,
+        
+        /// <remarks/>
+        QM,
+        
+        /// <remarks/>
+        QN,
+        
+        /// <remarks/>
+        QO,
+        
+        /// <remarks/>
         CustomCode,
+        
+        /// <remarks/>
+        RS,
+        
+        /// <remarks/>
+        ME,
+        
+        /// <remarks/>
+        TL,
+        
+        /// <remarks/>
+        GG,
+        
+        /// <remarks/>
+        JE,
+        
+        /// <remarks/>
+        IM,
     }
     
     /// <remarks/>
