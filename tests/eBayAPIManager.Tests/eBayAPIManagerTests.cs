@@ -121,5 +121,24 @@ namespace eBayAPIManager.Tests
                 Assert.Equal(2, response.TotalProducts);
             }
         }
+
+        [Fact]
+        public void Trading_SendsCredentialsAndReadsFailedResponse()
+        {
+            using (var standIn = new SoapStandIn("<AddDisputeResponse xmlns=\"urn:ebay:apis:eBLBaseComponents\"><Ack>Failure</Ack>" +
+                "<Errors><LongMessage>Auth token is invalid.</LongMessage><SeverityCode>Error</SeverityCode><ErrorParameters ParamID=\"0\"><Value>25</Value></ErrorParameters></Errors></AddDisputeResponse>"))
+            {
+                var proxy = new eBayAPIInterfaceService { Url = standIn.Url + "wsapi?callname=AddDispute" };
+                proxy.RequesterCredentials = new CustomSecurityHeaderType { eBayAuthToken = "token-1", Credentials = new UserIdPasswordType { AppId = "app" } };
+                var response = proxy.AddDispute(new AddDisputeRequestType { OrderLineItemID = "110-220", DisputeReason = DisputeReasonCodeType.BuyerHasNotPaid, DisputeReasonSpecified = true });
+
+                Assert.Contains("<eBayAuthToken>token-1</eBayAuthToken>", standIn.RequestBody);
+                Assert.Contains("<DisputeReason>BuyerHasNotPaid</DisputeReason>", standIn.RequestBody);
+                Assert.True(response.AckSpecified);
+                Assert.Equal(AckCodeType.Failure, response.Ack);
+                Assert.Equal(SeverityCodeType.Error, response.Errors[0].SeverityCode);
+                Assert.Equal("25", response.Errors[0].ErrorParameters[0].Value);
+            }
+        }
     }
 }
