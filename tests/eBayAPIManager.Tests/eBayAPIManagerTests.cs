@@ -42,6 +42,7 @@ namespace eBayAPIManager.Tests
                     using (var reader = new StreamReader(context.Request.InputStream)) _requestBody = reader.ReadToEnd();
                     byte[] bytes = System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + responseBody + "</soap:Body></soap:Envelope>");
                     context.Response.ContentType = "text/xml; charset=utf-8";
+                    context.Response.ContentLength64 = bytes.Length;
                     context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                     context.Response.Close();
                 });
@@ -71,6 +72,29 @@ namespace eBayAPIManager.Tests
         {
             Assert.Equal("US, UK", eBayAPIManagerType.GetSitesSelectedAsCSV(new List<SiteCodeType> { SiteCodeType.US, SiteCodeType.UK }));
             Assert.Equal(string.Empty, eBayAPIManagerType.GetSitesSelectedAsCSV(null));
+        }
+
+        [Fact]
+        public void UploadPicture_PostsImageAndReadsLinkAndUseByDate()
+        {
+            using (var standIn = new SoapStandIn("<UploadSiteHostedPicturesResponse xmlns=\"urn:ebay:apis:eBLBaseComponents\"><Ack>Warning</Ack>" +
+                "<SiteHostedPictureDetails><FullURL>http://i.example/p.jpg</FullURL><UseByDate>2030-01-02T00:00:00</UseByDate></SiteHostedPictureDetails></UploadSiteHostedPicturesResponse>"))
+            {
+                string image = Path.GetTempFileName();
+                File.WriteAllBytes(image, new byte[] { 1, 2, 3 });
+                var manager = new eBayAPIManagerType(standIn.Url, "app", "dev", "cert", "ru", standIn.Url, "1.4.0", standIn.Url, "1.6.0", standIn.Url,
+                    standIn.Url, "1.0.0", standIn.Url, "991", standIn.Url, standIn.Url, "1.5.0", standIn.Url, "1.1.0", null, "token-1");
+
+                string link = manager.UploadPicture(image, SiteCodeType.UK, out string errorMessage, out string errorCode, out decimal? seconds, out DateTime? useByDate);
+                File.Delete(image);
+
+                Assert.Equal("http://i.example/p.jpg", link);
+                Assert.Equal(new DateTime(2030, 1, 2), useByDate);
+                Assert.Equal(string.Empty, errorMessage);
+                Assert.Equal("UploadSiteHostedPictures", standIn.Headers["X-EBAY-API-CALL-NAME"]);
+                Assert.Equal("3", standIn.Headers["X-EBAY-API-SITEID"]);
+                Assert.Contains("<eBayAuthToken>token-1</eBayAuthToken>", standIn.RequestBody);
+            }
         }
 
         [Fact]
