@@ -90,10 +90,6 @@ namespace eBayAPIManager.FT {
                 base(endpointConfigurationName) {
         }
         
-        public FileTransferServicePortClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(binding, remoteAddress) {
-        }
-        
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         uploadFileResponse1 FileTransferServicePort.uploadFile(uploadFileRequest1 request) {
             return base.Channel.uploadFile(request);
