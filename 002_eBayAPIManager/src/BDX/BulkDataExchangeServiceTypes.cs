@@ -136,17 +136,6 @@ namespace eBayAPIManager.BDX
   [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.ebay.com/marketplace/services")]
   public class StartDownloadJobResponse : BaseServiceResponse
   {
-    private string jobIdField;
-
-    public string jobId
-    {
-      get { return jobIdField; }
-      set
-      {
-        jobIdField = value;
-        RaisePropertyChanged("jobId");
-      }
-    }
   }
 
   [System.SerializableAttribute()]
