@@ -14,6 +14,7 @@ using System.Windows.Controls;
 using MarkupConverter;
 using Amazon.SellingPartnerAPIAA;
 using eBayAPIManager.ebaySvc;
+using static eBayAPIManager.eBayDBManager;
 using System.Linq;
 using Main;
 using ShopifySharp;
