@@ -3507,8 +3507,6 @@ namespace eBayAPIManager.ebaySvc {
         
         private bool commentTypeFieldSpecified;
         
-        private string targetUserField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public string CommentText {
@@ -3539,17 +3537,6 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.commentTypeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
-        public string TargetUser {
-            get {
-                return this.targetUserField;
-            }
-            set {
-                this.targetUserField = value;
             }
         }
     }
@@ -3760,10 +3747,6 @@ namespace eBayAPIManager.ebaySvc {
         
         private ItemCompatibilityType[] compatibilityField;
         
-        private bool replaceAllField;
-        
-        private bool replaceAllFieldSpecified;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Compatibility", Order=0)]
         public ItemCompatibilityType[] Compatibility {
@@ -3772,28 +3755,6 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.compatibilityField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public bool ReplaceAll {
-            get {
-                return this.replaceAllField;
-            }
-            set {
-                this.replaceAllField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool ReplaceAllSpecified {
-            get {
-                return this.replaceAllFieldSpecified;
-            }
-            set {
-                this.replaceAllFieldSpecified = value;
             }
         }
     }
@@ -3893,10 +3854,6 @@ namespace eBayAPIManager.ebaySvc {
         
         private bool includeFieldSpecified;
         
-        private ListingTypeCodeType listingTypeField;
-        
-        private bool listingTypeFieldSpecified;
-        
         private ItemSortTypeCodeType sortField;
         
         private bool sortFieldSpecified;
@@ -3935,28 +3892,6 @@ namespace eBayAPIManager.ebaySvc {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public ListingTypeCodeType ListingType {
-            get {
-                return this.listingTypeField;
-            }
-            set {
-                this.listingTypeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool ListingTypeSpecified {
-            get {
-                return this.listingTypeFieldSpecified;
-            }
-            set {
-                this.listingTypeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public ItemSortTypeCodeType Sort {
             get {
                 return this.sortField;
@@ -3978,7 +3913,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public int DurationInDays {
             get {
                 return this.durationInDaysField;
@@ -4000,7 +3935,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
         public bool IncludeNotes {
             get {
                 return this.includeNotesField;
@@ -4022,7 +3957,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
         public PaginationType Pagination {
             get {
                 return this.paginationField;
@@ -4368,10 +4303,6 @@ namespace eBayAPIManager.ebaySvc {
         private bool disableBuyerRequirementsField;
         
         private bool disableBuyerRequirementsFieldSpecified;
-        
-        private bool bestOfferEnabledField;
-        
-        private bool bestOfferEnabledFieldSpecified;
         
         private bool useTaxTableField;
         
@@ -5161,28 +5092,6 @@ namespace eBayAPIManager.ebaySvc {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=47)]
-        public bool BestOfferEnabled {
-            get {
-                return this.bestOfferEnabledField;
-            }
-            set {
-                this.bestOfferEnabledField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool BestOfferEnabledSpecified {
-            get {
-                return this.bestOfferEnabledFieldSpecified;
-            }
-            set {
-                this.bestOfferEnabledFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=48)]
         public bool UseTaxTable {
             get {
                 return this.useTaxTableField;
@@ -5204,7 +5113,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=49)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=48)]
         public bool GetItFast {
             get {
                 return this.getItFastField;
@@ -5226,7 +5135,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=50)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=49)]
         public bool BuyerResponsibleForShipping {
             get {
                 return this.buyerResponsibleForShippingField;
@@ -5248,7 +5157,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=51)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=50)]
         public string PostalCode {
             get {
                 return this.postalCodeField;
@@ -5259,7 +5168,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=52)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=51)]
         public PictureDetailsType PictureDetails {
             get {
                 return this.pictureDetailsField;
@@ -5270,7 +5179,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=53)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=52)]
         public int DispatchTimeMax {
             get {
                 return this.dispatchTimeMaxField;
@@ -5292,7 +5201,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=54)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=53)]
         public string SKU {
             get {
                 return this.sKUField;
@@ -5303,7 +5212,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=55)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=54)]
         public bool CategoryBasedAttributesPrefill {
             get {
                 return this.categoryBasedAttributesPrefillField;
@@ -5325,7 +5234,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=56)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=55)]
         public InventoryTrackingMethodCodeType InventoryTrackingMethod {
             get {
                 return this.inventoryTrackingMethodField;
@@ -5347,7 +5256,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=57)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=56)]
         public bool IntegratedMerchantCreditCardEnabled {
             get {
                 return this.integratedMerchantCreditCardEnabledField;
@@ -5369,7 +5278,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=58)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=57)]
         public VariationsType Variations {
             get {
                 return this.variationsField;
@@ -5380,7 +5289,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=59)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=58)]
         public ItemCompatibilityListType ItemCompatibilityList {
             get {
                 return this.itemCompatibilityListField;
@@ -5391,7 +5300,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=60)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=59)]
         public ItemPolicyViolationType ItemPolicyViolation {
             get {
                 return this.itemPolicyViolationField;
@@ -5402,7 +5311,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=61)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=60)]
         [System.Xml.Serialization.XmlArrayItemAttribute("NameValueList", IsNullable=false)]
         public NameValueListType[] ItemSpecifics {
             get {
@@ -5414,7 +5323,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=62)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=61)]
         public int ConditionID {
             get {
                 return this.conditionIDField;
@@ -5436,7 +5345,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=63)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=62)]
         public string ConditionDescription {
             get {
                 return this.conditionDescriptionField;
@@ -5447,7 +5356,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=64)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=63)]
         public string ConditionDisplayName {
             get {
                 return this.conditionDisplayNameField;
@@ -5458,7 +5367,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=65)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=64)]
         public long TotalQuestionCount {
             get {
                 return this.totalQuestionCountField;
@@ -5480,7 +5389,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=66)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=65)]
         public string SellerProvidedTitle {
             get {
                 return this.sellerProvidedTitleField;
@@ -5491,7 +5400,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=67)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=66)]
         public ReturnPolicyType ReturnPolicy {
             get {
                 return this.returnPolicyField;
@@ -5502,7 +5411,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=68)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=67)]
         public ListingSubtypeCodeType ListingSubtype2 {
             get {
                 return this.listingSubtype2Field;
@@ -5524,7 +5433,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=69)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=68)]
         public ShipPackageDetailsType ShippingPackageDetails {
             get {
                 return this.shippingPackageDetailsField;
@@ -5535,7 +5444,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=70)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=69)]
         public ShippingServiceCostOverrideListType ShippingServiceCostOverrideList {
             get {
                 return this.shippingServiceCostOverrideListField;
@@ -5546,7 +5455,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=71)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=70)]
         public BuyerRequirementDetailsType BuyerRequirementDetails {
             get {
                 return this.buyerRequirementDetailsField;
@@ -5557,7 +5466,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=72)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=71)]
         public bool HideFromSearch {
             get {
                 return this.hideFromSearchField;
@@ -5579,7 +5488,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=73)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=72)]
         public ReasonHideFromSearchCodeType ReasonHideFromSearch {
             get {
                 return this.reasonHideFromSearchField;
@@ -5601,7 +5510,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("CrossBorderTrade", Order=74)]
+        [System.Xml.Serialization.XmlElementAttribute("CrossBorderTrade", Order=73)]
         public string[] CrossBorderTrade {
             get {
                 return this.crossBorderTradeField;
@@ -5612,7 +5521,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=75)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=74)]
         public SellerProfilesType SellerProfiles {
             get {
                 return this.sellerProfilesField;
@@ -5623,7 +5532,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=76)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=75)]
         public DiscountPriceInfoType DiscountPriceInfo {
             get {
                 return this.discountPriceInfoField;
@@ -6694,24 +6603,11 @@ namespace eBayAPIManager.ebaySvc {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class MeasureType {
         
-        private string unitField;
-        
         private MeasurementSystemCodeType measurementSystemField;
         
         private bool measurementSystemFieldSpecified;
         
         private decimal valueField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string unit {
-            get {
-                return this.unitField;
-            }
-            set {
-                this.unitField = value;
-            }
-        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -9378,12 +9274,6 @@ namespace eBayAPIManager.ebaySvc {
         
         private RestockingFeeValueDetailsType[] restockingFeeValueField;
         
-        private string detailVersionField;
-        
-        private System.DateTime updateTimeField;
-        
-        private bool updateTimeFieldSpecified;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Refund", Order=0)]
         public RefundDetailsType[] Refund {
@@ -9513,39 +9403,6 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.restockingFeeValueField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
-        public string DetailVersion {
-            get {
-                return this.detailVersionField;
-            }
-            set {
-                this.detailVersionField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
-        public System.DateTime UpdateTime {
-            get {
-                return this.updateTimeField;
-            }
-            set {
-                this.updateTimeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool UpdateTimeSpecified {
-            get {
-                return this.updateTimeFieldSpecified;
-            }
-            set {
-                this.updateTimeFieldSpecified = value;
             }
         }
     }
@@ -13882,10 +13739,6 @@ namespace eBayAPIManager.ebaySvc {
         
         private string authCertField;
         
-        private string usernameField;
-        
-        private string passwordField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public string AppId {
@@ -13916,28 +13769,6 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.authCertField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
-        public string Username {
-            get {
-                return this.usernameField;
-            }
-            set {
-                this.usernameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
-        public string Password {
-            get {
-                return this.passwordField;
-            }
-            set {
-                this.passwordField = value;
             }
         }
     }

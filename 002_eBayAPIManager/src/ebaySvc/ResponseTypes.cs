@@ -164,8 +164,6 @@ namespace eBayAPIManager.ebaySvc {
         
         private string versionField;
         
-        private string buildField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public System.DateTime Timestamp {
@@ -240,17 +238,6 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.versionField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
-        public string Build {
-            get {
-                return this.buildField;
-            }
-            set {
-                this.buildField = value;
             }
         }
     }
@@ -712,8 +699,6 @@ namespace eBayAPIManager.ebaySvc {
         
         private BestOfferType[] bestOfferArrayField;
         
-        private ItemType itemField;
-        
         private PaginationResultType paginationResultField;
         
         /// <remarks/>
@@ -730,17 +715,6 @@ namespace eBayAPIManager.ebaySvc {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public ItemType Item {
-            get {
-                return this.itemField;
-            }
-            set {
-                this.itemField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public PaginationResultType PaginationResult {
             get {
                 return this.paginationResultField;
@@ -908,12 +882,6 @@ namespace eBayAPIManager.ebaySvc {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetCategoryFeaturesResponseType : AbstractResponseType {
         
-        private string categoryVersionField;
-        
-        private System.DateTime updateTimeField;
-        
-        private bool updateTimeFieldSpecified;
-        
         private CategoryFeatureType[] categoryField;
         
         private SiteDefaultsType siteDefaultsField;
@@ -921,40 +889,7 @@ namespace eBayAPIManager.ebaySvc {
         private FeatureDefinitionsType featureDefinitionsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public string CategoryVersion {
-            get {
-                return this.categoryVersionField;
-            }
-            set {
-                this.categoryVersionField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public System.DateTime UpdateTime {
-            get {
-                return this.updateTimeField;
-            }
-            set {
-                this.updateTimeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool UpdateTimeSpecified {
-            get {
-                return this.updateTimeFieldSpecified;
-            }
-            set {
-                this.updateTimeFieldSpecified = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Category", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute("Category", Order=0)]
         public CategoryFeatureType[] Category {
             get {
                 return this.categoryField;
@@ -965,7 +900,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
         public SiteDefaultsType SiteDefaults {
             get {
                 return this.siteDefaultsField;
@@ -976,7 +911,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public FeatureDefinitionsType FeatureDefinitions {
             get {
                 return this.featureDefinitionsField;
@@ -997,8 +932,6 @@ namespace eBayAPIManager.ebaySvc {
         
         private CategoryMappingType[] categoryMappingField;
         
-        private string categoryVersionField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("CategoryMapping", Order=0)]
         public CategoryMappingType[] CategoryMapping {
@@ -1007,17 +940,6 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.categoryMappingField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public string CategoryVersion {
-            get {
-                return this.categoryVersionField;
-            }
-            set {
-                this.categoryVersionField = value;
             }
         }
     }
