@@ -38,5 +38,14 @@ namespace Main.DatabaseManager {
             }
             return conn;
         }
+
+        /// <summary>
+        /// The default connection string with databaseName as its database.
+        /// </summary>
+        private string BuildConnectionString(string databaseName) {
+            MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder(_connectionString);
+            builder.Database = databaseName;
+            return builder.ConnectionString;
+        }
     }
 }

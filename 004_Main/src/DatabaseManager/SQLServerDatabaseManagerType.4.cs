@@ -54,7 +54,7 @@ namespace Main.DatabaseManager
 
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();
@@ -118,7 +118,7 @@ namespace Main.DatabaseManager
 
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();
@@ -185,7 +185,7 @@ namespace Main.DatabaseManager
 
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();
@@ -267,7 +267,7 @@ namespace Main.DatabaseManager
 
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();
@@ -333,7 +333,7 @@ namespace Main.DatabaseManager
 
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 // The indexes are built only in this same call, after the table exists. If one of
@@ -380,7 +380,7 @@ namespace Main.DatabaseManager
 
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();
@@ -406,7 +406,7 @@ namespace Main.DatabaseManager
 
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();
@@ -444,7 +444,7 @@ namespace Main.DatabaseManager
 
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();
@@ -475,7 +475,7 @@ namespace Main.DatabaseManager
             sql += "CONSTRAINT PK_AmznSellerMarketplaces PRIMARY KEY (SellerId, MarketplaceId)";
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();
@@ -554,7 +554,7 @@ namespace Main.DatabaseManager
             sql += "CONSTRAINT PK_ShopifyProduct PRIMARY KEY (SysId)";
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();
@@ -591,7 +591,7 @@ namespace Main.DatabaseManager
             sql += "CONSTRAINT PK_ShopifyProductOption PRIMARY KEY (SP_SysId, Position)";
             sql += ")";
             
-            using (SqlConnection conn = GetConnection(true))
+            using (SqlConnection conn = (SqlConnection)GetConnection(true))
             {
                 SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.ExecuteNonQuery();

@@ -4,6 +4,7 @@ using System.Data;
 using Common;
 using Common.DataObject;
 using Main.DatabaseManager;
+using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
 
 namespace Main.UseCaseHandlers

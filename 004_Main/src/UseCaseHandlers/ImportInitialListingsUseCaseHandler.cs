@@ -4,6 +4,7 @@ using System.Data.Common;
 using System.Threading;
 using Common;
 using Common.DataObject;
+using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
 using Main.DatabaseManager;
 using Main.ViewModel;

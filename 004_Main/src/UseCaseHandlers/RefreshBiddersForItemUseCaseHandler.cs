@@ -1,5 +1,6 @@
 using Common;
 using Common.DataObject;
+using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
 using System;
 using System.Data;

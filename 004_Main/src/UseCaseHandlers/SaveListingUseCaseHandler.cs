@@ -119,6 +119,23 @@ namespace Main.UseCaseHandlers
             ErrorMessage = string.Empty;
         }
 
+        /// <summary>
+        /// For a listing imported from eBay: no product editor stands behind it, so every product
+        /// value keeps its default and ErrorMessage starts empty.
+        /// </summary>
+        public SaveListingUseCaseHandler(eBayAPIManager.ebaySvc.ItemType item, DateTime? timeRequestProcessed)
+        {
+            if (item == null)
+            {
+                ErrorMessage = "Argument null error";
+                throw new ArgumentNullException();
+            }
+
+            _item = item;
+            _timeRequestProcessed = timeRequestProcessed;
+            ErrorMessage = string.Empty;
+        }
+
         public SaveListingUseCaseHandler(eBayAPIManager.ebaySvc.ItemType item, DateTime? timeRequestProcessed, long? refProductID,
             decimal avgUnitCost, long? consignorID, long? consignorPolicyID, long? adTemplateID, string cfNamesAndValues,
             string storageLocationBin, bool trackInventory, bool isObsolete, string asin, long? folderID, 
