@@ -768,5 +768,563 @@ namespace Main.DatabaseManager
             return true;
         }
         #endregion
+
+        /// <summary>
+        /// Categories of a site as eBay sends them; IsDeleted marks those missing from the last refresh.
+        /// </summary>
+        public bool CreateTable_eBayCategories(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayCategories.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayCategories;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "CategoryID NVARCHAR(50) NOT NULL,";
+            commandText += "AutoPayEnabled BIT NULL,";
+            commandText += "B2BVATEnabled BIT NULL,";
+            commandText += "BestOfferEnabled BIT NULL,";
+            commandText += "CategoryLevel INT NULL,";
+            commandText += "CategoryName NVARCHAR(100) NULL,";
+            commandText += "CategoryParentID NVARCHAR(50) NULL,";
+            commandText += "CatalogEnabled BIT NULL,";
+            commandText += "Expired BIT NULL,";
+            commandText += "IntlAutosFixedCat BIT NULL,";
+            commandText += "LeafCategory BIT NULL,";
+            commandText += "LSD BIT NULL,";
+            commandText += "ORPA BIT NULL,";
+            commandText += "ORRA BIT NULL,";
+            commandText += "SellerGuaranteeEligible BIT NULL,";
+            commandText += "Virtual BIT NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayCategories PRIMARY KEY " + "(" + "SiteID,CategoryID" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The features eBay allows in each category of a site.
+        /// </summary>
+        public bool CreateTable_eBayCategoryFeatures(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayCategoryFeatures.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayCategoryFeatures;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "CategoryID NVARCHAR(50) NOT NULL,";
+            commandText += "AdFormatEnabled NVARCHAR(MAX) NULL,";
+            commandText += "AttributeConversionEnabled NVARCHAR(MAX) NULL,";
+            commandText += "BestOfferAutoAcceptEnabled BIT NULL,";
+            commandText += "BestOfferAutoDeclineEnabled BIT NULL,";
+            commandText += "BestOfferCounterEnabled BIT NULL,";
+            commandText += "BestOfferEnabled BIT NULL,";
+            commandText += "BuyerGuaranteeEnabled BIT NULL,";
+            commandText += "ClassifiedAdAutoAcceptEnabled BIT NULL,";
+            commandText += "ClassifiedAdAutoDeclineEnabled BIT NULL,";
+            commandText += "ClassifiedAdBestOfferEnabled NVARCHAR(MAX) NULL,";
+            commandText += "ClassifiedAdCompanyNameEnabled BIT NULL,";
+            commandText += "ClassifiedAdContactByAddressEnabled BIT NULL,";
+            commandText += "ClassifiedAdContactByEmailEnabled BIT NULL,";
+            commandText += "ClassifiedAdContactByPhoneEnabled BIT NULL,";
+            commandText += "ClassifiedAdCounterOfferEnabled BIT NULL,";
+            commandText += "ClassifiedAdPaymentMethodEnabled NVARCHAR(MAX) NULL,";
+            commandText += "ClassifiedAdPayPerLeadEnabled BIT NULL,";
+            commandText += "ClassifiedAdPhoneCount INT NULL,";
+            commandText += "ClassifiedAdShippingMethodEnabled BIT NULL,";
+            commandText += "ClassifiedAdStreetCount INT NULL,";
+            commandText += "CombinedFixedPriceTreatmentEnabled BIT NULL,";
+            commandText += "CompatibleVehicleType NVARCHAR(50) NULL,";
+            commandText += "ConditionEnabled NVARCHAR(MAX) NULL,";
+            commandText += "ConditionValues NVARCHAR(MAX) NULL,";
+            commandText += "CrossBorderTradeAustraliaEnabled BIT NULL,";
+            commandText += "CrossBorderTradeGBEnabled BIT NULL,";
+            commandText += "CrossBorderTradeNorthAmericaEnabled BIT NULL,";
+            commandText += "DepositSupported BIT NULL,";
+            commandText += "DutchBINEnabled BIT NULL,";
+            commandText += "eBayMotorsProAdFormatEnabled NVARCHAR(MAX) NULL,";
+            commandText += "eBayMotorsProAutoAcceptEnabled BIT NULL,";
+            commandText += "eBayMotorsProAutoDeclineEnabled BIT NULL,";
+            commandText += "eBayMotorsProBestOfferEnabled NVARCHAR(MAX) NULL,";
+            commandText += "eBayMotorsProCompanyNameEnabled BIT NULL,";
+            commandText += "eBayMotorsProContactByAddressEnabled BIT NULL,";
+            commandText += "eBayMotorsProContactByEmailEnabled BIT NULL,";
+            commandText += "eBayMotorsProContactByPhoneEnabled BIT NULL,";
+            commandText += "eBayMotorsProCounterOfferEnabled BIT NULL,";
+            commandText += "eBayMotorsProPaymentMethodCheckOutEnabled NVARCHAR(MAX) NULL,";
+            commandText += "eBayMotorsProPhoneCount INT NULL,";
+            commandText += "eBayMotorsProSellerContactDetailsEnabled BIT NULL,";
+            commandText += "eBayMotorsProShippingMethodEnabled BIT NULL,";
+            commandText += "eBayMotorsProStreetCount INT NULL,";
+            commandText += "ExpressConditionRequired BIT NULL,";
+            commandText += "ExpressEnabled BIT NULL,";
+            commandText += "ExpressPicturesRequired BIT NULL,";
+            commandText += "FreeGalleryPlusEnabled BIT NULL,";
+            commandText += "FreePicturePackEnabled BIT NULL,";
+            commandText += "GalleryFeaturedDurations NVARCHAR(MAX) NULL,";
+            commandText += "GlobalShippingEnabled BIT NULL,";
+            commandText += "Group1MaxFlatShippingCost FLOAT NULL,";
+            commandText += "Group1MaxFlatShippingCostCurrency NVARCHAR(MAX) NULL,";
+            commandText += "Group2MaxFlatShippingCost FLOAT NULL,";
+            commandText += "Group2MaxFlatShippingCostCurrency NVARCHAR(MAX) NULL,";
+            commandText += "Group3MaxFlatShippingCost FLOAT NULL,";
+            commandText += "Group3MaxFlatShippingCostCurrency NVARCHAR(MAX) NULL,";
+            commandText += "HandlingTimeEnabled BIT NULL,";
+            commandText += "HomePageFeaturedEnabled BIT NULL,";
+            commandText += "INEscrowWorkflowTimeline NVARCHAR(MAX) NULL,";
+            commandText += "ItemCompatibilityEnabled NVARCHAR(MAX) NULL,";
+            commandText += "ItemSpecificsEnabled NVARCHAR(MAX) NULL,";
+            commandText += "ListingDuration NVARCHAR(MAX) NULL,";
+            commandText += "LocalMarketAdFormatEnabled NVARCHAR(MAX) NULL,";
+            commandText += "LocalMarketAutoAcceptEnabled BIT NULL,";
+            commandText += "LocalMarketAutoDeclineEnabled BIT NULL,";
+            commandText += "LocalMarketBestOfferEnabled NVARCHAR(MAX) NULL,";
+            commandText += "LocalMarketCompanyNameEnabled BIT NULL,";
+            commandText += "LocalMarketContactByAddressEnabled BIT NULL,";
+            commandText += "LocalMarketContactByEmailEnabled BIT NULL,";
+            commandText += "LocalMarketContactByPhoneEnabled BIT NULL,";
+            commandText += "LocalMarketCounterOfferEnabled BIT NULL,";
+            commandText += "LocalMarketNonSubscription BIT NULL,";
+            commandText += "LocalMarketPaymentMethodCheckOutEnabled NVARCHAR(MAX) NULL,";
+            commandText += "LocalMarketPhoneCount INT NULL,";
+            commandText += "LocalMarketPremiumSubscription BIT NULL,";
+            commandText += "LocalMarketRegularSubscription BIT NULL,";
+            commandText += "LocalMarketSellerContactDetailsEnabled BIT NULL,";
+            commandText += "LocalMarketShippingMethodEnabled BIT NULL,";
+            commandText += "LocalMarketSpecialitySubscription BIT NULL,";
+            commandText += "LocalMarketStreetCount INT NULL,";
+            commandText += "MaxFlatShippingCost FLOAT NULL,";
+            commandText += "MaxFlatShippingCostCurrency NVARCHAR(MAX) NULL,";
+            commandText += "MaxGranularFitmentCount INT NULL,";
+            commandText += "MaxItemCompatibility INT NULL,";
+            commandText += "MinimumReservePrice FLOAT NULL,";
+            commandText += "MinItemCompatibility INT NULL,";
+            commandText += "NonSubscription NVARCHAR(MAX) NULL,";
+            commandText += "PaisaPayFullEscrowEnabled BIT NULL,";
+            commandText += "PaymentMethod NVARCHAR(MAX) NULL,";
+            commandText += "PaymentOptionsGroup NVARCHAR(MAX) NULL,";
+            commandText += "PaymentProfileCategoryGroup NVARCHAR(MAX) NULL,";
+            commandText += "PayPalBuyerProtectionEnabled BIT NULL,";
+            commandText += "PayPalRequired BIT NULL,";
+            commandText += "PayPalRequiredForStoreOwner BIT NULL,";
+            commandText += "PremiumSubscription NVARCHAR(MAX) NULL,";
+            commandText += "ProductCreationEnabled NVARCHAR(MAX) NULL,";
+            commandText += "ProPackEnabled BIT NULL,";
+            commandText += "ProPackPlusEnabled BIT NULL,";
+            commandText += "RegularSubscription NVARCHAR(MAX) NULL,";
+            commandText += "ReturnPolicyEnabled BIT NULL,";
+            commandText += "ReturnPolicyProfileCategoryGroup NVARCHAR(MAX) NULL,";
+            commandText += "RevisePriceAllowed BIT NULL,";
+            commandText += "ReviseQuantityAllowed BIT NULL,";
+            commandText += "SafePaymentRequired BIT NULL,";
+            commandText += "SellerContactDetailsEnabled BIT NULL,";
+            commandText += "ShippingProfileCategoryGroup NVARCHAR(MAX) NULL,";
+            commandText += "ShippingTermsRequired BIT NULL,";
+            commandText += "SkypeMeNonTransactionalEnabled BIT NULL,";
+            commandText += "SkypeMeTransactionalEnabled BIT NULL,";
+            commandText += "SpecialitySubscription NVARCHAR(MAX) NULL,";
+            commandText += "StoreInventoryEnabled BIT NULL,";
+            commandText += "StoreOwnerExtendedListingDurations NVARCHAR(MAX) NULL,";
+            commandText += "TransactionConfirmationRequestEnabled BIT NULL,";
+            commandText += "UserConsentRequired BIT NULL,";
+            commandText += "ValueCategory BIT NULL,";
+            commandText += "VariationsEnabled BIT NULL,";
+            commandText += "VINSupported BIT NULL,";
+            commandText += "VRMSupported BIT NULL,";
+            commandText += "ValuePackEnabled BIT NULL,";
+            commandText += "AdditionalCompatibilityEnabled BIT NULL,";
+            commandText += "BrandMPNIdentifierEnabled BIT NULL,";
+            commandText += "EANEnabled NVARCHAR(MAX) NULL,";
+            commandText += "ISBNEnabled NVARCHAR(MAX) NULL,";
+            commandText += "PickupDropOffEnabled BIT NULL,";
+            commandText += "SellerProvidedTitleSupported BIT NULL,";
+            commandText += "StoreOwnerExtendedListingDurationsEnabled BIT NULL,";
+            commandText += "UPCEnabled NVARCHAR(MAX) NULL,";
+            commandText += "IsDeleted NVARCHAR(MAX) NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayCategoryFeatures PRIMARY KEY " + "(" + "SiteID,CategoryID" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Old category IDs of a site and the categories that replaced them.
+        /// </summary>
+        public bool CreateTable_eBayCategoryMappings(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayCategoryMappings.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayCategoryMappings;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "OldCategoryID NVARCHAR(50) NOT NULL,";
+            commandText += "NewCategoryID NVARCHAR(50) NOT NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayCategoryMappings PRIMARY KEY " + "(" + "SiteID,OldCategoryID" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The item specifics eBay recommends for each category, with their rules. ParentNames and
+        /// ChildrenNames hold names separated by ";|;".
+        /// </summary>
+        public bool CreateTable_eBayCategorySpecificsNames(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayCategorySpecificsNames.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayCategorySpecificsNames;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "CategoryID NVARCHAR(50) NOT NULL,";
+            commandText += "Name NVARCHAR(100) NOT NULL,";
+            commandText += "HelpText NVARCHAR(MAX) NULL,";
+            commandText += "HelpURL NVARCHAR(MAX) NULL,";
+            commandText += "MinValues INT NULL,";
+            commandText += "MaxValues INT NULL,";
+            commandText += "SelectionMode NVARCHAR(50) NULL,";
+            commandText += "ValueType NVARCHAR(50) NULL,";
+            commandText += "ValueFormat NVARCHAR(50) NULL,";
+            commandText += "VariationPicture NVARCHAR(50) NULL,";
+            commandText += "VariationSpecifics NVARCHAR(50) NULL,";
+            commandText += "ParentNames NVARCHAR(MAX) NULL,";
+            commandText += "ChildrenNames NVARCHAR(MAX) NULL,";
+            commandText += "LastUpdatedTime DATETIME NULL,";
+            commandText += "IsUserCreated BIT NOT NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayCategorySpecificsNames PRIMARY KEY " + "(" + "SiteID,CategoryID,Name" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The values eBay recommends for each item specific of a category.
+        /// </summary>
+        public bool CreateTable_eBayCategorySpecificsValues(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayCategorySpecificsValues.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayCategorySpecificsValues;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "CategoryID NVARCHAR(50) NOT NULL,";
+            commandText += "Name NVARCHAR(100) NOT NULL,";
+            commandText += "Value NVARCHAR(200) NOT NULL,";
+            commandText += "ParentName NVARCHAR(100) NULL,";
+            commandText += "ParentValue NVARCHAR(200) NULL,";
+            commandText += "IsUserCreated BIT NOT NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayCategorySpecificsValues PRIMARY KEY " + "(" + "SiteID,CategoryID,Name,Value" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The charities registered with eBay for a site.
+        /// </summary>
+        public bool CreateTable_eBayCharities(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayCharities.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayCharities;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "CharityID NVARCHAR(50) NOT NULL,";
+            commandText += "CharityDomain1 INT NULL,";
+            commandText += "CharityDomain2 INT NULL,";
+            commandText += "CharityDomain3 INT NULL,";
+            commandText += "CharityRegion INT NULL,";
+            commandText += "Description NVARCHAR(MAX) NULL,";
+            commandText += "ExternalID NVARCHAR(50) NULL,";
+            commandText += "LogoURL NVARCHAR(MAX) NULL,";
+            commandText += "LogoURLSelling NVARCHAR(MAX) NULL,";
+            commandText += "Mission NVARCHAR(MAX) NULL,";
+            commandText += "Name NVARCHAR(200) NULL,";
+            commandText += "ShowMultipleDonationAmountInCheckout BIT NULL,";
+            commandText += "PopularityIndex INT NULL,";
+            commandText += "EIN NVARCHAR(50) NULL,";
+            commandText += "LastUpdatedOn DATETIME NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayCharities PRIMARY KEY " + "(" + "SiteID,CharityID" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The versions of the compatibility search names and values last saved for a vehicle type.
+        /// </summary>
+        public bool CreateTable_eBayCompatibilitySearchDataVersion(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayCompatibilitySearchDataVersion.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayCompatibilitySearchDataVersion;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "CompatibleVehicleType NVARCHAR(50) NOT NULL,";
+            commandText += "NamesVersion NVARCHAR(50) NULL,";
+            commandText += "ValuesVersion NVARCHAR(50) NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayCompatibilitySearchDataVersion PRIMARY KEY " + "(" + "SiteID,CompatibleVehicleType" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The property names by which compatible vehicles are searched, with display name and order.
+        /// </summary>
+        public bool CreateTable_eBayCompatibilitySearchNames(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayCompatibilitySearchNames.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayCompatibilitySearchNames;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "CompatibleVehicleType NVARCHAR(50) NOT NULL,";
+            commandText += "Name NVARCHAR(100) NOT NULL,";
+            commandText += "DisplayName NVARCHAR(100) NULL,";
+            commandText += "DisplaySequence INT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayCompatibilitySearchNames PRIMARY KEY " + "(" + "SiteID,CompatibleVehicleType,Name" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The compatible vehicles of a type: PropertyValues holds all names and values, PropertyValue1
+        /// to PropertyValue5 the values one by one.
+        /// </summary>
+        public bool CreateTable_eBayCompatibilitySearchValues(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayCompatibilitySearchValues.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayCompatibilitySearchValues;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "CompatibleVehicleType NVARCHAR(50) NOT NULL,";
+            commandText += "PropertyValue1 NVARCHAR(100) NULL,";
+            commandText += "PropertyValue2 NVARCHAR(100) NULL,";
+            commandText += "PropertyValue3 NVARCHAR(100) NULL,";
+            commandText += "PropertyValue4 NVARCHAR(100) NULL,";
+            commandText += "PropertyValue5 NVARCHAR(100) NULL,";
+            commandText += "PropertyValues NVARCHAR(300) NOT NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayCompatibilitySearchValues PRIMARY KEY " + "(" + "SiteID,CompatibleVehicleType,PropertyValues" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The theme groups of eBay's description templates for a site.
+        /// </summary>
+        public bool CreateTable_eBayDescTemplateGroups(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayDescTemplateGroups.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayDescTemplateGroups;
+            commandText += "(";
+            commandText += "SiteId NVARCHAR(50) NOT NULL,";
+            commandText += "GroupId INT NOT NULL,";
+            commandText += "GroupName NVARCHAR(200) NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayDescTemplateGroups PRIMARY KEY " + "(" + "SiteId,GroupId" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// eBay's description templates (themes and layouts) for a site.
+        /// </summary>
+        public bool CreateTable_eBayDescTemplates(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayDescTemplates.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayDescTemplates;
+            commandText += "(";
+            commandText += "SiteId NVARCHAR(50) NOT NULL,";
+            commandText += "Id INT NOT NULL,";
+            commandText += "GroupId INT NULL,";
+            commandText += "ImageURL NVARCHAR(MAX) NULL,";
+            commandText += "Name NVARCHAR(200) NULL,";
+            commandText += "TemplateXML NVARCHAR(MAX) NULL,";
+            commandText += "Type NVARCHAR(50) NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayDescTemplates PRIMARY KEY " + "(" + "SiteId,Id" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The eBay details of a site, one row per entry of each detail type.
+        /// </summary>
+        public bool CreateTable_eBayDetails(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayDetails.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayDetails;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "DetailType NVARCHAR(100) NOT NULL,";
+            commandText += "DetailID NVARCHAR(100) NOT NULL,";
+            commandText += "Description NVARCHAR(MAX) NULL,";
+            commandText += "ExtraInfo NVARCHAR(MAX) NULL,";
+            commandText += "Version NVARCHAR(50) NULL,";
+            commandText += "UpdateTime DATETIME NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayDetails PRIMARY KEY " + "(" + "SiteID,DetailType,DetailID" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The listing durations of each duration set of a site.
+        /// </summary>
+        public bool CreateTable_eBayListingDurations(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.eBayListingDurations.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.eBayListingDurations;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(50) NOT NULL,";
+            commandText += "DurationSetID INT NOT NULL,";
+            commandText += "Duration NVARCHAR(50) NOT NULL,";
+            commandText += "IsDeleted BIT NOT NULL,";
+            commandText += "CONSTRAINT " + "PK_eBayListingDurations PRIMARY KEY " + "(" + "SiteID,DurationSetID,Duration" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Messages within a dispute; MessageID is unique inside its site and dispute.
+        /// </summary>
+        public bool CreateTable_DisputeMessages(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.DisputeMessages.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.DisputeMessages;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(15) NOT NULL,";
+            commandText += "DisputeID NVARCHAR(20) NOT NULL,";
+            commandText += "MessageID INT NOT NULL,";
+            commandText += "MessageSource NVARCHAR(50) NULL,";
+            commandText += "MessageCreationTime DATETIME NULL,";
+            commandText += "MessageText NVARCHAR(MAX) NULL,";
+            commandText += "CONSTRAINT " + "PK_DisputeMessages PRIMARY KEY " + "(" + "SiteID,DisputeID,MessageID" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Disputes, keyed per site.
+        /// </summary>
+        public bool CreateTable_Disputes(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.Disputes.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.Disputes;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(15) NOT NULL,";
+            commandText += "DisputeID NVARCHAR(20) NOT NULL,";
+            commandText += "eBayUserID NVARCHAR(50) NULL,";
+            commandText += "DisputeRecordType NVARCHAR(50) NULL,";
+            commandText += "DisputeState NVARCHAR(50) NULL,";
+            commandText += "DisputeStatus NVARCHAR(50) NULL,";
+            commandText += "OtherPartyRole NVARCHAR(10) NULL,";
+            commandText += "OtherPartyName NVARCHAR(255) NULL,";
+            commandText += "OrderLineItemID NVARCHAR(50) NULL,";
+            commandText += "ItemID NVARCHAR(25) NULL,";
+            commandText += "TransactionID NVARCHAR(25) NULL,";
+            commandText += "DisputeReason NVARCHAR(50) NULL,";
+            commandText += "DisputeExplanation NVARCHAR(50) NULL,";
+            commandText += "DisputeCreditEligibility NVARCHAR(50) NULL,";
+            commandText += "DisputeCreatedTime DATETIME NULL,";
+            commandText += "DisputeModifiedTime DATETIME NULL,";
+            commandText += "DisputeResolutionTypes NVARCHAR(MAX) NULL,";
+            commandText += "CONSTRAINT " + "PK_Disputes PRIMARY KEY " + "(" + "SiteID,DisputeID" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// One summary row per site and eBay user; every counter defaults to 0.
+        /// </summary>
+        public bool CreateTable_DisputeSummary(string[] tableNames)
+        {
+            if (DoesTableExist(TableNamesEnum.DisputeSummary.ToString(), tableNames)) return true;
+            string commandText = "CREATE TABLE " + TableNamesEnum.DisputeSummary;
+            commandText += "(";
+            commandText += "SiteID NVARCHAR(15) NOT NULL,";
+            commandText += "eBayUserID NVARCHAR(50) NOT NULL,";
+            commandText += "AllInvolvedDisputesCount INT NOT NULL DEFAULT 0,";
+            commandText += "DisputesAwaitingMyResponseCount INT NOT NULL DEFAULT 0,";
+            commandText += "DisputesAwaitingOtherPartyResponseCount INT NOT NULL DEFAULT 0,";
+            commandText += "AllInvolvedClosedDisputesCount INT NOT NULL DEFAULT 0,";
+            commandText += "EligibleForCreditCount INT NOT NULL DEFAULT 0,";
+            commandText += "UnpaidItemDisputesCount INT NOT NULL DEFAULT 0,";
+            commandText += "ItemNotReceivedDisputesCount INT NOT NULL DEFAULT 0,";
+            commandText += "CONSTRAINT " + "PK_DisputeSummary PRIMARY KEY " + "(" + "SiteID,eBayUserID" + ")";
+            commandText += ")";
+            using (SqlConnection connection = (SqlConnection)GetConnection(true))
+            {
+                SqlCommand command = new SqlCommand(commandText, connection);
+                command.ExecuteNonQuery();
+            }
+            return true;
+        }
     }
 }
