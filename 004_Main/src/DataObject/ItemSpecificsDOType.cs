@@ -24,7 +24,7 @@ namespace Main.DataObject
         public string ValueType { get; set; }
         public string VariationSpecifics { get; set; }
         public bool IsUserCreated { get; set; }
-        public bool IsInUseByVariations { get; set; }
+        public bool? IsInUseByVariations { get; set; }
         public string ParentNames { get; set; }
         public string ChildrenNames { get; set; }
         public List<string> Parents { get; set; }
