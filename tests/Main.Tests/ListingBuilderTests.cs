@@ -81,5 +81,47 @@ namespace Main.Tests
             Assert.Equal("US,CA,", profiles["130"].ExcludeShipToLocation);
             Assert.Null(profiles["130"].GlobalShipping);
         }
+
+        [Fact]
+        public void VariationsKeepTheFirstValueOfEachSpecificAndAreNullWithoutVariations()
+        {
+            ItemType item = new ItemType
+            {
+                ItemID = "140",
+                Variations = new VariationsType
+                {
+                    Variation = new[]
+                    {
+                        new VariationType
+                        {
+                            SKU = "S1",
+                            StartPrice = new AmountType { Value = 5 },
+                            Quantity = 4,
+                            QuantitySpecified = true,
+                            VariationSpecifics = new[] { NameValues("Color", "Red", "Blue"), NameValues("Size", "M") }
+                        }
+                    }
+                }
+            };
+
+            var variation = eBayListingVariationsBuilderType.CreateListingVariationDO(item).Single();
+
+            Assert.Equal("Color=Red||Size=M||", variation.VariationSpecifics);
+            Assert.Equal(4, variation.Quantity);
+            Assert.Null(variation.UnitsAvailable);
+            Assert.Null(eBayListingVariationsBuilderType.CreateListingVariationDO(new ItemType { ItemID = "141" }));
+        }
+
+        [Fact]
+        public void ProductPicturesPairEachUploadedPathWithAnEmptyLocalPath()
+        {
+            ItemType withPictures = new ItemType { ItemID = "150", PictureDetails = new PictureDetailsType { PictureURL = new[] { "u1", "u2" } } };
+
+            var pictures = ProductPicturesBuilderType.CreateProductPictureDOs(new[] { withPictures, new ItemType { ItemID = "151" } });
+
+            Assert.Equal(new[] { "u1", "u2" }, pictures["150"].UploadedPaths);
+            Assert.Equal(new[] { "", "" }, pictures["150"].LocalPaths);
+            Assert.Empty(pictures["151"].UploadedPaths);
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace Main.DatabaseManager
                 // These are the ids currently stored for this user, site and profile type. Each id
                 // passed in is taken out of the set below, and whatever is left when the loop ends
                 // is deleted.
-                HashSet<long> profileIDsSet = GetAllProfileIDs(ProfileType.PaymentProfile, siteCode, eBayUserID);
+                HashSet<long> profileIDsSet = GetAllProfileIDs(ProfileType.PaymentPolicyProfile, siteCode, eBayUserID);
 
                 // This lock is shared with SaveReturnPolicyProfiles, so only one profile batch
                 // runs at a time in this process.
@@ -74,7 +74,7 @@ namespace Main.DatabaseManager
                     // deleted.
                     if (deleteRemaining)
                     {
-                        DeleteAllProfilesByIDsIn(ProfileType.PaymentProfile, siteCode, eBayUserID, profileIDsSet);
+                        DeleteAllProfilesByIDsIn(ProfileType.PaymentPolicyProfile, siteCode, eBayUserID, profileIDsSet);
                     }
                 }
             }
@@ -612,7 +612,7 @@ namespace Main.DatabaseManager
             {
                 lock (saveProfilesLock)
                 {
-                    HashSet<long> profileIDsSet = GetAllProfileIDs(ProfileType.ReturnProfile, siteCode, eBayUserID);
+                    HashSet<long> profileIDsSet = GetAllProfileIDs(ProfileType.ReturnPolicyProfile, siteCode, eBayUserID);
 
                     foreach (ReturnPolicyProfile returnPolicyProfile in returnPolicyProfiles)
                     {
@@ -630,7 +630,7 @@ namespace Main.DatabaseManager
 
                     if (deleteRemaining)
                     {
-                        DeleteAllProfilesByIDsIn(ProfileType.ReturnProfile, siteCode, eBayUserID, profileIDsSet);
+                        DeleteAllProfilesByIDsIn(ProfileType.ReturnPolicyProfile, siteCode, eBayUserID, profileIDsSet);
                     }
                 }
             }
