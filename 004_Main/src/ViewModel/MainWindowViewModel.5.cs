@@ -4,8 +4,6 @@ using Main.Helper;
 using Main.View;
 using MahApps.Metro;
 using MahApps.Metro.Controls;
-using MahApps.Metro.Controls.Dialogs;
-using MahApps.Metro.SimpleChildWindow;
 using System;
 using System.ComponentModel;
 using System.Data.Common;

@@ -239,6 +239,28 @@ namespace Main.ViewModel
         {
             System.Diagnostics.Process.Start(MainNonUIConstantsType.WL_WEB_ROOT_ADDR + @"index.php?pid=register");
         }
+        private void RecoverWronglyUpdatedVariationQuantities()
+        {
+            RecoverWronglyUpdatedVariationQuantitiesViewModel recoverVM = new RecoverWronglyUpdatedVariationQuantitiesViewModel(this);
+            AddViewModel(recoverVM);
+            recoverVM.StartRecovery();
+        }
+
+        private void RemovePoweredByWLLogoOnListings()
+        {
+            BLManager.RemovePoweredByWLLogoFromAllActiveListings();
+        }
+
+        private void RunAllLMSTests()
+        {
+            BLManager.RunAllLMSTests();
+        }
+
+        private void ContactUS()
+        {
+            System.Diagnostics.Process.Start("mailto:" + WLSupportEmailID);
+        }
+
         #endregion Command Implementation Methods
     }
 }

@@ -19,7 +19,6 @@ using Main.Model;
 
 using MahApps.Metro;
 using MahApps.Metro.Controls;
-using MahApps.Metro.Controls.Dialogs;
 
 using Microsoft.VisualBasic.FileIO;
 using Microsoft.Win32;
