@@ -9,13 +9,16 @@ namespace Main.Helper
 {
     /// <summary>
     /// Handles exceptions that the program catches, and, once GetInstance has been called, those
-    /// that nothing catches: each is logged, shown on the view model given (or on the main
-    /// window) and reported to customer support as the SendErrorReportsToCSOption preference says.
+    /// that nothing catches: each is logged, shown on the view model given (or on the screen in
+    /// front) and reported to customer support as the SendErrorReportsToCSOption preference says.
+    /// The start-up sets the statics.
     /// </summary>
     public class WLExceptionHandler
     {
         public static BaseSQLServerDatabaseManagerType DbManager;
         public static LogManagerType LogManager;
+        public static long CustomerId;
+        public static SendErrorReportsToCSEnum SendErrorReportsOption = SendErrorReportsToCSEnum.Prompt;
 
         private static WLExceptionHandler _instance;
 
@@ -41,14 +44,13 @@ namespace Main.Helper
         {
             LogManagerType.LogException(LogManager, ex);
 
-            BaseViewModel target = viewModel ?? MainWindowViewModel.Instance;
+            BaseViewModel target = viewModel ?? BaseViewModel.SelectedViewModel;
             if (target != null)
             {
                 target.Message = new ErrorMessageType(ex.Message);
             }
 
-            CustomerSupportManager.SendExceptionReport(MainWindowViewModel.CustomerId.ToString(), ex,
-                MainWindowViewModel.SendErrorReportsTOCSOption, userData);
+            CustomerSupportManager.SendExceptionReport(CustomerId.ToString(), ex, SendErrorReportsOption, userData);
         }
 
         private void OnDispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)

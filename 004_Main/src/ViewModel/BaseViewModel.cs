@@ -28,7 +28,7 @@ namespace Main.ViewModel
 
     /// <summary>
     /// Base of every view model. The static managers are set once by the main window's start-up;
-    /// the screens open in the main window are the MainWindowViewModel's ListOfViewModels.
+    /// the screens open in the main window are ListOfViewModels.
     /// </summary>
     public class BaseViewModel : BaseDOType, IProgressMessageHandler
     {
@@ -42,6 +42,13 @@ namespace Main.ViewModel
         public static bool ShowToolTips = true;
 
         private static SpeechSynthesizer _speechSynthesizer;
+        private static MyObservableCollection<BaseViewModel> _listOfViewModels;
+        private static BaseViewModel _selectedViewModel;
+
+        /// <summary>
+        /// Raised when a static property the main window shows changes (WPF listens to it by name).
+        /// </summary>
+        public static event EventHandler<PropertyChangedEventArgs> StaticPropertyChanged;
         #endregion
 
         #region Fields
@@ -113,20 +120,51 @@ namespace Main.ViewModel
 
         #region Open screens
         /// <summary>
+        /// The screens open in the main window, one tab each.
+        /// </summary>
+        public static MyObservableCollection<BaseViewModel> ListOfViewModels
+        {
+            get
+            {
+                if (_listOfViewModels == null)
+                {
+                    _listOfViewModels = MyObservableCollection<BaseViewModel>.CreateObservableCollection();
+                }
+                return _listOfViewModels;
+            }
+        }
+
+        /// <summary>
+        /// The screen whose tab is in front.
+        /// </summary>
+        public static BaseViewModel SelectedViewModel
+        {
+            get { return _selectedViewModel; }
+            set
+            {
+                _selectedViewModel = value;
+                EventHandler<PropertyChangedEventArgs> handler = StaticPropertyChanged;
+                if (handler != null)
+                {
+                    handler(null, new PropertyChangedEventArgs("SelectedViewModel"));
+                }
+            }
+        }
+
+        /// <summary>
         /// Shows the view model as a screen of the main window and makes it the current one.
         /// </summary>
         public static void AddViewModel(BaseViewModel viewModel)
         {
-            MainWindowViewModel mainWindowViewModel = MainWindowViewModel.Instance;
-            if (mainWindowViewModel == null || viewModel == null)
+            if (viewModel == null)
             {
                 return;
             }
-            if (!mainWindowViewModel.ListOfViewModels.Contains(viewModel))
+            if (!ListOfViewModels.Contains(viewModel))
             {
-                mainWindowViewModel.ListOfViewModels.Add(viewModel);
+                ListOfViewModels.Add(viewModel);
             }
-            mainWindowViewModel.SelectedViewModel = viewModel;
+            SelectedViewModel = viewModel;
         }
 
         /// <summary>
@@ -134,18 +172,17 @@ namespace Main.ViewModel
         /// </summary>
         public static void RemoveViewModel(BaseViewModel viewModel)
         {
-            MainWindowViewModel mainWindowViewModel = MainWindowViewModel.Instance;
             if (viewModel == null)
             {
                 return;
             }
-            if (mainWindowViewModel != null && mainWindowViewModel.ListOfViewModels.Contains(viewModel))
+            if (ListOfViewModels.Contains(viewModel))
             {
-                mainWindowViewModel.ListOfViewModels.Remove(viewModel);
-                if (mainWindowViewModel.SelectedViewModel == viewModel)
+                ListOfViewModels.Remove(viewModel);
+                if (SelectedViewModel == viewModel)
                 {
-                    int count = mainWindowViewModel.ListOfViewModels.Count;
-                    mainWindowViewModel.SelectedViewModel = count > 0 ? mainWindowViewModel.ListOfViewModels[count - 1] : null;
+                    int count = ListOfViewModels.Count;
+                    SelectedViewModel = count > 0 ? ListOfViewModels[count - 1] : null;
                 }
             }
             viewModel.Cleanup();
@@ -156,14 +193,9 @@ namespace Main.ViewModel
         /// </summary>
         internal bool IsOpen()
         {
-            MainWindowViewModel mainWindowViewModel = MainWindowViewModel.Instance;
-            if (mainWindowViewModel == null)
-            {
-                return false;
-            }
             for (BaseViewModel vm = this; vm != null; vm = vm.Owner)
             {
-                if (mainWindowViewModel.ListOfViewModels.Contains(vm))
+                if (ListOfViewModels.Contains(vm))
                 {
                     return true;
                 }
@@ -226,14 +258,11 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// A second line of progress goes to the main window's status bar.
+        /// The second progress line is shown in the same place as the first.
         /// </summary>
         public void ShowProgressMessage2(AbstractMessageType message)
         {
-            if (MainWindowViewModel.Instance != null)
-            {
-                MainWindowViewModel.Instance.StatusBarMessage = message == null ? null : message.Content;
-            }
+            Message = message;
         }
         #endregion
 

@@ -58,7 +58,6 @@ namespace Main.ViewModel
         private bool _showAmznProductDetails;
         private string _splashScreenVisibility;
         private string _windowTitle;
-        private BaseViewModel _selectedViewModel;
 
         public int SelectedFontSize
         {
@@ -92,21 +91,6 @@ namespace Main.ViewModel
             get { return _mainWindowViewModel; }
         }
 
-        /// <summary>
-        /// The screens open in the main window, one tab each.
-        /// </summary>
-        public MyObservableCollection<BaseViewModel> ListOfViewModels { get; private set; }
-
-        public BaseViewModel SelectedViewModel
-        {
-            get { return _selectedViewModel; }
-            set
-            {
-                _selectedViewModel = value;
-                OnPropertyChanged("SelectedViewModel");
-            }
-        }
-
         public string WindowTitle
         {
             get { return _windowTitle; }
@@ -134,7 +118,6 @@ namespace Main.ViewModel
         {
             _mainWindowViewModel = this;
             Header = "Wonder Lister";
-            ListOfViewModels = MyObservableCollection<BaseViewModel>.CreateObservableCollection();
             IsMainWindowVisible = false;
             SplashMessage = "Starting Wonder Lister. Please stand by...";
 
@@ -210,6 +193,8 @@ namespace Main.ViewModel
 
             SplashMessage1 = "Reading preferences...";
             ReadSystemPreferences(null, null);
+            WLExceptionHandler.CustomerId = CustomerId;
+            WLExceptionHandler.SendErrorReportsOption = SendErrorReportsTOCSOption;
 
             IsSystemSuccessfullyConfigured = VerifyIfAllConfigurationTasksAreCompleted()
                 ? null
