@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using Main.ViewModel;
-using GlobalData;
 
 
 

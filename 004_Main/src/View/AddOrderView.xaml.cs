@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Common;
-using DataObject;
+using Main.DataObject;
 using Main.ViewModel;
 using System.Collections.ObjectModel;
 using System;

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using Syncfusion.Windows.Shared;
 using Main.ViewModel;
 using Common;
-using DataObject;
+using Main.DataObject;
 
 namespace Main.View
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DataObject;
+using Main.DataObject;
 using Main.ViewModel;
 
 namespace Main.View

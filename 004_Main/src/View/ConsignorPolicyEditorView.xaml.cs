@@ -1,4 +1,4 @@
-using DataObject;
+using Main.DataObject;
 using System;
 using System.Data;
 using System.Windows;

@@ -9,7 +9,7 @@ using Main.ViewModel;
 using Syncfusion.UI.Xaml.Grid.Converter;
 using Syncfusion.UI.Xaml.Grid;
 using Syncfusion.Windows.Shared;
-using DataObject;
+using Main.DataObject;
 
 namespace Main.View
 {

@@ -1,10 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using GlobalData;
-using SDM;
-using SDM.Classes;
 using Main.ViewModel;
-using DataObject;
+using Main.DataObject;
 using Autofac;
 using Common;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Automation;
 using Common;
-using GlobalData;
 using Main.ViewModel;
 using System.Windows.Controls.Primitives;
 using Syncfusion.Windows.Tools.Controls;

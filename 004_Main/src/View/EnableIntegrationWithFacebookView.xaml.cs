@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
-using GlobalData;
 using Main.ViewModel;
 
 namespace Main.View

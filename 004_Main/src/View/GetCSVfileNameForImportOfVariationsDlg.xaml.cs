@@ -2,11 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Autofac;
 using Common;
-using DataObject;
-using DataObject.Abstract;
-using GlobalData;
-using SDM;
-using SDM.Classes;
+using Main.DataObject;
 using Main.ViewModel;
 
 namespace Main.View

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using eBayAPIManager.ebaySvc;
-using GlobalData;
 using Main.ViewModel;
 
 namespace Main.View

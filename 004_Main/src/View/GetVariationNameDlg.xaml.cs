@@ -1,8 +1,7 @@
 using System;
 using System.Windows;
 using Main.ViewModel;
-using DataObject;
-using GlobalData;
+using Main.DataObject;
 using System.Windows.Controls;
 
 namespace Main.View

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using DataObject;
+using Main.DataObject;
 using Main.ViewModel;
 
 namespace Main.View

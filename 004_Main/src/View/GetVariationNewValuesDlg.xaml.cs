@@ -1,5 +1,5 @@
 using System.Windows;
-using DataObject;
+using Main.DataObject;
 using System.Data;
 using Main.ViewModel;
 using System.Windows.Controls;

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows;
 using Main.ViewModel;
-using DataObject;
-using GlobalData;
+using Main.DataObject;
 using System.Windows.Controls;
 
 namespace Main.View

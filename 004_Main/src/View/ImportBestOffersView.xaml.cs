@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using GlobalData;
 using Main.ViewModel;
 
 namespace Main.View

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using GlobalData;
 using Main.ViewModel;
 
 namespace Main.View

@@ -12,7 +12,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
 using Common;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.Windows.Tools.Controls;
 using Main.ViewModel;
 using Collection = System.Collections.ObjectModel.Collection<string>;

@@ -1,5 +1,4 @@
 using Common;
-using DataObject.DataObjects;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Data;

@@ -16,7 +16,7 @@ namespace Main.View
 
     using Common;
 
-    using DataObject;
+    using Main.DataObject;
 
     using Syncfusion.UI.Xaml.Grid;
     using Syncfusion.Windows.Tools.Controls;

@@ -9,7 +9,6 @@ using Main.ViewModel;
 using Common;
 
 using Syncfusion.UI.Xaml.Grid;
-using Util;
 
 namespace Main.View
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Main.ViewModel;
-using Main.ViewModel.Common;
 
 namespace Main.View
 {

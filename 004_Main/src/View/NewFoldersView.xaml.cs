@@ -1,6 +1,5 @@
 using Common;
 using DatabaseManager.DataObject;
-using GlobalData;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,4 @@
 using Common;
-using ExternalItems;
 using System;
 using System.Diagnostics;
 using System.Windows;

@@ -1,4 +1,4 @@
-using DataObject;
+using Main.DataObject;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -4,7 +4,7 @@ using Syncfusion.Windows.Tools.Controls;
 using Main.ViewModel;
 using System.Deployment.Application;
 using Syncfusion.Windows.Edit;
-using DataObject;
+using Main.DataObject;
 using System.Timers;
 using Common;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.UI.Xaml.Grid;
 using System.Windows.Controls;
 using System.Windows.Input;

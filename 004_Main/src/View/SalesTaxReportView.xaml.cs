@@ -1,5 +1,5 @@
 using System.Windows;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.UI.Xaml.Grid;
 using System.Windows.Controls;
 using Main.ViewModel;

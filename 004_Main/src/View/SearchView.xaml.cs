@@ -1,7 +1,6 @@
-using DataObject;
-using DatabaseManager;
+using Main.DataObject;
+using Main.DatabaseManager;
 using eBayAPIManager.ebaySvc;
-using Facebook;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;

@@ -5,7 +5,7 @@ using System.Windows.Shell;
 using Main.ViewModel;
 using System.Timers;
 using Common;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.Windows.Shared;
 using System.Runtime.CompilerServices;
 

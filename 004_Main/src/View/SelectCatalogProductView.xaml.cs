@@ -5,7 +5,7 @@ using Main.ViewModel;
 using System.Deployment.Application;
 using Syncfusion.Windows.Edit;
 using Syncfusion.UI.Xaml.Grid;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.UI.Xaml.Editors;
 using Common;
 using System.Timers;

@@ -1,6 +1,5 @@
 using Common;
 using eBayAPIManager.ebaySvc;
-using GlobalData;
 using System;
 using System.Collections.Generic;
 using System.Data;

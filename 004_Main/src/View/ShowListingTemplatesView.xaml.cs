@@ -1,5 +1,5 @@
 using Common;
-using DataObject;
+using Main.DataObject;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -13,7 +13,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Markup;
 using Common;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.Windows.Tools.Controls;
 using Main.ViewModel;
 namespace Main.View

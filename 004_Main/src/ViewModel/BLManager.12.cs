@@ -1,6 +1,6 @@
 namespace Main.ViewModel
 {
-    using DatabaseManager;
+    using Main.DatabaseManager;
     using Main.DataObject;
     using System;
     using System.Collections.Generic;

@@ -14,22 +14,13 @@ using Google.Apis.Services;
 using Google.Apis.Auth.OAuth2;
 using Tweetinvi;
 using Tweetinvi.Models;
-using Com.Google.Common.Api;
 using Main.Helper;
 using Tweetinvi.Parameters;
 using System.Data.Common;
-using static Main.WriteListingOutputViewModel;
-using static Main.GoogleDriveManager;
-using DatabaseManager;
-using Main.Shopify.ShopifyWebSvc;
-using MyAmazon;
-using static Main.ListingExportViewModel;
+using Main.DatabaseManager;
 using Main.NormeVel;
-using Main.QuickActions;
 using System.Net.Mail;
 using Zen.Barcode;
-using Main.BLManager.HelperClasses;
-using Main.EBDispatchService;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Main.ViewModel

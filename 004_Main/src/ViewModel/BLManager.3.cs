@@ -3,21 +3,15 @@ namespace Main.ViewModel
     #region Imports
     using eBayAPIManager.ebaySvc;
     using Main.Helper;
-    using Main.ShopifySvc;
-    using Main.Windows;
     using Main.NormeVel;
     using Microsoft.VisualBasic;
     using MySql.Data.MySqlClient;
     using Shared;
-    using Shopify.Model;
-    using Shopify.PlugIn;
-    using Shopify.PlugIn.Model;
     using System;
     using System.Collections.Generic;
     using System.Data;
     using System.Data.SqlClient;
     using System.IO.Compression;
-    using System.Management.Automation;
     using System.Net;
     using System.Runtime.Serialization.Json;
     using System.Security.Cryptography;

@@ -7,10 +7,8 @@ using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
 using Main.DataObject;
 using Main.DatabaseManager;
-using Main.OtherUI;
 using Main.UseCaseHandlers;
 using Shared;
-using WindowsFormsApplication;
 
 namespace Main.ViewModel
 {

@@ -9,18 +9,11 @@ using System.Xml;
 using Common;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
-using eBayAPIManager.Shopping;
 using Amazon;
-using Amazon.Product;
-using Amazon.Mws;
-using Amazon.Environment;
-using Amazon.Schema;
 using System.Collections.Generic;
 using System.Windows.Media.Imaging;
-using Main.ValidationRules;
 using System.Runtime.InteropServices;
 using Main.Helper;
-using Main.DataMappers;
 using Microsoft.Win32;
 using System.Diagnostics.Eventing.Reader;
 

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Controls;
 
 using Main.DatabaseManager;
-using Main.WCFServerClientManager;
 using Main.NormeVel;
 using Common;
 

@@ -1,11 +1,9 @@
 using eBayAPIManager.ebaySvc;
-using ExpressionBuilderForNotifyPropertyChanged;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Universal;
 using Common;
 using Main.DataObject;
 

@@ -1,5 +1,4 @@
 using Common;
-using Main.File;
 using Main.DataObject;
 using Main.Helper;
 using eBayAPIManager.ebaySvc;

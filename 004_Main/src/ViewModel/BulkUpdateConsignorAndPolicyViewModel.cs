@@ -6,7 +6,6 @@ using System.Linq;
 using Common;
 using Main.Helper;
 using System.Windows;
-using Main.DataAccess;
 using Main.DataObject;
 
 namespace Main.ViewModel

@@ -12,7 +12,6 @@ using System.IO;
 using System.Collections.Concurrent;
 using System.Threading;
 using eBayAPIManager.ebaySvc;
-using Main.DAO;
 using eBayAPIManager;
 using System.ServiceModel;
 using System.Xml;

@@ -1,5 +1,4 @@
 using Common;
-using eBayApi.eBayTradingApi;
 using Main.Helper;
 using RestSharp;
 using System;
@@ -7,8 +6,6 @@ using System.Data;
 using System.Data.Common;
 using System.Drawing.Imaging;
 using System.Windows;
-using Xceed.Wpf.Toolkit.Core.Utilities;
-using ExtensionMethods = Common.ExtensionMethods;
 
 namespace Main.ViewModel
 {

@@ -10,8 +10,6 @@ using System.Windows;
 using System.ComponentModel;
 using Amazon.DynamoDBv2.DocumentModel;
 using Common;
-using Google.Apis.Gmail.v1.Data;
-using eBayApi.eBayTradingApi;
 using RestSharp;
 
 namespace Main.ViewModel

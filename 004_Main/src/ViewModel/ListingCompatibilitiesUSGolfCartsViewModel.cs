@@ -1,7 +1,6 @@
 namespace Main.ViewModel
 {
     using Common;
-    using Main.Database;
     using Main.Helper;
     using System;
     using System.Collections.Generic;

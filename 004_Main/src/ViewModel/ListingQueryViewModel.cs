@@ -5,12 +5,9 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows;
-using eBayAPIClient;
 using eBayAPIManager.ebaySvc;
 using Main.DatabaseManager;
 using Main.DataObject;
-using Main.DataObject.ListingData;
-using Main.Exporting.Export;
 
 
 namespace Main.ViewModel

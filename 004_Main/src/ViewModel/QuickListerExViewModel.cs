@@ -3,7 +3,6 @@ namespace Main.ViewModel
     using Common;
     using eBayAPIManager.ebaySvc;
     using Main.DataObject;
-    using Main.DBManager;
     using Main.Helper;
     using System;
     using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Common;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
-using Main.Enums;
 using Main.Helper;
 using Main.Model;
 using Main.View;

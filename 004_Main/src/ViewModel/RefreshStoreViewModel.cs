@@ -1,7 +1,6 @@
 using Common;
 using Main.Helper;
 using Main.UseCaseHandlers;
-using Main.Visitors;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;

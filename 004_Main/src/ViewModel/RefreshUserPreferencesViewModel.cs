@@ -2,7 +2,6 @@ using Common;
 using eBayAPIManager;
 using Main.Helper;
 using Main.UseCaseHandlers;
-using Main.Visitors;
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;

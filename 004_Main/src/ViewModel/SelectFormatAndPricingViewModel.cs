@@ -8,8 +8,6 @@ using System.Linq;
 using System.Windows;
 using Main.DataObject;
 using Main.Helper;
-using Main.SqlHelpers;
-using Main.DomainObject;
 using MySql.Data.MySqlClient;
 using System.Data.SqlClient;
 using System.Data.Common;

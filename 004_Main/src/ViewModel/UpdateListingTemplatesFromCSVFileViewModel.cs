@@ -13,11 +13,8 @@ using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
 
 using Main;
-using Main.BaseClasses;
-using Main.BusinessLogic;
 using Main.DataObject;
 using Main.Helper;
-using Main.Store;
 
 using Common;
 using Main.ViewModel;

@@ -5,7 +5,7 @@ namespace Main.ViewModel {
     using System.Windows;
     using MahApps.Metro.Controls;
     using Shared;
-    using DatabaseManager;
+    using Main.DatabaseManager;
     using System.Windows.Forms;
     using System.Data.Common;
     using System.Windows.Controls;

@@ -3,10 +3,7 @@
 using System;
 using Amazon.S3;
 using Amazon.S3.Model;
-using BindingLib;
-using EbayAPI;
 using eBayAPIManager;
-using SyvaTo;
 using Main.DatabaseManager;
 using Main.DataObject;
 

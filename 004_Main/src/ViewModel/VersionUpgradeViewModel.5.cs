@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 
-using Main.Common;
 using Main.DatabaseManager;
 
 namespace Main.ViewModel

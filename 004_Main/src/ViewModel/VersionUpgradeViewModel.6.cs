@@ -6,7 +6,6 @@ using Main.DatabaseManager;
 
 using Newtonsoft.Json.Linq;
 
-using Shared.Classes;
 
 using static Main.DatabaseManager.TableNamesEnum;
 

@@ -1,9 +1,4 @@
-using Main.UseCaseRequestObjects;
-using Main.UseCaseResponseObjects;
 using System;
-using Main.UseCaseInteractors;
-using Main.UseCaseInteractors.BLManagers;
-using Main.UseCaseInteractors.BLManagers.BLSettings;
 using Main.DatabaseManager;
 
 namespace Main.ViewModel
