@@ -438,6 +438,24 @@ namespace Main.ViewModel
         }
 
         /// <summary>
+        /// The reverse of GetPropertyNameForDisplayName, for the grid's column headers: a property
+        /// name not in the mapping table is shown as it is.
+        /// </summary>
+        public string GetDisplayName(string inPropertyName)
+        {
+            foreach (DataRow row in _dtSearchNames.Rows)
+            {
+                string propertyName = row[NAME] as string;
+
+                if (propertyName.Equals(inPropertyName, StringComparison.InvariantCultureIgnoreCase))
+                {
+                    return row[DISPLAY_NAME] as string;
+                }
+            }
+            return inPropertyName;
+        }
+
+        /// <summary>
         /// Between the display names and property names, there is a mapping table in the Db
         /// </summary>
         internal string GetPropertyNameForDisplayName(string inDisplayName)
