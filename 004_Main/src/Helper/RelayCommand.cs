@@ -53,7 +53,7 @@ namespace Main.Helper
             Application.Current.Dispatcher.BeginInvoke((Action)(() => ExecuteInCallingThread(parameter)));
         }
 
-        public void ExecuteInCallingThread(object parameter)
+        public void ExecuteInCallingThread(object parameter = null)
         {
             if (!_catchExceptions)
             {

@@ -878,7 +878,7 @@ namespace Main.ViewModel
             }
         }      
 
-        public BulkChangeTitleViewModel(BaseViewModel owner)
+        public BulkChangeTitleViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             // This text is the header the view model shows for the bulk change title screen.

@@ -558,7 +558,7 @@ namespace Main.ViewModel
         /// This gets the InHtmlContent for the specified Ad Template in the Ad Template Table with the same ID - TemplateID
         /// </summary>
         /// <returns></returns>
-        private static string GetAdTemplateHtmlContent(long adTemplateID, System.Data.Common.DbConnection dbConnection, System.Data.Common.DbTransaction dbTransaction)
+        private static string GetAdTemplateHtmlContent(long adTemplateID, System.Data.Common.DbConnection dbConnection = null, System.Data.Common.DbTransaction dbTransaction = null)
         {
             DataTable adTemplateRows = DbManager.GetAdTemplateByID(adTemplateID, dbConnection, dbTransaction);
             // Returns null when no template row exists, and callers treat that the same as blank

@@ -558,7 +558,7 @@ namespace Main.ViewModel
             return valueToReturn.Trim();
         }
         
-        internal static void SaveSitesInUseByListings(IProgressMessageHandler progressMessageHandler, DbConnection dbConnection, DbTransaction dbTransaction)
+        internal static void SaveSitesInUseByListings(IProgressMessageHandler progressMessageHandler, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             // Every site used by an existing listing is marked as selected before saving. This
             // method never deselects anything.

@@ -2083,7 +2083,7 @@ namespace Main.ViewModel
         /// <summary>
         /// Initializes a new instance of the BulkChangeViewModel class.
         /// </summary>
-        public BulkChangeViewModel(BaseViewModel owner)
+        public BulkChangeViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             // Header text of the bulk edit page.

@@ -272,7 +272,7 @@ namespace Main.ViewModel
 
         #region Constructor
 
-        public BulkRelistViewModel(BaseViewModel owner)
+        public BulkRelistViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             this.Header = "Bulk Relist";

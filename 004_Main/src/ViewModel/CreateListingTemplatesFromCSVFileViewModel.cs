@@ -70,7 +70,7 @@ namespace Main.ViewModel
             private set { SetNotifyingProperty(() => this.UpdateListingsButtonText, ref _updateListingsButtonText, value); }
         }
         #endregion
-        public CreateListingTemplatesFromCSVFileViewModel(BaseViewModel owner) : base(owner)
+        public CreateListingTemplatesFromCSVFileViewModel(BaseViewModel owner = null) : base(owner)
         {
             Header = "Create Inventory Items using a flat file";
             UpdateListingsButtonText = CREATE_INVENTORY_ITEMS;

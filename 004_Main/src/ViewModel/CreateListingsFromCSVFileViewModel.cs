@@ -55,7 +55,7 @@ namespace Main.ViewModel
 
         #region Constructors
 
-        public CreateListingsFromCSVFileViewModel(BaseViewModel owner)
+        public CreateListingsFromCSVFileViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             Header = "Create Listings using a flat file";

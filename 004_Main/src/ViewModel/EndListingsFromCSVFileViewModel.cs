@@ -64,7 +64,7 @@ namespace Main.ViewModel
         /// </summary>
         ManualResetEvent _stopEnding = new ManualResetEvent(false);
 
-        public EndListingsFromCSVFileViewModel(BaseViewModel owner) : base(owner)
+        public EndListingsFromCSVFileViewModel(BaseViewModel owner = null) : base(owner)
         {
             Header = "End Listings using a flat file";
             EndListingsButtonText = END_LISTINGS;

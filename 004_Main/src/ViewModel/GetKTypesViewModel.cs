@@ -13,7 +13,7 @@ namespace Main.ViewModel
 
         #region Constructors
 
-        public GetKTypesViewModel(BaseViewModel owner)
+        public GetKTypesViewModel(BaseViewModel owner = null)
             : base(owner)
         {
         }

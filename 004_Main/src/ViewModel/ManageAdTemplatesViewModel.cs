@@ -132,7 +132,7 @@ namespace Main.ViewModel
             set => SetNotifyingProperty(() => SelectionStart, ref _selectionStart, value);
         }
 
-        public ManageAdTemplatesViewModel(BaseViewModel owner) : base(owner)
+        public ManageAdTemplatesViewModel(BaseViewModel owner = null) : base(owner)
         {
             Header = "Manage Description Templates";
             AvailableTemplates = DbManager.GetAllAdTemplates().AsDataView();

@@ -16,7 +16,7 @@ namespace Main.ViewModel
         DataView _availableConsignorPolicies;
         DataRowView _selectedConsignorPolicy;
 
-        public ManageConsignorPoliciesViewModel(BaseViewModel owner)
+        public ManageConsignorPoliciesViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             this.Header = "Manage Consignor Policies";

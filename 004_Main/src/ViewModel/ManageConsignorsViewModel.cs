@@ -16,7 +16,7 @@ namespace Main.ViewModel
         DataView _availableConsignors;
         DataRowView _selectedConsignor;
 
-        public ManageConsignorsViewModel(BaseViewModel owner)
+        public ManageConsignorsViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             this.Header = "Manage Consignors";

@@ -181,7 +181,7 @@ namespace Main.ViewModel
         }
         #endregion
 
-        public ManagePaymentProfilesViewModel(BaseViewModel owner)
+        public ManagePaymentProfilesViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             Header = "Manage Payment Profiles";

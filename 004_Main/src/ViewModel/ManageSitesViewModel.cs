@@ -65,7 +65,7 @@ namespace Main.ViewModel
 
         #region Constructors
 
-        public ManageSitesViewModel(BaseViewModel owner) : base(owner)
+        public ManageSitesViewModel(BaseViewModel owner = null) : base(owner)
         {
             this.Header = "Manage eBay Sites";
 

@@ -168,7 +168,7 @@ namespace Main.ViewModel
 
         bool _configuringNewAccount = false;
 
-        public ManageeBayAccountsViewModel(BaseViewModel owner)
+        public ManageeBayAccountsViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             this.Header = "Manage eBay Accounts";

@@ -34,7 +34,7 @@ namespace Main.ViewModel
         /// 
         /// </summary>
         /// <param name="owner"></param>
-        public SelectAutoListRuleViewModel(BaseViewModel owner)
+        public SelectAutoListRuleViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             this.Header = "Select auto list rule";

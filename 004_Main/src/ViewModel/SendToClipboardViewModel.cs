@@ -67,7 +67,7 @@ namespace Main.ViewModel
             }
         }
         
-        public SendToClipboardViewModel(BaseViewModel owner)
+        public SendToClipboardViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             // Defaults to XML with header.

@@ -62,7 +62,7 @@ namespace Main.ViewModel
 
         #region Constructor
             
-        public UpdateListingTemplatesFromCSVFileViewModel(BaseViewModel owner) : base(owner)
+        public UpdateListingTemplatesFromCSVFileViewModel(BaseViewModel owner = null) : base(owner)
         {
             Header = "Update Items using a flat file";
             UpdateListingsButtonText = UPDATE_ITEMS;
