@@ -290,7 +290,7 @@ namespace Main.ViewModel
             // Delete only marks the row in the table. SaveChanges writes that table, and only then
             // is the view rebuilt, so the reload reflects the removal and the count follows.
             this.SelectedTwitterAccount.Delete();
-            this.DbManager.SaveChanges(this.AvailableTwitterAccounts.Table, DatabaseManager.TableNamesEnum.TwitterAccounts.ToString());
+            DbManager.SaveChanges(this.AvailableTwitterAccounts.Table, DatabaseManager.TableNamesEnum.TwitterAccounts.ToString());
             this.AvailableTwitterAccounts = DbManager.GetAllTwitterAccounts().AsDataView();
         }
 

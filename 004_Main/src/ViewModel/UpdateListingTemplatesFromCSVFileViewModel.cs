@@ -74,7 +74,7 @@ namespace Main.ViewModel
             base.CSVSelected = true;
             this.TextQualifier = '"';
             // Error data is keyed by the ItemID column name.
-            this.ImportErrorData.ReferenceType = base.COL_NM_TL_ITEMID;
+            this.ImportErrorData.ReferenceType = COL_NM_TL_ITEMID;
 
         }
 
@@ -317,14 +317,14 @@ namespace Main.ViewModel
         {
             DataTable dt = new DataTable();
             // The table layout is FILE_ROW_NUMBER, then the file's columns in order, then MESSAGE.
-            dt.Columns.Add(new DataColumn(base.FILE_ROW_NUMBER, typeof(int)));
+            dt.Columns.Add(new DataColumn(FILE_ROW_NUMBER, typeof(int)));
 
             for (int i = 0; i < parser.ColumnCount; i++)
             {
                 dt.Columns.Add(new DataColumn(parser.GetColumnName(i)));
             }
 
-            dt.Columns.Add(new DataColumn(base.MESSAGE));
+            dt.Columns.Add(new DataColumn(MESSAGE));
 
             this._resultsDataTable = dt.AsDataView(); //refresh the display area
         }
@@ -335,7 +335,7 @@ namespace Main.ViewModel
             // Each file record becomes a new row in the results view.
             DataRowView dr = this._resultsDataTable.AddNew();
             
-            dr[base.FILE_ROW_NUMBER] = parser.FileRowNumber;
+            dr[FILE_ROW_NUMBER] = parser.FileRowNumber;
             for (int j = 0; j < parser.ColumnCount; j++)
             {
                 // Column 0 holds FILE_ROW_NUMBER, so file column j goes to table column j + 1.
@@ -361,7 +361,7 @@ namespace Main.ViewModel
             }
             // Rows are shown sorted by their file row number, whatever order the view had while
             // processing.
-            this._resultsDataTable.Sort = base.FILE_ROW_NUMBER;
+            this._resultsDataTable.Sort = FILE_ROW_NUMBER;
         }
 
         private void ProcesssRow(DataRowView dr, DbConnection dbConnection, DbTransaction dbTransaction)
@@ -379,14 +379,14 @@ namespace Main.ViewModel
             if (!string.IsNullOrWhiteSpace(errorMessage))
             {
                 // A parse error in ItemID becomes the row's message.
-                dr[base.MESSAGE] = errorMessage;
+                dr[MESSAGE] = errorMessage;
                 return;
             }
 
             if (!itemID.HasValue)
             {
                 // A blank ItemID fails the row.
-                dr[base.MESSAGE] = "ItemID must be entered";
+                dr[MESSAGE] = "ItemID must be entered";
                 return;
             }
 
@@ -396,7 +396,7 @@ namespace Main.ViewModel
             if (dtItemByItemID == null || dtItemByItemID.Rows.Count == 0)
             {
                 // A template that does not exist is reported on the row, and the run continues.
-                dr[base.MESSAGE] = "No item with specified ItemID";
+                dr[MESSAGE] = "No item with specified ItemID";
                 return;
             }
 
@@ -430,7 +430,7 @@ namespace Main.ViewModel
                 // already applied to clvm are discarded when clvm is closed.
                 if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    dr[base.MESSAGE] = errorMessage;
+                    dr[MESSAGE] = errorMessage;
                     return;
                 }
 
@@ -441,7 +441,7 @@ namespace Main.ViewModel
                     newlyCreatedId = itemID.Value;
 
                     // A row with no change keeps its template untouched.
-                    dr[base.MESSAGE] = "Item skipped as there was no change detected with the existing data of this item";
+                    dr[MESSAGE] = "Item skipped as there was no change detected with the existing data of this item";
                     return;
                 }
 
@@ -453,7 +453,7 @@ namespace Main.ViewModel
                     // The template is filed under the folder type chosen at the start of the run.
                     this.AddListingToFolder(dr, newlyCreatedId, this._folderType);
                     // Success is reported only after both the save and the filing.
-                    dr[base.MESSAGE] = "Successful";
+                    dr[MESSAGE] = "Successful";
                     return;
                 }
 
@@ -464,19 +464,19 @@ namespace Main.ViewModel
                     if (clvm.Message != null)
                     {
                         // The view model's own message is used when the submission has none.
-                        dr[base.MESSAGE] = clvm.Message.Content;
+                        dr[MESSAGE] = clvm.Message.Content;
                     }
                 }
                 else
                 {
                     // The first submission error is preferred.
-                    dr[base.MESSAGE] = clvm.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
+                    dr[MESSAGE] = clvm.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
                 }
             }
             catch (Exception ex)
             {
                 // An exception fails only this row. The next row is still processed.
-                dr[base.MESSAGE] = ex.Message;
+                dr[MESSAGE] = ex.Message;
             }
             finally
             {
@@ -724,7 +724,7 @@ namespace Main.ViewModel
                     }
 
                     // The consignor is selected by COL_NM_CONSIGNORID.
-                    consignorID = Convert.ToInt64(dtConsignors.Rows[0][base.COL_NM_CONSIGNORID]);
+                    consignorID = Convert.ToInt64(dtConsignors.Rows[0][COL_NM_CONSIGNORID]);
                     if (productEditorViewModel.SelectConsignorByID(consignorID))
                     {
                         isDataChanged = true;
@@ -791,7 +791,7 @@ namespace Main.ViewModel
                     bool isSKUFound = false;
                     foreach (DataRow drRow in clvm.VariationsViewModelObj.AvailableVariations.Table.Rows)
                     {
-                        string sku = drRow[base.COL_NM_SKU] as string;
+                        string sku = drRow[COL_NM_SKU] as string;
                         if (string.IsNullOrWhiteSpace(sku))
                         {
                             continue;
@@ -806,7 +806,7 @@ namespace Main.ViewModel
                         isSKUFound = true;
                         isDataChanged = true;
                         drRow.BeginEdit();
-                        drRow[base.COL_NM_QUANTITY] = availableQuantity.Value;
+                        drRow[COL_NM_QUANTITY] = availableQuantity.Value;
                         drRow.EndEdit();
 
                         break;
@@ -844,7 +844,7 @@ namespace Main.ViewModel
                     bool isSKUFound = false;
                     foreach (DataRowView drRow in clvm.VariationsViewModelObj.AvailableVariations)
                     {
-                        string sku = drRow[base.COL_NM_SKU] as string;
+                        string sku = drRow[COL_NM_SKU] as string;
                         if (string.IsNullOrWhiteSpace(sku))
                         {
                             continue;
@@ -859,7 +859,7 @@ namespace Main.ViewModel
                         isSKUFound = true;
                         isDataChanged = true;
                         drRow.BeginEdit();
-                        drRow[base.COL_NM_PRICE] = price.Value;
+                        drRow[COL_NM_PRICE] = price.Value;
                         drRow.EndEdit();
 
                         break;
