@@ -16,6 +16,7 @@ using System.Runtime.InteropServices;
 using Main.Helper;
 using Microsoft.Win32;
 using System.Diagnostics.Eventing.Reader;
+using MeasurementSystemCodeType = eBayAPIManager.ebaySvc.MeasurementSystemCodeType;
 
 
 

@@ -6,6 +6,7 @@ using System.Data;
 using System.Linq;
 using Common;
 using Main.DataObject;
+using MeasurementSystemCodeType = eBayAPIManager.ebaySvc.MeasurementSystemCodeType;
 
 namespace Main.ViewModel
 {

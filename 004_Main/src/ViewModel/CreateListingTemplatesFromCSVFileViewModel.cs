@@ -15,6 +15,7 @@ using GenericParsing;
 using System.Threading.Tasks;
 using System.Threading;
 using System.Diagnostics;
+using MeasurementSystemCodeType = eBayAPIManager.ebaySvc.MeasurementSystemCodeType;
 namespace Main.ViewModel
 {
     /// <summary>

@@ -15,6 +15,7 @@ using eBayAPIManager.ebaySvc;
 using eBayAPIManager;
 using System.ServiceModel;
 using System.Xml;
+using MeasurementSystemCodeType = eBayAPIManager.ebaySvc.MeasurementSystemCodeType;
 
 namespace Main.ViewModel
 {

@@ -11,6 +11,7 @@ using eBayAPIManager.ebaySvc;
 using Main.Helper;
 using Main.DatabaseManager;
 using Main.DataObject;
+using MeasurementSystemCodeType = eBayAPIManager.ebaySvc.MeasurementSystemCodeType;
 
 namespace Main.ViewModel
 {
