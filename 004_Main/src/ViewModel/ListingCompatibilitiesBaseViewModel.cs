@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using Common;
 using eBayAPIManager;
+using ebaySvc = eBayAPIManager.ebaySvc;
 using Main.Helper;
 using Main.UseCaseHandlers;
 
