@@ -1,117 +1,23 @@
-// Stand-in for Amazon's MWS Products client library (client, config, GetMatchingProduct and GetMatchingProductForId with their model): the catalog is held in memory; nothing goes over the network.
+// Stand-in for Amazon's MWS Products client library (MarketplaceWebServiceProducts client, config and exception): the catalog is held in memory; nothing goes over the network.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using MarketplaceWebServiceProducts.Model;
-
-namespace MarketplaceWebServiceProducts.Model
-{
-    public class ASINIdentifier
-    {
-        public string MarketplaceId { get; set; }
-        public string ASIN { get; set; }
-    }
-
-    public class SellerSKUIdentifier
-    {
-        public string MarketplaceId { get; set; }
-        public string SellerId { get; set; }
-        public string SellerSKU { get; set; }
-    }
-
-    public class IdentifierType
-    {
-        public ASINIdentifier MarketplaceASIN { get; set; }
-        public SellerSKUIdentifier SKUIdentifier { get; set; }
-        public bool IsSetMarketplaceASIN() { return MarketplaceASIN != null; }
-        public bool IsSetSKUIdentifier() { return SKUIdentifier != null; }
-    }
-
-    /// <summary>
-    /// The product's attributes: XML elements such as ItemAttributes
-    /// </summary>
-    public class AttributeSetList
-    {
-        public List<object> Any { get; set; }
-        public bool IsSetAny() { return Any != null && Any.Count > 0; }
-    }
-
-    public class Product
-    {
-        public IdentifierType Identifiers { get; set; }
-        public AttributeSetList AttributeSets { get; set; }
-        public bool IsSetIdentifiers() { return Identifiers != null; }
-        public bool IsSetAttributeSets() { return AttributeSets != null; }
-    }
-
-    public class ProductList
-    {
-        public List<Product> Product { get; set; }
-        public bool IsSetProduct() { return Product != null && Product.Count > 0; }
-    }
-
-    public class ASINListType
-    {
-        public List<string> ASIN { get; set; }
-    }
-
-    public class IdListType
-    {
-        public List<string> Id { get; set; }
-    }
-
-    public class GetMatchingProductRequest
-    {
-        public string SellerId { get; set; }
-        public string MarketplaceId { get; set; }
-        public ASINListType ASINList { get; set; }
-    }
-
-    public class GetMatchingProductForIdRequest
-    {
-        public string SellerId { get; set; }
-        public string MarketplaceId { get; set; }
-        public string IdType { get; set; }
-        public IdListType IdList { get; set; }
-    }
-
-    public class GetMatchingProductResult
-    {
-        public string ASIN { get; set; }
-        public string status { get; set; }
-        public Product Product { get; set; }
-    }
-
-    public class GetMatchingProductForIdResult
-    {
-        public string Id { get; set; }
-        public string IdType { get; set; }
-        public string status { get; set; }
-        public ProductList Products { get; set; }
-        public bool IsSetId() { return Id != null; }
-        public bool IsSetIdType() { return IdType != null; }
-        public bool IsSetstatus() { return status != null; }
-        public bool IsSetProducts() { return Products != null; }
-    }
-
-    public class GetMatchingProductResponse
-    {
-        public List<GetMatchingProductResult> GetMatchingProductResult { get; set; }
-        public bool IsSetGetMatchingProductResult() { return GetMatchingProductResult != null && GetMatchingProductResult.Count > 0; }
-    }
-
-    public class GetMatchingProductForIdResponse
-    {
-        public List<GetMatchingProductForIdResult> GetMatchingProductForIdResult { get; set; }
-        public bool IsSetGetMatchingProductForIdResult() { return GetMatchingProductForIdResult != null && GetMatchingProductForIdResult.Count > 0; }
-    }
-}
+using MWSClientCsRuntime;
 
 namespace MarketplaceWebServiceProducts
 {
     public class MarketplaceWebServiceProductsConfig
     {
         public string ServiceURL { get; set; }
+    }
+
+    public class MarketplaceWebServiceProductsException : MwsException
+    {
+        public MarketplaceWebServiceProductsException(string message, HttpStatusCode statusCode, string errorCode, string errorType, MwsResponseHeaderMetadata rhmd)
+            : base((int)statusCode, message, errorCode, errorType, null, rhmd)
+        { }
     }
 
     /// <summary>
@@ -129,33 +35,24 @@ namespace MarketplaceWebServiceProducts
         {
         }
 
+        /// <summary>
+        /// One result for each ASIN, in the order asked; the product is null where none matches.
+        /// </summary>
         public GetMatchingProductResponse GetMatchingProduct(GetMatchingProductRequest request)
         {
-            List<string> asins = request.ASINList?.ASIN ?? new List<string>();
-            if (asins.Count == 0 || asins.Count > MaxASINs)
-            {
-                throw new ArgumentException("From 1 to " + MaxASINs + " ASIN values must be specified.");
-            }
+            List<string> asins = CheckedIds(request.ASINList?.ASIN, MaxASINs, "ASIN");
             lock (Catalog)
             {
                 return new GetMatchingProductResponse
                 {
-                    GetMatchingProductResult = asins.Select(asin =>
-                    {
-                        Product product = Matching(request.MarketplaceId, "ASIN", asin).FirstOrDefault();
-                        return new GetMatchingProductResult { ASIN = asin, status = product == null ? "ClientError" : "Success", Product = product };
-                    }).ToList()
+                    GetMatchingProductResult = asins.Select(asin => new GetMatchingProductResult { Product = Matching(request.MarketplaceId, "ASIN", asin).FirstOrDefault() }).ToList()
                 };
             }
         }
 
         public GetMatchingProductForIdResponse GetMatchingProductForId(GetMatchingProductForIdRequest request)
         {
-            List<string> ids = request.IdList?.Id ?? new List<string>();
-            if (ids.Count == 0 || ids.Count > MaxIds)
-            {
-                throw new ArgumentException("From 1 to " + MaxIds + " Id values must be specified.");
-            }
+            List<string> ids = CheckedIds(request.IdList?.Id, MaxIds, "Id");
             lock (Catalog)
             {
                 return new GetMatchingProductForIdResponse
@@ -175,8 +72,18 @@ namespace MarketplaceWebServiceProducts
             }
         }
 
+        private static List<string> CheckedIds(List<string> ids, int max, string name)
+        {
+            if (ids == null || ids.Count == 0 || ids.Count > max)
+            {
+                throw new MarketplaceWebServiceProductsException("From 1 to " + max + " " + name + " values must be specified.", HttpStatusCode.BadRequest, "InvalidParameterValue", "Sender",
+                    new MwsResponseHeaderMetadata(Guid.NewGuid().ToString(), DateTime.UtcNow));
+            }
+            return ids;
+        }
+
         /// <summary>
-        /// The marketplace's products with the id: an ASIN, or a seller SKU for "SellerSKU"
+        /// The marketplace's products with the id: an ASIN, or a seller SKU for "SellerSKU".
         /// </summary>
         private static IEnumerable<Product> Matching(string marketplaceId, string idType, string id)
         {

@@ -46,6 +46,14 @@ namespace MarketplaceWebServiceOrders
         }
 
         /// <summary>
+        /// The orders created since createdAfter.
+        /// </summary>
+        public ListOrdersResponse ListOrders(DateTime createdAfter)
+        {
+            return ListOrders(null, null, createdAfter, null);
+        }
+
+        /// <summary>
         /// Each null bound leaves that filter off the request. Service errors are printed to the
         /// console and rethrown. Exceptions of any other type reach the caller without being
         /// printed.

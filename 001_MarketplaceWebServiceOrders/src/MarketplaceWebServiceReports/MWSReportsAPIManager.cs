@@ -355,7 +355,7 @@ namespace MarketplaceWebServiceReports
         /// <param name="fromDate"></param>
         /// <param name="toDate"></param>
         /// <returns></returns>
-        public GetReportRequestListResponse GetReportRequestList(List<string> reportRequestIdsInComplete, DateTime? fromDate, DateTime? toDate)
+        public GetReportRequestListResponse GetReportRequestList(List<string> reportRequestIdsInComplete, DateTime? fromDate = null, DateTime? toDate = null)
         {
             GetReportRequestListResponse invokeResponse = null;
             try

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 
 using MarketplaceWebServiceSellers.Model;
 using MWSClientCsRuntime;
@@ -28,8 +29,6 @@ namespace MarketplaceWebServiceSellers
             client = new MarketplaceWebServiceSellersClient(accessKey, secretKey, appName, appVersion, config);
         }
 
-        #endregion
-
         /// <summary>
         /// The marketplaces the seller takes part in; a NextToken in the result leads to the rest.
         /// </summary>
@@ -37,7 +36,7 @@ namespace MarketplaceWebServiceSellers
         {
             ListMarketplaceParticipationsRequest request = new ListMarketplaceParticipationsRequest();
             request.SellerId = this.sellerId;
-            return client.ListMarketplaceParticipations(request);
+            return Invoke("ListMarketplaceParticipations", request, client.ListMarketplaceParticipations, r => r.IsSetListMarketplaceParticipationsResult());
         }
 
         public ListMarketplaceParticipationsByNextTokenResponse ListMarketplaceParticipationsByNextToken(string nextToken)
@@ -45,7 +44,54 @@ namespace MarketplaceWebServiceSellers
             ListMarketplaceParticipationsByNextTokenRequest request = new ListMarketplaceParticipationsByNextTokenRequest();
             request.SellerId = this.sellerId;
             request.NextToken = nextToken;
-            return client.ListMarketplaceParticipationsByNextToken(request);
+            return Invoke("ListMarketplaceParticipationsByNextToken", request, client.ListMarketplaceParticipationsByNextToken, r => r.IsSetListMarketplaceParticipationsByNextTokenResult());
         }
+
+        /// <summary>
+        /// As in the orders and reports managers: a throttled call is sent again after one minute,
+        /// the request and response are logged as XML, and any other service error is printed to
+        /// the console and rethrown.
+        /// </summary>
+        private TResponse Invoke<TRequest, TResponse>(string apiCallName, TRequest request, Func<TRequest, TResponse> call, Func<TResponse, bool> isResultSet)
+        {
+            while (true)
+            {
+                try
+                {
+                    TResponse response = call(request);
+                    var strPath = AmznUtils.GetXMLLogFileName(LogManager, this.sellerId, this.mwsMarketPlace.ToString(), apiCallName, isResultSet(response), null);
+                    Common.LogManagerType.LogAPICalls(LogManager, "Ended Amazon API Call...");
+                    Common.LogManagerType.LogApiCallAsXML(LogManager, request, strPath);
+                    Common.LogManagerType.LogApiCallAsXML(LogManager, response, strPath);
+                    return response;
+                }
+                catch (MarketplaceWebServiceSellersException ex)
+                {
+                    if (string.IsNullOrWhiteSpace(ex.Message) || !ex.Message.ToLower().Contains("throttled"))
+                    {
+                        HandleException(ex);
+                        throw;
+                    }
+                    Thread.Sleep(60 * 1000);
+                }
+            }
+        }
+
+        private void HandleException(MarketplaceWebServiceSellersException ex)
+        {
+            MWSClientCsRuntime.MwsResponseHeaderMetadata rhmd = ex.ResponseHeaderMetadata;
+            Console.WriteLine("Service Exception:");
+            if (rhmd != null)
+            {
+                Console.WriteLine("RequestId: " + rhmd.RequestId);
+                Console.WriteLine("Timestamp: " + rhmd.Timestamp);
+            }
+            Console.WriteLine("Message: " + ex.Message);
+            Console.WriteLine("StatusCode: " + ex.StatusCode);
+            Console.WriteLine("ErrorCode: " + ex.ErrorCode);
+            Console.WriteLine("ErrorType: " + ex.ErrorType);
+        }
+
+        #endregion
     }
 }

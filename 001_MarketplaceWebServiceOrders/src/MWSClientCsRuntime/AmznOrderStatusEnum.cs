@@ -1,0 +1,18 @@
+namespace MWSClientCsRuntime
+{
+    /// <summary>
+    /// States of an Amazon order. A member's name is the OrderStatus value the orders service gives
+    /// and the AmznOrder table stores.
+    /// </summary>
+    public enum AmznOrderStatusEnum
+    {
+        PendingAvailability,
+        Pending,
+        Unshipped,
+        PartiallyShipped,
+        Shipped,
+        InvoiceUnconfirmed,
+        Canceled,
+        Unfulfillable,
+    }
+}
