@@ -97,7 +97,6 @@ namespace MarketplaceWebServiceProducts.Model
 
     public class SellerSKUIdentifier
     {
-        public string MarketplaceId { get; set; }
         public string SellerId { get; set; }
         public string SellerSKU { get; set; }
     }
