@@ -1,32 +1,21 @@
-using Main.StatusManager;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using Global;
-using ShopifyHelper;
 using eBayAPIManager;
 using System.Data;
 using Common;
-using Amazon.MarketplaceWebServiceProducts.Model;
-using Amazon.MWS.Model;
 using System.Data.Common;
 using System.Windows.Controls;
-using MarkupConverter;
-using Amazon.SellingPartnerAPIAA;
 using eBayAPIManager.ebaySvc;
 using static eBayAPIManager.eBayDBManager;
 using System.Linq;
 using Main;
-using ShopifySharp;
-using ShopifySharp.Filters;
 
 
 namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-
         private static string GetParameterNamesCSV(int firstParameterNumber, List<string> values)
         {
             List<string> parameterNames = new List<string>();

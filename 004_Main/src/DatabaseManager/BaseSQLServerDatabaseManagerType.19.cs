@@ -4,26 +4,16 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
-using Main.Common;
-using Main.Common.UtilityType;
-using MarketPlaceItemManager.Common;
-using MarketPlaceItemManager.Properties;
+using Common;
 using MySql.Data.MySqlClient;
-using Main.AuditLog;
 using Main.DataObject;
 using eBayAPIManager.ebaySvc;
-using Main.View.Module.ListingController;
-using Main.Forms;
-using Main.View.Module.InventoryController;
 
 namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
       
-        public abstract DbParameter[] GetDbParameters(int numParameters);
-    
-       
         /// <summary>
         /// Builds the catalogue of columns a listing export can offer. DisplayIndex runs on across
         /// every table, so the order here is the order shown: Listing, Products, AdTemplates, the
@@ -687,7 +677,7 @@ namespace Main.DatabaseManager
 
             // The table is given the alias from GetTablePrefix before the shared where clause is
             // appended. No parameters are bound, so that clause must not need any.
-            string tableAlias = this.GetTablePrefix(TableNamesEnum.Listing);
+            string tableAlias = GetTablePrefix(TableNamesEnum.Listing);
             string selectSQL = "SELECT COALESCE(COUNT(*),0) FROM "
                                    + TableNamesEnum.Listing + " " + tableAlias
                                    + " WHERE "
@@ -734,7 +724,7 @@ namespace Main.DatabaseManager
         /// </summary>
         public DataTable GetAllListingsThatAreEndedButHaveActiveStatus(long maxListingsToProcess = 250)
         {
-            string tableAlias = this.GetTablePrefix(TableNamesEnum.Listing);
+            string tableAlias = GetTablePrefix(TableNamesEnum.Listing);
             string topStr = "";
             // The row cap is put into the SQL text because it is a long and not user text.
             if (maxListingsToProcess > 0)

@@ -1,20 +1,10 @@
 using Common;
 using Common.DataObject;
 using eBayAPIManager.ebaySvc;
-using Main.AmazonMWS.lib.MWSEndpoint;
-using Main.DataObject.UIDO;
-using Main.SharedCode.DebugOptions;
 using Main.ViewModel;
 using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using MySql.Data.MySqlClient;
-using Shared;
-using Shared.DataObject.Cache;
-using Shared.DataObject.FileTransfer;
-using Shared.DataObject.Logging;
-using ShopifyPlugin.ShopifyManager;
-using ShopifyPlugin.ShopifyManager.authentication;
-using ShopifyPlugin.ShopifyManager.Metafields;
 using System;
 using System.Collections.Concurrent;
 using System.Data;
@@ -29,14 +19,12 @@ using Main.DataObject;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using System.Data.OleDb;
-using ValueType = Common.ValueType;
 using Main;
 
 namespace Main.DatabaseManager
 {
     public abstract partial class BaseSQLServerDatabaseManagerType
     {
-        public abstract DbParameter[] GetDbParameters(int numParameters);
         /// <summary>
         /// Inserts or updates the Orders row keyed by OrderID, using the given connection and
         /// transaction for both the lookup and the save. Errors are not rethrown. They are recorded
@@ -404,8 +392,8 @@ namespace Main.DatabaseManager
         }
 
         public DataTable GetOrderByID(string orderID,
-                                          DbConnection dbConnection,
-                                          DbTransaction dbTransaction)
+                                          DbConnection dbConnection = null,
+                                          DbTransaction dbTransaction = null)
         {
             string strSQL = "SELECT * FROM " + TableNamesEnum.Orders + " WHERE OrderID = @p1";
 

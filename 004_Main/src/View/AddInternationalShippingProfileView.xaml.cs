@@ -3,8 +3,7 @@ using System.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using ViewModels;
-using GlobalData;
+using Main.ViewModel;
 
 
 

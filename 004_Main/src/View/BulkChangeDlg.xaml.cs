@@ -3,9 +3,9 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Shared;
-using ViewModels;
+using Main.ViewModel;
 using Common;
-using DataObject;
+using Main.DataObject;
 
 namespace Main.View
 {

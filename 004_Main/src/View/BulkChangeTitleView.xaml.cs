@@ -1,8 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using Common;
-using DataObject;
-using ViewModels;
+using Main.DataObject;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DataObject;
-using ViewModels;
+using Main.DataObject;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -1,9 +1,9 @@
-using DataObject;
+using Main.DataObject;
 using System;
 using System.Data;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -1,10 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using GlobalData;
-using SDM;
-using SDM.Classes;
-using ViewModels;
-using DataObject;
+using Main.ViewModel;
+using Main.DataObject;
 using Autofac;
 using Common;
 

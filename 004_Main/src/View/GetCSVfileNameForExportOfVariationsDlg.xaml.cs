@@ -2,12 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Autofac;
 using Common;
-using DataObject;
-using DataObject.Abstract;
-using GlobalData;
-using SDM;
-using SDM.Classes;
-using ViewModels;
+using Main.DataObject;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Windows;
-using ViewModels;
-using DataObject;
-using GlobalData;
+using Main.ViewModel;
+using Main.DataObject;
 using System.Windows.Controls;
 
 namespace Main.View

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows;
-using ViewModels;
-using DataObject;
-using GlobalData;
+using Main.ViewModel;
+using Main.DataObject;
 using System.Windows.Controls;
 
 namespace Main.View

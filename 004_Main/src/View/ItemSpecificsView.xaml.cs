@@ -12,9 +12,9 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
 using Common;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.Windows.Tools.Controls;
-using ViewModels;
+using Main.ViewModel;
 using Collection = System.Collections.ObjectModel.Collection<string>;
 using ObservableCollection = System.Collections.ObjectModel.ObservableCollection<System.Data.DataRowView>;
 namespace Main.View

@@ -1,12 +1,11 @@
 using Common;
-using DataObject.DataObjects;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

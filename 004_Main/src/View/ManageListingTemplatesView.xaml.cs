@@ -16,12 +16,12 @@ namespace Main.View
 
     using Common;
 
-    using DataObject;
+    using Main.DataObject;
 
     using Syncfusion.UI.Xaml.Grid;
     using Syncfusion.Windows.Tools.Controls;
 
-    using ViewModels;
+    using Main.ViewModel;
 
     public partial class ManageListingTemplatesView : UserControl
     {

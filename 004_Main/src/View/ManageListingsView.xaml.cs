@@ -9,10 +9,9 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Common;
-using DataObject;
-using GlobalData;
+using Main.DataObject;
 using Syncfusion.UI.Xaml.Grid;
-using ViewModels;
+using Main.ViewModel;
 using Control = System.Windows.Controls.Control;
 
 namespace Main.View

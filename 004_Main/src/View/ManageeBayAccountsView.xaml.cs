@@ -2,8 +2,7 @@ using Common;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
-using ViewModels.Common;
+using Main.ViewModel;
 
 namespace Main.View
 {

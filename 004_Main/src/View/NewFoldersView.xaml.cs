@@ -1,10 +1,9 @@
 using Common;
 using DatabaseManager.DataObject;
-using GlobalData;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {    

@@ -1,8 +1,8 @@
-using DataObject;
+using Main.DataObject;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -1,10 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
-using ViewModels;
+using Main.ViewModel;
 using System.Deployment.Application;
 using Syncfusion.Windows.Edit;
-using DataObject;
+using Main.DataObject;
 using System.Timers;
 using Common;
 using System.Runtime.CompilerServices;

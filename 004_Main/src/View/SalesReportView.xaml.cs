@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.UI.Xaml.Grid;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ViewModels;
+using Main.ViewModel;
 using Syncfusion.Windows.Tools.Controls;
 using System.Windows.Documents;
 using Common;

@@ -1,12 +1,11 @@
-using DataObject;
-using DatabaseManager;
+using Main.DataObject;
+using Main.DatabaseManager;
 using eBayAPIManager.ebaySvc;
-using Facebook;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using Common;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

@@ -2,10 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
 using System.Windows.Shell;
-using ViewModels;
+using Main.ViewModel;
 using System.Timers;
 using Common;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.Windows.Shared;
 using System.Runtime.CompilerServices;
 

@@ -1,11 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
-using ViewModels;
+using Main.ViewModel;
 using System.Deployment.Application;
 using Syncfusion.Windows.Edit;
 using Syncfusion.UI.Xaml.Grid;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.UI.Xaml.Editors;
 using Common;
 using System.Timers;

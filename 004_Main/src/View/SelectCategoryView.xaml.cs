@@ -1,6 +1,5 @@
 using Common;
 using eBayAPIManager.ebaySvc;
-using GlobalData;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
-using ViewModels;
+using Main.ViewModel;
 
 namespace Main.View
 {

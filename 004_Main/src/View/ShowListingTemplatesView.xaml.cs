@@ -1,5 +1,5 @@
 using Common;
-using DataObject;
+using Main.DataObject;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using ViewModels;
+using Main.ViewModel;
 using System.Diagnostics;
 
 namespace Main.View

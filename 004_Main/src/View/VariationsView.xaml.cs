@@ -13,9 +13,9 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Markup;
 using Common;
-using DataObject;
+using Main.DataObject;
 using Syncfusion.Windows.Tools.Controls;
-using ViewModels;
+using Main.ViewModel;
 namespace Main.View
 {
   public class VariationsView : UserControl, IComponentConnector, IStyleConnector
