@@ -2,7 +2,7 @@ namespace MWSClientCsRuntime
 {
     /// <summary>
     /// Processing states of an MWS report request. A member's name is the ReportProcessingStatus
-    /// value the service returns.
+    /// value the service gives and the database stores.
     /// </summary>
     public enum ReportProcessingStatusEnum
     {
