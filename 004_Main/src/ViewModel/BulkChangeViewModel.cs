@@ -1,13 +1,12 @@
 using eBayAPIManager.ebaySvc;
-using ExpressionBuilderForNotifyPropertyChanged;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Universal;
 using Common;
 using Main.DataObject;
+using MeasurementSystemCodeType = eBayAPIManager.ebaySvc.MeasurementSystemCodeType;
 
 namespace Main.ViewModel
 {
@@ -2085,7 +2084,7 @@ namespace Main.ViewModel
         /// <summary>
         /// Initializes a new instance of the BulkChangeViewModel class.
         /// </summary>
-        public BulkChangeViewModel(BaseViewModel owner)
+        public BulkChangeViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             // Header text of the bulk edit page.

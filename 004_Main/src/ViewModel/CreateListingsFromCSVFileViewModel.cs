@@ -12,10 +12,10 @@ using System.IO;
 using System.Collections.Concurrent;
 using System.Threading;
 using eBayAPIManager.ebaySvc;
-using Main.DAO;
 using eBayAPIManager;
 using System.ServiceModel;
 using System.Xml;
+using MeasurementSystemCodeType = eBayAPIManager.ebaySvc.MeasurementSystemCodeType;
 
 namespace Main.ViewModel
 {
@@ -56,7 +56,7 @@ namespace Main.ViewModel
 
         #region Constructors
 
-        public CreateListingsFromCSVFileViewModel(BaseViewModel owner)
+        public CreateListingsFromCSVFileViewModel(BaseViewModel owner = null)
             : base(owner)
         {
             Header = "Create Listings using a flat file";

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using Common;
 using eBayAPIManager;
+using ebaySvc = eBayAPIManager.ebaySvc;
 using Main.Helper;
 using Main.UseCaseHandlers;
 
@@ -435,6 +436,24 @@ namespace Main.ViewModel
             }
 
             item.ItemCompatibilityList.Compatibility = listOfCompatabilities.ToArray();
+        }
+
+        /// <summary>
+        /// The reverse of GetPropertyNameForDisplayName, for the grid's column headers: a property
+        /// name not in the mapping table is shown as it is.
+        /// </summary>
+        public string GetDisplayName(string inPropertyName)
+        {
+            foreach (DataRow row in _dtSearchNames.Rows)
+            {
+                string propertyName = row[NAME] as string;
+
+                if (propertyName.Equals(inPropertyName, StringComparison.InvariantCultureIgnoreCase))
+                {
+                    return row[DISPLAY_NAME] as string;
+                }
+            }
+            return inPropertyName;
         }
 
         /// <summary>
