@@ -167,7 +167,7 @@ namespace Main.NormeVel {
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/NormeVel")]
-    public partial class Subscription : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+    public partial class SubscriptionDOType : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [global::System.NonSerializedAttribute()]
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
@@ -331,7 +331,7 @@ namespace Main.NormeVel {
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
         [global::System.Runtime.Serialization.OptionalFieldAttribute()]
-        private NormeVel.Subscription SubscriptionField;
+        private NormeVel.SubscriptionDOType SubscriptionField;
         
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
@@ -344,7 +344,7 @@ namespace Main.NormeVel {
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
-        public NormeVel.Subscription Subscription {
+        public NormeVel.SubscriptionDOType Subscription {
             get {
                 return this.SubscriptionField;
             }
