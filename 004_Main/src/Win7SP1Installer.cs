@@ -6,6 +6,7 @@ using System.Windows;
 using System.Threading;
 
 using Common;
+using Main.ViewModel;
 
 namespace Main
 {
