@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.IO;
 using System.Speech.Synthesis;
 using Common;
 using Common.DataObject;
@@ -281,12 +279,13 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Opens a page of the help files shipped in the Help folder beside the program.
+        /// Opens a page of the help files (in the Help folder) as a screen of the main window.
         /// </summary>
         public static void DisplayHelp(string helpPage)
         {
-            string helpFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help");
-            Process.Start(new Uri(Path.Combine(helpFolder, helpPage)).AbsoluteUri);
+            HelpViewModel helpViewModel = new HelpViewModel(null);
+            helpViewModel.HelpPath = "Help/" + helpPage;
+            AddViewModel(helpViewModel);
         }
         #endregion
     }
