@@ -7,7 +7,6 @@ using Common;
 using System.Data.Common;
 using System.Windows.Controls;
 using eBayAPIManager.ebaySvc;
-using static eBayAPIManager.eBayDBManager;
 using System.Linq;
 using Main;
 

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows;
-using Main.Properties;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using ShopifyShared.Model;

@@ -1,5 +1,4 @@
 using Main.DataObject;
-using Main.Properties;
 using System;
 using System.Data;
 using System.Data.Common;

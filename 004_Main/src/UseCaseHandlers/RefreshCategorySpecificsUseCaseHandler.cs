@@ -4,9 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 
-using Main.UseCaseRequests;
 using Common;
-using Main.UseCaseResponses;
 using Main.DatabaseManager;
 
 using eBayAPIManager;

@@ -5,8 +5,6 @@ using System.Reflection;
 
 using Main.DataObject;
 using Main.DatabaseManager;
-using Main.UseCaseRequests;
-using Main.UseCaseResponses;
 
 using Common;
 

@@ -1,0 +1,18 @@
+using Common.DataObject;
+using eBayAPIManager.ShoppingService;
+
+namespace Main.DataObject
+{
+    /// <summary>
+    /// A product found in eBay's catalogue through the shopping service.
+    /// </summary>
+    public class CatalogProductUsingShoppingDO : BaseDOType
+    {
+        public CatalogProductType CatalogProduct { get; set; }
+
+        public CatalogProductUsingShoppingDO(CatalogProductType catalogProduct)
+        {
+            this.CatalogProduct = catalogProduct;
+        }
+    }
+}
