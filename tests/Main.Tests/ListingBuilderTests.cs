@@ -34,6 +34,8 @@ namespace Main.Tests
                 records.Select(r => r.Name + "=" + r.Value));
             Assert.All(records, r => Assert.Equal("110", r.eBayItemID));
             Assert.Equal(new bool?[] { null, null, null, true, true }, records.Select(r => r.IsUsedByVariations));
+            // One entry per item: an ItemID met twice is an error, not a merge.
+            Assert.Throws<System.ArgumentException>(() => eBayListingItemSpecificsBuilderType.CreateListingItemSpecificDOs(new[] { item, item }));
         }
 
         [Fact]
