@@ -44,6 +44,7 @@ namespace Common
         Warning,
         Error,
         Exception,
+        Success,
     }
     #endregion
 

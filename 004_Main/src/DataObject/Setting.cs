@@ -190,7 +190,12 @@ namespace Main.DataObject
         /// <summary>
         /// This is the last key. Adding new keys after it keeps every earlier value unchanged.
         /// </summary>
-        DoNotUpdatePriceOneBay
+        DoNotUpdatePriceOneBay,
+        /// <summary>
+        /// Column widths of the listings grid of the manage-listings screen, per view.
+        /// </summary>
+        ShowListingsViewModel,
+        LastUsedWidthOfFoldersTabItem
         
 
     }

@@ -687,7 +687,7 @@ namespace Main.DatabaseManager
             return this.SaveChanges(dtCustomFields, TableNamesEnum.CustomFields.ToString(), dbConnection, dbTransaction);
         }
 
-        internal DataTable GetAllCustomFieldsOfType(CustomFieldTypeEnum customFieldType, DbConnection dbConnection, DbTransaction dbTransaction)
+        internal DataTable GetAllCustomFieldsOfType(CustomFieldTypeEnum customFieldType, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             string strSQL = "SELECT * FROM " + TableNamesEnum.CustomFields + " WHERE CFType = @p1 ORDER BY CFName";
             DbParameter[] parameters = this.GetDbParameters(1);
