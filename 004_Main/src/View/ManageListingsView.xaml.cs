@@ -175,7 +175,7 @@ namespace Main.View
             var mlvm = DataContext as ManageListingsViewModel;
             if (mlvm == null) return;
 
-            var dlg = new UpdateActiveListingsFromCSVFileDlg(new UpdateActiveListingsFromCsvFileViewModel());
+            var dlg = new UpdateActiveListingsFromCSVFileDlg(new UpdateActiveListingsFromCSVFileViewModel(mlvm));
             dlg.Show();
         }
 
@@ -262,9 +262,9 @@ namespace Main.View
                 return;
             }
 
-            if (!BLManager.IsFeatureAvailableToUser(FeatureIDEnum.PrintItemLabels))
+            if (!BLManager.IsFeatureAvailableToUser(FeatureIDEnum.InventoryLabels))
             {
-                slvm.Owner.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.PrintItemLabels);
+                slvm.Owner.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.InventoryLabels);
                 return;
             }
 
@@ -424,7 +424,7 @@ namespace Main.View
                             slvm.Owner.Message = new ErrorMessageType("Please select only one listing that is to be relisted.");
                             return;
                         }
-                        if (listingMode == ListingModesEnum.SubmitToeBayFromScheduled)
+                        if (listingMode == ListingModesEnum.SubmitScheduled)
                         {
                             slvm.Owner.Message = new ErrorMessageType("Please select only one listing that is to be submitted from scheduled.");
                             return;
@@ -748,7 +748,7 @@ namespace Main.View
             // The submission runs on a thread-pool thread after any dialog has closed.
             Task.Run(() =>
             {
-                slvm.SubmitToeBayAsync(clfsvm);
+                slvm.SendScheduledToeBay(clfsvm);
             });
         }
 
@@ -1623,13 +1623,13 @@ namespace Main.View
 
                 if (!ShowListingsViewModel.IsListingAndFeedbackAutomationRulesAvailableToUser)
                 {
-                    slvm.Owner.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.ListingAndFeedbackAutomationRule);
+                    slvm.Owner.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.ListingAndFeedbackAutomationRules);
                     return;
                 }
 
-                // The automation rule dialog is modeless and gets a new view model. The selection
-                // checks above are the only use of SelectedListings here.
-                var dlg = new SelectListingAutomationRuleDlg(new SelectListingAutomationRuleViewModel());
+                // The automation rule dialog is modeless and gets a new view model, which sets the
+                // chosen rule for the listings selected here.
+                var dlg = new SelectListingAutomationRuleDlg(new SelectListingAutomationRuleViewModel(slvm));
                 dlg.Show();
             }
 
@@ -1711,8 +1711,8 @@ namespace Main.View
                     ls.Add(Convert.ToInt64(r["ListingID"]));
                 }
 
-                var dlgvm = new BulkRelistViewModel();
-                dlgvm.Initialize(slvm, ls);
+                var dlgvm = new BulkRelistViewModel(slvm);
+                dlgvm.Initialize(ls);
                 var dlg = new BulkRelistDlg(dlgvm);
                 // The bulk relist dialog is modeless, so the grid stays usable while it is open.
                 dlg.Show();

@@ -9,7 +9,7 @@ namespace Main.View
     /// </summary>
     public partial class UpdateActiveListingsFromCSVFileDlg : Window
     {
-        public UpdateActiveListingsFromCSVFileDlg(UpdateActiveListingsFromCsvFileViewModel ualfcfvm)
+        public UpdateActiveListingsFromCSVFileDlg(UpdateActiveListingsFromCSVFileViewModel ualfcfvm)
         {
             InitializeComponent();
             // Unlike the other dialogs, this one leaves the view model's ViewTitle as supplied and

@@ -74,6 +74,8 @@ namespace Main.ViewModel
         private RelayCommand _verifyWitheBayCommand;
         private RelayCommand _applyBulkChangesCommand;
         private RelayCommand _bulkApplyReasonForEndingListingsCommand;
+        private RelayCommand _updateImagesOneBayCommand;
+        private RelayCommand _reApplyShippingProfileCommand;
         #endregion
 
         #region Constructor
@@ -483,6 +485,37 @@ namespace Main.ViewModel
                     _bulkApplyReasonForEndingListingsCommand = new RelayCommand(param => Task.Run(() => EndSelectedListings((EndReasonCodeType)param)));
                 }
                 return _bulkApplyReasonForEndingListingsCommand;
+            }
+        }
+
+        /// <summary>
+        /// Uploads the pictures of each selected Active listing again and revises it on eBay.
+        /// </summary>
+        public RelayCommand UpdateImagesOneBayCommand
+        {
+            get
+            {
+                if (_updateImagesOneBayCommand == null)
+                {
+                    _updateImagesOneBayCommand = new RelayCommand(param => Task.Run(() => ReviseSelectedActiveListings("Updating images on eBay for", UploadPicturesOfListing)));
+                }
+                return _updateImagesOneBayCommand;
+            }
+        }
+
+        /// <summary>
+        /// Applies each selected Active listing's shipping profile to it again and revises it on
+        /// eBay, so that changes made to the profile reach the listing.
+        /// </summary>
+        public RelayCommand ReApplyShippingProfileCommand
+        {
+            get
+            {
+                if (_reApplyShippingProfileCommand == null)
+                {
+                    _reApplyShippingProfileCommand = new RelayCommand(param => Task.Run(() => ReviseSelectedActiveListings("Re-applying the shipping profile to", ReApplyShippingProfile)));
+                }
+                return _reApplyShippingProfileCommand;
             }
         }
         #endregion
@@ -1152,6 +1185,120 @@ namespace Main.ViewModel
             // Reads the listings back from eBay so the grid shows them as ended.
             RefreshSelectedListings();
             DisplayListingsInError(listingsInError, listingsInError.Count + " listings could not be ended.");
+        }
+
+        /// <summary>
+        /// Opens each selected Active listing in the editor, lets prepare change it (a non-null
+        /// result is the error that stops that listing) and revises it on eBay. Each listing's
+        /// outcome goes into its row; the failures are shown together at the end.
+        /// </summary>
+        private void ReviseSelectedActiveListings(string actionText, Func<DataRowView, CreateListingViewModel, string> prepare)
+        {
+            if (SelectedListings == null || SelectedListings.Count == 0)
+            {
+                Owner.Message = new ErrorMessageType("At least one listing must be selected.");
+                return;
+            }
+            if (!IsBulkOperationsAvailableToUser && SelectedListings.Count > MainNonUIConstantsType.MAX_NBR_OF_SELECTED_RECORDS_ALLOWED_FOR_NON_SUBSCRIBER)
+            {
+                Owner.Message = new ErrorMessageType(bulkOperationRestrictedMessage);
+                return;
+            }
+
+            IsUIEnabled = false;
+            Dictionary<long, string> listingsInError = new Dictionary<long, string>();
+            try
+            {
+                int count = 0;
+                foreach (DataRowView drv in SelectedListings)
+                {
+                    if (MainWindowViewModel.ShutdownInitiated)
+                    {
+                        break;
+                    }
+                    count++;
+                    Owner.Message = new InfoMessageType(actionText + " " + count + "/" + SelectedListings.Count + " listings. Please stand by...");
+                    long listingID = Convert.ToInt64(drv["ListingID"]);
+                    if ((drv["ListingStatus"] as string) != ListingStatusCodeType.Active.ToString())
+                    {
+                        listingsInError[listingID] = "Skipped as listing is not an Active listing.";
+                        continue;
+                    }
+
+                    CreateListingViewModel createListingViewModel = new CreateListingViewModel(this);
+                    try
+                    {
+                        createListingViewModel.Initialize(ListingModesEnum.Revise, false, listingID);
+                        string errorMessage = prepare(drv, createListingViewModel);
+                        if (errorMessage == null)
+                        {
+                            long revisedListingID;
+                            if (createListingViewModel.SubmitListingOrTemplate(out revisedListingID, true, true))
+                            {
+                                drv[SYSTEM_MESSAGE] = "Revised successfully";
+                                continue;
+                            }
+                            errorMessage = createListingViewModel.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
+                            if (string.IsNullOrWhiteSpace(errorMessage) && createListingViewModel.Message != null)
+                            {
+                                errorMessage = createListingViewModel.Message.Content;
+                            }
+                        }
+                        listingsInError[listingID] = string.IsNullOrWhiteSpace(errorMessage) ? "An unknown error occurred during Revise" : errorMessage;
+                    }
+                    catch (Exception exc)
+                    {
+                        listingsInError[listingID] = exc.Message;
+                    }
+                    finally
+                    {
+                        drv.Row.AcceptChanges();
+                        createListingViewModel.CloseCommand.ExecuteInCallingThread(null);
+                    }
+                }
+            }
+            finally
+            {
+                IsUIEnabled = true;
+            }
+            DisplayListingsInError(listingsInError, listingsInError.Count + " listings could not be revised.");
+        }
+
+        /// <summary>
+        /// Uploads all pictures of the listing's product again; the first upload error, if any.
+        /// </summary>
+        private string UploadPicturesOfListing(DataRowView drvListing, CreateListingViewModel createListingViewModel)
+        {
+            DataTable dtPictures = DbManager.GetAllPicturesForProduct(Convert.ToInt64(drvListing["ProductID"]));
+            if (dtPictures == null || dtPictures.Rows.Count == 0)
+            {
+                return "The listing has no pictures.";
+            }
+            Dictionary<long, string> uploadErrors = BLManager.UploadPictures(dtPictures, Owner, forceUpload: true);
+            foreach (string uploadError in uploadErrors.Values)
+            {
+                return uploadError;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Selects the listing's stored shipping profile in the editor again.
+        /// </summary>
+        private string ReApplyShippingProfile(DataRowView drvListing, CreateListingViewModel createListingViewModel)
+        {
+            DataTable dtListing = DbManager.GetListingByListingID(Convert.ToInt64(drvListing["ListingID"]), null, true);
+            if (dtListing == null || dtListing.Rows.Count == 0)
+            {
+                return "Database error or listing is no longer in database.";
+            }
+            object wlShippingProfileID = dtListing.Rows[0][TableHelper.Listing.WLShippingProfileIDColName];
+            if (wlShippingProfileID == DBNull.Value)
+            {
+                return "The listing has no shipping profile.";
+            }
+            createListingViewModel.SelectShippingProfileViewModelObj.SetProfileByWLID(Convert.ToInt64(wlShippingProfileID));
+            return null;
         }
 
         /// <summary>
