@@ -14906,4 +14906,91 @@ namespace eBayAPIManager.ebaySvc {
             }
         }
     }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public partial class FeedbackDetailType {
+        
+        private string commentTextField;
+        
+        private CommentTypeCodeType commentTypeField;
+        
+        private bool commentTypeFieldSpecified;
+        
+        private TradingRoleCodeType roleField;
+        
+        private bool roleFieldSpecified;
+        
+        private string orderLineItemIDField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string CommentText {
+            get {
+                return this.commentTextField;
+            }
+            set {
+                this.commentTextField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public CommentTypeCodeType CommentType {
+            get {
+                return this.commentTypeField;
+            }
+            set {
+                this.commentTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CommentTypeSpecified {
+            get {
+                return this.commentTypeFieldSpecified;
+            }
+            set {
+                this.commentTypeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public TradingRoleCodeType Role {
+            get {
+                return this.roleField;
+            }
+            set {
+                this.roleField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoleSpecified {
+            get {
+                return this.roleFieldSpecified;
+            }
+            set {
+                this.roleFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string OrderLineItemID {
+            get {
+                return this.orderLineItemIDField;
+            }
+            set {
+                this.orderLineItemIDField = value;
+            }
+        }
+    }
 }

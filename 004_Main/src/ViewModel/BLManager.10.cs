@@ -8,7 +8,6 @@ using eBayAPIManager;
 using Main;
 using Main.DataObject;
 using Main.NormeVel;
-using Shared;
 namespace Main.ViewModel
 {
     public partial class BLManager : BaseViewModel

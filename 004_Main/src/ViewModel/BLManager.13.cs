@@ -15,12 +15,10 @@ using Google.Apis.Auth.OAuth2;
 using Tweetinvi;
 using Tweetinvi.Models;
 using Main.Helper;
-using Tweetinvi.Parameters;
 using System.Data.Common;
 using Main.DatabaseManager;
 using Main.NormeVel;
 using System.Net.Mail;
-using Zen.Barcode;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Main.ViewModel

@@ -6,7 +6,6 @@ namespace Main.ViewModel
     using Main.NormeVel;
     using Microsoft.VisualBasic;
     using MySql.Data.MySqlClient;
-    using Shared;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -8,7 +8,6 @@ using eBayAPIManager.ebaySvc;
 using Main.DataObject;
 using Main.DatabaseManager;
 using Main.UseCaseHandlers;
-using Shared;
 
 namespace Main.ViewModel
 {

@@ -1,7 +1,6 @@
 using Common;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
-using Shared;
 using Main.NormeVel;
 using System;
 using System.Collections.Generic;

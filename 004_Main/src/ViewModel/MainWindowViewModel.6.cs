@@ -1,7 +1,6 @@
 using Common;
 using Main.DataObject;
 using Main.DatabaseManager;
-using Main.google;
 using Main.Helper;
 using Main.UseCaseHandlers;
 using Main.ViewModel;
