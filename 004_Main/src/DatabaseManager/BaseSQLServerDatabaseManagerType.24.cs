@@ -507,7 +507,7 @@ namespace Main.DatabaseManager
             }
         }
 
-        public long GetCustomerId(DbConnection dbConnection, DbTransaction dbTransaction)
+        public long GetCustomerId(DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             long customerId = 0;
             string val = GetSettingValue(SettingNameEnum.CustomerId, dbConnection: dbConnection, dbTransaction: dbTransaction);

@@ -183,7 +183,7 @@ namespace Main.DatabaseManager
             return this.SaveChanges(dt, TableNamesEnum.TwitterAccounts.ToString());
         }
 
-        internal DataTable GetAllTwitterAccounts(DbConnection dbConnection, DbTransaction dbTransaction)
+        internal DataTable GetAllTwitterAccounts(DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             string selectCmd = "SELECT * FROM " + TableNamesEnum.TwitterAccounts + " ORDER BY AccountName";
             return this.ExecuteSelectSQL(selectCmd, null, dbConnection, dbTransaction);

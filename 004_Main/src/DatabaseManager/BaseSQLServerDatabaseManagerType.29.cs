@@ -335,7 +335,7 @@ namespace Main.DatabaseManager
         /// Runs on the caller's connection and transaction, so the flag commits or rolls back
         /// together with the caller's other work.
         /// </summary>
-        internal void UpdateListingFlaggedStatus(long listingID, bool flaggedStatus, DbConnection dbConnection, DbTransaction dbTransaction)
+        internal void UpdateListingFlaggedStatus(long listingID, bool flaggedStatus, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             string strSQL = "UPDATE " + TableNamesEnum.Listing + " SET IsFlagged = @p1 WHERE ListingID = @p2";
 
@@ -349,7 +349,7 @@ namespace Main.DatabaseManager
         /// <summary>
         /// Matches by item number, so every listing row carrying that eBayItemID is updated.
         /// </summary>
-        internal void UpdateListingFlaggedStatus(string eBayItemID, bool flaggedStatus, DbConnection dbConnection, DbTransaction dbTransaction)
+        internal void UpdateListingFlaggedStatus(string eBayItemID, bool flaggedStatus, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             string strSQL = "UPDATE " + TableNamesEnum.Listing + " SET IsFlagged = @p1 WHERE eBayItemID = @p2";
 

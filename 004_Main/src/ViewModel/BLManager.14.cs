@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using eBayAPIManager.ebaySvc;
 
 namespace Main.ViewModel
 {
@@ -62,5 +64,72 @@ namespace Main.ViewModel
         }
 
         #endregion Descriptions read back from eBay
+
+        #region Custom fields
+
+        /// <summary>
+        /// The custom field values held in a CFNamesAndValues text, one "Name=Value" a line (as
+        /// ExtractCustomFieldValue reads it), by name. Null or blank text gives an empty map; a
+        /// line without "=" is skipped; a repeated name keeps its last value.
+        /// </summary>
+        internal static Dictionary<string, string> CreateMapOfCustomFieldValuesByName(string cfNamesAndValues)
+        {
+            Dictionary<string, string> customFieldValuesByName = new Dictionary<string, string>();
+            if (String.IsNullOrWhiteSpace(cfNamesAndValues))
+            {
+                return customFieldValuesByName;
+            }
+
+            foreach (string nameAndValue in cfNamesAndValues.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int sep = nameAndValue.IndexOf("=");
+                if (sep < 0)
+                {
+                    continue;
+                }
+                customFieldValuesByName[nameAndValue.Substring(0, sep).Trim()] = nameAndValue.Substring(sep + 1).Trim();
+            }
+            return customFieldValuesByName;
+        }
+
+        #endregion Custom fields
+
+        #region Twitter
+
+        /// <summary>
+        /// Tweets each listing (its title and the link to it on eBay) to every Twitter account.
+        /// Listings not on eBay are skipped. message is null when every tweet went out, else the
+        /// first error.
+        /// </summary>
+        internal static void SendToTwitter(List<long> listingIDs, out Common.AbstractMessageType message)
+        {
+            message = null;
+            DataView dtTwitterAccounts = DbManager.GetAllTwitterAccounts(null, null).AsDataView();
+            foreach (long listingID in listingIDs)
+            {
+                DataTable dtListing = DbManager.GetListingByListingID(listingID);
+                if (dtListing == null || dtListing.Rows.Count == 0)
+                {
+                    continue;
+                }
+                DataRow drListing = dtListing.Rows[0];
+                string eBayItemID = drListing["eBayItemID"] as string;
+                string site = drListing["Site"] as string;
+                if (String.IsNullOrWhiteSpace(eBayItemID) || String.IsNullOrWhiteSpace(site) || !Enum.IsDefined(typeof(SiteCodeType), site))
+                {
+                    continue;
+                }
+
+                string textToTweet = drListing["Title"] + " " + GenerateViewItemURL((SiteCodeType)Enum.Parse(typeof(SiteCodeType), site), eBayItemID);
+                Common.AbstractMessageType tweetMessage;
+                SendTweetToAllTwitterAccounts(textToTweet, out tweetMessage, dtTwitterAccounts, listingID);
+                if (message == null && tweetMessage is Common.ErrorMessageType)
+                {
+                    message = tweetMessage;
+                }
+            }
+        }
+
+        #endregion Twitter
     }
 }

@@ -261,11 +261,11 @@ namespace Main.ViewModel
             var csvIDs = string.Empty;
             if (tableName.Equals(TableNamesEnum.Transactions))
             {
-                csvIDs = values.CollectionToCSV(true);
+                csvIDs = UtilsType.CollectionToCSV(values, true);
             }
             else
             {
-                csvIDs = values.CollectionToCSV();
+                csvIDs = UtilsType.CollectionToCSV(values);
             }
 
             return csvIDs;
@@ -462,7 +462,7 @@ namespace Main.ViewModel
                 foreach (var productIDs in mapOfDescriptionByDescriptionIDs.Values)
                 {
                     var descriptionID = productIDs[0];
-                    var productIDsCSV = productIDs.CollectionToCSV();
+                    var productIDsCSV = UtilsType.CollectionToCSV(productIDs);
                     select = "UPDATE " + TableNamesEnum.ProductsDescription + " SET DescriptionID = " + descriptionID + " WHERE ProductID IN (" + productIDsCSV + ")";
                     DbManager.ExecuteSQL(select);
                 }

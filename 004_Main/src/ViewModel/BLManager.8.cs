@@ -381,12 +381,13 @@ namespace Main.ViewModel
 
                     Dictionary<string, Int64> mapOfProductIDBySKU = new Dictionary<string, Int64>();
                     mapOfProductIDBySKU.Add(eBayItemID, Convert.ToInt64(dr["ProductID"]));
-                    Int64 failedCount;
+                    Int64 nbrImported;
                     ImportListingsUseCaseHandler anImportListingsUseCaseHandler;
 
                     anImportListingsUseCaseHandler = new ImportListingsUseCaseHandler(
-                        forceLiveImport: false,
-                        forceLiveRefresh: true
+                        refreshAccountEntries: false,
+                        refreshOrderAlso: false,
+                        importEndedListingsAlso: true
                         );
 
                     anImportListingsUseCaseHandler.ImportListings(
@@ -396,9 +397,9 @@ namespace Main.ViewModel
                         null,
                         DateTime.UtcNow, // importStartTime:
                         DateTime.UtcNow, // importEndTime
-                        isManual: true, // isManualImport:
-                        shouldStopProgressDialog: false, // shouldStopProgressDialog: 
-                        failedCount: out failedCount
+                        forceRefresh: true,
+                        saveToDbInBackground: false,
+                        nbrImported: out nbrImported
                         );
                 }
             }
@@ -630,7 +631,7 @@ namespace Main.ViewModel
                 tempQueueEntry.IsOneTimeOnly = true;
                 tempQueueEntry.ScheduledTime = DateTime.UtcNow;
 
-                DbManager.InsertQueueEntry(tempQueueEntry, forceCreateNewConnectionAndTransaction: true);
+                DbManager.InsertQueueEntry(tempQueueEntry);
             }
             catch (Exception)
             {
