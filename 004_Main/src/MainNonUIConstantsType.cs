@@ -36,6 +36,7 @@ namespace Main
         public const int MAX_NBR_OF_SELECTED_RECORDS_ALLOWED_FOR_NON_SUBSCRIBER = 1;
 
         public const string WL_WEB_ROOT_ADDR = "http://127.0.0.1/";
+        public const string WLWebRoot2Addr = "http://127.0.0.1/";
         public const string GOOGLE_DRIVE_BASE_PATH_FOR_UPLOADED_PICTURES = "https://drive.google.com/uc?export=view&id=";
 
         public static readonly DateTime END_OF_CENTURY = new DateTime(2099, 12, 31, 23, 59, 59, DateTimeKind.Utc);
@@ -44,5 +45,13 @@ namespace Main
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "WonderLister", "Jobs");
         public static readonly string REPORTS_DIRECTORY = System.IO.Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "WonderLister", "Reports");
+
+        /// <summary>
+        /// The views read the reports directory under this name.
+        /// </summary>
+        public static string ReportsDirectory
+        {
+            get { return REPORTS_DIRECTORY; }
+        }
     }
 }

@@ -1,7 +1,7 @@
 using Common.DataObject;
 using eBayAPIManager.ShoppingService;
 
-namespace Main.DataObject
+namespace Main
 {
     /// <summary>
     /// A product found in eBay's catalogue through the shopping service.

@@ -1,7 +1,7 @@
 using Common.DataObject;
 using eBayAPIManager.ProductService;
 
-namespace Main.DataObject
+namespace Main
 {
     /// <summary>
     /// A product found in eBay's catalogue through the product service.
