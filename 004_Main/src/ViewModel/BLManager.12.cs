@@ -33,7 +33,7 @@ namespace Main.ViewModel
             // Kept whenever the schedule time is not recomputed. That covers auto-listing not
             // requested, a duration that is empty or GTC, or any failure in the block below, which
             // the catch swallows.
-            DateTime newScheduleTime = Main.DataObject.MainNonUIConstantsType.END_OF_CENTURY;
+            DateTime newScheduleTime = MainNonUIConstantsType.END_OF_CENTURY;
             if (setScheduleTimeBasedOnAutoList)
             {
                 try
