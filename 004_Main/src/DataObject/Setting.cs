@@ -220,6 +220,9 @@ namespace Main.DataObject
         ExportProductsNameMapper,
         ExportListingTemplatesNameMapper,
         ExportListingsNameMapper,
-        ExportSalesNameMapper
+        ExportSalesNameMapper,
+
+        CreateListingWindowState,
+        CreateListingDlg
     }
 }

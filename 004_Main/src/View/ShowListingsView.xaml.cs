@@ -1019,7 +1019,7 @@ namespace Main.View
             if (slvm == null)
                 return;
 
-            CreateListingForSchedulingViewModel vm = new CreateListingForSchedulingViewModel(slvm, needsEndingDateTime: true);
+            CreateListingForSchedulingViewModel vm = new CreateListingForSchedulingViewModel(slvm, allowUseWLScheduling: true);
 
             if (MainWindowViewModel.Instance.ShowSchedulingOptions)
             {

@@ -329,7 +329,7 @@ namespace Main.ViewModel
 
                 //Relist
                 long relistedListingID;
-                if (!vmCreateListingViewModel.SubmitListingOrTemplate(out relistedListingID, appendFileName: true, scheduleListing: true))
+                if (!vmCreateListingViewModel.SubmitListingOrTemplate(out relistedListingID, commitToDB: true))
                 {
                     failureMessage = vmCreateListingViewModel.Message.Content;
                     // Only a false return from SubmitListingOrTemplate counts as failure. Messages

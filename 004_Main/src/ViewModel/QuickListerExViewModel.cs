@@ -220,7 +220,7 @@ namespace Main.ViewModel
                 }
                 else
                 {
-                    retVal = cvm.SubmitListingOrTemplate(out templateListingID, automatedMode: true, closeViewModelAfterSubmissionIfNoError: true);
+                    retVal = cvm.SubmitListingOrTemplate(out templateListingID, commitToDB: true);
                 }
 
                 if (retVal == false)

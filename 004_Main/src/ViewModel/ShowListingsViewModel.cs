@@ -528,7 +528,7 @@ namespace Main.ViewModel
                     createListingViewModel.CreateListingForSchedulingViewModelObj.ScheduledDateTime = scheduledDateTime;
                     long ebayItemIDAfterSubmission;
                     bool submitSucceeded = createListingViewModel.SubmitListingOrTemplate(out ebayItemIDAfterSubmission,
-                        isSchedulingListing:true, openWindowForCorrection: true);
+                        commitToDB: true);
                     if (submitSucceeded)
                     {
                         //SubmitListingOrTemplate does not close the model window
@@ -834,7 +834,7 @@ namespace Main.ViewModel
             }
             long ebayItemIDAfterSubmission;
             if (createListingViewModel.SubmitListingOrTemplate(out ebayItemIDAfterSubmission,
-                isSchedulingListing: true, openWindowForCorrection: true) == true)
+                commitToDB: true) == true)
             {
                 createListingViewModel.CloseCommand.ExecuteInCallingThread(null);
                 return null;
