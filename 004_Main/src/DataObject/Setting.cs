@@ -225,6 +225,9 @@ namespace Main.DataObject
         ExportProductsNameMapper,
         ExportListingTemplatesNameMapper,
         ExportListingsNameMapper,
-        ExportSalesNameMapper
+        ExportSalesNameMapper,
+
+        CreateListingWindowState,
+        CreateListingDlg
     }
 }
