@@ -22,7 +22,7 @@ namespace Main.View
             // The view model closes this dialog by raising RequestClose.
             ltsvm.RequestClose += ltsvm_RequestClose;
             DataContext = ltsvm; 
-            Common.ToolTipBehavior.SetToolTipEnabled(this, Main.ViewModel.BaseViewModel.ShowToolTips);
+            ToolTipBehavior.SetToolTipEnabled(this, Main.ViewModel.BaseViewModel.ShowToolTips);
         }
 
         private void ltsvm_RequestClose(object sender, Main.ViewModel.CloseEventArgs e)

@@ -1,6 +1,7 @@
 using Common;
 using Main.DataObject;
 using Main.DatabaseManager;
+using Main.google;
 using Main.Helper;
 using Main.UseCaseHandlers;
 using Main.ViewModel;
@@ -452,7 +453,7 @@ namespace Main.ViewModel
             DbManager.SaveSettings(DataObject.SettingNameEnum.WLGDRT.ToString(), refresh_token);
             #endregion Save tokens
 
-            CreateFolderOnGoogleDriveIfRequired();
+            CreateFolderOnGoogleDriveIfRequired(GetDriveService());
         }      
         #endregion Command Implementation Methods
     }

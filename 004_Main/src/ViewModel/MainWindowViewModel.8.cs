@@ -261,6 +261,41 @@ namespace Main.ViewModel
             System.Diagnostics.Process.Start("mailto:" + WLSupportEmailID);
         }
 
+        private void ManageListings()
+        {
+            ManageListingsViewModel manageListingsViewModel = new ManageListingsViewModel(this);
+            AddViewModel(manageListingsViewModel);
+        }
+
+        private void AddProduct()
+        {
+            ProductEditorViewModel productEditorViewModel = new ProductEditorViewModel(this, true);
+            AddViewModel(productEditorViewModel);
+        }
+
+        private void ManageSales()
+        {
+            ManageSalesViewModel manageSalesViewModel = new ManageSalesViewModel(this);
+            AddViewModel(manageSalesViewModel);
+        }
+
+        private void ManagePreferences()
+        {
+            ManagePreferencesViewModel managePreferencesViewModel = new ManagePreferencesViewModel(this);
+            AddViewModel(managePreferencesViewModel);
+        }
+
+        private void ToolsOptions()
+        {
+            ToolsOptionsViewModel toolsOptionsViewModel = new ToolsOptionsViewModel(this);
+            AddViewModel(toolsOptionsViewModel);
+        }
+
+        private void TestAutoConfigureUI()
+        {
+            BLManager.AutoConfigureUserInterface();
+        }
+
         #endregion Command Implementation Methods
     }
 }

@@ -379,6 +379,19 @@ namespace Main.ViewModel
             item.SiteSpecified = true;
         }
 
+        /// <summary>
+        /// The sites configured in the database, as site codes.
+        /// </summary>
+        private static List<SiteCodeType> GetSitesConfigured()
+        {
+            List<SiteCodeType> sites = new List<SiteCodeType>();
+            foreach (string site in DbManager.GetSitesConfigured())
+            {
+                sites.Add((SiteCodeType)Enum.Parse(typeof(SiteCodeType), site));
+            }
+            return sites;
+        }
+
     }
 
 

@@ -4,7 +4,6 @@ namespace Main.ViewModel {
     using System.Data;
     using System.Windows;
     using MahApps.Metro.Controls;
-    using Shared;
     using Main.DatabaseManager;
     using System.Windows.Forms;
     using System.Data.Common;

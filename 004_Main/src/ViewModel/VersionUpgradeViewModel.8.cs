@@ -3,7 +3,6 @@ using Common;
 using Microsoft.VisualBasic.FileIO;
 using Main.DataObject;
 using Main.DatabaseManager;
-using Amazon.Drive.DataObject;
 
 namespace Main.ViewModel
 {
