@@ -6,19 +6,13 @@ namespace Main.DataObject
 {
     /// <summary>
     /// The title and the export name of each column the built-in views show, by table and column,
-    /// collected once from those views.
+    /// collected from those views when first read and again on BuildCache.
     /// </summary>
     public class ColumnPropertiesCache
     {
-        public class ColumnProperty
-        {
-            public string ColumnTitle { get; set; }
-            public string ExportedColumnName { get; set; }
-        }
-
         private static readonly Lazy<ColumnPropertiesCache> _instance = new Lazy<ColumnPropertiesCache>(() => new ColumnPropertiesCache());
 
-        private readonly Dictionary<string, ColumnProperty> _columnPropertiesByKey = new Dictionary<string, ColumnProperty>();
+        private readonly Dictionary<string, ColumnProperyDO> _columnPropertiesByKey = new Dictionary<string, ColumnProperyDO>();
 
         public static ColumnPropertiesCache Instance
         {
@@ -27,6 +21,12 @@ namespace Main.DataObject
 
         private ColumnPropertiesCache()
         {
+            BuildCache();
+        }
+
+        public void BuildCache()
+        {
+            _columnPropertiesByKey.Clear();
             ViewDO[] builtInViews = new ViewDO[]
             {
                 ViewDO.CreateProductView_Overview(),
@@ -52,8 +52,10 @@ namespace Main.DataObject
                     {
                         continue;
                     }
-                    _columnPropertiesByKey[key] = new ColumnProperty
+                    _columnPropertiesByKey[key] = new ColumnProperyDO
                     {
+                        TableName = viewColumn.TableName,
+                        ColumnName = viewColumn.ColumnName,
                         ColumnTitle = viewColumn.ColumnTitle,
                         ExportedColumnName = viewColumn.ExportAsColumnName
                     };
@@ -64,9 +66,9 @@ namespace Main.DataObject
         /// <summary>
         /// Null for a column no built-in view shows.
         /// </summary>
-        public ColumnProperty GetColumnProperty(TableNamesEnum tableName, string columnName)
+        public ColumnProperyDO GetColumnProperty(TableNamesEnum tableName, string columnName)
         {
-            ColumnProperty columnProperty;
+            ColumnProperyDO columnProperty;
             _columnPropertiesByKey.TryGetValue(GetKey(tableName, columnName), out columnProperty);
             return columnProperty;
         }

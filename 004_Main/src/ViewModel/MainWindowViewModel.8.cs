@@ -296,6 +296,133 @@ namespace Main.ViewModel
             BLManager.AutoConfigureUserInterface();
         }
 
+        private void ManageListingTemplates()
+        {
+            ManageListingTemplatesViewModel viewModel = new ManageListingTemplatesViewModel(this);
+            AddViewModel(viewModel);
+        }
+
+        private void ManageQueueEntries()
+        {
+            ManageJobsSubmittedToeBayViewModel viewModel = new ManageJobsSubmittedToeBayViewModel(this);
+            AddViewModel(viewModel);
+        }
+
+        private void ImportListingsFromeBay()
+        {
+            ImportListingsViewModel viewModel = new ImportListingsViewModel(this);
+            AddViewModel(viewModel);
+        }
+
+        private void AddOrder()
+        {
+            AddOrderViewModel viewModel = new AddOrderViewModel(this);
+            AddViewModel(viewModel);
+        }
+
+        private void UpdateProductsFromCSVFile()
+        {
+            if (IsManageListingsUsingFlatFilesAvailableToUser == false)
+            {
+                this.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.ManageListingsUsingFlatFiles);
+                return;
+            }
+
+            UpdateProductsFromCSVFileViewModel viewModel = new UpdateProductsFromCSVFileViewModel(this);
+            AddViewModel(viewModel);
+        }
+
+        private void ReviseListingsAcrossSitesFromCSVFiles()
+        {
+            if (IsManageListingsUsingFlatFilesAvailableToUser == false)
+            {
+                this.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.ManageListingsUsingFlatFiles);
+                return;
+            }
+
+            ReviseListingsAcrossSitesFromCSVFilesViewModel viewModel = new ReviseListingsAcrossSitesFromCSVFilesViewModel(this);
+            AddViewModel(viewModel);
+        }
+
+        private void ShowSalesReport()
+        {
+            SalesReportViewModel viewModel = new SalesReportViewModel(this);
+            AddViewModel(viewModel);
+        }
+
+        private void ShowSalesTaxReport()
+        {
+            SalesTaxReportViewModel viewModel = new SalesTaxReportViewModel(this);
+            AddViewModel(viewModel);
+        }
+
+        /// <summary>
+        /// The program's version, the database it works on and the computer it runs on.
+        /// </summary>
+        private void ShowSystemInfo()
+        {
+            this.Message = new InfoMessageType("Version: " + AppVersionString
+                + ", Database: " + DatabaseName + " on " + ComputerName + (String.IsNullOrWhiteSpace(InstanceName) ? "" : "\\" + InstanceName)
+                + ", OS: " + Environment.OSVersion
+                + ", .NET: " + Environment.Version);
+        }
+
         #endregion Command Implementation Methods
+
+        #region Developer test commands
+        /// <summary>
+        /// Each runs one eBay call for the US site with the current account and shows whether it
+        /// succeeded.
+        /// </summary>
+        private void ShowTestResult(string callName, MyAbstractResponseType response)
+        {
+            if (response.IsSuccessful())
+            {
+                this.Message = new InfoMessageType(callName + " succeeded.");
+            }
+            else
+            {
+                this.Message = new ErrorMessageType(callName + " failed: " + response.GetFirstErrorMessage);
+            }
+        }
+
+        private void TestExecuteGetApiAccessRules()
+        {
+            ShowTestResult("GetApiAccessRules", ApiManager.GetApiAccessRules(SiteCodeType.US));
+        }
+
+        private void TestExecuteGetFeedbackLeftByOthersForMe()
+        {
+            ShowTestResult("GetFeedback (received)", ApiManager.GetFeedbackLeftByOthersForMe(SiteCodeType.US));
+        }
+
+        private void TestExecuteGetFeedbackLeftByMeForOthers()
+        {
+            ShowTestResult("GetFeedback (left)", ApiManager.GetFeedbackLeftByMeForOthers(SiteCodeType.US));
+        }
+
+        private void TestExecuteGetSellerEvents()
+        {
+            System.Collections.ObjectModel.Collection<string> itemIDs;
+            DateTime processedUpto;
+            ShowTestResult("GetSellerEvents", ApiManager.GetSellerEvents(out itemIDs, SiteCodeType.US, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow, out processedUpto));
+        }
+
+        private void TestExecuteGetUserDisputes()
+        {
+            ShowTestResult("GetUserDisputes", ApiManager.GetUserDisputes(SiteCodeType.US, DateTime.UtcNow.AddDays(-30), DateTime.UtcNow, true, 1));
+        }
+
+        private void TestGetMyMessages()
+        {
+            ShowTestResult("GetMyMessages", ApiManager.GetMyMessages(SiteCodeType.US));
+        }
+
+        private void TestGetShippingDiscountProfilesAPI()
+        {
+            ShowTestResult("GetShippingDiscountProfiles", ApiManager.GetShippingDiscountProfiles(SiteCodeType.US));
+        }
+
+        #endregion Developer test commands
     }
 }

@@ -1,0 +1,16 @@
+using Main.DatabaseManager;
+
+namespace Main.DataObject
+{
+    /// <summary>
+    /// How a column of a table is shown and exported: its title in the grids and its name in
+    /// exported files.
+    /// </summary>
+    public class ColumnProperyDO
+    {
+        public TableNamesEnum TableName { get; set; }
+        public string ColumnName { get; set; }
+        public string ColumnTitle { get; set; }
+        public string ExportedColumnName { get; set; }
+    }
+}
