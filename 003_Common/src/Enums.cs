@@ -45,6 +45,7 @@ namespace Common
         Error,
         Exception,
         Success,
+        ProgrammaticError,
     }
     #endregion
 
@@ -93,6 +94,7 @@ namespace Common
         ConsignorChanged,
         ConsignorPolicyChanged,
         VariationPicturesChanged,
+        eBayProductSelected,
     }
 
     public interface IProgressMessageHandler

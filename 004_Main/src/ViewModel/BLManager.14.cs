@@ -94,6 +94,42 @@ namespace Main.ViewModel
 
         #endregion Custom fields
 
+        #region Subscription limits
+
+        /// <summary>
+        /// False once the number of listings (only the active ones when activeListingsOnly)
+        /// reaches the maximum the subscription allows.
+        /// </summary>
+        internal static bool AllowedToCreateNewListing(bool activeListingsOnly)
+        {
+            if (activeListingsOnly)
+            {
+                return DbManager.GetNumActiveListings() < MainWindowViewModel.MaxNbrOfActiveListingsAllowed;
+            }
+            return DbManager.GetNumListings() < MainWindowViewModel.MaxNbrOfListingsAllowed;
+        }
+
+        #endregion Subscription limits
+
+        #region Grid columns
+
+        /// <summary>
+        /// A grid column that shows the picture whose path or address the row holds in columnName.
+        /// </summary>
+        internal static System.Windows.Controls.DataGridTemplateColumn CreateThumbnailImageColumn(string columnName)
+        {
+            System.Windows.FrameworkElementFactory imageFactory = new System.Windows.FrameworkElementFactory(typeof(System.Windows.Controls.Image));
+            imageFactory.SetBinding(System.Windows.Controls.Image.SourceProperty, new System.Windows.Data.Binding("[" + columnName + "]"));
+            imageFactory.SetValue(System.Windows.FrameworkElement.HeightProperty, 50.0);
+
+            System.Windows.Controls.DataGridTemplateColumn thumbnailColumn = new System.Windows.Controls.DataGridTemplateColumn();
+            thumbnailColumn.Header = columnName;
+            thumbnailColumn.CellTemplate = new System.Windows.DataTemplate { VisualTree = imageFactory };
+            return thumbnailColumn;
+        }
+
+        #endregion Grid columns
+
         #region Twitter
 
         /// <summary>

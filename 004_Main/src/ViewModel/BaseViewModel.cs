@@ -39,6 +39,11 @@ namespace Main.ViewModel
         public static bool IsInFirstTimeSetupMode;
         public static bool ShowToolTips = true;
 
+        /// <summary>
+        /// The seller accounts, read by the first screen that needs them and then shared.
+        /// </summary>
+        public static System.Data.DataTable dtSellerAccounts;
+
         private static SpeechSynthesizer _speechSynthesizer;
         private static MyObservableCollection<BaseViewModel> _listOfViewModels;
         private static BaseViewModel _selectedViewModel;

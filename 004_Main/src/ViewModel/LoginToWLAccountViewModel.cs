@@ -149,7 +149,7 @@ namespace Main.ViewModel
                 {
                     // Either a non-success status or any error text fails the login, and the
                     // server's error text is shown.
-                    if ((loginResponse.StatusCode != AckValueType.Success) || (!String.IsNullOrWhiteSpace(loginResponse.ErrorMessage)))
+                    if ((loginResponse.StatusCode != STATUS_CODE.Success) || (!String.IsNullOrWhiteSpace(loginResponse.ErrorMessage)))
                     {
                         Message = new ErrorMessageType(loginResponse.ErrorMessage);
                         LogManagerType.LogDebug(LogManager, Message.Content);

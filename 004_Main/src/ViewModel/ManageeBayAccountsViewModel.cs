@@ -277,7 +277,7 @@ namespace Main.ViewModel
             this.Message = new InfoMessageType("Creating session with eBay. This may take some time. Please stand by...");
             // There is no token yet when requesting a session, so the instance is built without
             // one.
-            ApiManager = ApiManager.CreateInstanceWithAuthToken(authToken: null, user: _eBayAccountSelected);
+            ApiManager = ApiManager.CreateInstanceWithAuthToken(null, _eBayAccountSelected);
             var resp = ApiManager.GetSessionID(SiteCodeType.US);
             if (!resp.IsSuccessful())
             {
@@ -317,7 +317,7 @@ namespace Main.ViewModel
             }
             var ft = (FetchTokenResponseType)resp.ApiResponse;
             // GetUser needs an instance that carries the newly fetched token.
-            ApiManager = ApiManager.CreateInstanceWithAuthToken(authToken: ft.eBayAuthToken, user: _eBayAccountSelected);
+            ApiManager = ApiManager.CreateInstanceWithAuthToken(ft.eBayAuthToken, _eBayAccountSelected);
 
             this.Message = new InfoMessageType("Fetching user information from eBay. This may take some time. Please stand by...");
             var uresp = ApiManager.GetUser(SiteCodeType.US);
@@ -341,7 +341,7 @@ namespace Main.ViewModel
                 return false;
             }
             // The instance is rebuilt with the UserID as eBay reports it.
-            ApiManager = ApiManager.CreateInstanceWithAuthToken(authToken: ft.eBayAuthToken, user: usr.User.UserID);
+            ApiManager = ApiManager.CreateInstanceWithAuthToken(ft.eBayAuthToken, usr.User.UserID);
             // Reloading re-selects the first row, so the selection afterwards is not necessarily
             // the account just saved.
             BuildListOfConfiguredeBayAccounts();

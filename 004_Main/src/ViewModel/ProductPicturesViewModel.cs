@@ -459,12 +459,12 @@ namespace Main.ViewModel
         {
             errorMessage = null;
 
-            // No rows left: for a stored product outside AddItemMode, the previously uploaded URLs
+            // No rows left: for a stored product outside Create mode, the previously uploaded URLs
             // are sent and the field is recorded as deleted. Otherwise nothing is sent. True is
             // returned in both cases.
             if (_dtPictures.Rows.Count == 0)
             {
-                if (_productID > 0 && listingMode != ListingModesEnum.AddItemMode)
+                if (_productID > 0 && listingMode != ListingModesEnum.Create)
                 {
                     UpdateItemToDeleteAllPictures(item);
                     deletedFields.Add("item.PictureDetails.PictureURL");
