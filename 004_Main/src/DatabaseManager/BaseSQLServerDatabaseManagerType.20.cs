@@ -524,7 +524,7 @@ namespace Main.DatabaseManager
 
         //Method DeleteUnExecutedListingRule
         internal void DeleteUnExecutedListingRule(long listingID,
-            DbConnection dbConnection, DbTransaction dbTransaction)
+            DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             // Only rows not yet executed (ExecutionTime NULL) are removed; executed rows are kept.
             string sqlCommand = "DELETE " + TableNamesEnum.ListingRules + " WHERE ListingID = @p1 AND ExecutionTime IS NULL";

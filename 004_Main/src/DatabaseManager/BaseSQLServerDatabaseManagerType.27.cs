@@ -709,7 +709,7 @@ namespace Main.DatabaseManager
         #region FolderContents
         
         //Returns the count of items added to the folder
-        internal int AddItemsToFolder(long folderID, List<string> contentIDs, ContentTypeEnum contentType, DbConnection dbConnection, DbTransaction dbTransaction)
+        internal int AddItemsToFolder(long folderID, List<string> contentIDs, ContentTypeEnum contentType, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             //Check if dragged destination folder has sub folders
             List<long> subFolderIDs = null;

@@ -816,7 +816,7 @@ namespace Main.DatabaseManager
             this.ExecuteSQL(sqlCommand, pars, dbConnection: dbConnection, dbTransaction: dbTransaction);
         }
 
-        internal void UpdateListingConsignorIDFromTransaction(DbConnection dbConnection, DbTransaction dbTransaction)
+        internal void UpdateListingConsignorIDFromTransaction(DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             // Only positive transaction consignors are copied, and only where the listing differs.
             // If one item has several transactions with different consignors, one of them is
@@ -844,7 +844,7 @@ namespace Main.DatabaseManager
             this.ExecuteSQL(sqlCommand, null, dbConnection, dbTransaction);
         }
 
-        internal void UpdateProductConsignorIDFromListing(DbConnection dbConnection, DbTransaction dbTransaction)
+        internal void UpdateProductConsignorIDFromListing(DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             // Only products with no consignor yet are filled, so an existing product value is
             // never overwritten from a listing.

@@ -411,7 +411,7 @@ namespace Main.DatabaseManager
         /// Recomputes the derived columns of every sale line in the order and saves them in one
         /// SaveChanges call. It returns without changes if the order row or its lines are missing.
         /// </summary>
-        public void UpdateAllComputedFieldsForTransactionsOfOrder(string orderID, DbConnection dbConnection, DbTransaction dbTransaction)
+        public void UpdateAllComputedFieldsForTransactionsOfOrder(string orderID, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
             #region Get Data
 

@@ -127,5 +127,56 @@ namespace Main.ViewModel
         }
 
         #endregion
+
+        #region Steps this version cannot apply
+
+        // The changes of these releases are not part of this version, so a database older than any
+        // of them is not upgraded: the failure keeps the stored version, and the upgrade is tried
+        // again on the next start.
+        private void checkAndUpgradeTo_01_00_6800()
+        {
+            RefuseUpgradeTo(1, 0, 6800);
+        }
+
+        private void checkAndUpgradeTo_01_00_6900()
+        {
+            RefuseUpgradeTo(1, 0, 6900);
+        }
+
+        private void checkAndUpgradeTo_01_00_7000()
+        {
+            RefuseUpgradeTo(1, 0, 7000);
+        }
+
+        private void checkAndUpgradeTo_01_01_0000()
+        {
+            RefuseUpgradeTo(1, 1, 0);
+        }
+
+        private void checkAndUpgradeTo_01_01_0100()
+        {
+            RefuseUpgradeTo(1, 1, 100);
+        }
+
+        private void checkAndUpgradeTo_01_01_0200()
+        {
+            RefuseUpgradeTo(1, 1, 200);
+        }
+
+        private void checkAndUpgradeTo_01_01_0300()
+        {
+            RefuseUpgradeTo(1, 1, 300);
+        }
+
+        private void RefuseUpgradeTo(int upgradeToMajorVersion, int upgradeToMinorVersion, int upgradeToBuildVersion)
+        {
+            if (!CheckIfNeedToUpgrade(upgradeToMajorVersion, upgradeToMinorVersion, upgradeToBuildVersion))
+                return;
+
+            _useCaseResponse.AddErrorMessage(string.Format("The database is older than version {0}.{1}.{2} and cannot be upgraded by this version.",
+                upgradeToMajorVersion, upgradeToMinorVersion, upgradeToBuildVersion));
+        }
+
+        #endregion
     }
 }

@@ -356,7 +356,7 @@ namespace Main.ViewModel
                 // string 'false' converts to bit 0, so existing templates start as not waiting to
                 // upload.
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ListingTemplates.ToString() + " ADD WaitingToUpload BIT NOT NULL DEFAULT 'false'";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -372,7 +372,7 @@ namespace Main.ViewModel
                 // Existing listings get 0 through the default, so none is treated as marked sold
                 // off eBay after the upgrade.
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.Listing.ToString() + " ADD MarkedAsSoldOffeBay BIT NOT NULL DEFAULT 'false'";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -386,7 +386,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.eBayShippingPolicyInfoService.ToString() + " ADD WLProfileID BIGINT NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -417,7 +417,7 @@ namespace Main.ViewModel
                 // The new profile ID columns are nullable, so existing listings and templates
                 // start with no value until UpdateWLProfileIDsForListings fills them.
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.Listing.ToString() + " ADD WLPaymentProfileID BIGINT NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -425,7 +425,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.Listing.ToString() + " ADD WLShippingProfileID BIGINT NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -433,7 +433,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.Listing.ToString() + " ADD WLReturnProfileID BIGINT NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -441,7 +441,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ListingTemplates.ToString() + " ADD WLPaymentProfileID BIGINT NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -449,7 +449,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ListingTemplates.ToString() + " ADD WLShippingProfileID BIGINT NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -457,7 +457,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ListingTemplates.ToString() + " ADD WLReturnProfileID BIGINT NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -477,7 +477,7 @@ namespace Main.ViewModel
                 // added. Steps 1.3.215 and 1.3.216 copy these values, so this step must run before
                 // them.
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.eBayPaymentProfiles.ToString() + " ADD WLProfileID BIGINT NOT NULL IDENTITY";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -485,7 +485,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.eBayShippingProfiles.ToString() + " ADD WLProfileID BIGINT NOT NULL IDENTITY";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -493,7 +493,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.eBayReturnPolicyProfiles.ToString() + " ADD WLProfileID BIGINT NOT NULL IDENTITY";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -509,7 +509,7 @@ namespace Main.ViewModel
                 // The same two columns go on both Listing and ListingTemplates, each in its own
                 // try, so one table that already has them does not block the other.
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.Listing.ToString() + " ADD ShippingPackage NVARCHAR(50) NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -517,7 +517,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.Listing.ToString() + " ADD ShippingIrregular BIT NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -525,7 +525,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ListingTemplates.ToString() + " ADD ShippingPackage NVARCHAR(50) NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -533,7 +533,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ListingTemplates.ToString() + " ADD ShippingIrregular BIT NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -549,7 +549,7 @@ namespace Main.ViewModel
                 // Adds the same column as step 1.3.191. When that step has already added it, this
                 // ALTER fails and the exception is caught.
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ConsignorPolicies.ToString() + " ADD AmountToChargeForEachListing DECIMAL(15,2) NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -615,7 +615,7 @@ namespace Main.ViewModel
                 // Added to both listings and templates. The default of 0 means existing rows do
                 // not use the tax table until this is changed.
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.Listing.ToString() + " ADD UseTaxTable BIT NOT NULL DEFAULT 'false'";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -623,7 +623,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ListingTemplates.ToString() + " ADD UseTaxTable BIT NOT NULL DEFAULT 'false'";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -639,7 +639,7 @@ namespace Main.ViewModel
                 // Adds the same column as step 1.3.209. When both steps run, the second ALTER
                 // fails on the existing column and the exception is caught.
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ConsignorPolicies.ToString() + " ADD AmountToChargeForEachListing DECIMAL(15,2) NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -654,7 +654,7 @@ namespace Main.ViewModel
             {
                 // Nullable, so existing rate rows carry no extra amount after the upgrade.
                 string sqlQuery = "ALTER TABLE " + TableNamesEnum.ConsignorPolicyRates.ToString() + " ADD AdditionalAmountToChargeForPercentBasedSlabRate DECIMAL(15,2) NULL";
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "must be unique");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "must be unique");
             }
             catch (Exception xcp)
             {
@@ -671,7 +671,7 @@ namespace Main.ViewModel
                 // Each table is dropped in its own try, so a table that is already gone does not
                 // stop the drops after it.
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznCategories.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
@@ -679,7 +679,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznInventory.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
@@ -687,7 +687,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznListing.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
@@ -695,7 +695,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznOrder.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
@@ -703,7 +703,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznOrderItem.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
@@ -711,7 +711,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznProducts.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
@@ -719,7 +719,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznReportRequests.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
@@ -727,7 +727,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznReportsSchedule.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
@@ -735,7 +735,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznSellerAccounts.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
@@ -743,7 +743,7 @@ namespace Main.ViewModel
             try
             {
                 string sqlQuery = "DROP TABLE " + TableNamesEnum.AmznSellerMarketplaces.ToString();
-                DbManager.ExecuteSQL(sqlQuery, errorIfMessageContainsTheseSubstrings: "does not exist");
+                DbManager.ExecuteSQL(sqlQuery, ignoreExceptionContainingString: "does not exist");
             }
             catch (Exception xcp)
             {
