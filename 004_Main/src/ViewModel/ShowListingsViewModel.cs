@@ -135,7 +135,7 @@ namespace Main.ViewModel
                 }
 
                 long nbrOfRecordsUpdated;
-                var uch = new ImportListingsUseCaseHandler(allItemsOnly:false, refreshSelectedItemsOnly:true, refreshUnsoldItemsOnly: false);
+                var uch = new ImportListingsUseCaseHandler(refreshAccountEntries: false, refreshOrderAlso: false, importEndedListingsAlso: true);
                 uch.ImportListings(ebayItemIDsToUserIDMap, ebayIDvsProductIDMap, null, null, DateTime.UtcNow, DateTime.UtcNow, true,
                     false, out nbrOfRecordsUpdated, Owner);
                 // Reached only when the import returns without throwing. Otherwise the standby
