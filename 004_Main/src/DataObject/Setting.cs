@@ -190,7 +190,9 @@ namespace Main.DataObject
         /// <summary>
         /// This is the last key. Adding new keys after it keeps every earlier value unchanged.
         /// </summary>
-        DoNotUpdatePriceOneBay
+        DoNotUpdatePriceOneBay,
+        CreateListingWindowState,
+        CreateListingDlg
         
 
     }
@@ -220,9 +222,6 @@ namespace Main.DataObject
         ExportProductsNameMapper,
         ExportListingTemplatesNameMapper,
         ExportListingsNameMapper,
-        ExportSalesNameMapper,
-
-        CreateListingWindowState,
-        CreateListingDlg
+        ExportSalesNameMapper
     }
 }

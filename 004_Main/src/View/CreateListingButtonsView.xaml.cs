@@ -41,7 +41,7 @@ namespace Main.View
 
                 // Lets the disabled UI and the stand-by message render before the long-running
                 // work below.
-                UtilsType.DoEvents(false);
+                UtilsType.DoEvents();
                                 
                 if (clvm.SelectSiteAndSellerAccountViewModelObj == null)
                 {

@@ -20,7 +20,7 @@ namespace Main.View
             clvm.ViewTitle = string.Empty;
             this.DataContext = clvm;
 
-            Common.ToolTipBehavior.SetToolTipEnabled(this, BaseViewModel.ShowToolTips);
+            ToolTipBehavior.SetToolTipEnabled(this, BaseViewModel.ShowToolTips);
         }
 
         #region EVENTS

@@ -15,7 +15,7 @@ namespace Main.View
 
             this.DataContext = clfsvm;
 
-            Common.ToolTipBehavior.SetToolTipEnabled(this, BaseViewModel.ShowToolTips);
+            ToolTipBehavior.SetToolTipEnabled(this, BaseViewModel.ShowToolTips);
         }
 
         /// <summary>
