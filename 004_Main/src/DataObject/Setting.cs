@@ -191,6 +191,11 @@ namespace Main.DataObject
         /// This is the last key. Adding new keys after it keeps every earlier value unchanged.
         /// </summary>
         DoNotUpdatePriceOneBay,
+        /// <summary>
+        /// Column widths of the listings grid of the manage-listings screen, per view.
+        /// </summary>
+        ShowListingsViewModel,
+        LastUsedWidthOfFoldersTabItem,
         CreateListingWindowState,
         CreateListingDlg
         
