@@ -233,7 +233,7 @@ namespace Main.ViewModel
                 this.ItemSpecificsViewModelObj.Initialize(listingMode, isListingTemplate, _drListing);
                 this.VariationsViewModelObj.Initialize(listingMode, isListingTemplate, _drListing);
                 this.SelectCharityViewModelObj.Initialize(listingMode, isListingTemplate, _drListing);
-                this.SelectListingAutomationRuleViewModelObj.Initialize(listingMode, isListingTemplate, _drListing);
+                SelectListingRule();
                 this.CreateListingForSchedulingViewModelObj.Initialize(listingMode, isListingTemplate, _drListing);
 
                 // Revising a listing that is live on eBay cannot hand it to this program's
@@ -250,6 +250,23 @@ namespace Main.ViewModel
             if (_drListing == null)
             {
                 SetSiteAndCategory();
+            }
+        }
+
+        /// <summary>
+        /// A stored listing shows the rule it has; templates and new listings have none.
+        /// </summary>
+        private void SelectListingRule()
+        {
+            this.SelectListingAutomationRuleViewModelObj.SelectedRule = null;
+            if (_initializedUsingIsTemplate || !_initializedUsingListingOrTemplateID.HasValue || _drListing == null)
+            {
+                return;
+            }
+            DataTable dtRule = DbManager.GetListingRuleByListingID(_initializedUsingListingOrTemplateID.Value);
+            if (dtRule != null && dtRule.Rows.Count > 0)
+            {
+                this.SelectListingAutomationRuleViewModelObj.SelectRuleID(Convert.ToInt64(dtRule.Rows[0]["RuleID"]));
             }
         }
 
