@@ -195,7 +195,9 @@ namespace Main.DataObject
         /// Column widths of the listings grid of the manage-listings screen, per view.
         /// </summary>
         ShowListingsViewModel,
-        LastUsedWidthOfFoldersTabItem
+        LastUsedWidthOfFoldersTabItem,
+        CreateListingWindowState,
+        CreateListingDlg
         
 
     }
