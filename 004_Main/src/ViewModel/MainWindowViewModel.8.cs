@@ -85,6 +85,17 @@ namespace Main.ViewModel
             AddViewModel(manageListingAutomationRulesViewModel);
         }
 
+        /// <summary>
+        /// Opens the manage-listings screen on the listings that are not archived.
+        /// </summary>
+        private void ManageListings()
+        {
+            ManageListingsViewModel manageListingsViewModel = new ManageListingsViewModel(this);
+            AddViewModel(manageListingsViewModel);
+            System.Threading.Tasks.Task.Run(() => manageListingsViewModel.ShowListingsViewModelObj.Initialize(
+                DbManager.GetCountOfListingsWhereClause(false), null, null, true));
+        }
+
         private void ManageOrders()
         {
             ManageOrdersViewModel manageOrdersViewModel = new ManageOrdersViewModel(this);
