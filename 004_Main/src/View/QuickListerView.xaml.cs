@@ -316,7 +316,7 @@ namespace Main.View
 			// dialog's selected profile differs from the current one.
 			if (res == true)
 			{
-				scovm.IsDirty = true;
+				scovm.isDirty = true;
 				var selectedWlId = scovm.GetSelectedWLProfileID();
 
 				if (vm.SelectedShippingProfile == null || Convert.ToInt64(vm.SelectedShippingProfile["WLProfileID"]) != selectedWlId)
@@ -330,7 +330,7 @@ namespace Main.View
 			// dialog edits. With no profile selected, nothing is reset.
 			if (vm.SelectedShippingProfile != null)
 			{
-				scovm.ResetFromDbWLProfileId(Convert.ToInt64(vm.SelectedShippingProfile["WLProfileID"]));
+				scovm.ResetFromDbWLProfileID(Convert.ToInt64(vm.SelectedShippingProfile["WLProfileID"]));
 			}
 		}
 		#endregion EditShippingCost commands

@@ -46,7 +46,7 @@ namespace Main.ViewModel
         public string SelectedConditionValue;
 
         QuickListerViewModel qlvm = null;
-        internal ListingModesEnum ListingMode = ListingModesEnum.NEW_LISTING;
+        internal ListingModesEnum ListingMode = ListingModesEnum.Create;
         bool _isTemplate = false;
         internal long TemplateListingID = 0;
         internal bool Submit = false;

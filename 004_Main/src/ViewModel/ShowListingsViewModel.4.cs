@@ -83,7 +83,7 @@ namespace Main.ViewModel
             : base(owner)
         {
             this.Header = "Listings";
-            this.QuickListerViewModelObj = new QuickListerViewModel(this);
+            this.QuickListerViewModelObj = new QuickListerViewModel(this, true, false);
         }
         #endregion
 
