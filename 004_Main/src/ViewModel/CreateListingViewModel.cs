@@ -428,7 +428,8 @@ namespace Main.ViewModel
                 return false;
             }
 
-            if (commitToDB)
+            // A listing scheduled earlier is sent as it is stored.
+            if (commitToDB && _initializedUsingListingMode != ListingModesEnum.SubmitScheduled)
             {
                 if (!SaveListingOrTemplate(out listingID, true, true))
                 {
@@ -523,10 +524,7 @@ namespace Main.ViewModel
             _drListing = dt.Rows[0];
             _initializedUsingIsTemplate = isTemplate;
             _initializedUsingListingOrTemplateID = listingOrTemplateID;
-            if (_initializedUsingListingMode != ListingModesEnum.SubmitScheduled)
-            {
-                _initializedUsingListingMode = isTemplate ? ListingModesEnum.ReviseTemplate : ListingModesEnum.Revise;
-            }
+            _initializedUsingListingMode = isTemplate ? ListingModesEnum.ReviseTemplate : ListingModesEnum.Revise;
             this.ProductEditorViewModelObj.ProductID = Convert.ToInt64(_drListing["ProductID"]);
         }
 
