@@ -272,12 +272,6 @@ namespace Main.ViewModel
             System.Diagnostics.Process.Start("mailto:" + WLSupportEmailID);
         }
 
-        private void ManageListings()
-        {
-            ManageListingsViewModel manageListingsViewModel = new ManageListingsViewModel(this);
-            AddViewModel(manageListingsViewModel);
-        }
-
         private void AddProduct()
         {
             ProductEditorViewModel productEditorViewModel = new ProductEditorViewModel(this, true);
