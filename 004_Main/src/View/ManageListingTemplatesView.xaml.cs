@@ -564,9 +564,9 @@ namespace Main.View
                 return;
             }
 
-            if (!BLManager.IsFeatureAvailableToUser(FeatureIDEnum.BarCodes))
+            if (!BLManager.IsFeatureAvailableToUser(FeatureIDEnum.InventoryLabels))
             {
-                sltvm.Owner.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.BarCodes);
+                sltvm.Owner.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.InventoryLabels);
                 return;
             }
 

@@ -776,9 +776,9 @@ namespace Main.View
       }
       // The subscription check comes after the selection checks, so an empty selection is reported
       // first.
-      if (!BLManager.IsFeatureAvailableToUser(FeatureIDEnum.BarCodeLabelsAndStickers))
+      if (!BLManager.IsFeatureAvailableToUser(FeatureIDEnum.InventoryLabels))
       {
-        viewModel.Owner.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.BarCodeLabelsAndStickers);
+        viewModel.Owner.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.InventoryLabels);
         return;
       }
       // This view stays disabled while the label dialog is open. The finally block re-enables it
