@@ -1,7 +1,6 @@
 using Common;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
-using Shared;
 using Main.NormeVel;
 using System;
 using System.Collections.Generic;
@@ -329,7 +328,7 @@ namespace Main.ViewModel
 
                 //Relist
                 long relistedListingID;
-                if (!vmCreateListingViewModel.SubmitListingOrTemplate(out relistedListingID, appendFileName: true, scheduleListing: true))
+                if (!vmCreateListingViewModel.SubmitListingOrTemplate(out relistedListingID, commitToDB: true))
                 {
                     failureMessage = vmCreateListingViewModel.Message.Content;
                     // Only a false return from SubmitListingOrTemplate counts as failure. Messages
