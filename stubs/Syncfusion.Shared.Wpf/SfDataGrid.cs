@@ -456,6 +456,21 @@ namespace Syncfusion.UI.Xaml.Grid
     {
     }
 
+    /// <summary>
+    /// The element a column header sits in
+    /// </summary>
+    public class GridHeaderCellControl : ContentControl
+    {
+        public GridColumn Column { get; set; }
+    }
+
+    /// <summary>
+    /// The indent cell at the left of the header row
+    /// </summary>
+    public class GridRowHeaderIndentCell : ContentControl
+    {
+    }
+
     public class GroupColumnDescription
     {
         public string ColumnName { get; set; }

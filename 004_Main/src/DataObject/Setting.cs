@@ -195,7 +195,13 @@ namespace Main.DataObject
         /// Column widths of the listings grid of the manage-listings screen, per view.
         /// </summary>
         ShowListingsViewModel,
-        LastUsedWidthOfFoldersTabItem
+        LastUsedWidthOfFoldersTabItem,
+        /// <summary>
+        /// Column widths of the listing templates grid of the manage-listing-templates screen and
+        /// of the templates grid, per view.
+        /// </summary>
+        SETTING_SHOW_LISTING_TEMPLATES_COLUMNS,
+        ListingsGridColumnWidths
         
 
     }

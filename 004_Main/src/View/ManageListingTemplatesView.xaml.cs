@@ -17,6 +17,7 @@ namespace Main.View
     using Common;
 
     using Main.DataObject;
+    using Main.Helper;
 
     using Syncfusion.UI.Xaml.Grid;
     using Syncfusion.Windows.Tools.Controls;
@@ -53,7 +54,7 @@ namespace Main.View
                 return;
             }
 
-            ShowListingTemplatesView.ShowListingEditor(mltvm.ShowListingTemplatesViewModelObj, ListingModesEnum.CreateListingTemplate);
+            ShowListingTemplatesView.ShowListingEditor(mltvm.ShowListingTemplatesViewModelObj, ListingModesEnum.CreateTemplate);
         }
 
         private void DuplicateSelectedListingTemplateCommand_Click(object sender, RoutedEventArgs e)
@@ -84,7 +85,7 @@ namespace Main.View
                 return;
             }
 
-            ShowListingTemplatesView.ShowListingEditor(mltvm.ShowListingTemplatesViewModelObj, ListingModesEnum.CreateListing);
+            ShowListingTemplatesView.ShowListingEditor(mltvm.ShowListingTemplatesViewModelObj, ListingModesEnum.Create);
         }
 
         private void BulkApplyCISToListingTemplatesCommand_Click(object sender, RoutedEventArgs e)
@@ -146,9 +147,9 @@ namespace Main.View
                 return;
             }
 
-            if (!MainWindowViewModel.IsManageListingsUsingFlatFilesAvailableToUser)
+            if (!MainWindowViewModel.Instance.IsManageListingsUsingFlatFilesAvailableToUser)
             {
-                mltvm.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.ManageListingUsingFlatFiles);
+                mltvm.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.ManageListingsUsingFlatFiles);
                 return;
             }
 
@@ -165,9 +166,9 @@ namespace Main.View
                 return;
             }
 
-            if (!MainWindowViewModel.IsManageListingsUsingFlatFilesAvailableToUser)
+            if (!MainWindowViewModel.Instance.IsManageListingsUsingFlatFilesAvailableToUser)
             {
-                mltvm.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.ManageListingUsingFlatFiles);
+                mltvm.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.ManageListingsUsingFlatFiles);
                 return;
             }
 
@@ -427,7 +428,7 @@ namespace Main.View
                 return;
             }
 
-            ShowListingTemplatesView.ShowListingEditor(sltvm, ListingModesEnum.ReviseListingTemplate);
+            ShowListingTemplatesView.ShowListingEditor(sltvm, ListingModesEnum.ReviseTemplate);
 
             e.Handled = true;
         }
@@ -931,7 +932,7 @@ namespace Main.View
                 {
                     if (this.dg.SelectedItem != null)
                     {
-                        ShowListingTemplatesView.ShowListingEditor(sltvm, ListingModesEnum.ReviseListingTemplate);
+                        ShowListingTemplatesView.ShowListingEditor(sltvm, ListingModesEnum.ReviseTemplate);
                     }
 
                     args.Handled = true;

@@ -10,6 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
+using Main.Helper;
 using Main.ViewModel;
 using System.Diagnostics;
 
@@ -87,7 +88,7 @@ namespace Main.View
       ShowListingTemplatesViewModel viewModelObj2 = this.DataContext as ShowListingTemplatesViewModel;
       // Runs each time the grid regenerates its columns, so headers and saved widths for the
       // current view are reapplied after every rebuild.
-      BLManager.SetViewHeaders(ViewTypeEnum.ShowListings, viewModelObj2.SelectedViewName, sender as DataGrid);
+      BLManager.SetViewHeaders(ViewTypeEnum.ListingTemplateView, viewModelObj2.SelectedViewName, sender as DataGrid);
       BLManager.RestoreColumnWidths(SettingNameEnum.ListingsGridColumnWidths, viewModelObj2.SelectedViewName, this.dgListings.Columns);
     }
 
@@ -336,10 +337,10 @@ namespace Main.View
       {
         viewModel.Message = null;
         CreateListingViewModel vo = null;
-        if (listingMode == ListingModesEnum.CreateNew)
+        if (listingMode == ListingModesEnum.CreateTemplate)
         {
           vo = new CreateListingViewModel(viewModel);
-          Task.Run(() => { vo.Initialize(ListingModesEnum.CreateNew, true); });
+          Task.Run(() => { vo.Initialize(ListingModesEnum.CreateTemplate, true); });
         }
         else
         {
@@ -348,7 +349,7 @@ namespace Main.View
           if (listingMode != ListingModesEnum.Revise && (voParent.SelectedListingTemplates == null || voParent.SelectedListingTemplates.Count != 1))
           {
             if (listingMode == ListingModesEnum.Duplicate) voParent.Message = new ErrorMessageType("Please select only one listing template that is to be duplicated.");
-            if (listingMode == ListingModesEnum.Preview) voParent.Message = new ErrorMessageType("Please select only one listing template that is to be used to create a listing.");
+            if (listingMode == ListingModesEnum.Create) voParent.Message = new ErrorMessageType("Please select only one listing template that is to be used to create a listing.");
             return;
           }
           vo = new CreateListingViewModel(voParent);
@@ -702,7 +703,7 @@ namespace Main.View
       e.Handled = true;
       ShowListingTemplatesViewModel viewModel = this.DataContext as ShowListingTemplatesViewModel;
       if (viewModel == null) return;
-      ShowListingEditor(viewModel, ListingModesEnum.CreateNew);
+      ShowListingEditor(viewModel, ListingModesEnum.CreateTemplate);
     }
 
     private void DuplicateSelectedListingTemplateCommand_Click(object sender, RoutedEventArgs e)
@@ -749,7 +750,7 @@ namespace Main.View
       e.Handled = true;
       ShowListingTemplatesViewModel viewModel = this.DataContext as ShowListingTemplatesViewModel;
       if (viewModel == null) return;
-      ShowListingEditor(viewModel, ListingModesEnum.Preview);
+      ShowListingEditor(viewModel, ListingModesEnum.Create);
     }
 
     private void CreateListingTemplatesFromCSVFile_Click(object sender, RoutedEventArgs e)

@@ -280,7 +280,7 @@ namespace Main.ViewModel
                 return _isBulkChangeOptionsAvailableForEndedListings;
             }
 
-            private set
+            set
             {
                 SetNotifyingProperty(() => IsBulkChangeOptionsAvailableForEndedListings, ref _isBulkChangeOptionsAvailableForEndedListings, value);
             }
