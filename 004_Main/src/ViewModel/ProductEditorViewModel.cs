@@ -786,6 +786,31 @@ namespace Main.ViewModel
             private set;
         }
 
+        /// <summary>
+        /// The product is saved on its own only where the editor is not part of a listing editor,
+        /// which saves it with the listing.
+        /// </summary>
+        public bool IsSaveProductVisible
+        {
+            get
+            {
+                return !(this.Owner is CreateListingViewModel);
+            }
+        }
+
+        private RelayCommand _saveProductCommand = null;
+        public RelayCommand SaveProductCommand
+        {
+            get
+            {
+                if (_saveProductCommand == null)
+                {
+                    _saveProductCommand = new RelayCommand(param => this.SaveProduct(), false);
+                }
+                return _saveProductCommand;
+            }
+        }
+
         #endregion
 
         #region Constructor
@@ -1198,6 +1223,17 @@ namespace Main.ViewModel
 
             this.ProductID = savedProductID;
             return savedProductID;
+        }
+
+        /// <summary>
+        /// Saves the product on its own: an identical stored product is reused, else it is stored
+        /// anew or, when only this editor uses it, updated.
+        /// </summary>
+        private void SaveProduct()
+        {
+            AbstractMessageType msgType;
+            long productID = SaveProductData(false, null, null, null, out msgType);
+            this.Message = msgType ?? new InfoMessageType("Product " + productID + " saved.");
         }
 
         private static long? GetSelectedID(DataRowView drv, string idColName)
