@@ -852,6 +852,13 @@ namespace Main.ViewModel
             this.Message = null;
             this.ProductPicturesViewModelObj.Initialize(productID > 0 ? productID : 0);
 
+            // A template is filed in a listing templates folder.
+            CreateListingViewModel clvm = this.Owner as CreateListingViewModel;
+            if (this.IsSelectionOfUserManagedFolderVisible && clvm != null && clvm._initializedUsingIsTemplate)
+            {
+                this.AvailableUserManagedFolders = DbManager.GetFoldersView(FolderTypeEnum.ListingTemplates).AsDataView();
+            }
+
             if (drListing != null && drListing.Table.Columns.Contains("CFNamesAndValues"))
             {
                 this.CustomFieldValuesEditorViewModelObj.SetCustomFieldValuesAsString(drListing["CFNamesAndValues"] as string);
