@@ -825,7 +825,7 @@ namespace Main.ViewModel
             this.Header = "Product";
             this.ViewTitle = "Product Details";
 
-            this.ProductPicturesViewModelObj = new ProductPicturesViewModel(this);
+            this.ProductPicturesViewModelObj = new ProductPicturesFlatViewModel(this);
             this.CustomFieldValuesEditorViewModelObj = new CustomFieldValuesEditorViewModel(this);
 
             this.AvailableAdTemplates = DbManager.GetAllAdTemplates().AsDataView();
