@@ -196,6 +196,8 @@ namespace Main.DataObject
         /// </summary>
         ShowListingsViewModel,
         LastUsedWidthOfFoldersTabItem,
+        CreateListingWindowState,
+        CreateListingDlg,
         /// <summary>
         /// Column widths of the listing templates grid of the manage-listing-templates screen and
         /// of the templates grid, per view.
@@ -231,9 +233,6 @@ namespace Main.DataObject
         ExportProductsNameMapper,
         ExportListingTemplatesNameMapper,
         ExportListingsNameMapper,
-        ExportSalesNameMapper,
-
-        CreateListingWindowState,
-        CreateListingDlg
+        ExportSalesNameMapper
     }
 }
