@@ -428,6 +428,45 @@ namespace Main.ViewModel
             ShowTestResult("GetShippingDiscountProfiles", ApiManager.GetShippingDiscountProfiles(SiteCodeType.US));
         }
 
+        private void TestConnectionToeBay()
+        {
+            ShowTestResult("GeteBayOfficialTime", ApiManager.GeteBayOfficialTime(SiteCodeType.US));
+        }
+
+        /// <summary>
+        /// Imports the last 30 days' listings of the first seller account.
+        /// </summary>
+        private void TestInitialImportOfListings()
+        {
+            System.Data.DataTable dtSellerAccounts = DbManager.GetAllSellerAccounts();
+            if (dtSellerAccounts == null || dtSellerAccounts.Rows.Count == 0)
+            {
+                this.Message = new ErrorMessageType("No eBay account is configured.");
+                return;
+            }
+
+            long nbrImported;
+            Main.UseCaseHandlers.ImportInitialListingsUseCaseHandler importInitialListingsUseCaseHandler = new Main.UseCaseHandlers.ImportInitialListingsUseCaseHandler();
+            ShowTestResult("Initial import of listings", importInitialListingsUseCaseHandler.ImportListings(dtSellerAccounts.Rows[0]["eBayUserID"] as string,
+                DateTime.UtcNow.AddDays(-30), DateTime.UtcNow, out nbrImported, this));
+        }
+
+        /// <summary>
+        /// Reads the bidders of the first listing that is on eBay.
+        /// </summary>
+        private void TestGetAllBidders()
+        {
+            System.Data.DataTable dtListing = DbManager.ExecuteSelectSQL("SELECT TOP 1 eBayItemID, Site FROM " + Main.DatabaseManager.TableNamesEnum.Listing + " WHERE eBayItemID IS NOT NULL AND Site IS NOT NULL");
+            if (dtListing == null || dtListing.Rows.Count == 0)
+            {
+                this.Message = new ErrorMessageType("No listing is on eBay.");
+                return;
+            }
+
+            SiteCodeType siteCode = (SiteCodeType)Enum.Parse(typeof(SiteCodeType), dtListing.Rows[0]["Site"] as string);
+            ShowTestResult("GetAllBidders", ApiManager.GetAllBidders(siteCode, dtListing.Rows[0]["eBayItemID"] as string));
+        }
+
         #endregion Developer test commands
     }
 }
