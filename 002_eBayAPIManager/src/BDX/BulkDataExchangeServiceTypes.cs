@@ -397,6 +397,12 @@ namespace eBayAPIManager.BDX
 
     /// <remarks/>
     Invalid,
+
+    /// <remarks/>
+    WaitToStart,
+
+    /// <remarks/>
+    WaitToFinish,
   }
 
   [System.SerializableAttribute()]

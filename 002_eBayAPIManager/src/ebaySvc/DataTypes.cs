@@ -3747,6 +3747,10 @@ namespace eBayAPIManager.ebaySvc {
         
         private ItemCompatibilityType[] compatibilityField;
         
+        private bool replaceAllField;
+        
+        private bool replaceAllFieldSpecified;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Compatibility", Order=0)]
         public ItemCompatibilityType[] Compatibility {
@@ -3755,6 +3759,28 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.compatibilityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public bool ReplaceAll {
+            get {
+                return this.replaceAllField;
+            }
+            set {
+                this.replaceAllField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ReplaceAllSpecified {
+            get {
+                return this.replaceAllFieldSpecified;
+            }
+            set {
+                this.replaceAllFieldSpecified = value;
             }
         }
     }

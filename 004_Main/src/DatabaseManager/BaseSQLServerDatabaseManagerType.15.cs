@@ -417,7 +417,7 @@ namespace Main.DatabaseManager
             serviceTypes = new StringBuilder();
             if (shippingServiceDetails.ShippingCarrier != null)
             {
-                foreach (eBayAPIManager.ebaySvc.ShippingCarrierCodeType carrierType in shippingServiceDetails.ShippingCarrier)
+                foreach (string carrierType in shippingServiceDetails.ShippingCarrier)
                 {
                     serviceTypes.Append(carrierType.ToString());
                     serviceTypes.Append(",");

@@ -356,12 +356,12 @@ namespace Main.DatabaseManager
             return dt;
         }
 
-        public DataTable GetAllDomesticShippingPolicyInfoService(string eBayUserID, SiteCodeType siteCode, long wlProfileID, DbConnection dbConnection, DbTransaction dbTransaction)
+        public DataTable GetAllDomesticShippingPolicyInfoService(string eBayUserID, SiteCodeType siteCode, long wlProfileID, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
 		{
 			return GetAllShippingPolicyInfoService(eBayUserID, siteCode, wlProfileID, true, dbConnection, dbTransaction);
 		}
 
-		public DataTable GetAllInternationalShippingPolicyInfoService(string eBayUserID, SiteCodeType siteCode, long wlProfileID, DbConnection dbConnection, DbTransaction dbTransaction)
+		public DataTable GetAllInternationalShippingPolicyInfoService(string eBayUserID, SiteCodeType siteCode, long wlProfileID, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
 		{
             return GetAllShippingPolicyInfoService(eBayUserID, siteCode, wlProfileID, false, dbConnection, dbTransaction);
 		}

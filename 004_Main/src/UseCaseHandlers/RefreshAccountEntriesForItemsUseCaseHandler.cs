@@ -165,13 +165,13 @@ namespace Main.UseCaseHandlers
             if (accountResponse == null)
                break;
 
-            if (accountResponse.AccountEntries == null || accountResponse.AccountEntries.AccountEntry == null)
+            if (accountResponse.AccountEntries == null)
             {
                SaveDummyAccountEntry(eBayItemID, "No entries returned by API", dbConnection, dbTransaction);
                break;
             }
 
-            DbManager.SaveAccountEntries(accountResponse.AccountEntries.AccountEntry, dbConnection, dbTransaction);
+            DbManager.SaveAccountEntries(accountResponse.AccountEntries, dbConnection, dbTransaction);
 
             if (accountResponse.PaginationResult == null)
                break;

@@ -143,10 +143,10 @@ namespace Main.UseCaseHandlers
                     if (accountResponse != null && accountResponse.AccountEntries != null)
                     {
                         // Save the account entries
-                        DbManager.SaveAccountEntries(accountResponse.AccountEntries.AccountEntry, dbConnection, dbTransaction);
+                        DbManager.SaveAccountEntries(accountResponse.AccountEntries, dbConnection, dbTransaction);
 
                         // update ItemID with the ones in the Account
-                        foreach (AccountEntryType entry in accountResponse.AccountEntries.AccountEntry)
+                        foreach (AccountEntryType entry in accountResponse.AccountEntries)
                         {
                             // Blank or "0" item IDs are skipped for the item update but are still
                             // saved with the entries.

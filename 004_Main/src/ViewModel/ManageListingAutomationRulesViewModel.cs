@@ -176,7 +176,7 @@ namespace Main.ViewModel
 
         void Initialize(DataRowView ruleToSelect)
         {
-            AvailableAutomationRules = BaseViewModel.DbManager.GetAllListingAutomationRules(showDeletedRules: false).AsDataView();
+            AvailableAutomationRules = BaseViewModel.DbManager.GetAllListingAutomationRules(excludeDisabledRules: true).AsDataView();
 
             bool found = false;
             if (ruleToSelect != null)
@@ -217,7 +217,7 @@ namespace Main.ViewModel
 
             // RuleID is read before Initialize, which replaces the view and the selected row.
             long ruleID = Convert.ToInt64(SelectedAutomationRule["RuleID"]);
-            BaseViewModel.DbManager.DisableListingAutomationRule(ruleID, disable: true);
+            BaseViewModel.DbManager.DisableListingAutomationRule(ruleID, toDisable: true);
             // Passing the current row keeps the same rule selected. The reload also recounts
             // enabled and disabled rules.
             Initialize(SelectedAutomationRule);
@@ -236,7 +236,7 @@ namespace Main.ViewModel
 
             long ruleID = Convert.ToInt64(SelectedAutomationRule["RuleID"]);
             // disable: false is what enables the rule.
-            BaseViewModel.DbManager.DisableListingAutomationRule(ruleID, disable: false);
+            BaseViewModel.DbManager.DisableListingAutomationRule(ruleID, toDisable: false);
             Initialize(SelectedAutomationRule);
             Message = new InfoMessageType("Selected rule enabled");
         }
