@@ -55,7 +55,15 @@ namespace Main.Helper
 
         public void ExecuteInCallingThread(object parameter = null)
         {
-            if (!_catchExceptions)
+            ExecuteInCallingThread(parameter, _catchExceptions);
+        }
+
+        /// <summary>
+        /// As ExecuteInCallingThread, with catch_exceptions chosen by the caller for this run.
+        /// </summary>
+        public void ExecuteInCallingThread(object parameter, bool catch_exceptions)
+        {
+            if (!catch_exceptions)
             {
                 _execute(parameter);
                 return;
