@@ -5,7 +5,6 @@ using Syncfusion.Windows.Tools.Controls;
 using Main.ViewModel;
 using System.Windows.Documents;
 using System.Deployment.Application;
-using Syncfusion.Windows.Edit;
 using System.Data;
 using Syncfusion.UI.Xaml.Grid;
 using Common;
