@@ -76,7 +76,7 @@ namespace Main.View
             var csvFilename = Path.Combine(MainNonUIConstantsType.ReportsDirectory, "ReviseListingsAcrossSitesFromCSVFilesResults.csv");
             // The CSV export reads the underlying DataTable, while the HTML, RTF and PDF exports
             // read the dgResults grid itself.
-            GridUtil.ExportGridAsCSV(ourDataContext.ResultsDataTable.Table, csvFilename, ",");
+            GridUtil.ExportGridAsCSV(ourDataContext.ResultsDataTable.Table, csvFilename);
             // Opening the file is best effort. If no program is associated or the start fails, the
             // file is still written and the message below still reports its path.
             try
