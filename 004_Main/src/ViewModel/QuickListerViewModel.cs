@@ -184,7 +184,7 @@ namespace Main.ViewModel
             ProductTitle = Text(drProduct, TableHelper.Product.TitleColName);
             SKU = Text(drProduct, TableHelper.Listing.SKUColName);
             ConditionDescription = Text(drProduct, TableHelper.Listing.ConditionDescriptionColName);
-            Description = Text(drProduct, "Description");
+            Description = DbManager.GetProductDescriptionAsString(productID);
             _upc = Text(drProduct, TableHelper.Product.UPCColName);
             _isbn = Text(drProduct, TableHelper.Product.ISBNColName);
             if (string.IsNullOrWhiteSpace(_isbn))

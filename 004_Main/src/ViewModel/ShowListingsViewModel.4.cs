@@ -76,6 +76,9 @@ namespace Main.ViewModel
         private RelayCommand _bulkApplyReasonForEndingListingsCommand;
         private RelayCommand _updateImagesOneBayCommand;
         private RelayCommand _reApplyShippingProfileCommand;
+        private RelayCommand _addToWaitingToUploadCommand;
+        private RelayCommand _removeFromWaitingToUploadCommand;
+        private RelayCommand _sendToShopifyCommand;
         #endregion
 
         #region Constructor
@@ -516,6 +519,51 @@ namespace Main.ViewModel
                     _reApplyShippingProfileCommand = new RelayCommand(param => Task.Run(() => ReviseSelectedActiveListings("Re-applying the shipping profile to", ReApplyShippingProfile)));
                 }
                 return _reApplyShippingProfileCommand;
+            }
+        }
+
+        /// <summary>
+        /// Has the selected saved WL listings uploaded by the WL scheduler now.
+        /// </summary>
+        public RelayCommand AddToWaitingToUploadCommand
+        {
+            get
+            {
+                if (_addToWaitingToUploadCommand == null)
+                {
+                    _addToWaitingToUploadCommand = new RelayCommand(param => SetWLScheduleTime(DateTime.UtcNow, "added to the listings waiting to upload"));
+                }
+                return _addToWaitingToUploadCommand;
+            }
+        }
+
+        /// <summary>
+        /// Takes the selected WL listings off the scheduler: they stay saved, not uploaded.
+        /// </summary>
+        public RelayCommand RemoveFromWaitingToUploadCommand
+        {
+            get
+            {
+                if (_removeFromWaitingToUploadCommand == null)
+                {
+                    _removeFromWaitingToUploadCommand = new RelayCommand(param => SetWLScheduleTime(MainNonUIConstantsType.END_OF_CENTURY, "removed from the listings waiting to upload"));
+                }
+                return _removeFromWaitingToUploadCommand;
+            }
+        }
+
+        /// <summary>
+        /// Creates a product in the Shopify store for each selected listing.
+        /// </summary>
+        public RelayCommand SendToShopifyCommand
+        {
+            get
+            {
+                if (_sendToShopifyCommand == null)
+                {
+                    _sendToShopifyCommand = new RelayCommand(param => Task.Run(() => SendToShopify()));
+                }
+                return _sendToShopifyCommand;
             }
         }
         #endregion
@@ -1299,6 +1347,130 @@ namespace Main.ViewModel
             }
             createListingViewModel.SelectShippingProfileViewModelObj.SetProfileByWLID(Convert.ToInt64(wlShippingProfileID));
             return null;
+        }
+
+        /// <summary>
+        /// Sets the schedule time of the selected WL listings not yet sent. The WL scheduler sends
+        /// those whose time has come; a time past a year marks a listing as saved only.
+        /// </summary>
+        private void SetWLScheduleTime(DateTime scheduleTimeUtc, string doneText)
+        {
+            if (SelectedListings == null || SelectedListings.Count == 0)
+            {
+                Owner.Message = new ErrorMessageType("At least one listing must be selected.");
+                return;
+            }
+            List<long> listingIDs = new List<long>();
+            foreach (DataRowView drv in SelectedListings)
+            {
+                string eBayItemID = drv["eBayItemID"] as string;
+                if (eBayItemID != null && eBayItemID.StartsWith("WL-"))
+                {
+                    listingIDs.Add(Convert.ToInt64(drv["ListingID"]));
+                }
+            }
+            if (listingIDs.Count == 0)
+            {
+                Owner.Message = new ErrorMessageType("None of the selected listings is a WL scheduled or saved listing.");
+                return;
+            }
+            string sql = "UPDATE " + Main.DatabaseManager.TableNamesEnum.Listing + " SET ScheduleTime = @p1 WHERE ListingID IN (" +
+                UtilsType.CollectionToCSV(listingIDs, false) + ") AND WLScheduleProcessedOn IS NULL";
+            DbParameter[] parameters = DbManager.GetDbParameters(1);
+            parameters[0].Value = scheduleTimeUtc;
+            int nbrUpdated = DbManager.ExecuteSQL(sql, parameters);
+            foreach (long listingID in listingIDs)
+            {
+                RefreshSpecifiedListingFromDB(listingID);
+            }
+            RecomputeCounts();
+            Owner.Message = new InfoMessageType(nbrUpdated + " listings " + doneText + ".");
+        }
+
+        /// <summary>
+        /// Creates a Shopify product from each selected listing: title and description of its
+        /// product, one variant with the listing's SKU, price and quantity, and its uploaded
+        /// pictures; the products created are kept with the other Shopify products.
+        /// </summary>
+        private void SendToShopify()
+        {
+            if (SelectedListings == null || SelectedListings.Count == 0)
+            {
+                Owner.Message = new ErrorMessageType("At least one listing must be selected.");
+                return;
+            }
+            if (!IsBulkOperationsAvailableToUser && SelectedListings.Count > MainNonUIConstantsType.MAX_NBR_OF_SELECTED_RECORDS_ALLOWED_FOR_NON_SUBSCRIBER)
+            {
+                Owner.Message = new ErrorMessageType(bulkOperationRestrictedMessage);
+                return;
+            }
+
+            IsUIEnabled = false;
+            Dictionary<long, string> listingsInError = new Dictionary<long, string>();
+            try
+            {
+                ShopifyPlugin.ShopifyAPIManagerType shopifyAPIManager = MainWindowViewModel.CreateShopifyAPIManager();
+                int count = 0;
+                foreach (DataRowView drv in SelectedListings)
+                {
+                    count++;
+                    Owner.Message = new InfoMessageType("Sending " + count + "/" + SelectedListings.Count + " listings to Shopify. Please stand by...");
+                    long listingID = Convert.ToInt64(drv["ListingID"]);
+                    try
+                    {
+                        DataTable dtListing = DbManager.GetListingByListingID(listingID, null, true);
+                        DataRow drListing = dtListing.Rows[0];
+                        long productID = Convert.ToInt64(drListing["ProductID"]);
+                        DataRow drProduct = DbManager.GetProductByID(productID).Rows[0];
+
+                        ShopifyShared.Model.ShopifyProduct product = new ShopifyShared.Model.ShopifyProduct(ShopifyShared.Model.CreationSourceEnum.EBAY_LISTING_DETAIL_IMPORT);
+                        product.Title = drProduct[TableHelper.Product.TitleColName] as string;
+                        product.BodyHtml = DbManager.GetProductDescriptionAsString(productID);
+                        product.Published = true;
+                        ShopifyShared.Model.ShopifyProductVariant variant = new ShopifyShared.Model.ShopifyProductVariant();
+                        variant.SKU = drProduct[TableHelper.Listing.SKUColName] as string;
+                        variant.Price = drListing[TableHelper.Listing.StartPriceColName] == DBNull.Value ? (decimal?)null : Convert.ToDecimal(drListing[TableHelper.Listing.StartPriceColName]);
+                        variant.InventoryQuantity = drListing[TableHelper.Listing.QuantityAvailableColName] == DBNull.Value ? (long?)null : Convert.ToInt64(drListing[TableHelper.Listing.QuantityAvailableColName]);
+                        variant.InventoryManagement = ShopifyShared.Model.InventoryManagementEnum.SHOPIFY;
+                        variant.RequiresShipping = true;
+                        product.Variants.Add(variant);
+                        DataTable dtPictures = DbManager.GetAllPicturesForProduct(productID);
+                        int position = 0;
+                        foreach (DataRow drPicture in dtPictures.Rows)
+                        {
+                            string uploadedPath = drPicture["UploadedPath"] as string;
+                            if (string.IsNullOrWhiteSpace(uploadedPath))
+                            {
+                                continue;
+                            }
+                            position++;
+                            product.Images.Add(new ShopifyShared.Model.ShopifyProductImage { Src = uploadedPath, Position = position });
+                        }
+
+                        ShopifyShared.Model.ShopifyProduct created = shopifyAPIManager.CreateProduct(product);
+                        DbManager.SaveShopifyProduct(created);
+                        drv[SYSTEM_MESSAGE] = "Sent to Shopify";
+                    }
+                    catch (Exception exc)
+                    {
+                        listingsInError[listingID] = exc.Message;
+                    }
+                    finally
+                    {
+                        drv.Row.AcceptChanges();
+                    }
+                }
+            }
+            catch (Exception exc)
+            {
+                Owner.Message = new ErrorMessageType(exc.Message);
+                return;
+            }
+            finally
+            {
+                IsUIEnabled = true;
+            }
+            DisplayListingsInError(listingsInError, listingsInError.Count + " listings could not be sent to Shopify.");
         }
 
         /// <summary>
