@@ -20,6 +20,8 @@ namespace Main.ViewModel
         {
             this.Header = "Manage Listings";
             this.ShowListingsViewModelObj = new ShowListingsViewModel(this);
+            // The simple editor beside the grid is open from the start and follows the selection.
+            this.ShowListingsViewModelObj.ShowQuickListerEditor = true;
             this.NewFoldersViewModelObj = new NewFoldersViewModel(this, FolderTypeEnum.Listings);
         }
         #endregion
