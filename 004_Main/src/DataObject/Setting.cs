@@ -197,7 +197,13 @@ namespace Main.DataObject
         ShowListingsViewModel,
         LastUsedWidthOfFoldersTabItem,
         CreateListingWindowState,
-        CreateListingDlg
+        CreateListingDlg,
+        /// <summary>
+        /// Column widths of the listing templates grid of the manage-listing-templates screen and
+        /// of the templates grid, per view.
+        /// </summary>
+        SETTING_SHOW_LISTING_TEMPLATES_COLUMNS,
+        ListingsGridColumnWidths
         
 
     }

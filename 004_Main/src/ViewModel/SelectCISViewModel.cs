@@ -1,166 +1,149 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
-using Common;
 using Main.Helper;
 
 namespace Main.ViewModel
 {
     /// <summary>
-    /// Picks item specifics (name and value pairs from the stored catalogue, to which new pairs can
-    /// be added) to apply to all selected listings of the grid that opened it.
+    /// Picks item specifics (name and value pairs from the stored catalogue) to apply to every
+    /// listing or listing template selected in the grid it was opened from. Apply hands the
+    /// selection to that grid's view model, which revises the listings in the background.
     /// </summary>
     public class SelectCISViewModel : BaseViewModel
     {
         #region Fields
-        private ShowListingsViewModel _showListingsViewModel;
-        private DataView _availableCIS;
-        private List<DataRowView> _selectedCIS;
-        private string _newCISName;
-        private string _newCISValue;
-        private bool? _closeDialog;
-        private RelayCommand _addCISCommand;
-        private RelayCommand _applyCISCommand;
-        #endregion
 
-        #region Constructors
-        public SelectCISViewModel()
-        {
-            Header = "Apply Item Specifics";
-        }
+        private BaseViewModel _listingsViewModel;
+        private bool _isForListingTemplates;
 
-        /// <summary>
-        /// gridViewModel is the grid whose selected records get the item specifics.
-        /// </summary>
-        public SelectCISViewModel(BaseViewModel gridViewModel, bool isTemplate)
-            : base(gridViewModel)
-        {
-            Header = "Apply Item Specifics";
-            Initialize(gridViewModel, isTemplate);
-        }
         #endregion
 
         #region Properties
+
+        private DataView _availableCIS = null;
         public DataView AvailableCIS
         {
-            get { return _availableCIS; }
-            private set { SetNotifyingProperty(() => AvailableCIS, ref _availableCIS, value); }
+            get
+            {
+                return _availableCIS;
+            }
+            private set
+            {
+                SetNotifyingProperty(() => AvailableCIS, ref _availableCIS, value);
+            }
         }
 
+        private List<DataRowView> _selectedCIS = null;
         /// <summary>
-        /// The chosen pairs (rows with CISName and CISValue), in the order chosen.
+        /// The chosen rows (CISName, CISValue), in selection order.
         /// </summary>
         public List<DataRowView> SelectedCIS
         {
-            get { return _selectedCIS; }
-            set { SetNotifyingProperty(() => SelectedCIS, ref _selectedCIS, value); }
+            get
+            {
+                return _selectedCIS;
+            }
+            set
+            {
+                SetNotifyingProperty(() => SelectedCIS, ref _selectedCIS, value);
+            }
         }
 
-        public string NewCISName
-        {
-            get { return _newCISName; }
-            set { SetNotifyingProperty(() => NewCISName, ref _newCISName, value); }
-        }
-
-        public string NewCISValue
-        {
-            get { return _newCISValue; }
-            set { SetNotifyingProperty(() => NewCISValue, ref _newCISValue, value); }
-        }
-
+        private bool? _closeDialog = null;
         /// <summary>
-        /// Gets a value once the item specifics are being applied; the dialog closes on it.
+        /// Null while the dialog is open; true once applied, false when cancelled.
         /// </summary>
         public bool? CloseDialog
         {
-            get { return _closeDialog; }
-            private set { SetNotifyingProperty(() => CloseDialog, ref _closeDialog, value); }
+            get
+            {
+                return _closeDialog;
+            }
+            private set
+            {
+                SetNotifyingProperty(() => CloseDialog, ref _closeDialog, value);
+            }
         }
-        #endregion
 
-        #region Commands
-        public RelayCommand AddCISCommand
+        private RelayCommand _applyCommand = null;
+        public RelayCommand ApplyCommand
         {
             get
             {
-                if (_addCISCommand == null)
+                if (_applyCommand == null)
                 {
-                    _addCISCommand = new RelayCommand(param => AddCIS());
+                    _applyCommand = new RelayCommand(param => this.Apply(), param => this.SelectedCIS != null && this.SelectedCIS.Count > 0, false);
                 }
-                return _addCISCommand;
+                return _applyCommand;
             }
         }
 
-        public RelayCommand ApplyCISCommand
+        private RelayCommand _cancelCommand = null;
+        public RelayCommand CancelCommand
         {
             get
             {
-                if (_applyCISCommand == null)
+                if (_cancelCommand == null)
                 {
-                    _applyCISCommand = new RelayCommand(param => ApplyCIS());
+                    _cancelCommand = new RelayCommand(param => this.CloseDialog = false, false);
                 }
-                return _applyCISCommand;
+                return _cancelCommand;
             }
         }
+
         #endregion
 
-        #region Methods
-        /// <summary>
-        /// Reads the stored item specifics and remembers the grid they are applied to.
-        /// </summary>
-        internal void Initialize(BaseViewModel gridViewModel, bool isTemplate)
+        #region Constructors
+
+        public SelectCISViewModel()
         {
-            _showListingsViewModel = gridViewModel as ShowListingsViewModel;
-            LoadCIS();
+            this.Header = "Apply Item Specifics";
+            this.ViewTitle = "Select the item specifics to apply to the selected items";
         }
 
-        private void LoadCIS()
+        public SelectCISViewModel(BaseViewModel listingsViewModel, bool isForListingTemplates)
+            : base(listingsViewModel)
         {
-            DataTable dt = DbManager.GetAllCISNamesAndValues();
-            AvailableCIS = dt == null ? null : dt.AsDataView();
+            this.Header = "Apply Item Specifics";
+            this.ViewTitle = "Select the item specifics to apply to the selected items";
+            Initialize(listingsViewModel, isForListingTemplates);
         }
 
-        /// <summary>
-        /// Stores a new name and value pair in the catalogue.
-        /// </summary>
-        private void AddCIS()
-        {
-            if (string.IsNullOrWhiteSpace(NewCISName) || string.IsNullOrWhiteSpace(NewCISValue))
-            {
-                Message = new ErrorMessageType("Both the name and the value of the item specific must be entered.");
-                return;
-            }
-            if (!DbManager.SaveCIS(NewCISName.Trim(), NewCISValue.Trim()))
-            {
-                Message = new ErrorMessageType("The item specific could not be saved.");
-                return;
-            }
-            NewCISName = null;
-            NewCISValue = null;
-            Message = null;
-            LoadCIS();
-        }
-
-        /// <summary>
-        /// Applies the chosen pairs to the grid's selected listings in the background and closes
-        /// the dialog.
-        /// </summary>
-        private void ApplyCIS()
-        {
-            if (SelectedCIS == null || SelectedCIS.Count == 0)
-            {
-                Message = new ErrorMessageType("Please select at least one item specific.");
-                return;
-            }
-            if (_showListingsViewModel == null)
-            {
-                Message = new ErrorMessageType("Item specifics can be applied to listings only.");
-                return;
-            }
-            ShowListingsViewModel showListingsViewModel = _showListingsViewModel;
-            Task.Run(() => showListingsViewModel.ApplyCIS(this));
-            CloseDialog = true;
-        }
         #endregion
+
+        /// <summary>
+        /// listingsViewModel is the grid's view model: ShowListingsViewModel for listings,
+        /// ShowListingTemplatesViewModel for listing templates.
+        /// </summary>
+        public void Initialize(BaseViewModel listingsViewModel, bool isForListingTemplates)
+        {
+            _listingsViewModel = listingsViewModel;
+            _isForListingTemplates = isForListingTemplates;
+            this.SelectedCIS = null;
+            this.CloseDialog = null;
+            this.AvailableCIS = DbManager.GetAllCISNamesAndValues().AsDataView();
+        }
+
+        private void Apply()
+        {
+            this.CloseDialog = true;
+            if (_isForListingTemplates)
+            {
+                ShowListingTemplatesViewModel sltvm = _listingsViewModel as ShowListingTemplatesViewModel;
+                if (sltvm != null)
+                {
+                    Task.Run(() => sltvm.ApplyCIS(this));
+                }
+            }
+            else
+            {
+                ShowListingsViewModel slvm = _listingsViewModel as ShowListingsViewModel;
+                if (slvm != null)
+                {
+                    Task.Run(() => slvm.ApplyCIS(this));
+                }
+            }
+        }
     }
 }
