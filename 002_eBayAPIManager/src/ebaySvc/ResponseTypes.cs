@@ -1066,6 +1066,20 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetFeedbackResponseType : AbstractResponseType {
+        
+        private FeedbackDetailType[] feedbackDetailArrayField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("FeedbackDetail", IsNullable=false)]
+        public FeedbackDetailType[] FeedbackDetailArray {
+            get {
+                return this.feedbackDetailArrayField;
+            }
+            set {
+                this.feedbackDetailArrayField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1576,6 +1590,19 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetStoreResponseType : AbstractResponseType {
+        
+        private StoreType storeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public StoreType Store {
+            get {
+                return this.storeField;
+            }
+            set {
+                this.storeField = value;
+            }
+        }
     }
     
     /// <remarks/>
