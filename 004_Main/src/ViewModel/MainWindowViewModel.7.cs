@@ -117,12 +117,12 @@ namespace Main.ViewModel
             : base(null)
         {
             _mainWindowViewModel = this;
-            Header = "Wonder Lister";
+            Header = ApplicationName;
             IsMainWindowVisible = false;
-            SplashMessage = "Starting Wonder Lister. Please stand by...";
+            SplashMessage = "Starting. Please stand by...";
 
             SetupEnvironment();
-            WindowTitle = "Wonder Lister - " + AppVersionString;
+            WindowTitle = ApplicationName + " - " + AppVersionString;
 
             if (IsFirstRunOnLocalMachine())
             {
@@ -152,7 +152,7 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Connects to the database named in the setup file and to eBay, checks the Wonder Lister
+        /// Connects to the database named in the setup file and to eBay, checks the licence service
         /// account and reads the preferences. Runs on bwInitialize.
         /// </summary>
         private void InitializeInBackground(object sender, DoWorkEventArgs e)
@@ -174,7 +174,7 @@ namespace Main.ViewModel
                 BaseViewModel.LogManager);
             InitializeBaseViewModelAndUseCaseHandler();
 
-            SplashMessage1 = "Verifying your Wonder Lister account...";
+            SplashMessage1 = "Verifying your account...";
             GetClientSettingsFromServer();
             if (DbManager.GetCustomerId(null, null) <= 0)
             {
