@@ -155,7 +155,7 @@ namespace Main.ViewModel
             LoadStoreCategories();
 
             this.SelectedCategoryID = drListing == null ? null : drListing["PrimaryCategoryID"] as string;
-            this.SelectedSecondaryCategoryID = drListing == null ? null : drListing["SecondaryCategoryID"] as string;
+            this.SelectedSecondaryCategoryID = drListing == null ? null : drListing["SecondaryCategory_CategoryID"] as string;
             this.SelectedStoreCategory1 = drListing == null || drListing["Storefront_StoreCategoryID"] == DBNull.Value ? null : FindStoreCategoryRow(Convert.ToInt64(drListing["Storefront_StoreCategoryID"]));
             this.SelectedStoreCategory2 = drListing == null || drListing["Storefront_StoreCategory2ID"] == DBNull.Value ? null : FindStoreCategoryRow(Convert.ToInt64(drListing["Storefront_StoreCategory2ID"]));
         }
