@@ -786,6 +786,31 @@ namespace Main.ViewModel
             private set;
         }
 
+        /// <summary>
+        /// The product is saved on its own only where the editor is not part of a listing editor,
+        /// which saves it with the listing.
+        /// </summary>
+        public bool IsSaveProductVisible
+        {
+            get
+            {
+                return !(this.Owner is CreateListingViewModel);
+            }
+        }
+
+        private RelayCommand _saveProductCommand = null;
+        public RelayCommand SaveProductCommand
+        {
+            get
+            {
+                if (_saveProductCommand == null)
+                {
+                    _saveProductCommand = new RelayCommand(param => this.SaveProduct(), false);
+                }
+                return _saveProductCommand;
+            }
+        }
+
         #endregion
 
         #region Constructor
@@ -800,7 +825,7 @@ namespace Main.ViewModel
             this.Header = "Product";
             this.ViewTitle = "Product Details";
 
-            this.ProductPicturesViewModelObj = new ProductPicturesViewModel(this);
+            this.ProductPicturesViewModelObj = new ProductPicturesFlatViewModel(this);
             this.CustomFieldValuesEditorViewModelObj = new CustomFieldValuesEditorViewModel(this);
 
             this.AvailableAdTemplates = DbManager.GetAllAdTemplates().AsDataView();
@@ -826,6 +851,13 @@ namespace Main.ViewModel
         {
             this.Message = null;
             this.ProductPicturesViewModelObj.Initialize(productID > 0 ? productID : 0);
+
+            // A template is filed in a listing templates folder.
+            CreateListingViewModel clvm = this.Owner as CreateListingViewModel;
+            if (this.IsSelectionOfUserManagedFolderVisible && clvm != null && clvm._initializedUsingIsTemplate)
+            {
+                this.AvailableUserManagedFolders = DbManager.GetFoldersView(FolderTypeEnum.ListingTemplates).AsDataView();
+            }
 
             if (drListing != null && drListing.Table.Columns.Contains("CFNamesAndValues"))
             {
@@ -1198,6 +1230,17 @@ namespace Main.ViewModel
 
             this.ProductID = savedProductID;
             return savedProductID;
+        }
+
+        /// <summary>
+        /// Saves the product on its own: an identical stored product is reused, else it is stored
+        /// anew or, when only this editor uses it, updated.
+        /// </summary>
+        private void SaveProduct()
+        {
+            AbstractMessageType msgType;
+            long productID = SaveProductData(false, null, null, null, out msgType);
+            this.Message = msgType ?? new InfoMessageType("Product " + productID + " saved.");
         }
 
         private static long? GetSelectedID(DataRowView drv, string idColName)
