@@ -7,8 +7,8 @@ namespace Main.Helper
     /// <summary>
     /// Command of the view models. Execute runs the action on the UI thread, queued behind what
     /// the dispatcher is doing; ExecuteInCallingThread runs it at once on the caller's thread.
-    /// With catch_exceptions (the default) an exception thrown by the action goes to
-    /// WLExceptionHandler instead of up the stack.
+    /// With catch_exceptions (the default, of the command and of the call) an exception thrown by
+    /// the action goes to WLExceptionHandler instead of up the stack.
     /// </summary>
     public class RelayCommand : ICommand
     {
@@ -53,9 +53,9 @@ namespace Main.Helper
             Application.Current.Dispatcher.BeginInvoke((Action)(() => ExecuteInCallingThread(parameter)));
         }
 
-        public void ExecuteInCallingThread(object parameter = null)
+        public void ExecuteInCallingThread(object parameter = null, bool catch_exceptions = true)
         {
-            if (!_catchExceptions)
+            if (!_catchExceptions || !catch_exceptions)
             {
                 _execute(parameter);
                 return;

@@ -65,7 +65,7 @@ namespace Main.ViewModel
             this.CSVSelected = true;
             this.TextQualifier = '"';
             // Import errors identify a row by its Title value.
-            this.ImportErrorData.ReferenceType = COL_NM_TITLE;
+            ImportErrorData.ReferenceType = COL_NM_TITLE;
 
             IsCreateListingsButtonVisible = true;
             IsSubmitAsJobButtonVisible = true;

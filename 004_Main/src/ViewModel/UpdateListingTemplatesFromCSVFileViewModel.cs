@@ -74,7 +74,7 @@ namespace Main.ViewModel
             base.CSVSelected = true;
             this.TextQualifier = '"';
             // Error data is keyed by the ItemID column name.
-            this.ImportErrorData.ReferenceType = COL_NM_TL_ITEMID;
+            ImportErrorData.ReferenceType = COL_NM_TL_ITEMID;
 
         }
 
