@@ -9,6 +9,7 @@ namespace Main.DataObject
         FixedAmountPlusExpenses,
         FixedPercentage,
         FixedPercentagePlusExpenses,
-        FixedPercentageOfTotalSaleValePlusExpenses
+        FixedPercentageOfTotalSaleValePlusExpenses,
+        Standard
     }
 }
