@@ -15,7 +15,7 @@ namespace Main.View
             cfevm.IsDisplayCloseButtonVisible = false;
             this.DataContext = cfevm;
             // Tooltips follow the global setting.
-            Common.ToolTipBehavior.SetToolTipEnabled(this, BaseViewModel.ShowToolTips);
+            ToolTipBehavior.SetToolTipEnabled(this, BaseViewModel.ShowToolTips);
         }
 
         private void Window_Unloaded(object sender, RoutedEventArgs e)

@@ -7,9 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using Common;
-using Syncfusion.UI.Xaml.Controls.DataPager;
 using Syncfusion.UI.Xaml.Grid;
-using Syncfusion.UI.Xaml.Grid.Helpers;
 using Main.ViewModel;
 using Syncfusion.Windows.Tools.Controls;
 
