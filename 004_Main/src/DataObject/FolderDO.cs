@@ -21,6 +21,20 @@ namespace Main.DataObject
         public bool IsExpanded { get; set; }
         public object Owner { get; set; }
 
+        private int _itemCount;
+        /// <summary>
+        /// How many items the folder holds, as last counted.
+        /// </summary>
+        public int ItemCount
+        {
+            get { return _itemCount; }
+            set
+            {
+                _itemCount = value;
+                OnPropertyChanged("ItemCount");
+            }
+        }
+
         public FolderDO()
         {
         }
