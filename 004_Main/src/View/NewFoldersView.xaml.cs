@@ -1,5 +1,5 @@
 using Common;
-using DatabaseManager.DataObject;
+using Main.DataObject;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -120,7 +120,7 @@ namespace Main.View
                     viewmodel.Owner.Message = new ErrorMessageType("Please select a folder first.");                    
                     return;
                 }
-                var svm = new SelectUserFolderViewModel(viewmodel.SelectedFolder.FolderType, viewmodel.SelectedFolder.IsRuleBased, viewmodel.SelectedFolder.FolderId);                
+                var svm = new SelectUserFolderViewModel(viewmodel.SelectedFolder.FolderType, viewmodel.SelectedFolder.IsRuleBased, viewmodel.SelectedFolder.FolderID);                
                 var dlg = new SelectUserFolderDlg
                 {
                     DataContext = svm
@@ -177,7 +177,7 @@ namespace Main.View
                 // Adding the items runs off the UI thread so the drop finishes immediately.
                 System.Threading.Tasks.Task.Run(() =>
                 {
-                    nfvm.AddItemsToFolder(folderDo.FolderId, idsAsCsv);
+                    nfvm.AddItemsToFolder(folderDo.FolderID, idsAsCsv);
                 });
             }
             catch (Exception ex)
