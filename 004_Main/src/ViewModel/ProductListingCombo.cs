@@ -18,6 +18,7 @@ namespace Main.ViewModel
         private bool _listIt;
         private string _submissionStatus;
         private int? _hasSubmissionError;
+        private string _productTitle;
 
         #endregion
 
@@ -39,7 +40,6 @@ namespace Main.ViewModel
         public long ProductID { get; set; }
         public long NewProductID { get; set; }
         public long ListingID { get; set; }
-        public string ProductTitle { get; set; }
         public string ListingType { get; set; }
         public string ListingStatus { get; set; }
         public SiteCodeType Site { get; set; }
@@ -75,6 +75,22 @@ namespace Main.ViewModel
         public NameValueDOType SelectedGalleryType { get; set; }
         public string SelectedThemeID { get; set; }
         public string SelectedShippingPackage { get; set; }
+
+        /// <summary>
+        /// The title the row is listed with; the relist screen can prefix it in place.
+        /// </summary>
+        public string ProductTitle
+        {
+            get { return _productTitle; }
+            set
+            {
+                if (_productTitle != value)
+                {
+                    _productTitle = value;
+                    OnPropertyChanged("ProductTitle");
+                }
+            }
+        }
 
         /// <summary>
         /// Whether the row is to be listed.
