@@ -3747,6 +3747,10 @@ namespace eBayAPIManager.ebaySvc {
         
         private ItemCompatibilityType[] compatibilityField;
         
+        private bool replaceAllField;
+        
+        private bool replaceAllFieldSpecified;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Compatibility", Order=0)]
         public ItemCompatibilityType[] Compatibility {
@@ -3755,6 +3759,28 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.compatibilityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public bool ReplaceAll {
+            get {
+                return this.replaceAllField;
+            }
+            set {
+                this.replaceAllField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ReplaceAllSpecified {
+            get {
+                return this.replaceAllFieldSpecified;
+            }
+            set {
+                this.replaceAllFieldSpecified = value;
             }
         }
     }
@@ -12100,6 +12126,29 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.updateTimeFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
+    public partial class StoreType {
+        
+        private StoreCustomCategoryType[] customCategoriesField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("CustomCategory", IsNullable=false)]
+        public StoreCustomCategoryType[] CustomCategories {
+            get {
+                return this.customCategoriesField;
+            }
+            set {
+                this.customCategoriesField = value;
             }
         }
     }

@@ -7,8 +7,8 @@ namespace Main.Helper
     /// <summary>
     /// Command of the view models. Execute runs the action on the UI thread, queued behind what
     /// the dispatcher is doing; ExecuteInCallingThread runs it at once on the caller's thread.
-    /// With catch_exceptions (the default, of the command and of the call) an exception thrown by
-    /// the action goes to WLExceptionHandler instead of up the stack.
+    /// With catch_exceptions (the default) an exception thrown by the action goes to
+    /// WLExceptionHandler instead of up the stack.
     /// </summary>
     public class RelayCommand : ICommand
     {
@@ -53,9 +53,17 @@ namespace Main.Helper
             Application.Current.Dispatcher.BeginInvoke((Action)(() => ExecuteInCallingThread(parameter)));
         }
 
-        public void ExecuteInCallingThread(object parameter = null, bool catch_exceptions = true)
+        public void ExecuteInCallingThread(object parameter = null)
         {
-            if (!_catchExceptions || !catch_exceptions)
+            ExecuteInCallingThread(parameter, _catchExceptions);
+        }
+
+        /// <summary>
+        /// As ExecuteInCallingThread, with catch_exceptions chosen by the caller for this run.
+        /// </summary>
+        public void ExecuteInCallingThread(object parameter, bool catch_exceptions)
+        {
+            if (!catch_exceptions)
             {
                 _execute(parameter);
                 return;

@@ -1,157 +1,331 @@
+using System;
 using System.Data;
-
 using Common.DataObject;
-using Main.DataObject;
-
 using eBayAPIManager.ebaySvc;
+using Main.DataObject;
 
 namespace Main.ViewModel
 {
     /// <summary>
-    /// One row of the bulk lister and the bulk relist grids: a product (or listing) with the
-    /// listing values it is to be listed with, and how its submission went.
+    /// One row of the bulk lister and bulk relist grids: a product or listing with the values its
+    /// new listing gets (prices, quantity, duration, categories, profiles and options), whether it
+    /// is to be listed, and how its submission went. The lookup lists the grids offer for the
+    /// profiles and store categories are shared by all rows; setting one to null reads it again
+    /// on next use.
     /// </summary>
     public class ProductListingCombo : BaseDOType
     {
+        #region Shared lookup lists
+
+        private static DataView _allAvailableStoreCategories;
+        private static DataView _allAvailablePaymentProfiles;
+        private static DataView _allAvailableShippingProfiles;
+        private static DataView _allAvailableReturnPolicyProfiles;
+
+        public static DataView AllAvailableStoreCategories
+        {
+            get { return _allAvailableStoreCategories ?? (_allAvailableStoreCategories = BaseViewModel.DbManager.GetStoreCategories(null).AsDataView()); }
+            set { _allAvailableStoreCategories = value; }
+        }
+
+        public static DataView AllAvailablePaymentProfiles
+        {
+            get { return _allAvailablePaymentProfiles ?? (_allAvailablePaymentProfiles = BaseViewModel.DbManager.GetAllPaymentProfiles().AsDataView()); }
+            set { _allAvailablePaymentProfiles = value; }
+        }
+
+        public static DataView AllAvailableShippingProfiles
+        {
+            get { return _allAvailableShippingProfiles ?? (_allAvailableShippingProfiles = BaseViewModel.DbManager.GetAllShippingProfiles().AsDataView()); }
+            set { _allAvailableShippingProfiles = value; }
+        }
+
+        public static DataView AllAvailableReturnPolicyProfiles
+        {
+            get { return _allAvailableReturnPolicyProfiles ?? (_allAvailableReturnPolicyProfiles = BaseViewModel.DbManager.GetAllReturnPolicyProfiles().AsDataView()); }
+            set { _allAvailableReturnPolicyProfiles = value; }
+        }
+
+        #endregion Shared lookup lists
+
         #region Fields
 
         private bool _listIt;
+        private long _productID;
+        private long _newProductID;
+        private string _productTitle;
+        private long _listingID;
+        private string _listingType;
+        private string _listingStatus;
+        private SiteCodeType _site;
+        private string _selectedSellerAccount;
+        private double? _originalPrice;
+        private double _fixedPrice;
+        private double _startPrice;
+        private double _buyItNowPrice;
+        private double _reservePrice;
+        private double _vATPercent;
+        private int _quantityToList;
+        private string _selectedDuration;
+        private string _category;
+        private string _secondaryCategory;
+        private long _storeCategoryID1;
+        private long _storeCategoryID2;
+        private long _wLPaymentProfileID;
+        private long _wLShippingProfileID;
+        private long _wLReturnPolicyProfileID;
+        private bool? _isPrivateListing;
+        private bool? _isBestOffer;
+        private bool? _isInventoryTrackingMethodToSKU;
+        private long? _locationID;
+        private NameValueDOType _selectedVisitorCounter;
+        private NameValueDOType _selectedGalleryType;
+        private string _selectedThemeID;
+        private bool? _isShippingIrregular;
         private string _submissionStatus;
         private int? _hasSubmissionError;
-        private string _productTitle;
+        private string _shippingPackage;
 
-        #endregion
-
-        #region Shared profile lists
-
-        /// <summary>
-        /// Store categories, payment, shipping and return policy profiles shared by all rows;
-        /// reset to null before a new set of rows is loaded.
-        /// </summary>
-        internal static DataTable AllAvailableStoreCategories;
-        internal static DataTable AllAvailablePaymentProfiles;
-        internal static DataTable AllAvailableShippingProfiles;
-        internal static DataTable AllAvailableReturnPolicyProfiles;
-
-        #endregion
+        #endregion Fields
 
         #region Properties
 
-        public long ProductID { get; set; }
-        public long NewProductID { get; set; }
-        public long ListingID { get; set; }
-        public string ListingType { get; set; }
-        public string ListingStatus { get; set; }
-        public SiteCodeType Site { get; set; }
-        public string SelectedSellerAccount { get; set; }
-
-        public double? OriginalPrice { get; set; }
-        public double FixedPrice { get; set; }
-        public double StartPrice { get; set; }
-        public double BuyItNowPrice { get; set; }
-        public double ReservePrice { get; set; }
-        public double VATPercent { get; set; }
-        public int QuantityToList { get; set; }
-        public string SelectedDuration { get; set; }
-
-        public string Category { get; set; }
-        public string SecondaryCategory { get; set; }
-        public long StoreCategoryID1 { get; set; }
-        public long StoreCategoryID2 { get; set; }
-
-        public long WLPaymentProfileID { get; set; }
-        public long WLShippingProfileID { get; set; }
-        public long WLReturnPolicyProfileID { get; set; }
-
         /// <summary>
-        /// Options left null keep what the listing editor loads for the listing.
-        /// </summary>
-        public bool? IsPrivateListing { get; set; }
-        public bool? IsBestOffer { get; set; }
-        public bool? IsInventoryTrackingMethodToSKU { get; set; }
-        public bool? IsShippingIrregular { get; set; }
-        public long? LocationID { get; set; }
-        public NameValueDOType SelectedVisitorCounter { get; set; }
-        public NameValueDOType SelectedGalleryType { get; set; }
-        public string SelectedThemeID { get; set; }
-        public string SelectedShippingPackage { get; set; }
-
-        /// <summary>
-        /// The title the row is listed with; the relist screen can prefix it in place.
-        /// </summary>
-        public string ProductTitle
-        {
-            get { return _productTitle; }
-            set
-            {
-                if (_productTitle != value)
-                {
-                    _productTitle = value;
-                    OnPropertyChanged("ProductTitle");
-                }
-            }
-        }
-
-        /// <summary>
-        /// Whether the row is to be listed.
+        /// Whether the row is listed (ticked).
         /// </summary>
         public bool ListIt
         {
             get { return _listIt; }
-            set
-            {
-                if (_listIt != value)
-                {
-                    _listIt = value;
-                    OnPropertyChanged("ListIt");
-                }
-            }
+            set { SetNotifyingProperty(() => ListIt, ref _listIt, value); }
+        }
+
+        public long ProductID
+        {
+            get { return _productID; }
+            set { SetNotifyingProperty(() => ProductID, ref _productID, value); }
         }
 
         /// <summary>
-        /// What the submission of the row is doing or how it ended.
+        /// The product created for the new listing when it differs from ProductID.
+        /// </summary>
+        public long NewProductID
+        {
+            get { return _newProductID; }
+            set { SetNotifyingProperty(() => NewProductID, ref _newProductID, value); }
+        }
+
+        public string ProductTitle
+        {
+            get { return _productTitle; }
+            set { SetNotifyingProperty(() => ProductTitle, ref _productTitle, value); }
+        }
+
+        public long ListingID
+        {
+            get { return _listingID; }
+            set { SetNotifyingProperty(() => ListingID, ref _listingID, value); }
+        }
+
+        public string ListingType
+        {
+            get { return _listingType; }
+            set { SetNotifyingProperty(() => ListingType, ref _listingType, value); }
+        }
+
+        public string ListingStatus
+        {
+            get { return _listingStatus; }
+            set { SetNotifyingProperty(() => ListingStatus, ref _listingStatus, value); }
+        }
+
+        public SiteCodeType Site
+        {
+            get { return _site; }
+            set { SetNotifyingProperty(() => Site, ref _site, value); }
+        }
+
+        public string SelectedSellerAccount
+        {
+            get { return _selectedSellerAccount; }
+            set { SetNotifyingProperty(() => SelectedSellerAccount, ref _selectedSellerAccount, value); }
+        }
+
+        public double? OriginalPrice
+        {
+            get { return _originalPrice; }
+            set { SetNotifyingProperty(() => OriginalPrice, ref _originalPrice, value); }
+        }
+
+        public double FixedPrice
+        {
+            get { return _fixedPrice; }
+            set { SetNotifyingProperty(() => FixedPrice, ref _fixedPrice, value); }
+        }
+
+        public double StartPrice
+        {
+            get { return _startPrice; }
+            set { SetNotifyingProperty(() => StartPrice, ref _startPrice, value); }
+        }
+
+        public double BuyItNowPrice
+        {
+            get { return _buyItNowPrice; }
+            set { SetNotifyingProperty(() => BuyItNowPrice, ref _buyItNowPrice, value); }
+        }
+
+        public double ReservePrice
+        {
+            get { return _reservePrice; }
+            set { SetNotifyingProperty(() => ReservePrice, ref _reservePrice, value); }
+        }
+
+        public double VATPercent
+        {
+            get { return _vATPercent; }
+            set { SetNotifyingProperty(() => VATPercent, ref _vATPercent, value); }
+        }
+
+        public int QuantityToList
+        {
+            get { return _quantityToList; }
+            set { SetNotifyingProperty(() => QuantityToList, ref _quantityToList, value); }
+        }
+
+        /// <summary>
+        /// The duration as the listing editor takes it ("7", "GTC").
+        /// </summary>
+        public string SelectedDuration
+        {
+            get { return _selectedDuration; }
+            set { SetNotifyingProperty(() => SelectedDuration, ref _selectedDuration, value); }
+        }
+
+        public string Category
+        {
+            get { return _category; }
+            set { SetNotifyingProperty(() => Category, ref _category, value); }
+        }
+
+        public string SecondaryCategory
+        {
+            get { return _secondaryCategory; }
+            set { SetNotifyingProperty(() => SecondaryCategory, ref _secondaryCategory, value); }
+        }
+
+        public long StoreCategoryID1
+        {
+            get { return _storeCategoryID1; }
+            set { SetNotifyingProperty(() => StoreCategoryID1, ref _storeCategoryID1, value); }
+        }
+
+        public long StoreCategoryID2
+        {
+            get { return _storeCategoryID2; }
+            set { SetNotifyingProperty(() => StoreCategoryID2, ref _storeCategoryID2, value); }
+        }
+
+        public long WLPaymentProfileID
+        {
+            get { return _wLPaymentProfileID; }
+            set { SetNotifyingProperty(() => WLPaymentProfileID, ref _wLPaymentProfileID, value); }
+        }
+
+        public long WLShippingProfileID
+        {
+            get { return _wLShippingProfileID; }
+            set { SetNotifyingProperty(() => WLShippingProfileID, ref _wLShippingProfileID, value); }
+        }
+
+        public long WLReturnPolicyProfileID
+        {
+            get { return _wLReturnPolicyProfileID; }
+            set { SetNotifyingProperty(() => WLReturnPolicyProfileID, ref _wLReturnPolicyProfileID, value); }
+        }
+
+        /// <summary>
+        /// Null: as the listing has it.
+        /// </summary>
+        public bool? IsPrivateListing
+        {
+            get { return _isPrivateListing; }
+            set { SetNotifyingProperty(() => IsPrivateListing, ref _isPrivateListing, value); }
+        }
+
+        public bool? IsBestOffer
+        {
+            get { return _isBestOffer; }
+            set { SetNotifyingProperty(() => IsBestOffer, ref _isBestOffer, value); }
+        }
+
+        public bool? IsInventoryTrackingMethodToSKU
+        {
+            get { return _isInventoryTrackingMethodToSKU; }
+            set { SetNotifyingProperty(() => IsInventoryTrackingMethodToSKU, ref _isInventoryTrackingMethodToSKU, value); }
+        }
+
+        public long? LocationID
+        {
+            get { return _locationID; }
+            set { SetNotifyingProperty(() => LocationID, ref _locationID, value); }
+        }
+
+        public NameValueDOType SelectedVisitorCounter
+        {
+            get { return _selectedVisitorCounter; }
+            set { SetNotifyingProperty(() => SelectedVisitorCounter, ref _selectedVisitorCounter, value); }
+        }
+
+        public NameValueDOType SelectedGalleryType
+        {
+            get { return _selectedGalleryType; }
+            set { SetNotifyingProperty(() => SelectedGalleryType, ref _selectedGalleryType, value); }
+        }
+
+        public string SelectedThemeID
+        {
+            get { return _selectedThemeID; }
+            set { SetNotifyingProperty(() => SelectedThemeID, ref _selectedThemeID, value); }
+        }
+
+        public bool? IsShippingIrregular
+        {
+            get { return _isShippingIrregular; }
+            set { SetNotifyingProperty(() => IsShippingIrregular, ref _isShippingIrregular, value); }
+        }
+
+        /// <summary>
+        /// The outcome shown while and after the row is submitted.
         /// </summary>
         public string SubmissionStatus
         {
             get { return _submissionStatus; }
-            set
-            {
-                if (_submissionStatus != value)
-                {
-                    _submissionStatus = value;
-                    OnPropertyChanged("SubmissionStatus");
-                }
-            }
+            set { SetNotifyingProperty(() => SubmissionStatus, ref _submissionStatus, value); }
         }
 
         /// <summary>
-        /// Null while the row is being submitted, 0 after success, 1 after an error.
+        /// Null before submission, 0 on success, 1 on failure.
         /// </summary>
         public int? HasSubmissionError
         {
             get { return _hasSubmissionError; }
-            set
-            {
-                if (_hasSubmissionError != value)
-                {
-                    _hasSubmissionError = value;
-                    OnPropertyChanged("HasSubmissionError");
-                }
-            }
+            set { SetNotifyingProperty(() => HasSubmissionError, ref _hasSubmissionError, value); }
         }
-
-        #endregion
-
-        #region Methods
 
         /// <summary>
-        /// Sets the shipping package the row is to be listed with.
+        /// The shipping package chosen for the new listing (eBay's ShippingPackage code).
         /// </summary>
-        internal void SelectShippingPackage(string shippingPackage)
+        public string ShippingPackage
         {
-            SelectedShippingPackage = shippingPackage;
+            get { return _shippingPackage; }
+            private set { SetNotifyingProperty(() => ShippingPackage, ref _shippingPackage, value); }
         }
 
-        #endregion
+        #endregion Properties
+
+        public void SelectShippingPackage(string shippingPackage)
+        {
+            ShippingPackage = shippingPackage;
+        }
     }
 }
