@@ -174,14 +174,19 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// A rule based folder counts with its count statement; a user folder counts its contents.
+        /// Counts the items meeting the folder's count condition, with the count query the
+        /// condition gives for listings or listing templates.
         /// </summary>
         public void ComputeCountForFolder(FolderDO folderDO, DbConnection dbConnection, DbTransaction dbTransaction)
         {
-            if (!string.IsNullOrWhiteSpace(folderDO.CountSQLStatement))
+            if (string.IsNullOrWhiteSpace(folderDO.CountSQLStatement))
             {
-                folderDO.ItemCount = DbManager.ExecuteCountSQL(folderDO.CountSQLStatement, null, dbConnection, dbTransaction);
+                return;
             }
+            string countSQL = _folderType == FolderTypeEnum.ListingTemplates
+                ? BLManager.TransformSqlConditionForListingTemplates(folderDO.CountSQLStatement, null, null, null, true)
+                : BLManager.TransformSqlConditionForListings(folderDO.CountSQLStatement, null, null, null, true);
+            folderDO.ItemCount = DbManager.ExecuteCountSQL(countSQL, null, dbConnection, dbTransaction);
         }
 
         /// <summary>
