@@ -12,5 +12,14 @@ namespace Main.DataObject
         public string ColumnName { get; set; }
         public string ColumnTitle { get; set; }
         public string ExportedColumnName { get; set; }
+        public bool IsRightAligned { get; set; }
+
+        /// <summary>
+        /// The title with each word on its own line, for narrow grid headers.
+        /// </summary>
+        public string MultiLineColumnTitle
+        {
+            get { return ColumnTitle == null ? null : ColumnTitle.Replace(" ", System.Environment.NewLine); }
+        }
     }
 }

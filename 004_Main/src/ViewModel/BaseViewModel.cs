@@ -293,5 +293,28 @@ namespace Main.ViewModel
             AddViewModel(helpViewModel);
         }
         #endregion
+
+        #region eBay details
+        /// <summary>
+        /// The payment methods eBay offers on the site, as refreshed into the eBay details: the
+        /// description as name, the BuyerPaymentMethodCodeType member name as value. Empty when the
+        /// details of the site have not been refreshed.
+        /// </summary>
+        protected static System.Collections.Generic.List<Main.DataObject.NameValueDOType> GetAvailablePaymentMethods(eBayAPIManager.ebaySvc.SiteCodeType siteCode)
+        {
+            System.Collections.Generic.List<Main.DataObject.NameValueDOType> paymentMethods = new System.Collections.Generic.List<Main.DataObject.NameValueDOType>();
+            MySqlResponseType mySqlResponse;
+            System.Data.DataTable dtDetails = DbManager.GeteBayDetailsForSite(out mySqlResponse, siteCode, eBayDetailsDetailTypeEnum.PaymentOptionDetails);
+            if (dtDetails == null)
+            {
+                return paymentMethods;
+            }
+            foreach (System.Data.DataRow drDetail in dtDetails.Rows)
+            {
+                paymentMethods.Add(new Main.DataObject.NameValueDOType() { Name = drDetail["Description"] as string, Value = drDetail["ExtraInfo"] as string });
+            }
+            return paymentMethods;
+        }
+        #endregion
     }
 }
