@@ -19,7 +19,7 @@ namespace Main.View
             InitializeComponent();
             DataContext = alrevm;
             // Tooltips follow the global ShowToolTips setting as read at construction time.
-            Common.ToolTipBehavior.SetToolTipEnabled(this, Main.ViewModel.BaseViewModel.ShowToolTips);
+            ToolTipBehavior.SetToolTipEnabled(this, Main.ViewModel.BaseViewModel.ShowToolTips);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Main.View
         void UserControl_Loaded(object sender,RoutedEventArgs e)
         {
             var url =
-                $"{Main.MainNonUIConstantsType.WLWebRoot2Addr}index.php?pid=autoSubscribeTw&customerId={GlobalData.MainWindowViewModel.CustomerId.ToString()}";
+                $"{Main.MainNonUIConstantsType.WLWebRoot2Addr}index.php?pid=autoSubscribeTw&customerId={MainWindowViewModel.CustomerId.ToString()}";
             this.webBrowser.Navigate(url);
         }
 
