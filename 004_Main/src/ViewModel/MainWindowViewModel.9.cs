@@ -55,7 +55,7 @@ namespace Main.ViewModel
         private void ImportFromBlackthorne()
         {
             BLManager.FixBlackthorneDescriptions();
-            this.Message = new InfoMessageType("Descriptions of the listings from Blackthorne are imported.");
+            this.Message = new InfoMessageType("Descriptions written by Blackthorne now hold only their own text.");
         }
 
         /// <summary>
