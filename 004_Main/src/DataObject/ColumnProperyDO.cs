@@ -12,5 +12,9 @@ namespace Main.DataObject
         public string ColumnName { get; set; }
         public string ColumnTitle { get; set; }
         public string ExportedColumnName { get; set; }
+        /// <summary>
+        /// The column holds a date-time stored in UTC, which exports show in local time.
+        /// </summary>
+        public bool IsUTCDateTime { get; set; }
     }
 }

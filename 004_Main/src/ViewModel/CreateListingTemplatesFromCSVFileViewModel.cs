@@ -1086,7 +1086,7 @@ namespace Main.ViewModel
                 pevm.MPN = mpn;
             if (!string.IsNullOrWhiteSpace(storageLocationBIN))
                 pevm.StorageLocationBin = storageLocationBIN;
-            pevm.ProductPicturesViewModelObj.AddImages(pictures.ToArray(),isAddToTempDirectory:true);
+            pevm.ProductPicturesViewModelObj.AddImages(pictures.ToArray(),doNotUploadToeBay:true);
 
             if (consignorID.HasValue)
                 pevm.SelectConsignorByID(consignorID.Value);

@@ -170,13 +170,15 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Selects the profile with this WLProfileID; no match clears the selection.
+        /// Selects the profile with this WLProfileID; no match clears the selection. True when the
+        /// selection changed.
         /// </summary>
-        internal void SetProfileByWLID(long wlShippingProfileID)
+        internal bool SetProfileByWLID(long wlShippingProfileID)
         {
-            SelectProfile("WLProfileID", wlShippingProfileID);
+            bool changed = SelectProfile("WLProfileID", wlShippingProfileID);
             _wlShippingProfileIDToSelect = wlShippingProfileID;
             ShippingCostOverrideViewModelObj = null;
+            return changed;
         }
 
         /// <summary>
@@ -189,7 +191,7 @@ namespace Main.ViewModel
             ShippingCostOverrideViewModelObj = null;
         }
 
-        private void SelectProfile(string idColumnName, long id)
+        private bool SelectProfile(string idColumnName, long id)
         {
             DataRowView selected = null;
             if (AvailableShippingProfiles != null && id > 0)
@@ -203,7 +205,10 @@ namespace Main.ViewModel
                     }
                 }
             }
+            long previousWLProfileID = SelectedShippingProfile == null ? 0 : Convert.ToInt64(SelectedShippingProfile["WLProfileID"]);
+            long newWLProfileID = selected == null ? 0 : Convert.ToInt64(selected["WLProfileID"]);
             SelectedShippingProfile = selected;
+            return previousWLProfileID != newWLProfileID;
         }
 
         /// <summary>

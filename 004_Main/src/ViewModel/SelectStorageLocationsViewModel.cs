@@ -75,9 +75,9 @@ namespace Main.ViewModel
 
         /// <summary>
         /// Selects the stored location with this ID, reading the locations again if it was added
-        /// since they were read; no match clears the selection.
+        /// since they were read; no match clears the selection. True when the selection changed.
         /// </summary>
-        internal void SetStorageLocationByID(long storageLocationID)
+        internal bool SetStorageLocationByID(long storageLocationID)
         {
             DataRowView selected = FindStorageLocation(storageLocationID);
             if (selected == null && storageLocationID > 0)
@@ -86,7 +86,10 @@ namespace Main.ViewModel
                 AvailableStorageLocations = dt == null ? null : dt.AsDataView();
                 selected = FindStorageLocation(storageLocationID);
             }
+            long? previousID = SelectedStorageLocation == null ? (long?)null : Convert.ToInt64(SelectedStorageLocation["LocationID"]);
+            long? newID = selected == null ? (long?)null : Convert.ToInt64(selected["LocationID"]);
             SelectedStorageLocation = selected;
+            return previousID != newID;
         }
 
         private DataRowView FindStorageLocation(long storageLocationID)
