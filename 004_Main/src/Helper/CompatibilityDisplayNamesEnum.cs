@@ -11,6 +11,7 @@ namespace Main.Helper
         Model,
         Year,
         Submodel,
+        Trim,
         Variant,
         Engine,
         Bodystyle,

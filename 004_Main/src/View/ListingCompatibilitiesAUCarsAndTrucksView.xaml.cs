@@ -83,7 +83,7 @@ namespace Main.View
             }
 
             // The K types reach the view model as one comma-separated string.
-            string kTypesCommaSeparated = dlgKTypes.GetKTypesAsCSV();
+            string[] kTypesCommaSeparated = dlgKTypes.GetKTypesAsCSV();
             (DataContext as ListingCompatibilitiesAUCarsAndTrucksViewModel).AddKTypes(kTypesCommaSeparated);
         }
 

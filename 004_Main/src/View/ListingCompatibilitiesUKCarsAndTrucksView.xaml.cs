@@ -82,7 +82,7 @@ namespace Main.View
                 return;
             }
 
-            string kTypesCommaSeparated = dlgKTypes.GetKTypesAsCSV();
+            string[] kTypesCommaSeparated = dlgKTypes.GetKTypesAsCSV();
             (DataContext as ListingCompatibilitiesUKCarsAndTrucksViewModel).AddKTypes(kTypesCommaSeparated);
         }
 

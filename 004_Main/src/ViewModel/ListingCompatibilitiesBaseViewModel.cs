@@ -511,6 +511,11 @@ namespace Main.ViewModel
             return propertyDisplayName;
         }
 
+        protected string GetPropertyNameAsUsedInDb(CompatibilityDisplayNamesEnum compatibilityDisplayName)
+        {
+            return GetPropertyNameAsUsedInDb(compatibilityDisplayName.ToString());
+        }
+
         protected string GetPropertyNameAsUsedInDb(string compatibilityDisplayName)
         {
             int defaultSequence = 0;
