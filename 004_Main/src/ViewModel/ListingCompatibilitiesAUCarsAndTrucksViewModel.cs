@@ -337,6 +337,10 @@ namespace Main.ViewModel
         {
             DataTable dataTable = new DataTable();
 
+            DataColumn kTypeDataColumn = new DataColumn(Main.Helper.CompatibilityDisplayNamesEnum.KType.ToString());
+            kTypeDataColumn.ReadOnly = true;
+            dataTable.Columns.Add(kTypeDataColumn);
+
             DataColumn makeDataColumn = new DataColumn(Main.Helper.CompatibilityDisplayNamesEnum.Make.ToString());
             makeDataColumn.ReadOnly = true;
             dataTable.Columns.Add(makeDataColumn);

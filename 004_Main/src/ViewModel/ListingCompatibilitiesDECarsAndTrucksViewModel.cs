@@ -312,6 +312,10 @@ namespace Main.ViewModel
         {
             DataTable dtCompatibilities = new DataTable();
 
+            DataColumn kType = new DataColumn( CompatibilityDisplayNamesEnum.KType.ToString() );
+            kType.ReadOnly = true;
+            dtCompatibilities.Columns.Add( kType );
+
             DataColumn column = new DataColumn( CompatibilityDisplayNamesEnum.Marke.ToString() );
             column.ReadOnly = true;
             dtCompatibilities.Columns.Add( column );
