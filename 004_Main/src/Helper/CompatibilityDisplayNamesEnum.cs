@@ -16,7 +16,6 @@ namespace Main.Helper
         Engine,
         Bodystyle,
         Type,
-        FitmentComments,
         KType,
         Marke,
         Modell,

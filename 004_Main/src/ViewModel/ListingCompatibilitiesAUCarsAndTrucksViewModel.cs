@@ -365,7 +365,7 @@ namespace Main.ViewModel
             engineDataColumn.ReadOnly = true;
             dataTable.Columns.Add(engineDataColumn);
 
-            DataColumn fitmentCommentsDataColumn = new DataColumn(Main.Helper.CompatibilityDisplayNamesEnum.FitmentComments.ToString());
+            DataColumn fitmentCommentsDataColumn = new DataColumn(NOTES);
             fitmentCommentsDataColumn.Caption = "Notes";
             dataTable.Columns.Add(fitmentCommentsDataColumn);
 
@@ -633,7 +633,7 @@ namespace Main.ViewModel
                 newRow[Main.Helper.CompatibilityDisplayNamesEnum.Submodel.ToString()] = drCompatibility["PropertyValue4"];
                 newRow[Main.Helper.CompatibilityDisplayNamesEnum.Variant.ToString()] = drCompatibility["PropertyValue5"];
                 newRow[Main.Helper.CompatibilityDisplayNamesEnum.Engine.ToString()] = drCompatibility["PropertyValue6"];
-                newRow[Main.Helper.CompatibilityDisplayNamesEnum.FitmentComments.ToString()] = string.Empty;
+                newRow[NOTES] = string.Empty;
                 newRow[Main.Helper.CompatibilityDisplayNamesEnum.CompatibilityID.ToString()] = 0;
                 newRow.EndEdit();
                 _compatibilitiesInUse.Rows.Add(newRow);

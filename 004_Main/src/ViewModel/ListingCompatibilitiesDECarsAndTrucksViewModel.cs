@@ -304,7 +304,7 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Marke through Baujahr are read-only. Only FitmentComments is editable, and it is shown
+        /// Marke through Baujahr are read-only. Only the notes column (NOTES) is editable, and it is shown
         /// as "Notes". MergeCompatibilities fills the six read-only columns from PropertyValue1..6
         /// in this order.
         /// </summary>
@@ -340,7 +340,7 @@ namespace Main.ViewModel
             column.ReadOnly = true;
             dtCompatibilities.Columns.Add( column );
 
-            column = new DataColumn( CompatibilityDisplayNamesEnum.FitmentComments.ToString() );
+            column = new DataColumn( NOTES );
             column.Caption = "Notes";
             dtCompatibilities.Columns.Add( column );
 
@@ -624,7 +624,7 @@ namespace Main.ViewModel
                 drNewCompat[CompatibilityDisplayNamesEnum.Typ.ToString()] = dr["PropertyValue4"];
                 drNewCompat[CompatibilityDisplayNamesEnum.Motor.ToString()] = dr["PropertyValue5"];
                 drNewCompat[CompatibilityDisplayNamesEnum.Baujahr.ToString()] = dr["PropertyValue6"];
-                drNewCompat[CompatibilityDisplayNamesEnum.FitmentComments.ToString()] = string.Empty;
+                drNewCompat[NOTES] = string.Empty;
 
                 // Rows added here get CompatibilityID 0, the same as rows from AddKTypes.
                 drNewCompat[CompatibilityDisplayNamesEnum.CompatibilityID.ToString()] = 0;

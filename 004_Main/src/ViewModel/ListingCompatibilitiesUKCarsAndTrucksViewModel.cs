@@ -314,8 +314,8 @@ namespace Main.ViewModel
             engine.ReadOnly = true;
             dtCompatibilities.Columns.Add(engine);
 
-            // The column keeps its enum name for lookups and shows "Notes" as its caption.
-            DataColumn notes = new DataColumn(CompatibilityDisplayNamesEnum.FitmentComments.ToString());
+            // The notes column goes by NOTES, the name the base class and the listing save read.
+            DataColumn notes = new DataColumn(NOTES);
             notes.Caption = "Notes";
             dtCompatibilities.Columns.Add(notes);
 
@@ -612,7 +612,7 @@ namespace Main.ViewModel
                     newRow[CompatibilityDisplayNamesEnum.Type.ToString()] = row["PropertyValue5"];
                     newRow[CompatibilityDisplayNamesEnum.Year.ToString()] = row["PropertyValue6"];
                     newRow[CompatibilityDisplayNamesEnum.Engine.ToString()] = row["PropertyValue7"];
-                    newRow[CompatibilityDisplayNamesEnum.FitmentComments.ToString()] = string.Empty;
+                    newRow[NOTES] = string.Empty;
                     // New rows get 0 as their ID, the same value AddKTypes gives the rows it adds.
                     newRow[CompatibilityDisplayNamesEnum.CompatibilityID.ToString()] = 0;
                     newRow.EndEdit();

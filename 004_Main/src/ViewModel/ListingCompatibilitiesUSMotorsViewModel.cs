@@ -311,7 +311,7 @@ namespace Main.ViewModel
             column.ReadOnly = true;
             dtCompatibilities.Columns.Add(column);
 
-            column = new DataColumn(CompatibilityDisplayNamesEnum.FitmentComments.ToString());
+            column = new DataColumn(NOTES);
             column.Caption = "Notes";
             dtCompatibilities.Columns.Add(column);
 
@@ -449,7 +449,7 @@ namespace Main.ViewModel
                 drNewCompat[CompatibilityDisplayNamesEnum.Trim.ToString()] = drCompat["PropertyValue4"];
                 drNewCompat[CompatibilityDisplayNamesEnum.Engine.ToString()] = drCompat["PropertyValue5"];
                 // New rows start with empty notes and CompatibilityID 0.
-                drNewCompat[CompatibilityDisplayNamesEnum.FitmentComments.ToString()] = string.Empty;
+                drNewCompat[NOTES] = string.Empty;
                 drNewCompat[CompatibilityDisplayNamesEnum.CompatibilityID.ToString()] = 0;
 
                 drNewCompat.EndEdit();

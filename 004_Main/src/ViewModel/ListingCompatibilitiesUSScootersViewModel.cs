@@ -263,7 +263,7 @@ namespace Main.ViewModel
             column.ReadOnly = true;
             dtCompatibilities.Columns.Add(column);
 
-            column = new DataColumn(CompatibilityDisplayNamesEnum.FitmentComments.ToString());
+            column = new DataColumn(NOTES);
             column.Caption = "Notes";
             dtCompatibilities.Columns.Add(column);
 
@@ -385,7 +385,7 @@ namespace Main.ViewModel
                 drNewCompat[CompatibilityDisplayNamesEnum.Year.ToString()] = drCompat["PropertyValue1"];
                 drNewCompat[CompatibilityDisplayNamesEnum.Submodel.ToString()] = drCompat["PropertyValue4"];
                 // New rows start with empty notes and CompatibilityID 0.
-                drNewCompat[CompatibilityDisplayNamesEnum.FitmentComments.ToString()] = string.Empty;
+                drNewCompat[NOTES] = string.Empty;
                 drNewCompat[CompatibilityDisplayNamesEnum.CompatibilityID.ToString()] = 0;
 
                 drNewCompat.EndEdit();

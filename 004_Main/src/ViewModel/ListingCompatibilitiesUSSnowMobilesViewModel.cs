@@ -197,7 +197,7 @@ namespace Main.ViewModel
             dtc.ReadOnly = true;
             dt.Columns.Add(dtc);
 
-            dtc = new DataColumn(CompatibilityDisplayNamesEnum.FitmentComments.ToString());
+            dtc = new DataColumn(NOTES);
             dtc.Caption = "Notes";
             dt.Columns.Add(dtc);
 
@@ -301,7 +301,7 @@ namespace Main.ViewModel
                 dr[CompatibilityDisplayNamesEnum.Year.ToString()] = newRow["PropertyValue1"];
                 dr[CompatibilityDisplayNamesEnum.Submodel.ToString()] = newRow["PropertyValue4"];
                 // New rows start with empty notes and CompatibilityID 0.
-                dr[CompatibilityDisplayNamesEnum.FitmentComments.ToString()] = String.Empty;
+                dr[NOTES] = String.Empty;
                 dr[CompatibilityDisplayNamesEnum.CompatibilityID.ToString()] = 0;
                 dr.EndEdit();
                 _compatibilitiesInUse.Rows.Add(dr);
