@@ -21,5 +21,10 @@ namespace Main.DataObject
         {
             get { return ColumnTitle == null ? null : ColumnTitle.Replace(" ", System.Environment.NewLine); }
         }
+
+        /// <summary>
+        /// The column holds a date-time stored in UTC, which exports show in local time.
+        /// </summary>
+        public bool IsUTCDateTime { get; set; }
     }
 }

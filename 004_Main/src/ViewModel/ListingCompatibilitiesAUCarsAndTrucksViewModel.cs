@@ -337,6 +337,10 @@ namespace Main.ViewModel
         {
             DataTable dataTable = new DataTable();
 
+            DataColumn kTypeDataColumn = new DataColumn(Main.Helper.CompatibilityDisplayNamesEnum.KType.ToString());
+            kTypeDataColumn.ReadOnly = true;
+            dataTable.Columns.Add(kTypeDataColumn);
+
             DataColumn makeDataColumn = new DataColumn(Main.Helper.CompatibilityDisplayNamesEnum.Make.ToString());
             makeDataColumn.ReadOnly = true;
             dataTable.Columns.Add(makeDataColumn);
@@ -361,7 +365,7 @@ namespace Main.ViewModel
             engineDataColumn.ReadOnly = true;
             dataTable.Columns.Add(engineDataColumn);
 
-            DataColumn fitmentCommentsDataColumn = new DataColumn(Main.Helper.CompatibilityDisplayNamesEnum.FitmentComments.ToString());
+            DataColumn fitmentCommentsDataColumn = new DataColumn(NOTES);
             fitmentCommentsDataColumn.Caption = "Notes";
             dataTable.Columns.Add(fitmentCommentsDataColumn);
 
@@ -629,7 +633,7 @@ namespace Main.ViewModel
                 newRow[Main.Helper.CompatibilityDisplayNamesEnum.Submodel.ToString()] = drCompatibility["PropertyValue4"];
                 newRow[Main.Helper.CompatibilityDisplayNamesEnum.Variant.ToString()] = drCompatibility["PropertyValue5"];
                 newRow[Main.Helper.CompatibilityDisplayNamesEnum.Engine.ToString()] = drCompatibility["PropertyValue6"];
-                newRow[Main.Helper.CompatibilityDisplayNamesEnum.FitmentComments.ToString()] = string.Empty;
+                newRow[NOTES] = string.Empty;
                 newRow[Main.Helper.CompatibilityDisplayNamesEnum.CompatibilityID.ToString()] = 0;
                 newRow.EndEdit();
                 _compatibilitiesInUse.Rows.Add(newRow);
