@@ -160,6 +160,9 @@ namespace eBayAPIManager.ShoppingService
 
         [XmlElementAttribute(DataType="anyURI")]
         public string StockPhotoURL { get; set; }
+
+        [XmlElementAttribute(DataType="anyURI")]
+        public string DetailsURL { get; set; }
     }
 
     [GeneratedCodeAttribute("System.Xml", "4.6.1064.2"), SerializableAttribute(), XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]

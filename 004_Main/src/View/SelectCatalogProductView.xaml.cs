@@ -34,7 +34,7 @@ namespace Main.View
 
             // The search dialog gets the site from this view model. ShowDialog blocks until the
             // dialog closes, and its result is not read.
-            FindProductsUsingShoppingDlg dlg = new FindProductsUsingShoppingDlg(new FindProductsUsingShoppingViewModel(vm.GetSite(), null));
+            FindProductsUsingShoppingDlg dlg = new FindProductsUsingShoppingDlg(new FindProductsUsingShoppingViewModel(vm, vm.GetSite(), null));
             dlg.ShowDialog();
         }
       
