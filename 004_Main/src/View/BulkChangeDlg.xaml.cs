@@ -65,7 +65,7 @@ namespace Main.View
         {
             double windowTop, windowLeft, windowHeight, windowWidth;
             WindowState windowState;
-            BLManager.GetWindowState(SettingNameEnum.BulkChangeDlg, out windowTop, out windowLeft, out windowHeight, out windowWidth, out windowState);
+            BLManager.GetWindowState(SettingNameEnum.BulkChangeWindowState, out windowTop, out windowLeft, out windowHeight, out windowWidth, out windowState);
             if (windowState == WindowState.Maximized)
             {
                 WindowState = windowState;
@@ -82,7 +82,7 @@ namespace Main.View
         private void Window_Closing(object sender, CancelEventArgs e)
         {
             // Saved on every close, whichever button or path closed the window.
-            BLManager.SaveWindowState(SettingNameEnum.BulkChangeDlg, this.Top, this.Left, this.Height, this.Width, this.WindowState);
+            BLManager.SaveWindowState(SettingNameEnum.BulkChangeWindowState, this.Top, this.Left, this.Height, this.Width, this.WindowState);
         }
 
         private void Window_Unloaded(object sender, RoutedEventArgs e)

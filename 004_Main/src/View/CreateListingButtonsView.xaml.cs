@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
 using System.Diagnostics;
 using Main.ViewModel;
+using Main.Helper;
 using Common;
 
 namespace Main.View

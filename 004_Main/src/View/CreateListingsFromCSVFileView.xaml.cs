@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Common;
 using Microsoft.Win32;
-using Syncfusion.Pdf.Grid;
 using Syncfusion.Windows.Shared;
 using Syncfusion.UI.Xaml.Grid.Converter;
 using Main.ViewModel;

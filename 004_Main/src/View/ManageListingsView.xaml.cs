@@ -12,6 +12,7 @@ using Common;
 using Main.DataObject;
 using Syncfusion.UI.Xaml.Grid;
 using Main.ViewModel;
+using Main.Helper;
 using Control = System.Windows.Controls.Control;
 
 namespace Main.View

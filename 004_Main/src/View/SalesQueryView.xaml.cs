@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
 using Main.ViewModel;
 using System.Deployment.Application;
-using Syncfusion.Windows.Edit;
 using Main.DataObject;
 using System.Timers;
 using Common;

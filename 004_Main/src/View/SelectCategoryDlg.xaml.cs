@@ -2,7 +2,6 @@ using System.Windows;
 using Main.ViewModel;
 using Syncfusion.Windows.Tools.Controls;
 using Common;
-using Syncfusion.Windows.Edit;
 using System.Windows.Controls;
 using System.Runtime.CompilerServices;
 

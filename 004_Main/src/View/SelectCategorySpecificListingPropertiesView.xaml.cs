@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
 using Main.ViewModel;
 using System.Deployment.Application;
-using Syncfusion.Windows.Edit;
 using System.Runtime.CompilerServices;
 
 namespace Main.View

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
 using Main.ViewModel;
 using System.Deployment.Application;
-using Syncfusion.Windows.Edit;
 using Syncfusion.UI.Xaml.Grid;
 using Common;
 using System.Runtime.CompilerServices;

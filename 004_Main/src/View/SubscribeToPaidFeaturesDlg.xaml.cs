@@ -42,7 +42,7 @@ namespace Main.View
                 url = "https://www.sandbox.paypal.com/cgi-bin/webscr?cmd=_s-xclick&currency_code=USD";
                 url += "&hosted_button_id=YOUR_SANDBOX_HOSTED_BUTTON_ID";
             }
-            url += "&custom=" + GlobalData.MainWindowViewModel.CustomerId.ToString();
+            url += "&custom=" + MainWindowViewModel.CustomerId.ToString();
             this.webBrowser.Navigate(url);
         }
 

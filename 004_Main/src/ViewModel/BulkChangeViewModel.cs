@@ -323,6 +323,16 @@ namespace Main.ViewModel
         }
 
         /// <summary>
+        /// Gets or sets a boolean indicating if the changes are to be saved (true) or submitted to eBay (false).
+        /// </summary>
+        public bool IsSavingChanges
+        {
+            // Set by the bulk change dialog from the button that closed it.
+            get;
+            set;
+        }
+
+        /// <summary>
         /// Gets or sets a boolean indicating as to whether Site needs to be changed or not.
         /// </summary>
         public bool ChangeSite
