@@ -83,9 +83,15 @@ namespace Main.ViewModel
                 }
             }
 
-            if (BLManager.ReadEmailConfig() == null)
+            EmailConfigDOType emailConfig = BLManager.ReadEmailConfig();
+            if (emailConfig == null)
             {
                 Message = new ErrorMessageType("Please configure the SMTP settings before sending a message.");
+                return;
+            }
+            if (string.IsNullOrWhiteSpace(MainWindowViewModel.EmailAddress) && string.IsNullOrWhiteSpace(emailConfig.UserName))
+            {
+                Message = new ErrorMessageType("Please enter the user name of your mail account in the SMTP settings; it is the sender of the message.");
                 return;
             }
 
