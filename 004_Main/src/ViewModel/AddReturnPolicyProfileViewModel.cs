@@ -195,6 +195,17 @@ namespace Main.ViewModel
             HolidayReturns = drvProfile["ExtendedHolidayReturns"] != DBNull.Value && Convert.ToBoolean(drvProfile["ExtendedHolidayReturns"]);
         }
 
+        /// <summary>
+        /// Takes a stored profile as the start of a new one under the name "Copy of ...".
+        /// </summary>
+        internal void InitializeAsCopy(DataRowView drvProfile)
+        {
+            Initialize(drvProfile);
+            _profileID = 0;
+            ProfileName = "Copy of " + ProfileName;
+            ViewTitle = "Add Return Policy Profile";
+        }
+
         private void SetSite(SiteCodeType siteCode)
         {
             _siteCode = siteCode;
