@@ -1612,6 +1612,20 @@ namespace eBayAPIManager.ebaySvc {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetSuggestedCategoriesResponseType : AbstractResponseType {
+        
+        private SuggestedCategoryType[] suggestedCategoryArrayField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("SuggestedCategory", IsNullable=false)]
+        public SuggestedCategoryType[] SuggestedCategoryArray {
+            get {
+                return this.suggestedCategoryArrayField;
+            }
+            set {
+                this.suggestedCategoryArrayField = value;
+            }
+        }
     }
     
     /// <remarks/>
