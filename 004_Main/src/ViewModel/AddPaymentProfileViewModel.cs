@@ -152,6 +152,17 @@ namespace Main.ViewModel
             DaysToFullPayment = drvProfile["DaysToFullPayment"] == DBNull.Value ? (int?)null : Convert.ToInt32(drvProfile["DaysToFullPayment"]);
         }
 
+        /// <summary>
+        /// Takes a stored profile as the start of a new one under the name "Copy of ...".
+        /// </summary>
+        internal void InitializeAsCopy(DataRowView drvProfile)
+        {
+            Initialize(drvProfile);
+            _profileID = 0;
+            ProfileName = "Copy of " + ProfileName;
+            ViewTitle = "Add Payment Profile";
+        }
+
         private void SetSite(SiteCodeType siteCode)
         {
             _siteCode = siteCode;

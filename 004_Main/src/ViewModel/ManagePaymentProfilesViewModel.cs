@@ -354,6 +354,26 @@ namespace Main.ViewModel
                 Message = new InfoMessageType(selectedPolicies.Count + " profiles successfully deleted.");
         }
 
+        /// <summary>
+        /// Adds a copy of each profile on the marketplace, named "Copy of" and the profile's name.
+        /// </summary>
+        internal void DuplicateSelectedProfiles(List<DataRowView> selectedProfiles)
+        {
+            int numFailed = 0;
+            foreach (DataRowView drv in selectedProfiles)
+            {
+                AddPaymentProfileViewModel app = new AddPaymentProfileViewModel(this);
+                app.InitializeAsCopy(drv);
+                app.SaveCommand.Execute(null);
+                if (!app.CloseDialog) numFailed++;
+            }
+
+            if (numFailed > 0)
+                Message = new WarningMessageType(numFailed + " profiles could not be duplicated.");
+            else
+                Message = new InfoMessageType(selectedProfiles.Count + " profiles successfully duplicated.");
+        }
+
         internal void ShowActiveListings(List<DataRowView> selectedProfiles)
         {
             ManageListingsViewModel ovm = new ManageListingsViewModel(this);
