@@ -177,7 +177,7 @@ namespace Main.ViewModel
             var UpdateString = "Upating Sale transaction: {0}/{1} ";
             var loopCounter = 0;
 
-            using (DbConnection conn = DbManager.GetConnection(startTransaction: true))
+            using (DbConnection conn = DbManager.GetConnection(true))
             {
                 DbTransaction dbTrans = null;
 
@@ -232,7 +232,7 @@ namespace Main.ViewModel
             var UpdateString = "Upating Sale transaction: {0}/{1} ";
             var loopCounter = 0;
 
-            using (DbConnection conn = DbManager.GetConnection(startTransaction: true))
+            using (DbConnection conn = DbManager.GetConnection(true))
             {
                 DbTransaction dbTrans = null;
 

@@ -923,15 +923,15 @@ namespace Main.ViewModel
 
             if (Owner is ManageListingTemplatesViewModel)
             {
-                tmpSql = BLManager.TransformSqlConditionForListingTemplates(tmpSqlAndValidationConditionForSrch);
+                tmpSql = BLManager.TransformSqlConditionForListingTemplates(tmpSqlAndValidationConditionForSrch, null, null, null, true);
             }
             else if (Owner is ManageListingsViewModel)
             {
-                tmpSql = BLManager.TransformSqlConditionForListings(tmpSqlAndValidationConditionForSrch);
+                tmpSql = BLManager.TransformSqlConditionForListings(tmpSqlAndValidationConditionForSrch, null, null, null, true);
             }
             else if (Owner is ManageSalesViewModel)
             {
-                tmpSql = BLManager.TransformSqlConditionForSales(tmpSqlAndValidationConditionForSrch);
+                tmpSql = BLManager.TransformSqlConditionForSales(tmpSqlAndValidationConditionForSrch, null, null, null, true);
             }
 
             try

@@ -1,9 +1,10 @@
 using System;
+using Main.DataObject;
 
 namespace Main.ViewModel
 {
     /// <summary>
-    /// The Sales screen: a facade that holds the sales grid (ShowSalesViewModelObj). Callers that
+    /// The Sales screen: the sales folders (NewFoldersViewModelObj) and the sales grid (ShowSalesViewModelObj). Callers that
     /// open it for a subset of the sales set the grid's condition themselves; otherwise it shows
     /// all sales.
     /// </summary>
@@ -20,8 +21,14 @@ namespace Main.ViewModel
             {
                 ShowSalesViewModelObj.Initialize(null, null, null, null);
             }
+            NewFoldersViewModelObj = new NewFoldersViewModel(this, FolderTypeEnum.Sales);
         }
 
         public ShowSalesViewModel ShowSalesViewModelObj { get; private set; }
+
+        /// <summary>
+        /// The sales folders; choosing one shows its sales in the grid.
+        /// </summary>
+        public NewFoldersViewModel NewFoldersViewModelObj { get; private set; }
     }
 }

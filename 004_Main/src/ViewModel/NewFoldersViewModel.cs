@@ -99,7 +99,7 @@ namespace Main.ViewModel
 
         private ContentTypeEnum ContentType
         {
-            get { return _folderType == FolderTypeEnum.ListingTemplates ? ContentTypeEnum.LT : ContentTypeEnum.LI; }
+            get { return _folderType == FolderTypeEnum.ListingTemplates ? ContentTypeEnum.LT : _folderType == FolderTypeEnum.Sales ? ContentTypeEnum.SL : ContentTypeEnum.LI; }
         }
         #endregion
 
@@ -175,7 +175,7 @@ namespace Main.ViewModel
 
         /// <summary>
         /// Counts the items meeting the folder's count condition, with the count query the
-        /// condition gives for listings or listing templates.
+        /// condition gives for listings, listing templates or sales.
         /// </summary>
         public void ComputeCountForFolder(FolderDO folderDO, DbConnection dbConnection, DbTransaction dbTransaction)
         {
@@ -185,6 +185,8 @@ namespace Main.ViewModel
             }
             string countSQL = _folderType == FolderTypeEnum.ListingTemplates
                 ? BLManager.TransformSqlConditionForListingTemplates(folderDO.CountSQLStatement, null, null, null, true)
+                : _folderType == FolderTypeEnum.Sales
+                ? BLManager.TransformSqlConditionForSales(folderDO.CountSQLStatement, null, null, null, true)
                 : BLManager.TransformSqlConditionForListings(folderDO.CountSQLStatement, null, null, null, true);
             folderDO.ItemCount = DbManager.ExecuteCountSQL(countSQL, null, dbConnection, dbTransaction);
         }
@@ -207,7 +209,7 @@ namespace Main.ViewModel
             }
             else
             {
-                string idColumnName = _folderType == FolderTypeEnum.ListingTemplates ? "ListingTemplateID" : "ListingID";
+                string idColumnName = _folderType == FolderTypeEnum.ListingTemplates ? "ListingTemplateID" : _folderType == FolderTypeEnum.Sales ? "OrderLineItemID" : "ListingID";
                 whereClause = idColumnName + " IN (SELECT ContentID FROM " + Main.DatabaseManager.TableNamesEnum.FolderContents + " WHERE FolderID = @p1 AND ContentType = @p2)";
                 whereClauseParameters = new List<object> { folder.FolderID, ContentType.ToString() };
             }
@@ -219,6 +221,10 @@ namespace Main.ViewModel
             else if (Owner is ManageListingTemplatesViewModel)
             {
                 (Owner as ManageListingTemplatesViewModel).ShowListingTemplatesViewModelObj.Initialize(whereClause, whereClauseParameters, null, true);
+            }
+            else if (Owner is ManageSalesViewModel)
+            {
+                (Owner as ManageSalesViewModel).ShowSalesViewModelObj.Initialize(whereClause, whereClauseParameters, null, null);
             }
         }
 
