@@ -16,5 +16,14 @@ namespace Main.DataObject
         /// The column holds a date-time stored in UTC, which exports show in local time.
         /// </summary>
         public bool IsUTCDateTime { get; set; }
+        public bool IsRightAligned { get; set; }
+
+        /// <summary>
+        /// The title with each word on its own line, for narrow grid headers.
+        /// </summary>
+        public string MultiLineColumnTitle
+        {
+            get { return ColumnTitle == null ? null : ColumnTitle.Replace(" ", System.Environment.NewLine); }
+        }
     }
 }
