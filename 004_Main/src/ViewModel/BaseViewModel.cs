@@ -1,15 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
 using System.Speech.Synthesis;
 using Common;
 using Common.DataObject;
-using Main.DataObject;
 using Main.DatabaseManager;
 using Main.Helper;
 using eBayAPIManager;
-using eBayAPIManager.ebaySvc;
 
 namespace Main.ViewModel
 {
@@ -255,27 +251,6 @@ namespace Main.ViewModel
                 Message = new ErrorMessageType(e.Error.Message);
                 WLExceptionHandler.HandleException(e.Error, this);
             }
-        }
-        #endregion
-
-        #region eBay details
-        /// <summary>
-        /// The payment methods eBay offers on the site (the PaymentOptionDetails rows of the eBay details table):
-        /// the description as name, the payment option code as value.
-        /// </summary>
-        protected List<NameValueDOType> GetAvailablePaymentMethods(SiteCodeType siteCode)
-        {
-            MySqlResponseType response;
-            DataTable dtPaymentOptions = DbManager.GeteBayDetailsForSite(out response, siteCode, eBayDetailsDetailTypeEnum.PaymentOptionDetails);
-            List<NameValueDOType> paymentMethods = new List<NameValueDOType>();
-            if (dtPaymentOptions != null)
-            {
-                foreach (DataRow dr in dtPaymentOptions.Rows)
-                {
-                    paymentMethods.Add(new NameValueDOType { Name = dr["Description"] as string, Value = dr["ExtraInfo"] as string });
-                }
-            }
-            return paymentMethods;
         }
         #endregion
 
