@@ -139,6 +139,14 @@ namespace Main.ViewModel
         string _sessionID;
 
         /// <summary>
+        /// The UserID of the selected account, as the remove confirmation names it.
+        /// </summary>
+        public string eBayAccountSelected
+        {
+            get { return _eBayAccountSelected; }
+        }
+
+        /// <summary>
         /// Returned as a string for binding. Exactly one of PreSessionVisibility and
         /// PostSessionVisibility is Visible at a time, depending on whether a session ID is held.
         /// </summary>

@@ -291,6 +291,7 @@ namespace Main.ViewModel
             }
             FolderEditorViewModel folderEditorViewModel = new FolderEditorViewModel(Owner, commandName, folderDO);
             FolderEditorDlg folderEditorDlg = new FolderEditorDlg { DataContext = folderEditorViewModel };
+            folderEditorViewModel.RequestClose += (sender, e) => folderEditorDlg.Close();
             folderEditorDlg.ShowDialog();
         }
         #endregion
