@@ -12,10 +12,6 @@ namespace Main.DataObject
         public string ColumnName { get; set; }
         public string ColumnTitle { get; set; }
         public string ExportedColumnName { get; set; }
-        /// <summary>
-        /// The column holds a date-time stored in UTC, which exports show in local time.
-        /// </summary>
-        public bool IsUTCDateTime { get; set; }
         public bool IsRightAligned { get; set; }
 
         /// <summary>
@@ -25,5 +21,10 @@ namespace Main.DataObject
         {
             get { return ColumnTitle == null ? null : ColumnTitle.Replace(" ", System.Environment.NewLine); }
         }
+
+        /// <summary>
+        /// The column holds a date-time stored in UTC, which exports show in local time.
+        /// </summary>
+        public bool IsUTCDateTime { get; set; }
     }
 }

@@ -3,10 +3,8 @@ using System.Windows.Controls;
 using Syncfusion.Windows.Tools.Controls;
 using Main.ViewModel;
 using System.Deployment.Application;
-using Syncfusion.Windows.Edit;
 using Syncfusion.UI.Xaml.Grid;
 using Main.DataObject;
-using Syncfusion.UI.Xaml.Editors;
 using Common;
 using System.Timers;
 using System.Runtime.CompilerServices;
@@ -34,7 +32,7 @@ namespace Main.View
 
             // The search dialog gets the site from this view model. ShowDialog blocks until the
             // dialog closes, and its result is not read.
-            FindProductsUsingShoppingDlg dlg = new FindProductsUsingShoppingDlg(new FindProductsUsingShoppingViewModel(vm.GetSite(), null));
+            FindProductsUsingShoppingDlg dlg = new FindProductsUsingShoppingDlg(new FindProductsUsingShoppingViewModel(vm, vm.GetSite(), null));
             dlg.ShowDialog();
         }
       
