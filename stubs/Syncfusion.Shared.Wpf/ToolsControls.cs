@@ -1,4 +1,4 @@
-// Stands in for Syncfusion.Tools.Wpf / Syncfusion.Shared.Wpf: ButtonAdv, ComboBoxAdv, TabControlExt, TabItemExt
+// Stands in for Syncfusion.Tools.Wpf / Syncfusion.Shared.Wpf: ButtonAdv, CheckListBox, ComboBoxAdv, TabControlExt, TabItemExt
 using System.Collections;
 using System.Linq;
 using System.Windows;
@@ -42,6 +42,26 @@ namespace Syncfusion.Windows.Tools.Controls
         private void ApplySizeMode()
         {
             this.FontSize = this.SizeMode == SizeMode.Small ? 10 : this.SizeMode == SizeMode.Large ? 16 : 12;
+        }
+    }
+
+    /// <summary>
+    /// A list whose items are checked in and out of SelectedItems
+    /// </summary>
+    public class CheckListBox : ListBox
+    {
+        public CheckListBox()
+        {
+            this.SelectionMode = SelectionMode.Multiple;
+        }
+
+        /// <summary>
+        /// The checked items; setting it checks exactly the items given
+        /// </summary>
+        public new IList SelectedItems
+        {
+            get { return base.SelectedItems; }
+            set { this.SetSelectedItems(value ?? new object[0]); }
         }
     }
 

@@ -191,7 +191,7 @@ namespace Main.View
 				// The limit applies only when bulk operations are unavailable to the user. The
 				// test is strict: with a limit of 5, five rows open the dialog and six are
 				// rejected.
-				if (!MainWindowViewModel.IsBulkOperationsAvailableToUser)
+				if (!MainWindowViewModel.Instance.IsBulkOperationsAvailableToUser)
 				{
 					if (rows.Count > SharedNonUIConstantsType.MAX_NBR_OF_SELECTED_RECORDS_ALLOWED_DURING_TRIAL)
 					{

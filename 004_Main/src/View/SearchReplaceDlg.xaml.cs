@@ -54,7 +54,7 @@ namespace Main.View
             dtSearchReplace.Rows.Add(dr);
 
             // A null or empty result leaves only the five fixed rows.
-            var dt = BaseViewModel.DbManager.GetAllCustomFieldsOfType(CustomFieldTypeEnum.Text);
+            var dt = BaseViewModel.DbManager.GetAllCustomFieldsOfType(CustomFieldTypeEnum.Products);
             if (dt != null)
             {
                 if (dt.Rows.Count > 0)

@@ -42,7 +42,7 @@ namespace Main.View
         /// </summary>
         private void Dlg_Closed(object sender, EventArgs e)
         {
-            (((sender as ManageSitesDlg).DataContext as Main.ViewModel.ManageSitesViewModel)).Dispose();
+            (((sender as ManageSitesDlg).DataContext as Main.ViewModel.ManageSitesViewModel)).Cleanup();
         }
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)

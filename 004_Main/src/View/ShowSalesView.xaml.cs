@@ -230,7 +230,7 @@ namespace Main.View
                     orderLineItemIDs.Add(Convert.ToString(drv["OrderLineItemID"]));
                 }
 
-                string draggedCSVOfOrderLineItemIDs = UtilsType.CollectionToCSV<string>(orderLineItemIDs, false, ",");
+                string draggedCSVOfOrderLineItemIDs = UtilsType.CollectionToCSV<string>(orderLineItemIDs, false);
                 // DoDragDrop blocks until the drop completes or is cancelled.
                 DragDrop.DoDragDrop(this, draggedCSVOfOrderLineItemIDs, System.Windows.DragDropEffects.Copy);
                 e.Handled = true;

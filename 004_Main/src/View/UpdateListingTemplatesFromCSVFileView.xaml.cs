@@ -45,9 +45,9 @@ namespace Main.View
         /// </summary>
         private void MenuItemExportAsCSV_Click(object sender, RoutedEventArgs e)
         {
-            UpdateActiveListingsFromCsvFileViewModel vm = DataContext as UpdateActiveListingsFromCsvFileViewModel;
+            UpdateListingTemplatesFromCSVFileViewModel vm = DataContext as UpdateListingTemplatesFromCSVFileViewModel;
             // Exports do nothing unless the DataContext is an
-            // UpdateActiveListingsFromCsvFileViewModel.
+            // UpdateListingTemplatesFromCSVFileViewModel.
             if (vm == null)
             {
                 return;
@@ -76,7 +76,7 @@ namespace Main.View
 
         private void MenuItemExportAsHTML_Click(object sender, RoutedEventArgs e)
         {
-            UpdateActiveListingsFromCsvFileViewModel vm = DataContext as UpdateActiveListingsFromCsvFileViewModel;
+            UpdateListingTemplatesFromCSVFileViewModel vm = DataContext as UpdateListingTemplatesFromCSVFileViewModel;
             if (vm == null)
             {
                 return;
@@ -98,7 +98,7 @@ namespace Main.View
 
         private void MenuItemExportAsRTF_Click(object sender, RoutedEventArgs e)
         {
-            UpdateActiveListingsFromCsvFileViewModel vm = DataContext as UpdateActiveListingsFromCsvFileViewModel;
+            UpdateListingTemplatesFromCSVFileViewModel vm = DataContext as UpdateListingTemplatesFromCSVFileViewModel;
             if (vm == null)
             {
                 return;
@@ -118,7 +118,7 @@ namespace Main.View
 
         private void MenuItemExportAsPDF_Click(object sender, RoutedEventArgs e)
         {
-            UpdateActiveListingsFromCsvFileViewModel vm = DataContext as UpdateActiveListingsFromCsvFileViewModel;
+            UpdateListingTemplatesFromCSVFileViewModel vm = DataContext as UpdateListingTemplatesFromCSVFileViewModel;
             if (vm == null)
             {
                 return;

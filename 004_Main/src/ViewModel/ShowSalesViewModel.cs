@@ -20,6 +20,7 @@ namespace Main.ViewModel
         #region fields
 
         private RelayCommand _refreshViewCommand;
+        private RelayCommand _showOrderDetailsCommand;
 
         private DataView _transactions;
         private List<DataRowView> _selectedTransactions;
@@ -72,6 +73,18 @@ namespace Main.ViewModel
             }
         }
 
+        public RelayCommand ShowOrderDetailsCommand
+        {
+            get
+            {
+                if (_showOrderDetailsCommand == null)
+                {
+                    _showOrderDetailsCommand = new RelayCommand(p => this.ShowOrderDetails(), false);
+                }
+                return _showOrderDetailsCommand;
+            }
+        }
+
         #endregion Properties
 
         #region Methods
@@ -110,6 +123,27 @@ namespace Main.ViewModel
 
             SelectedTransactions = new List<DataRowView>();
             Transactions = DbManager.ExecuteSelectSQL(sql, parameters).AsDataView();
+        }
+
+        /// <summary>
+        /// Opens the order of the first selected sale.
+        /// </summary>
+        private void ShowOrderDetails()
+        {
+            if (SelectedTransactions == null || SelectedTransactions.Count == 0)
+            {
+                return;
+            }
+
+            string orderID = Convert.ToString(SelectedTransactions[0]["OrderID"]);
+            DataTable dtOrder = DbManager.GetOrderByID(orderID);
+            if (dtOrder == null || dtOrder.Rows.Count == 0)
+            {
+                Message = new ErrorMessageType("Order " + orderID + " is not in the database.");
+                return;
+            }
+
+            AddViewModel(new OrderViewModel(this, dtOrder.Rows[0]));
         }
 
         /// <summary>
