@@ -365,6 +365,24 @@ namespace Main.ViewModel
         }
 
         /// <summary>
+        /// Leaves the selected eBay account out of the list this screen shows, without touching the database:
+        /// nothing is deleted, so unlike removal it asks for no confirmation
+        /// </summary>
+        internal void IgnoreAccount()
+        {
+            if (SelectedSellerAccount == null)
+            {
+                this.Message = new ErrorMessageType("Please select an eBay account to ignore.");
+                return;
+            }
+            string ignored = _eBayAccountSelected;
+            AvailableSellerAccounts.RowFilter = (string.IsNullOrEmpty(AvailableSellerAccounts.RowFilter) ? "" : "(" + AvailableSellerAccounts.RowFilter + ") AND ")
+                + "UserID <> '" + ignored.Replace("'", "''") + "'";
+            SelectedSellerAccount = AvailableSellerAccounts.Count > 0 ? AvailableSellerAccounts[0] : null;
+            this.Message = new InfoMessageType("The account '" + ignored + "' is left out of this list; it stays in the database.");
+        }
+
+        /// <summary>
         /// eBay accounts are referenced by user names in the database
         /// Deletes the selected eBay account from the database table and updates the dataview used to bind this page
         /// </summary>
