@@ -1,0 +1,45 @@
+using System.Data;
+using System.Reflection;
+using Main.DatabaseManager;
+using Xunit;
+
+namespace Main.Tests
+{
+    /// <summary>
+    /// Rules the database manager applies to rows and SQL before they reach SQL Server.
+    /// </summary>
+    public class DatabaseManagerRulesTests
+    {
+        [Fact]
+        public void RowsLeftFlaggedAsDeletedAreDeletedAndTheFlagColumnGoes()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("ID", typeof(int));
+            table.Rows.Add(1);
+            table.Rows.Add(2);
+            table.AcceptChanges();
+
+            DataColumn flag = BaseSQLServerDatabaseManagerType.AddDeletedColumnToTable(table);
+            table.Rows[0][flag] = false;    // still present at the source
+            table.Rows.Add(3, false);       // new at the source
+            BaseSQLServerDatabaseManagerType.RemoveDeletedColumnFromTable(table, flag);
+
+            Assert.False(table.Columns.Contains("IsDeleted"));
+            Assert.Equal(DataRowState.Modified, table.Rows[0].RowState);
+            Assert.Equal(DataRowState.Deleted, table.Rows[1].RowState);
+            Assert.Equal(DataRowState.Added, table.Rows[2].RowState);
+        }
+
+        [Fact]
+        public void OnlyPlainColumnListsPassAsCategoryOrderBy()
+        {
+            MethodInfo isSafe = typeof(BaseSQLServerDatabaseManagerType).GetMethod("IsSafeCategoryOrderBy", BindingFlags.NonPublic | BindingFlags.Static);
+            System.Func<string, bool> check = s => (bool)isSafe.Invoke(null, new object[] { s });
+
+            Assert.True(check("CategoryName DESC, [CategoryID]"));
+            Assert.False(check(null));
+            Assert.False(check("CategoryName; DROP TABLE eBayCategories"));
+            Assert.False(check("LEN(CategoryName)"));
+        }
+    }
+}
