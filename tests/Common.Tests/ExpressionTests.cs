@@ -14,7 +14,14 @@ namespace Common.Tests
             string folder = Path.Combine(Path.GetTempPath(), "ExpressionTests");
             Directory.CreateDirectory(folder);
             string reference = Path.Combine(folder, "system.dll");
-            if (!File.Exists(reference)) File.Copy(typeof(Uri).Assembly.Location, reference);
+            try
+            {
+                if (!File.Exists(reference)) File.Copy(typeof(Uri).Assembly.Location, reference);
+            }
+            catch (IOException) when (File.Exists(reference))
+            {
+                // another test run copied it first
+            }
             Directory.SetCurrentDirectory(folder);
         }
 
