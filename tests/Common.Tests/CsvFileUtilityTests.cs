@@ -1,6 +1,9 @@
 using System.IO;
 using Xunit;
 
+// Mono's runtime can crash when several test classes load assemblies at once, so the classes run one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Common.Tests
 {
     public class CsvFileUtilityTests

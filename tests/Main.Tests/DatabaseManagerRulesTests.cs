@@ -3,6 +3,9 @@ using System.Reflection;
 using Main.DatabaseManager;
 using Xunit;
 
+// Mono's runtime can crash when several test classes load assemblies at once, so the classes run one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Main.Tests
 {
     /// <summary>

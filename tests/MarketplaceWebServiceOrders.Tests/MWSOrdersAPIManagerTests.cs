@@ -7,6 +7,9 @@ using MarketplaceWebServiceOrders.Model;
 using MWSClientCsRuntime;
 using Xunit;
 
+// Mono's runtime can crash when several test classes load assemblies at once, so the classes run one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MarketplaceWebServiceOrders.Tests
 {
     public class MWSOrdersAPIManagerTests

@@ -9,6 +9,9 @@ using Spms = eBayAPIManager.SellerProfilesManagementService;
 using Shopping = eBayAPIManager.ShoppingService;
 using Xunit;
 
+// Mono's runtime can crash when several test classes load assemblies at once, so the classes run one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace eBayAPIManager.Tests
 {
     public class eBayAPIManagerTests
