@@ -79,6 +79,7 @@ namespace Main.ViewModel
         private RelayCommand _addToWaitingToUploadCommand;
         private RelayCommand _removeFromWaitingToUploadCommand;
         private RelayCommand _sendToShopifyCommand;
+        private RelayCommand _sendToEtsyCommand;
         #endregion
 
         #region Constructor
@@ -564,6 +565,21 @@ namespace Main.ViewModel
                     _sendToShopifyCommand = new RelayCommand(param => Task.Run(() => SendToShopify()));
                 }
                 return _sendToShopifyCommand;
+            }
+        }
+
+        /// <summary>
+        /// Creates a listing in the Etsy shop for each selected listing.
+        /// </summary>
+        public RelayCommand SendToEtsyCommand
+        {
+            get
+            {
+                if (_sendToEtsyCommand == null)
+                {
+                    _sendToEtsyCommand = new RelayCommand(param => Task.Run(() => SendToEtsy()));
+                }
+                return _sendToEtsyCommand;
             }
         }
         #endregion
@@ -1471,6 +1487,82 @@ namespace Main.ViewModel
                 IsUIEnabled = true;
             }
             DisplayListingsInError(listingsInError, listingsInError.Count + " listings could not be sent to Shopify.");
+        }
+
+        /// <summary>
+        /// Creates an Etsy listing from each selected listing: title and description of its
+        /// product, the listing's SKU, price and quantity, and its uploaded pictures.
+        /// </summary>
+        private void SendToEtsy()
+        {
+            if (SelectedListings == null || SelectedListings.Count == 0)
+            {
+                Owner.Message = new ErrorMessageType("At least one listing must be selected.");
+                return;
+            }
+            if (!IsBulkOperationsAvailableToUser && SelectedListings.Count > MainNonUIConstantsType.MAX_NBR_OF_SELECTED_RECORDS_ALLOWED_FOR_NON_SUBSCRIBER)
+            {
+                Owner.Message = new ErrorMessageType(bulkOperationRestrictedMessage);
+                return;
+            }
+
+            IsUIEnabled = false;
+            Dictionary<long, string> listingsInError = new Dictionary<long, string>();
+            try
+            {
+                Etsy.EtsyClient etsyClient = new Etsy.EtsyClient();
+                int count = 0;
+                foreach (DataRowView drv in SelectedListings)
+                {
+                    count++;
+                    Owner.Message = new InfoMessageType("Sending " + count + "/" + SelectedListings.Count + " listings to Etsy. Please stand by...");
+                    long listingID = Convert.ToInt64(drv["ListingID"]);
+                    try
+                    {
+                        DataTable dtListing = DbManager.GetListingByListingID(listingID, null, true);
+                        DataRow drListing = dtListing.Rows[0];
+                        long productID = Convert.ToInt64(drListing["ProductID"]);
+                        DataRow drProduct = DbManager.GetProductByID(productID).Rows[0];
+
+                        Etsy.EtsyListing etsyListing = new Etsy.EtsyListing();
+                        etsyListing.Title = drProduct[TableHelper.Product.TitleColName] as string;
+                        etsyListing.Description = DbManager.GetProductDescriptionAsString(productID);
+                        etsyListing.SKU = drProduct[TableHelper.Listing.SKUColName] as string;
+                        etsyListing.Price = drListing[TableHelper.Listing.StartPriceColName] == DBNull.Value ? (decimal?)null : Convert.ToDecimal(drListing[TableHelper.Listing.StartPriceColName]);
+                        etsyListing.Quantity = drListing[TableHelper.Listing.QuantityAvailableColName] == DBNull.Value ? (long?)null : Convert.ToInt64(drListing[TableHelper.Listing.QuantityAvailableColName]);
+                        DataTable dtPictures = DbManager.GetAllPicturesForProduct(productID);
+                        foreach (DataRow drPicture in dtPictures.Rows)
+                        {
+                            string uploadedPath = drPicture["UploadedPath"] as string;
+                            if (!string.IsNullOrWhiteSpace(uploadedPath))
+                            {
+                                etsyListing.ImageUrls.Add(uploadedPath);
+                            }
+                        }
+
+                        etsyClient.CreateListing(etsyListing);
+                        drv[SYSTEM_MESSAGE] = "Sent to Etsy";
+                    }
+                    catch (Exception exc)
+                    {
+                        listingsInError[listingID] = exc.Message;
+                    }
+                    finally
+                    {
+                        drv.Row.AcceptChanges();
+                    }
+                }
+            }
+            catch (Exception exc)
+            {
+                Owner.Message = new ErrorMessageType(exc.Message);
+                return;
+            }
+            finally
+            {
+                IsUIEnabled = true;
+            }
+            DisplayListingsInError(listingsInError, listingsInError.Count + " listings could not be sent to Etsy.");
         }
 
         /// <summary>
