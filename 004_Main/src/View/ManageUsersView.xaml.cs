@@ -1,0 +1,27 @@
+using System.Windows;
+using System.Windows.Controls;
+using Main.ViewModel;
+
+namespace Main.View
+{
+    /// <summary>
+    /// The Manage Users screen (ManageUsersViewModel): the users list beside the editor of the selected user.
+    /// </summary>
+    public partial class ManageUsersView : UserControl
+    {
+        public ManageUsersView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Marks the event handled only when the helper reports that it unloaded this view, as the
+        /// other screens do.
+        /// </summary>
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (ViewHelper.UnloadViewIfRequired(this))
+                e.Handled = true;
+        }
+    }
+}
