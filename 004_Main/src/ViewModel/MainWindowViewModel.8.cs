@@ -194,8 +194,8 @@ namespace Main.ViewModel
 
         private void ImportBestOffersFromeBay()
         {
-            GetBestOffersViewModel getBestOffersViewModel = new GetBestOffersViewModel(this);
-            AddViewModel(getBestOffersViewModel);
+            ImportBestOffersViewModel importBestOffersViewModel = new ImportBestOffersViewModel(this);
+            AddViewModel(importBestOffersViewModel);
         }
 
         private void SendDatabaseToCustomerSupport()
