@@ -48,9 +48,9 @@ namespace Etsy
             {
                 throw new InvalidOperationException("Etsy refused the listing \"" + listing.Title + "\": the price must be more than 0.");
             }
-            if (listing.Quantity == null || listing.Quantity < 0)
+            if (listing.Quantity == null || listing.Quantity <= 0)
             {
-                throw new InvalidOperationException("Etsy refused the listing \"" + listing.Title + "\": the quantity must be 0 or more.");
+                throw new InvalidOperationException("Etsy refused the listing \"" + listing.Title + "\": the quantity must be more than 0.");
             }
             lock (syncLock)
             {
