@@ -120,7 +120,7 @@ namespace Main.ViewModel
         public DataRowView SelectedShippingDiscountProfile
         {
             get { return _selectedShippingDiscountProfile; }
-            private set { this.SetNotifyingProperty(() => this.SelectedShippingDiscountProfile, ref _selectedShippingDiscountProfile, value); }
+            set { this.SetNotifyingProperty(() => this.SelectedShippingDiscountProfile, ref _selectedShippingDiscountProfile, value); }
         }
         public bool IsFlat
         {

@@ -61,7 +61,7 @@ namespace Main.ViewModel
         public DataRowView SelectedShippingDiscountProfile
         {
             get { return _selectedShippingDiscountProfile; }
-            private set { SetNotifyingProperty(() => SelectedShippingDiscountProfile, ref _selectedShippingDiscountProfile, value); }
+            set { SetNotifyingProperty(() => SelectedShippingDiscountProfile, ref _selectedShippingDiscountProfile, value); }
         }
         private DataRowView _selectedShippingDiscountProfile;
 
