@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using Common;
 using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
@@ -24,7 +26,7 @@ namespace Main.ViewModel
         private string _profileName;
         private string _profileDesc;
         private string[] _availablePaymentMethods = new string[0];
-        private List<string> _acceptedPaymentMethods = new List<string>();
+        private IList _acceptedPaymentMethods = new List<string>();
         private bool _immediatePay;
         private string _paymentInstructions;
         private string _paypalEmailAddress;
@@ -61,7 +63,7 @@ namespace Main.ViewModel
             private set { SetNotifyingProperty(() => AvailablePaymentMethods, ref _availablePaymentMethods, value); }
         }
 
-        public List<string> AcceptedPaymentMethods
+        public IList AcceptedPaymentMethods
         {
             get { return _acceptedPaymentMethods; }
             set { SetNotifyingProperty(() => AcceptedPaymentMethods, ref _acceptedPaymentMethods, value); }
@@ -187,7 +189,7 @@ namespace Main.ViewModel
                 paymentProfile.profileIdSpecified = true;
             }
             paymentProfile.paymentInfo = new PaymentInfo();
-            paymentProfile.paymentInfo.acceptedPaymentMethod = AcceptedPaymentMethods.ToArray();
+            paymentProfile.paymentInfo.acceptedPaymentMethod = AcceptedPaymentMethods.Cast<string>().ToArray();
             paymentProfile.paymentInfo.immediatePay = ImmediatePay;
             paymentProfile.paymentInfo.immediatePaySpecified = true;
             paymentProfile.paymentInfo.paymentInstructions = PaymentInstructions;
