@@ -236,6 +236,14 @@ namespace Main.ViewModel
             return null;
         }
 
+        /// <summary>
+        /// The item specifics the view lists. The collection is made once and refilled in place.
+        /// </summary>
+        public MyObservableCollection<ItemSpecificsDOType> AvailableItemSpecifics
+        {
+            get { return _availableItemSpecifics; }
+        }
+
         internal MyObservableCollection<ItemSpecificsDOType> GetAvailableItemSpecifics()
         {
             return _availableItemSpecifics;
