@@ -80,8 +80,9 @@ namespace Main.ViewModel
         public CreateListingSubmissionResultsViewModel CreateListingSubmissionResultsViewModelObj { get; private set; }
 
         /// <summary>
-        /// Fitments are edited only where a compatibility editor is set; none is set here, so the
-        /// save and submission skip them.
+        /// The fitments editor for the vehicle type of the chosen category, set with the site and
+        /// category; null where the category takes no fitments or its vehicle type has no editor,
+        /// and then the save and submission skip them.
         /// </summary>
         public ListingCompatibilitiesBaseViewModel ListingCompatibilitiesBaseViewModelObj { get; private set; }
         #endregion
@@ -251,6 +252,10 @@ namespace Main.ViewModel
             {
                 SetSiteAndCategory();
             }
+            else
+            {
+                SetListingCompatibilities(this.SelectSiteAndSellerAccountViewModelObj.SelectedSite, this.SelectCategoryViewModelObj.SelectedCategoryID, _drListing);
+            }
         }
 
         /// <summary>
@@ -340,6 +345,7 @@ namespace Main.ViewModel
                 this.ItemSpecificsViewModelObj.SetSiteAndCategory(site, categoryID);
                 this.VariationsViewModelObj.SetSiteAndCategory(site, categoryID);
                 this.SelectCharityViewModelObj.SetSiteAndCategory(site, categoryID);
+                SetListingCompatibilities(site, categoryID, null);
                 this.SelectPaymentProfileViewModelObj.SetSiteAndUser(site, eBayUserID, categoryID);
                 this.SelectReturnPolicyProfileViewModelObj.SetSiteAndUser(site, eBayUserID, categoryID);
                 this.SelectShippingProfileViewModelObj.SetSiteAndUserAndCurrency(site, eBayUserID, this.SelectFormatAndPricingViewModelObj.SelectedCurrency, categoryID);
@@ -348,6 +354,60 @@ namespace Main.ViewModel
             {
                 this.Message = new ErrorMessageType(ex.Message);
                 LogManagerType.LogException(LogManager, ex);
+            }
+        }
+
+        /// <summary>
+        /// Sets the fitments editor for the site and category: drListing, the stored listing or
+        /// template, starts it with its stored fitments; otherwise it starts empty. The editor in
+        /// use stays while its site and category do, so a seller change keeps its fitments.
+        /// </summary>
+        private void SetListingCompatibilities(SiteCodeType site, string categoryID, DataRow drListing)
+        {
+            ListingCompatibilitiesBaseViewModel current = this.ListingCompatibilitiesBaseViewModelObj;
+            if (drListing == null && current != null && current.GetSite() == site && current.GetCategoryID() == categoryID)
+            {
+                return;
+            }
+
+            ListingCompatibilitiesBaseViewModel editor = CreateListingCompatibilitiesViewModel(site, categoryID);
+            if (editor != null && drListing != null)
+            {
+                editor.Initialize(_initializedUsingListingMode, drListing, null, null);
+            }
+            else if (editor != null)
+            {
+                editor.SetSiteAndCategory(site, categoryID, null, null);
+            }
+            this.ListingCompatibilitiesBaseViewModelObj = editor;
+            OnPropertyChanged("ListingCompatibilitiesBaseViewModelObj");
+        }
+
+        /// <summary>
+        /// The fitments editor for the category's vehicle type; null for a category without one
+        /// (empty, "-1", "DEFAULT_VALUE") and for US_ATV, which has no editor.
+        /// </summary>
+        private ListingCompatibilitiesBaseViewModel CreateListingCompatibilitiesViewModel(SiteCodeType site, string categoryID)
+        {
+            CompatibleVehicleTypeEnum vehicleType;
+            if (string.IsNullOrWhiteSpace(categoryID)
+                || !Enum.TryParse(DbManager.GetCompatibleVehicleType(site, categoryID, null, null), out vehicleType))
+            {
+                return null;
+            }
+
+            switch (vehicleType)
+            {
+                case CompatibleVehicleTypeEnum.AU_CARS_AND_TRUCKS: return new ListingCompatibilitiesAUCarsAndTrucksViewModel(this, _initializedUsingIsTemplate);
+                case CompatibleVehicleTypeEnum.UK_CARS_AND_TRUCKS: return new ListingCompatibilitiesUKCarsAndTrucksViewModel(this, _initializedUsingIsTemplate);
+                case CompatibleVehicleTypeEnum.US_BOATS: return new ListingCompatibilitiesUSBoatsViewModel(this, _initializedUsingIsTemplate);
+                case CompatibleVehicleTypeEnum.US_CARS_AND_TRUCKS: return new ListingCompatibilitiesUSMotorsViewModel(this, _initializedUsingIsTemplate);
+                case CompatibleVehicleTypeEnum.US_MOTORCYCLES: return new ListingCompatibilitiesUSMotorcyclesViewModel(this, _initializedUsingIsTemplate);
+                case CompatibleVehicleTypeEnum.US_SCOOTERS: return new ListingCompatibilitiesUSScootersViewModel(this, _initializedUsingIsTemplate);
+                case CompatibleVehicleTypeEnum.US_SNOWMOBILES: return new ListingCompatibilitiesUSSnowMobilesViewModel(this, _initializedUsingIsTemplate);
+                case CompatibleVehicleTypeEnum.US_GOLF_CARTS: return new ListingCompatibilitiesUSGolfCartsViewModel(this, _initializedUsingIsTemplate);
+                case CompatibleVehicleTypeEnum.DE_CARS_AND_TRUCKS: return new ListingCompatibilitiesDECarsAndTrucksViewModel(this, _initializedUsingIsTemplate);
+                default: return null;
             }
         }
         #endregion
