@@ -379,6 +379,11 @@ namespace Main.ViewModel
             {
                 editor.SetSiteAndCategory(site, categoryID, null, null);
             }
+            // An editor that got no fitments table (eBay gave no compatibility names) edits nothing.
+            if (editor != null && editor.CompatibilitiesInUse == null)
+            {
+                editor = null;
+            }
             this.ListingCompatibilitiesBaseViewModelObj = editor;
             OnPropertyChanged("ListingCompatibilitiesBaseViewModelObj");
         }
