@@ -2,121 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Common;
-using eBayAPIManager;
 using eBayAPIManager.ebaySvc;
 
 namespace Main.ViewModel
 {
     /// <summary>
-    /// Shipping profiles for one site and seller account, with active listing counts. The list
-    /// is read again whenever the site or seller account changes. Profiles can be deleted on the
-    /// marketplace, and their active listings can be opened in a listings view.
+    /// The shipping profiles of one site and seller account (see ManageSellerProfilesViewModel).
     /// </summary>
-    public class ManageShippingProfilesViewModel : BaseViewModel
+    public class ManageShippingProfilesViewModel : ManageSellerProfilesViewModel
     {
-
-        #region Public Properties
-
-        string[] _availableSites = null;
-        public string[] AvailableSites
+        public ManageShippingProfilesViewModel(BaseViewModel owner = null)
+            : base(owner, "Manage Shipping Profiles")
         {
-            get { return _availableSites; }
-            private set
-            {
-                if (_availableSites != value)
-                {
-                    _availableSites = value;
-                    OnPropertyChanged("AvailableSites");
-                    if (_availableSites.Length > 0) SelectedSite = _availableSites[0]; // default to first site
-                }
-            }
+            EventBus<ShippingProfilesChangedEventObj>.Instance.MessageHandler += new EventHandler<EventBusEventArgs<ShippingProfilesChangedEventObj>>(OnShippingProfilesChangedEvent);
         }
 
-        string _selectedSite;
-        public string SelectedSite
-        {
-            get { return _selectedSite; }
-            set
-            {
-                if (_selectedSite != value)
-                {
-                    _selectedSite = value;
-                    OnPropertyChanged("SelectedSite");
-                    RefreshProfiles();
-                }
-            }
-        }
-
-        DataView _availableSellerAccounts = null;
-        public DataView AvailableSellerAccounts
-        {
-            get { return _availableSellerAccounts; }
-            private set
-            {
-                if (_availableSellerAccounts != value)
-                {
-                    _availableSellerAccounts = value;
-                    OnPropertyChanged("AvailableSellerAccounts");
-                    if (_availableSellerAccounts.Count > 0) SelectedSellerAccount = _availableSellerAccounts[0];
-                }
-            }
-        }
-
-        DataRowView _selectedSellerAccount = null;
-        public DataRowView SelectedSellerAccount
-        {
-            get { return _selectedSellerAccount; }
-            set
-            {
-                if (_selectedSellerAccount != value)
-                {
-                    _selectedSellerAccount = value;
-                    OnPropertyChanged("SelectedSellerAccount");
-                    RefreshProfiles();
-                }
-            }
-        }
-
-        DataView _availableShippingProfiles = null;
-        public DataView AvailableShippingProfiles
-        {
-            get { return _availableShippingProfiles; }
-            private set
-            {
-                if (_availableShippingProfiles != value)
-                {
-                    _availableShippingProfiles = value;
-                    OnPropertyChanged("AvailableShippingProfiles");
-                }
-            }
-        }
-
-        DataRowView _selectedShippingProfile = null;
         public DataRowView SelectedShippingProfile
         {
-            get { return _selectedShippingProfile; }
-            set
-            {
-                if (_selectedShippingProfile != value)
-                {
-                    _selectedShippingProfile = value;
-                    OnPropertyChanged("SelectedShippingProfile");
-                    Message = null;
-                }
-            }
-        }
-        #endregion
-
-        public ManageShippingProfilesViewModel(BaseViewModel owner = null)
-            : base(owner)
-        {
-            Header = "Manage Shipping Profiles";
-
-            AvailableSites = DbManager.GetSitesConfigured(true, null, null);
-
-            AvailableSellerAccounts = DbManager.GetAllSellerAccounts(false, null, null).AsDataView();
-
-            EventBus<ShippingProfilesChangedEventObj>.Instance.MessageHandler += new EventHandler<EventBusEventArgs<ShippingProfilesChangedEventObj>>(OnShippingProfilesChangedEvent);
+            get { return SelectedProfile; }
         }
 
         public override void Cleanup()
@@ -124,164 +27,48 @@ namespace Main.ViewModel
             EventBus<ShippingProfilesChangedEventObj>.Instance.MessageHandler -= new EventHandler<EventBusEventArgs<ShippingProfilesChangedEventObj>>(OnShippingProfilesChangedEvent);
         }
 
-        /// <summary>
-        /// Reads the profiles again and selects the first added, else the first updated profile.
-        /// </summary>
         void OnShippingProfilesChangedEvent(object sender, EventBusEventArgs<ShippingProfilesChangedEventObj> e)
         {
-            RefreshProfiles();
             ShippingProfilesChangedEventObj changedEventObj = (ShippingProfilesChangedEventObj)e.Message;
-            if (changedEventObj.ProfileIDsAdded != null && changedEventObj.ProfileIDsAdded.Length > 0)
-            {
-                SelectCurrentRowWithProfileID(changedEventObj.ProfileIDsAdded[0]);
-            }
-            else if (changedEventObj.ProfileIDsUpdated != null && changedEventObj.ProfileIDsUpdated.Length > 0)
-            {
-                SelectCurrentRowWithProfileID(changedEventObj.ProfileIDsUpdated[0]);
-            }
+            OnProfilesChanged(changedEventObj.ProfileIDsAdded, changedEventObj.ProfileIDsUpdated);
         }
 
-        /// <summary>
-        /// Selects the row with the profile ID, else the first row (null on an empty list).
-        /// </summary>
-        private void SelectCurrentRowWithProfileID(long profileIDToSelect)
+        protected override DataTable GetProfiles(SiteCodeType siteCode, string ebayUserID)
         {
-            if (_availableShippingProfiles == null) return;
-
-            DataRowView drvToSelect = null;
-            foreach (DataRowView drv in _availableShippingProfiles)
-            {
-                if (Convert.ToInt64(drv["ProfileID"]) == profileIDToSelect)
-                {
-                    drvToSelect = drv;
-                    break;
-                }
-            }
-
-            if (drvToSelect == null && _availableShippingProfiles.Count > 0) drvToSelect = _availableShippingProfiles[0];
-
-            SelectedShippingProfile = drvToSelect;
+            return DbManager.GetAllShippingProfiles(siteCode, ebayUserID, null, false, false, null, null);
         }
 
-        /// <summary>
-        /// Reads the profiles of the selected site and seller account; nothing is read until both
-        /// are selected.
-        /// </summary>
-        private void RefreshProfiles()
+        protected override Dictionary<long, long> GetCountOfActiveListingForEachProfile()
         {
-            if (string.IsNullOrWhiteSpace(_selectedSite) || _selectedSellerAccount == null) return;
-
-            // get them from the database
-            SiteCodeType siteCode = (SiteCodeType)Enum.Parse(typeof(SiteCodeType), _selectedSite);
-            string ebayUserID = _selectedSellerAccount["UserID"] as string;
-            DataTable availableProfiles = DbManager.GetAllShippingProfiles(siteCode, ebayUserID, null, false, false, null, null);
-
-            // add number of active listings column
-            DataColumn numActiveListings = new DataColumn("NumActiveListings");
-            numActiveListings.DataType = typeof(System.Int64);
-            availableProfiles.Columns.Add(numActiveListings);
-
-            // listings refer to profiles by WLProfileID
-            Dictionary<long, long> wlProfileIDToNumActiveListings = DbManager.GetCountOfActiveListingForEachShippingProfile();
-
-            foreach (DataRow dr in availableProfiles.Rows)
-            {
-                dr[numActiveListings] = 0;
-
-                long wlProfileID = Convert.ToInt64(dr["WLProfileID"]);
-                if (wlProfileIDToNumActiveListings.ContainsKey(wlProfileID))
-                {
-                    dr[numActiveListings] = wlProfileIDToNumActiveListings[wlProfileID];
-                }
-            }
-
-            AvailableShippingProfiles = availableProfiles.AsDataView();
-
-            SelectCurrentRowWithProfileID(-1);
+            return DbManager.GetCountOfActiveListingForEachShippingProfile();
         }
 
-        /// <summary>
-        /// Removes the profiles on the marketplace, each with the auth token of the seller account
-        /// in its row; the ones removed there are deleted from the local table. Profiles already
-        /// deleted are skipped.
-        /// </summary>
-        internal void DeleteSelectedProfiles(List<DataRowView> selectedPolicies)
+        protected override DatabaseManager.TableNamesEnum ProfilesTable
         {
-            Message = new InfoMessageType("Deleting " + selectedPolicies.Count + " shipping policies. Please stand by...");
-            List<int> rowsToDelete = new List<int>();
-            int numAlreadyDeleted = 0;
-            foreach (DataRowView drv in selectedPolicies)
-            {
-                if (drv["DeletedDate"] != DBNull.Value)
-                {
-                    numAlreadyDeleted++;
-                    continue;
-                }
-
-                string ebayUserID = drv["eBayUserID"] as string;
-                long profileID = Convert.ToInt64(drv["ProfileID"]);
-                DataRow drSeller = DbManager.GetSellerAccountDataRow(AvailableSellerAccounts.Table, ebayUserID);
-                string authToken = drSeller["eBayAuthToken"] as string;
-                eBayAPIManagerType eBayMgr = ApiManager.CreateInstanceWithAuthToken(authToken, ebayUserID);
-                SiteCodeType siteCode = (SiteCodeType)Enum.Parse(typeof(SiteCodeType), _selectedSite);
-                MySellerProfilesManagementServiceResponseType profileResponse = eBayMgr.RemoveProfile(siteCode, profileID);
-
-                if (((MyAbstractResponseType)profileResponse).IsSuccessful())
-                {
-                    rowsToDelete.Add(_availableShippingProfiles.Table.Rows.IndexOf(drv.Row));
-                }
-            }
-
-            foreach (int rowIndex in rowsToDelete)
-            {
-                _availableShippingProfiles.Table.Rows[rowIndex].Delete();
-            }
-
-            DbManager.SaveChanges(_availableShippingProfiles.Table, DatabaseManager.TableNamesEnum.eBayShippingProfiles.ToString(), null, null, "");
-
-            RefreshProfiles();
-
-            int numDone = numAlreadyDeleted + rowsToDelete.Count;
-            if (selectedPolicies.Count > numDone)
-                Message = new WarningMessageType((selectedPolicies.Count - numDone) + " profiles could not be deleted.");
-            else
-                Message = new InfoMessageType(selectedPolicies.Count + " profiles successfully deleted.");
+            get { return DatabaseManager.TableNamesEnum.eBayShippingProfiles; }
         }
 
-        /// <summary>
-        /// Adds a copy of each profile on the marketplace, named "Copy of" and the profile's name.
-        /// </summary>
-        internal void DuplicateSelectedProfiles(List<DataRowView> selectedProfiles)
+        protected override string ListingProfileIDColName
         {
-            int numFailed = 0;
-            foreach (DataRowView drv in selectedProfiles)
-            {
-                AddShippingProfileViewModel asp = new AddShippingProfileViewModel(this);
-                asp.Initialize(drv, "Copy of " + (drv["ProfileName"] as string));
-                asp.SaveCommand.Execute(null);
-                if (!asp.CloseDialog) numFailed++;
-            }
-
-            if (numFailed > 0)
-                Message = new WarningMessageType(numFailed + " profiles could not be duplicated.");
-            else
-                Message = new InfoMessageType(selectedProfiles.Count + " profiles successfully duplicated.");
+            get { return Helper.TableHelper.Listing.WLShippingProfileIDColName; }
         }
 
-        internal void ShowActiveListings(List<DataRowView> selectedProfiles)
+        protected override string ProfilesName
         {
-            ManageListingsViewModel ovm = new ManageListingsViewModel(this);
+            get { return "shipping profiles"; }
+        }
 
-            List<long> wlProfileIDs = new List<long>();
-            foreach (DataRowView drv in selectedProfiles) wlProfileIDs.Add(Convert.ToInt64(drv["WLProfileID"]));
-            string csvProfileIDs = UtilsType.CollectionToCSV<long>(wlProfileIDs, false);
+        protected override string PoliciesName
+        {
+            get { return "shipping policies"; }
+        }
 
-            string prefix = Main.DatabaseManager.BaseSQLServerDatabaseManagerType.GetTablePrefix(Main.DatabaseManager.TableNamesEnum.Listing);
-            string whereClause = prefix + "." + Helper.TableHelper.Listing.WLShippingProfileIDColName + " IN (" + csvProfileIDs + ") AND " + DbManager.GetCountOfActiveListingsWhereClause(null, true, null, null);
-
-            ovm.ShowListingsViewModelObj.Initialize(whereClause, null, null, null, true);
-            ovm.ShowListingsViewModelObj.ViewTitle = "Active Listings for selected shipping profiles";
-            AddViewModel(ovm);
+        protected override bool SaveCopyOfProfile(DataRowView drv)
+        {
+            AddShippingProfileViewModel asp = new AddShippingProfileViewModel(this);
+            asp.Initialize(drv, "Copy of " + (drv["ProfileName"] as string));
+            asp.SaveCommand.Execute(null);
+            return asp.CloseDialog;
         }
     }
 }
