@@ -1410,83 +1410,33 @@ namespace Main.ViewModel
         /// </summary>
         private void SendToShopify()
         {
-            if (SelectedListings == null || SelectedListings.Count == 0)
-            {
-                Owner.Message = new ErrorMessageType("At least one listing must be selected.");
-                return;
-            }
-            if (!IsBulkOperationsAvailableToUser && SelectedListings.Count > MainNonUIConstantsType.MAX_NBR_OF_SELECTED_RECORDS_ALLOWED_FOR_NON_SUBSCRIBER)
-            {
-                Owner.Message = new ErrorMessageType(bulkOperationRestrictedMessage);
-                return;
-            }
-
-            IsUIEnabled = false;
-            Dictionary<long, string> listingsInError = new Dictionary<long, string>();
-            try
+            SendSelectedListingsTo("Shopify", () =>
             {
                 ShopifyPlugin.ShopifyAPIManagerType shopifyAPIManager = MainWindowViewModel.CreateShopifyAPIManager();
-                int count = 0;
-                foreach (DataRowView drv in SelectedListings)
+                return (productID, drListing, drProduct) =>
                 {
-                    count++;
-                    Owner.Message = new InfoMessageType("Sending " + count + "/" + SelectedListings.Count + " listings to Shopify. Please stand by...");
-                    long listingID = Convert.ToInt64(drv["ListingID"]);
-                    try
+                    ShopifyShared.Model.ShopifyProduct product = new ShopifyShared.Model.ShopifyProduct(ShopifyShared.Model.CreationSourceEnum.EBAY_LISTING_DETAIL_IMPORT);
+                    product.Title = drProduct[TableHelper.Product.TitleColName] as string;
+                    product.BodyHtml = DbManager.GetProductDescriptionAsString(productID);
+                    product.Published = true;
+                    ShopifyShared.Model.ShopifyProductVariant variant = new ShopifyShared.Model.ShopifyProductVariant();
+                    variant.SKU = drProduct[TableHelper.Listing.SKUColName] as string;
+                    variant.Price = GetStartPrice(drListing);
+                    variant.InventoryQuantity = GetQuantityAvailable(drListing);
+                    variant.InventoryManagement = ShopifyShared.Model.InventoryManagementEnum.SHOPIFY;
+                    variant.RequiresShipping = true;
+                    product.Variants.Add(variant);
+                    int position = 0;
+                    foreach (string uploadedPath in GetUploadedPicturePaths(productID))
                     {
-                        DataTable dtListing = DbManager.GetListingByListingID(listingID, null, true);
-                        DataRow drListing = dtListing.Rows[0];
-                        long productID = Convert.ToInt64(drListing["ProductID"]);
-                        DataRow drProduct = DbManager.GetProductByID(productID).Rows[0];
+                        position++;
+                        product.Images.Add(new ShopifyShared.Model.ShopifyProductImage { Src = uploadedPath, Position = position });
+                    }
 
-                        ShopifyShared.Model.ShopifyProduct product = new ShopifyShared.Model.ShopifyProduct(ShopifyShared.Model.CreationSourceEnum.EBAY_LISTING_DETAIL_IMPORT);
-                        product.Title = drProduct[TableHelper.Product.TitleColName] as string;
-                        product.BodyHtml = DbManager.GetProductDescriptionAsString(productID);
-                        product.Published = true;
-                        ShopifyShared.Model.ShopifyProductVariant variant = new ShopifyShared.Model.ShopifyProductVariant();
-                        variant.SKU = drProduct[TableHelper.Listing.SKUColName] as string;
-                        variant.Price = drListing[TableHelper.Listing.StartPriceColName] == DBNull.Value ? (decimal?)null : Convert.ToDecimal(drListing[TableHelper.Listing.StartPriceColName]);
-                        variant.InventoryQuantity = drListing[TableHelper.Listing.QuantityAvailableColName] == DBNull.Value ? (long?)null : Convert.ToInt64(drListing[TableHelper.Listing.QuantityAvailableColName]);
-                        variant.InventoryManagement = ShopifyShared.Model.InventoryManagementEnum.SHOPIFY;
-                        variant.RequiresShipping = true;
-                        product.Variants.Add(variant);
-                        DataTable dtPictures = DbManager.GetAllPicturesForProduct(productID);
-                        int position = 0;
-                        foreach (DataRow drPicture in dtPictures.Rows)
-                        {
-                            string uploadedPath = drPicture["UploadedPath"] as string;
-                            if (string.IsNullOrWhiteSpace(uploadedPath))
-                            {
-                                continue;
-                            }
-                            position++;
-                            product.Images.Add(new ShopifyShared.Model.ShopifyProductImage { Src = uploadedPath, Position = position });
-                        }
-
-                        ShopifyShared.Model.ShopifyProduct created = shopifyAPIManager.CreateProduct(product);
-                        DbManager.SaveShopifyProduct(created);
-                        drv[SYSTEM_MESSAGE] = "Sent to Shopify";
-                    }
-                    catch (Exception exc)
-                    {
-                        listingsInError[listingID] = exc.Message;
-                    }
-                    finally
-                    {
-                        drv.Row.AcceptChanges();
-                    }
-                }
-            }
-            catch (Exception exc)
-            {
-                Owner.Message = new ErrorMessageType(exc.Message);
-                return;
-            }
-            finally
-            {
-                IsUIEnabled = true;
-            }
-            DisplayListingsInError(listingsInError, listingsInError.Count + " listings could not be sent to Shopify.");
+                    ShopifyShared.Model.ShopifyProduct created = shopifyAPIManager.CreateProduct(product);
+                    DbManager.SaveShopifyProduct(created);
+                };
+            });
         }
 
         /// <summary>
@@ -1494,6 +1444,32 @@ namespace Main.ViewModel
         /// product, the listing's SKU, price and quantity, and its uploaded pictures.
         /// </summary>
         private void SendToEtsy()
+        {
+            SendSelectedListingsTo("Etsy", () =>
+            {
+                Etsy.EtsyClient etsyClient = new Etsy.EtsyClient();
+                return (productID, drListing, drProduct) =>
+                {
+                    Etsy.EtsyListing etsyListing = new Etsy.EtsyListing();
+                    etsyListing.Title = drProduct[TableHelper.Product.TitleColName] as string;
+                    etsyListing.Description = DbManager.GetProductDescriptionAsString(productID);
+                    etsyListing.SKU = drProduct[TableHelper.Listing.SKUColName] as string;
+                    etsyListing.Price = GetStartPrice(drListing);
+                    etsyListing.Quantity = GetQuantityAvailable(drListing);
+                    etsyListing.ImageUrls.AddRange(GetUploadedPicturePaths(productID));
+
+                    etsyClient.CreateListing(etsyListing);
+                };
+            });
+        }
+
+        /// <summary>
+        /// Sends each selected listing to the store, with the selection checks of the bulk
+        /// operations: createSender connects to the store and gives what sends one listing, from
+        /// its product ID, listing row and product row. Each row sent says so; the listings that
+        /// could not be sent are shown with their errors.
+        /// </summary>
+        private void SendSelectedListingsTo(string storeName, Func<Action<long, DataRow, DataRow>> createSender)
         {
             if (SelectedListings == null || SelectedListings.Count == 0)
             {
@@ -1510,12 +1486,12 @@ namespace Main.ViewModel
             Dictionary<long, string> listingsInError = new Dictionary<long, string>();
             try
             {
-                Etsy.EtsyClient etsyClient = new Etsy.EtsyClient();
+                Action<long, DataRow, DataRow> send = createSender();
                 int count = 0;
                 foreach (DataRowView drv in SelectedListings)
                 {
                     count++;
-                    Owner.Message = new InfoMessageType("Sending " + count + "/" + SelectedListings.Count + " listings to Etsy. Please stand by...");
+                    Owner.Message = new InfoMessageType("Sending " + count + "/" + SelectedListings.Count + " listings to " + storeName + ". Please stand by...");
                     long listingID = Convert.ToInt64(drv["ListingID"]);
                     try
                     {
@@ -1524,24 +1500,8 @@ namespace Main.ViewModel
                         long productID = Convert.ToInt64(drListing["ProductID"]);
                         DataRow drProduct = DbManager.GetProductByID(productID).Rows[0];
 
-                        Etsy.EtsyListing etsyListing = new Etsy.EtsyListing();
-                        etsyListing.Title = drProduct[TableHelper.Product.TitleColName] as string;
-                        etsyListing.Description = DbManager.GetProductDescriptionAsString(productID);
-                        etsyListing.SKU = drProduct[TableHelper.Listing.SKUColName] as string;
-                        etsyListing.Price = drListing[TableHelper.Listing.StartPriceColName] == DBNull.Value ? (decimal?)null : Convert.ToDecimal(drListing[TableHelper.Listing.StartPriceColName]);
-                        etsyListing.Quantity = drListing[TableHelper.Listing.QuantityAvailableColName] == DBNull.Value ? (long?)null : Convert.ToInt64(drListing[TableHelper.Listing.QuantityAvailableColName]);
-                        DataTable dtPictures = DbManager.GetAllPicturesForProduct(productID);
-                        foreach (DataRow drPicture in dtPictures.Rows)
-                        {
-                            string uploadedPath = drPicture["UploadedPath"] as string;
-                            if (!string.IsNullOrWhiteSpace(uploadedPath))
-                            {
-                                etsyListing.ImageUrls.Add(uploadedPath);
-                            }
-                        }
-
-                        etsyClient.CreateListing(etsyListing);
-                        drv[SYSTEM_MESSAGE] = "Sent to Etsy";
+                        send(productID, drListing, drProduct);
+                        drv[SYSTEM_MESSAGE] = "Sent to " + storeName;
                     }
                     catch (Exception exc)
                     {
@@ -1562,7 +1522,35 @@ namespace Main.ViewModel
             {
                 IsUIEnabled = true;
             }
-            DisplayListingsInError(listingsInError, listingsInError.Count + " listings could not be sent to Etsy.");
+            DisplayListingsInError(listingsInError, listingsInError.Count + " listings could not be sent to " + storeName + ".");
+        }
+
+        private static decimal? GetStartPrice(DataRow drListing)
+        {
+            return drListing[TableHelper.Listing.StartPriceColName] == DBNull.Value ? (decimal?)null : Convert.ToDecimal(drListing[TableHelper.Listing.StartPriceColName]);
+        }
+
+        private static long? GetQuantityAvailable(DataRow drListing)
+        {
+            return drListing[TableHelper.Listing.QuantityAvailableColName] == DBNull.Value ? (long?)null : Convert.ToInt64(drListing[TableHelper.Listing.QuantityAvailableColName]);
+        }
+
+        /// <summary>
+        /// The uploaded paths of the product's pictures, in their order, skipping pictures not
+        /// uploaded.
+        /// </summary>
+        private List<string> GetUploadedPicturePaths(long productID)
+        {
+            List<string> uploadedPaths = new List<string>();
+            foreach (DataRow drPicture in DbManager.GetAllPicturesForProduct(productID).Rows)
+            {
+                string uploadedPath = drPicture["UploadedPath"] as string;
+                if (!string.IsNullOrWhiteSpace(uploadedPath))
+                {
+                    uploadedPaths.Add(uploadedPath);
+                }
+            }
+            return uploadedPaths;
         }
 
         /// <summary>
