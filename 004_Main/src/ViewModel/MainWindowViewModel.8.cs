@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using Common;
 using Main.DataObject;
 using Main.Helper;
@@ -269,7 +269,8 @@ namespace Main.ViewModel
 
         private void ContactUS()
         {
-            System.Diagnostics.Process.Start("mailto:" + WLSupportEmailID);
+            ContactUsViewModel contactUsViewModel = new ContactUsViewModel(this);
+            AddViewModel(contactUsViewModel);
         }
 
         private void AddProduct()

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Data;
 using Common;
 using Main.DataObject;
@@ -69,6 +69,13 @@ namespace Main.ViewModel
 
         private void ShowConsignorReport()
         {
+            // The report is part of the consignor module, checked as its other features are.
+            if (IsConsignorModuleAvailableToUser == false)
+            {
+                this.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.ConsignorModule);
+                return;
+            }
+
             ConsignorReportViewModel viewModel = new ConsignorReportViewModel(this);
             AddViewModel(viewModel);
         }
