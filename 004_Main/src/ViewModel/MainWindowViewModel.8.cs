@@ -301,10 +301,15 @@ namespace Main.ViewModel
             BLManager.AutoConfigureUserInterface();
         }
 
+        /// <summary>
+        /// Opens the manage-listing-templates screen on the templates that are not archived.
+        /// </summary>
         private void ManageListingTemplates()
         {
             ManageListingTemplatesViewModel viewModel = new ManageListingTemplatesViewModel(this);
             AddViewModel(viewModel);
+            System.Threading.Tasks.Task.Run(() => viewModel.ShowListingTemplatesViewModelObj.Initialize(
+                DbManager.GetCountOfUnArchivedListingTemplatesWhereClause(), null, null, true));
         }
 
         private void ManageQueueEntries()
