@@ -263,6 +263,67 @@ namespace Main.UseCaseHandlers
         }
 
         /// <summary>
+        /// Saves a product edited on its own, with no listing behind it: the product found by the
+        /// item's SKU (GetProductIDToUpdate) is updated in place, and only a product not stored yet
+        /// is created, an exact match being reused as for a listing.
+        /// </summary>
+        internal Common.UseCaseResponseType SaveProductFoundBySKU(DbConnection dbConnection, DbTransaction dbTransaction)
+        {
+            var ucResponse = new Common.UseCaseResponseType();
+
+            try
+            {
+                DataTable dtProducts = string.IsNullOrWhiteSpace(_item.SKU) ? new DataTable() : DbManager.GetAllProductsBySKU(_item.SKU, dbConnection, dbTransaction);
+                if (dtProducts == null)
+                {
+                    ErrorMessage = "Database error. Please try again after some time.";
+                }
+                else
+                {
+                    long productID = GetProductIDToUpdate(dtProducts, _refProductID);
+                    if (productID > 0)
+                    {
+                        _productID = HasProductInfoChanged(productID, dbConnection, dbTransaction) ? SaveProduct(productID, dbConnection, dbTransaction) : productID;
+                    }
+                    else
+                    {
+                        _productID = GetProductIDThatCanBeReused(dbConnection, dbTransaction);
+                        if (_productID == 0)
+                        {
+                            _productID = SaveProduct(-1, dbConnection, dbTransaction); //create new product
+                        }
+                    }
+                }
+            }
+            catch (Exception exc)
+            {
+                ucResponse.AddExceptionMessage(exc);
+            }
+
+            if (!string.IsNullOrWhiteSpace(ErrorMessage))
+            {
+                ucResponse.AddErrorMessage(ErrorMessage);
+            }
+
+            return ucResponse;
+        }
+
+        /// <summary>
+        /// The stored product that a product saved on its own updates: among the products with its
+        /// SKU (dtProductsWithSKU, lowest ProductID first) the editor's own (refProductID), else the
+        /// first; with none, the editor's own product; 0 when it is a new product.
+        /// </summary>
+        internal static long GetProductIDToUpdate(DataTable dtProductsWithSKU, long? refProductID)
+        {
+            long ownProductID = refProductID.HasValue && refProductID.Value > 0 ? refProductID.Value : 0;
+            if (dtProductsWithSKU.Rows.Count == 0 || dtProductsWithSKU.Select("ProductID = " + ownProductID).Length > 0)
+            {
+                return ownProductID;
+            }
+            return Convert.ToInt64(dtProductsWithSKU.Rows[0]["ProductID"]);
+        }
+
+        /// <summary>
         /// Picks the product for the listing and returns its ID, or 0 on failure with ErrorMessage
         /// set. With no stored listing, an exact-match product is reused, or else a new one is
         /// created. With a stored listing whose product is unchanged, that product is kept. If the

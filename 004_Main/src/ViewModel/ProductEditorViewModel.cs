@@ -1171,8 +1171,9 @@ namespace Main.ViewModel
 
         /// <summary>
         /// Saves the product behind a listing (isTemplate false, id the ListingID) or a listing
-        /// template (isTemplate true, id the ListingTemplateID, notes the template's notes) and
-        /// returns its ID, which is new when the stored product is shared and has changed. On
+        /// template (isTemplate true, id the ListingTemplateID, notes the template's notes), or
+        /// with no id the product on its own (updated as found by its SKU), and returns its ID,
+        /// which is new when a listing's stored product is shared and has changed. On
         /// failure msgType holds the error and the current ID is returned. The listing's rule
         /// (existingPayProfileID) is not changed by a product save.
         /// </summary>
@@ -1207,7 +1208,8 @@ namespace Main.ViewModel
             }
             else
             {
-                // The product is found through the listing's eBay item ID.
+                // A listing's product is found through the listing's eBay item ID; a product
+                // saved on its own, through its SKU.
                 if (hasStoredID)
                 {
                     DataTable dtListing = DbManager.GetListingByListingID(parsedID);
@@ -1217,7 +1219,7 @@ namespace Main.ViewModel
                     }
                 }
                 var useCase = new SaveListingUseCaseHandler(item, DateTime.UtcNow, this);
-                response = useCase.SaveProductDetails(null, null);
+                response = hasStoredID ? useCase.SaveProductDetails(null, null) : useCase.SaveProductFoundBySKU(null, null);
                 savedProductID = useCase._productID;
             }
 
@@ -1233,8 +1235,8 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Saves the product on its own: an identical stored product is reused, else it is stored
-        /// anew or, when only this editor uses it, updated.
+        /// Saves the product on its own: the stored product with its SKU, or else this editor's own,
+        /// is updated; a new product reuses an identical stored one or is stored anew.
         /// </summary>
         private void SaveProduct()
         {
