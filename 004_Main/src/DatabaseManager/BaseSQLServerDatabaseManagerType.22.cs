@@ -625,6 +625,21 @@ namespace Main.DatabaseManager
             return dt;
         }
 
+        /// <summary>
+        /// The ID of the first product linked to a stored picture; products reach their pictures
+        /// through ProductPictures, as the Pictures table has no ProductID. No row when none is.
+        /// </summary>
+        public DataTable GetFirstProductWithPictures(DbConnection dbConnection = null, DbTransaction dbTransaction = null)
+        {
+            return ExecuteSelectSQL(GetFirstProductWithPicturesSQL(), null, dbConnection, dbTransaction);
+        }
+
+        internal static string GetFirstProductWithPicturesSQL()
+        {
+            return "SELECT TOP 1 pp.ProductID FROM " + TableNamesEnum.ProductPictures + " pp INNER JOIN " + TableNamesEnum.Pictures +
+                   " p ON p.PictureID = pp.PictureID WHERE pp.ProductID > 0";
+        }
+
         public string GetPicturesViewSQL()
         {
             string tablePrefix = GetTablePrefix(TableNamesEnum.Pictures);

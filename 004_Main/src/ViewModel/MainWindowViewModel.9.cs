@@ -131,7 +131,7 @@ namespace Main.ViewModel
         /// </summary>
         private void TestShowPicturesForProduct()
         {
-            DataTable dtPicture = DbManager.ExecuteSelectSQL("SELECT TOP 1 ProductID FROM " + Main.DatabaseManager.TableNamesEnum.Pictures + " WHERE ProductID > 0");
+            DataTable dtPicture = DbManager.GetFirstProductWithPictures();
             if (dtPicture == null || dtPicture.Rows.Count == 0)
             {
                 this.Message = new ErrorMessageType("No product has pictures.");
