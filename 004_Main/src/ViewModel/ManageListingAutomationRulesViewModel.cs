@@ -176,7 +176,7 @@ namespace Main.ViewModel
 
         void Initialize(DataRowView ruleToSelect)
         {
-            AvailableAutomationRules = BaseViewModel.DbManager.GetAllListingAutomationRules(excludeDisabledRules: true).AsDataView();
+            AvailableAutomationRules = BaseViewModel.DbManager.GetAllListingAutomationRules(excludeDisabledRules: false).AsDataView();
 
             bool found = false;
             if (ruleToSelect != null)
