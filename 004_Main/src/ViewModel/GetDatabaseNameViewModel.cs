@@ -7,7 +7,8 @@ namespace Main.ViewModel
 {
     /// <summary>
     /// Switches the program to another database on the same server: one that exists, or a new
-    /// one that is created with all its tables.
+    /// one that is created with all its tables, the system's defaults (BLManager.InitSystem) and
+    /// the app's version. In the setup wizard it is the last step.
     /// </summary>
     public class GetDatabaseNameViewModel : BaseViewModel
     {
@@ -102,9 +103,19 @@ namespace Main.ViewModel
             if (!IsUseExistingDatabase)
             {
                 DbManager.CreateAllTables();
+                BLManager.InitSystem();
+                // The new database has no MaxAppVersion yet: this only records the app's version.
+                BLManager.UpgradeDatabaseIfRequired(this, MainWindowViewModel.MajorVersion, MainWindowViewModel.MinorVersion, MainWindowViewModel.BuildVersion);
             }
             MainWindowViewModel.DatabaseName = databaseName;
             Message = new InfoMessageType("Connected to database " + databaseName + ".");
+
+            // The last step of the setup wizard: the program then starts on this database.
+            if (IsInFirstTimeSetupMode)
+            {
+                RemoveViewModel(this);
+                MainWindowViewModel.Instance.CompleteSetup();
+            }
         }
         #endregion
     }

@@ -8,7 +8,8 @@ namespace Main.ViewModel
     /// <summary>
     /// Setup wizard step: the SQL Server the program's database lives on, the computer, instance
     /// and authentication the setup file holds (see MainWindowViewModel.ReadSetupFile). Next
-    /// connects with them and, when the server answers, keeps them for the program.
+    /// connects with them and, when the server answers, keeps them for the program and goes on to
+    /// the database step.
     /// </summary>
     public class GetSQLServerConnectionParamsViewModel : BaseViewModel
     {
@@ -86,14 +87,22 @@ namespace Main.ViewModel
             string pwd = IsNTAuthentication ? null : password;
 
             SQLServerDatabaseManagerType dbManager = new SQLServerDatabaseManagerType(computerName, instanceName, null, IsNTAuthentication, username, pwd);
+            string[] databaseNames;
             try
             {
-                dbManager.GetListOfDatabaseNames();
+                databaseNames = dbManager.GetListOfDatabaseNames();
             }
             catch (SqlException ex)
             {
                 LogManagerType.LogError(SetupLogManager, "Connection to SQL Server on " + computerName + " failed: " + ex.Message);
                 Message = new ErrorMessageType("Could not connect to SQL Server on " + computerName + ": " + ex.Message);
+                return;
+            }
+            // GetConnection gives null when the server does not answer, and the list is then null.
+            if (databaseNames == null)
+            {
+                LogManagerType.LogError(SetupLogManager, "SQL Server on " + computerName + " did not answer.");
+                Message = new ErrorMessageType("Could not connect to SQL Server on " + computerName + ". Check the computer and instance names and that SQL Server runs there.");
                 return;
             }
 
@@ -107,6 +116,11 @@ namespace Main.ViewModel
             LogManagerType.LogDebug(SetupLogManager, "Connected to SQL Server on " + computerName);
             Message = new InfoMessageType("Connected to SQL Server on " + computerName + ".");
             OnRequestClose();
+
+            // Next setup step: the database on that server.
+            GetDatabaseNameViewModel viewModel = new GetDatabaseNameViewModel(this);
+            viewModel.IsDisplayCloseButtonVisible = false;
+            AddViewModel(viewModel);
         }
         #endregion
     }

@@ -7,10 +7,13 @@ namespace Main.ViewModel
     /// <summary>
     /// First-run setup step: installs the Windows service pack the program needs (Vista SP1 and
     /// SP2, Windows 7 SP1) when it is missing. The installers download and wait, so they run on a
-    /// background worker; each restarts the computer when it has installed.
+    /// background worker; each restarts the computer when it has installed. When Windows has the
+    /// service packs, setup goes on to SQL Server.
     /// </summary>
     public class InstallServicePacksViewModel : BaseViewModel
     {
+        private bool _hasServicePacks;
+
         public InstallServicePacksViewModel(BaseViewModel owner)
             : base(owner)
         {
@@ -49,6 +52,24 @@ namespace Main.ViewModel
             {
                 Message = new InfoMessageType("Windows has the service packs Wonder Lister needs.");
                 LogManagerType.LogDebug(SetupLogManager, Message.Content);
+                _hasServicePacks = true;
+            }
+        }
+
+        /// <summary>
+        /// Back on the UI thread: with the service packs in place the next setup step replaces this one.
+        /// </summary>
+        protected override void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            base.RunWorkerCompleted(sender, e);
+
+            if (e.Error == null && _hasServicePacks)
+            {
+                RemoveViewModel(this);
+
+                InstallSQLServerViewModel viewModel = new InstallSQLServerViewModel(this);
+                viewModel.IsDisplayCloseButtonVisible = false;
+                AddViewModel(viewModel);
             }
         }
     }

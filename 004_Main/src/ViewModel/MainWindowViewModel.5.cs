@@ -920,6 +920,28 @@ namespace Main.ViewModel
             }
         }
 
+        /// <summary>
+        /// Written by the setup wizard under the names ReadSetupFile reads; the login only for SQL
+        /// Server authentication.
+        /// </summary>
+        private void WriteSetupFile()
+        {
+            string fileName = GetSetupFileName();
+            System.Collections.Generic.List<string> properties = new System.Collections.Generic.List<string>();
+            properties.Add("ComputerName=" + ComputerName);
+            properties.Add("InstanceName=" + InstanceName);
+            properties.Add("IsNTAuthentication=" + IsNTAuthentication.ToString());
+            if (!IsNTAuthentication)
+            {
+                properties.Add("Username=" + Username);
+                properties.Add("Password=" + Password);
+            }
+            properties.Add("DatabaseName=" + DatabaseName);
+
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileName)));
+            File.WriteAllLines(fileName, properties);
+        }
+
         private bool IsFirstRunOnLocalMachine()
         {
             string fileName = GetSetupFileName();

@@ -130,6 +130,11 @@ namespace Main.ViewModel
                 return;
             }
 
+            StartInitializeInBackground();
+        }
+
+        private void StartInitializeInBackground()
+        {
             bwInitialize = new BackgroundWorker();
             bwInitialize.DoWork += InitializeInBackground;
             bwInitialize.RunWorkerCompleted += InitializeCompleted;
@@ -149,6 +154,20 @@ namespace Main.ViewModel
 
             SetupWizard setupWizard = new SetupWizard(this);
             setupWizard.StartWizard();
+        }
+
+        /// <summary>
+        /// The wizard's last step has connected to the database: the setup file now holds the
+        /// server and database, first-time setup ends and the normal start follows.
+        /// </summary>
+        internal void CompleteSetup()
+        {
+            WriteSetupFile();
+            BaseViewModel.IsInFirstTimeSetupMode = false;
+            OnPropertyChanged("MainMenuVisibility");
+            OnPropertyChanged("TestMenuOptionVisibility");
+
+            StartInitializeInBackground();
         }
 
         /// <summary>
