@@ -398,6 +398,11 @@ namespace Main.DatabaseManager
             DataTable dataTable = null;
             using (SqlConnection conn = (SqlConnection)GetConnection(MASTER))
             {
+                // No connection: null, not an empty list, so that callers can tell the two apart.
+                if (conn == null)
+                {
+                    return null;
+                }
                 dataTable = conn.GetSchema("Databases");
             }
 
