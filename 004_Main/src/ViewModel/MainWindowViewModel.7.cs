@@ -171,8 +171,8 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Connects to the database named in the setup file and to eBay, upgrades the database,
-        /// checks the licence service account and reads the preferences. Runs on bwInitialize.
+        /// Connects to the database named in the setup file and to eBay, checks the licence service
+        /// account, upgrades the database and reads the preferences. Runs on bwInitialize.
         /// </summary>
         private void InitializeInBackground(object sender, DoWorkEventArgs e)
         {
@@ -193,15 +193,6 @@ namespace Main.ViewModel
                 BaseViewModel.LogManager);
             InitializeBaseViewModelAndUseCaseHandler();
 
-            // Once connected, the database is brought up to this version; a newer one is not opened.
-            if (BLManager.UpgradeDatabaseIfRequired(this, MajorVersion, MinorVersion, BuildVersion))
-            {
-                MessageBox.Show("This database was last used by a newer version of " + ApplicationName + " than " + AppVersionString + ". Please install the newer version.",
-                    "Version", MessageBoxButton.OK, MessageBoxImage.Error);
-                Shutdown();
-                return;
-            }
-
             SplashMessage1 = "Verifying your account...";
             GetClientSettingsFromServer();
             if (DbManager.GetCustomerId(null, null) <= 0)
@@ -216,6 +207,15 @@ namespace Main.ViewModel
             BLManager.LoginToWLAccountAndSaveCustomerDetails(out shutdownInitiated);
             if (shutdownInitiated)
             {
+                return;
+            }
+
+            // Once connected and the account checked, the database is brought up to this version; a newer one is not opened.
+            if (BLManager.UpgradeDatabaseIfRequired(this, MajorVersion, MinorVersion, BuildVersion))
+            {
+                MessageBox.Show("This database was last used by a newer version of " + ApplicationName + " than " + AppVersionString + ". Please install the newer version.",
+                    "Version", MessageBoxButton.OK, MessageBoxImage.Error);
+                Shutdown();
                 return;
             }
 
