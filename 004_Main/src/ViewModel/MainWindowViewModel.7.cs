@@ -130,6 +130,11 @@ namespace Main.ViewModel
                 return;
             }
 
+            StartInitializeInBackground();
+        }
+
+        private void StartInitializeInBackground()
+        {
             bwInitialize = new BackgroundWorker();
             bwInitialize.DoWork += InitializeInBackground;
             bwInitialize.RunWorkerCompleted += InitializeCompleted;
@@ -152,8 +157,22 @@ namespace Main.ViewModel
         }
 
         /// <summary>
+        /// The wizard's last step has connected to the database: the setup file now holds the
+        /// server and database, first-time setup ends and the normal start follows.
+        /// </summary>
+        internal void CompleteSetup()
+        {
+            WriteSetupFile();
+            BaseViewModel.IsInFirstTimeSetupMode = false;
+            OnPropertyChanged("MainMenuVisibility");
+            OnPropertyChanged("TestMenuOptionVisibility");
+
+            StartInitializeInBackground();
+        }
+
+        /// <summary>
         /// Connects to the database named in the setup file and to eBay, checks the licence service
-        /// account and reads the preferences. Runs on bwInitialize.
+        /// account, upgrades the database and reads the preferences. Runs on bwInitialize.
         /// </summary>
         private void InitializeInBackground(object sender, DoWorkEventArgs e)
         {
@@ -188,6 +207,15 @@ namespace Main.ViewModel
             BLManager.LoginToWLAccountAndSaveCustomerDetails(out shutdownInitiated);
             if (shutdownInitiated)
             {
+                return;
+            }
+
+            // Once connected and the account checked, the database is brought up to this version; a newer one is not opened.
+            if (BLManager.UpgradeDatabaseIfRequired(this, MajorVersion, MinorVersion, BuildVersion))
+            {
+                MessageBox.Show("This database was last used by a newer version of " + ApplicationName + " than " + AppVersionString + ". Please install the newer version.",
+                    "Version", MessageBoxButton.OK, MessageBoxImage.Error);
+                Shutdown();
                 return;
             }
 
