@@ -47,8 +47,9 @@ namespace Main.UseCaseHandlers
                         progressMessageHandler.ShowProgressMessage(new InfoMessageType("Reading the feedback received by account '" + eBayUserID + "'"));
                     }
 
+                    SiteCodeType siteCode = (SiteCodeType)Enum.Parse(typeof(SiteCodeType), drSellerAccount["Site"] as string);
                     eBayAPIManagerType eBayAPIManager = ApiManager.CreateInstanceWithAuthToken(drSellerAccount["eBayAuthToken"] as string, eBayUserID);
-                    MyApiResponseType myApiResponse = eBayAPIManager.GetFeedbackLeftByOthersForMe(SiteCodeType.US);
+                    MyApiResponseType myApiResponse = eBayAPIManager.GetFeedbackLeftByOthersForMe(siteCode);
                     useCaseResponse.MergeResponse(myApiResponse);
                     if (!myApiResponse.IsSuccessful())
                     {

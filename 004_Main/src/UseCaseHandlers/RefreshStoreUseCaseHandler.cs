@@ -46,8 +46,9 @@ namespace Main.UseCaseHandlers
                         progressMessageHandler.ShowProgressMessage(new InfoMessageType("Reading the eBay store of account '" + eBayUserID + "'"));
                     }
 
+                    SiteCodeType siteCode = (SiteCodeType)Enum.Parse(typeof(SiteCodeType), drSellerAccount["Site"] as string);
                     eBayAPIManagerType eBayAPIManager = ApiManager.CreateInstanceWithAuthToken(drSellerAccount["eBayAuthToken"] as string, eBayUserID);
-                    MyApiResponseType myApiResponse = eBayAPIManager.GetStore(SiteCodeType.US);
+                    MyApiResponseType myApiResponse = eBayAPIManager.GetStore(siteCode);
                     useCaseResponse.MergeResponse(myApiResponse);
                     if (!myApiResponse.IsSuccessful())
                     {

@@ -49,8 +49,9 @@ namespace Main.UseCaseHandlers
                         progressMessageHandler.ShowProgressMessage(new InfoMessageType("Reading preferences of eBay account '" + eBayUserID + "'"));
                     }
 
+                    SiteCodeType siteCode = (SiteCodeType)Enum.Parse(typeof(SiteCodeType), drSellerAccount["Site"] as string);
                     eBayAPIManagerType eBayAPIManager = ApiManager.CreateInstanceWithAuthToken(drSellerAccount["eBayAuthToken"] as string, eBayUserID);
-                    MyApiResponseType myApiResponse = eBayAPIManager.GetUserPreferences(SiteCodeType.US);
+                    MyApiResponseType myApiResponse = eBayAPIManager.GetUserPreferences(siteCode);
                     useCaseResponse.MergeResponse(myApiResponse);
                     if (myApiResponse.IsSuccessful())
                     {
