@@ -376,8 +376,7 @@ namespace Main.ViewModel
 
         #region Developer test commands
         /// <summary>
-        /// Each runs one eBay call for the US site with the current account and shows whether it
-        /// succeeded.
+        /// Each runs one eBay call with a seller account and shows whether it succeeded.
         /// </summary>
         private void ShowTestResult(string callName, MyAbstractResponseType response)
         {
@@ -391,46 +390,67 @@ namespace Main.ViewModel
             }
         }
 
+        /// <summary>
+        /// Runs the call with the API manager (the account's token) and the site of the seller
+        /// account given, or of the default account when none is given.
+        /// </summary>
+        private void ShowTestResultForSeller(string callName, string eBayUserID, Func<eBayAPIManager.eBayAPIManagerType, SiteCodeType, MyAbstractResponseType> call)
+        {
+            if (String.IsNullOrWhiteSpace(eBayUserID))
+            {
+                eBayUserID = GetDefaultSellerUserID();
+            }
+            if (String.IsNullOrWhiteSpace(eBayUserID))
+            {
+                this.Message = new ErrorMessageType("No eBay account is configured.");
+                return;
+            }
+
+            SiteCodeType siteCode;
+            eBayAPIManager.eBayAPIManagerType sellerApiManager = BLManager.GetApiManager(eBayUserID, out siteCode);
+            ShowTestResult(callName, call(sellerApiManager, siteCode));
+        }
+
         private void TestExecuteGetApiAccessRules()
         {
-            ShowTestResult("GetApiAccessRules", ApiManager.GetApiAccessRules(SiteCodeType.US));
+            ShowTestResultForSeller("GetApiAccessRules", null, (api, site) => api.GetApiAccessRules(site));
         }
 
         private void TestExecuteGetFeedbackLeftByOthersForMe()
         {
-            ShowTestResult("GetFeedback (received)", ApiManager.GetFeedbackLeftByOthersForMe(SiteCodeType.US));
+            ShowTestResultForSeller("GetFeedback (received)", null, (api, site) => api.GetFeedbackLeftByOthersForMe(site));
         }
 
         private void TestExecuteGetFeedbackLeftByMeForOthers()
         {
-            ShowTestResult("GetFeedback (left)", ApiManager.GetFeedbackLeftByMeForOthers(SiteCodeType.US));
+            ShowTestResultForSeller("GetFeedback (left)", null, (api, site) => api.GetFeedbackLeftByMeForOthers(site));
         }
 
         private void TestExecuteGetSellerEvents()
         {
             System.Collections.ObjectModel.Collection<string> itemIDs;
             DateTime processedUpto;
-            ShowTestResult("GetSellerEvents", ApiManager.GetSellerEvents(out itemIDs, SiteCodeType.US, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow, out processedUpto));
+            ShowTestResultForSeller("GetSellerEvents", null, (api, site) => api.GetSellerEvents(out itemIDs, site, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow, out processedUpto));
         }
 
         private void TestExecuteGetUserDisputes()
         {
-            ShowTestResult("GetUserDisputes", ApiManager.GetUserDisputes(SiteCodeType.US, DateTime.UtcNow.AddDays(-30), DateTime.UtcNow, true, 1));
+            ShowTestResultForSeller("GetUserDisputes", null, (api, site) => api.GetUserDisputes(site, DateTime.UtcNow.AddDays(-30), DateTime.UtcNow, true, 1));
         }
 
         private void TestGetMyMessages()
         {
-            ShowTestResult("GetMyMessages", ApiManager.GetMyMessages(SiteCodeType.US));
+            ShowTestResultForSeller("GetMyMessages", null, (api, site) => api.GetMyMessages(site));
         }
 
         private void TestGetShippingDiscountProfilesAPI()
         {
-            ShowTestResult("GetShippingDiscountProfiles", ApiManager.GetShippingDiscountProfiles(SiteCodeType.US));
+            ShowTestResultForSeller("GetShippingDiscountProfiles", null, (api, site) => api.GetShippingDiscountProfiles(site));
         }
 
         private void TestConnectionToeBay()
         {
-            ShowTestResult("GeteBayOfficialTime", ApiManager.GeteBayOfficialTime(SiteCodeType.US));
+            ShowTestResultForSeller("GeteBayOfficialTime", null, (api, site) => api.GeteBayOfficialTime(site));
         }
 
         /// <summary>
@@ -452,11 +472,12 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Reads the bidders of the first listing that is on eBay.
+        /// Reads the bidders of the first listing that is on eBay, with its seller account, and
+        /// saves them as its offers.
         /// </summary>
         private void TestGetAllBidders()
         {
-            System.Data.DataTable dtListing = DbManager.ExecuteSelectSQL("SELECT TOP 1 eBayItemID, Site FROM " + Main.DatabaseManager.TableNamesEnum.Listing + " WHERE eBayItemID IS NOT NULL AND Site IS NOT NULL");
+            System.Data.DataTable dtListing = DbManager.ExecuteSelectSQL("SELECT TOP 1 eBayItemID, Site, eBayUserID FROM " + Main.DatabaseManager.TableNamesEnum.Listing + " WHERE eBayItemID IS NOT NULL AND eBayItemID NOT LIKE 'WL-%' AND Site IS NOT NULL AND eBayUserID IS NOT NULL");
             if (dtListing == null || dtListing.Rows.Count == 0)
             {
                 this.Message = new ErrorMessageType("No listing is on eBay.");
@@ -464,7 +485,9 @@ namespace Main.ViewModel
             }
 
             SiteCodeType siteCode = (SiteCodeType)Enum.Parse(typeof(SiteCodeType), dtListing.Rows[0]["Site"] as string);
-            ShowTestResult("GetAllBidders", ApiManager.GetAllBidders(siteCode, dtListing.Rows[0]["eBayItemID"] as string));
+            Main.UseCaseHandlers.RefreshBiddersForItemUseCaseHandler refreshBiddersForItemUseCaseHandler = new Main.UseCaseHandlers.RefreshBiddersForItemUseCaseHandler();
+            ShowTestResult("GetAllBidders", refreshBiddersForItemUseCaseHandler.RefreshBiddersForItem(dtListing.Rows[0]["eBayUserID"] as string,
+                dtListing.Rows[0]["eBayItemID"] as string, siteCode, true, this));
         }
 
         #endregion Developer test commands

@@ -174,11 +174,11 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Reads the buyer of the first sale.
+        /// Reads the buyer of the first sale, with the seller account that made it.
         /// </summary>
         private void TestGetBuyerDetails()
         {
-            DataTable dtSale = DbManager.ExecuteSelectSQL("SELECT TOP 1 t.ItemID, o.BuyerUserID FROM " + Main.DatabaseManager.TableNamesEnum.Transactions
+            DataTable dtSale = DbManager.ExecuteSelectSQL("SELECT TOP 1 t.ItemID, o.BuyerUserID, o.SellerUserID FROM " + Main.DatabaseManager.TableNamesEnum.Transactions
                 + " t INNER JOIN " + Main.DatabaseManager.TableNamesEnum.Orders + " o ON o.OrderID = t.OrderID");
             if (dtSale == null || dtSale.Rows.Count == 0)
             {
@@ -186,22 +186,24 @@ namespace Main.ViewModel
                 return;
             }
 
-            ShowTestResult("GetBuyerDetails", ApiManager.GetBuyerDetails(SiteCodeType.US, dtSale.Rows[0]["ItemID"] as string, dtSale.Rows[0]["BuyerUserID"] as string));
+            ShowTestResultForSeller("GetBuyerDetails", dtSale.Rows[0]["SellerUserID"] as string,
+                (api, site) => api.GetBuyerDetails(site, dtSale.Rows[0]["ItemID"] as string, dtSale.Rows[0]["BuyerUserID"] as string));
         }
 
         /// <summary>
-        /// Reads the compatibility search names of the first listing's category.
+        /// Reads the compatibility search names of the first listing's category, on its site.
         /// </summary>
         private void TestExecuteGetCompatibilitySearchNames()
         {
-            DataTable dtListing = DbManager.ExecuteSelectSQL("SELECT TOP 1 PrimaryCategoryID FROM " + Main.DatabaseManager.TableNamesEnum.Listing + " WHERE PrimaryCategoryID IS NOT NULL");
+            DataTable dtListing = DbManager.ExecuteSelectSQL("SELECT TOP 1 PrimaryCategoryID, Site FROM " + Main.DatabaseManager.TableNamesEnum.Listing + " WHERE PrimaryCategoryID IS NOT NULL AND Site IS NOT NULL");
             if (dtListing == null || dtListing.Rows.Count == 0)
             {
                 this.Message = new ErrorMessageType("No listing has a category.");
                 return;
             }
 
-            ShowTestResult("GetCompatibilitySearchNames", ApiManager.GetCompatibilitySearchNames(SiteCodeType.US, dtListing.Rows[0]["PrimaryCategoryID"] as string));
+            SiteCodeType siteCode = (SiteCodeType)Enum.Parse(typeof(SiteCodeType), dtListing.Rows[0]["Site"] as string);
+            ShowTestResult("GetCompatibilitySearchNames", ApiManager.GetCompatibilitySearchNames(siteCode, dtListing.Rows[0]["PrimaryCategoryID"] as string));
         }
 
         /// <summary>
