@@ -467,7 +467,7 @@ namespace Main.ViewModel
 
             long nbrImported;
             Main.UseCaseHandlers.ImportInitialListingsUseCaseHandler importInitialListingsUseCaseHandler = new Main.UseCaseHandlers.ImportInitialListingsUseCaseHandler();
-            ShowTestResult("Initial import of listings", importInitialListingsUseCaseHandler.ImportListings(dtSellerAccounts.Rows[0]["eBayUserID"] as string,
+            ShowTestResult("Initial import of listings", importInitialListingsUseCaseHandler.ImportListings(dtSellerAccounts.Rows[0]["UserID"] as string,
                 DateTime.UtcNow.AddDays(-30), DateTime.UtcNow, out nbrImported, this));
         }
 
