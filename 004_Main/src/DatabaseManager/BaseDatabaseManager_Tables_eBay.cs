@@ -770,7 +770,7 @@ namespace Main.DatabaseManager
         #endregion
 
         /// <summary>
-        /// Categories of a site as eBay sends them; IsDeleted marks those missing from the last refresh.
+        /// Categories of a site as eBay sends them; a refresh deletes those eBay no longer sends.
         /// </summary>
         public bool CreateTable_eBayCategories(string[] tableNames)
         {
@@ -794,7 +794,6 @@ namespace Main.DatabaseManager
             commandText += "ORRA BIT NULL,";
             commandText += "SellerGuaranteeEligible BIT NULL,";
             commandText += "Virtual BIT NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayCategories PRIMARY KEY " + "(" + "SiteID,CategoryID" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -942,7 +941,6 @@ namespace Main.DatabaseManager
             commandText += "SellerProvidedTitleSupported BIT NULL,";
             commandText += "StoreOwnerExtendedListingDurationsEnabled BIT NULL,";
             commandText += "UPCEnabled NVARCHAR(MAX) NULL,";
-            commandText += "IsDeleted NVARCHAR(MAX) NULL,";
             commandText += "CONSTRAINT " + "PK_eBayCategoryFeatures PRIMARY KEY " + "(" + "SiteID,CategoryID" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -964,7 +962,6 @@ namespace Main.DatabaseManager
             commandText += "SiteID NVARCHAR(50) NOT NULL,";
             commandText += "OldCategoryID NVARCHAR(50) NOT NULL,";
             commandText += "NewCategoryID NVARCHAR(50) NOT NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayCategoryMappings PRIMARY KEY " + "(" + "SiteID,OldCategoryID" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -1000,7 +997,6 @@ namespace Main.DatabaseManager
             commandText += "ChildrenNames NVARCHAR(MAX) NULL,";
             commandText += "LastUpdatedTime DATETIME NULL,";
             commandText += "IsUserCreated BIT NOT NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayCategorySpecificsNames PRIMARY KEY " + "(" + "SiteID,CategoryID,Name" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -1026,7 +1022,6 @@ namespace Main.DatabaseManager
             commandText += "ParentName NVARCHAR(100) NULL,";
             commandText += "ParentValue NVARCHAR(200) NULL,";
             commandText += "IsUserCreated BIT NOT NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayCategorySpecificsValues PRIMARY KEY " + "(" + "SiteID,CategoryID,Name,Value" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -1061,7 +1056,6 @@ namespace Main.DatabaseManager
             commandText += "PopularityIndex INT NULL,";
             commandText += "EIN NVARCHAR(50) NULL,";
             commandText += "LastUpdatedOn DATETIME NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayCharities PRIMARY KEY " + "(" + "SiteID,CharityID" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -1134,7 +1128,6 @@ namespace Main.DatabaseManager
             commandText += "PropertyValue4 NVARCHAR(100) NULL,";
             commandText += "PropertyValue5 NVARCHAR(100) NULL,";
             commandText += "PropertyValues NVARCHAR(300) NOT NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayCompatibilitySearchValues PRIMARY KEY " + "(" + "SiteID,CompatibleVehicleType,PropertyValues" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -1156,7 +1149,6 @@ namespace Main.DatabaseManager
             commandText += "SiteId NVARCHAR(50) NOT NULL,";
             commandText += "GroupId INT NOT NULL,";
             commandText += "GroupName NVARCHAR(200) NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayDescTemplateGroups PRIMARY KEY " + "(" + "SiteId,GroupId" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -1182,7 +1174,6 @@ namespace Main.DatabaseManager
             commandText += "Name NVARCHAR(200) NULL,";
             commandText += "TemplateXML NVARCHAR(MAX) NULL,";
             commandText += "Type NVARCHAR(50) NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayDescTemplates PRIMARY KEY " + "(" + "SiteId,Id" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -1208,7 +1199,6 @@ namespace Main.DatabaseManager
             commandText += "ExtraInfo NVARCHAR(MAX) NULL,";
             commandText += "Version NVARCHAR(50) NULL,";
             commandText += "UpdateTime DATETIME NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayDetails PRIMARY KEY " + "(" + "SiteID,DetailType,DetailID" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))
@@ -1230,7 +1220,6 @@ namespace Main.DatabaseManager
             commandText += "SiteID NVARCHAR(50) NOT NULL,";
             commandText += "DurationSetID INT NOT NULL,";
             commandText += "Duration NVARCHAR(50) NOT NULL,";
-            commandText += "IsDeleted BIT NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayListingDurations PRIMARY KEY " + "(" + "SiteID,DurationSetID,Duration" + ")";
             commandText += ")";
             using (SqlConnection connection = (SqlConnection)GetConnection(true))

@@ -67,7 +67,7 @@ namespace Main.ViewModel
                 if (_availableThemes == null)
                 {
                     string sql = "SELECT (SiteId + ':' + CONVERT(NVARCHAR(100), Id)) AS ID, Name FROM " + TableNamesEnum.eBayDescTemplates
-                        + " WHERE Type = @p1 AND IsDeleted = 'false' ORDER BY Name";
+                        + " WHERE Type = @p1 ORDER BY Name";
                     DbParameter[] parameters = BaseViewModel.DbManager.GetDbParameters(1);
                     parameters[0].Value = "Theme";
                     _availableThemes = BaseViewModel.DbManager.ExecuteSelectSQL(sql, parameters).AsDataView();
@@ -151,7 +151,7 @@ namespace Main.ViewModel
                 if (_availablePackageTypes == null)
                 {
                     string sql = "SELECT DISTINCT DetailID AS ShippingPackage FROM " + TableNamesEnum.eBayDetails
-                        + " WHERE DetailType = @p1 AND IsDeleted = 'false' ORDER BY ShippingPackage";
+                        + " WHERE DetailType = @p1 ORDER BY ShippingPackage";
                     DbParameter[] parameters = BaseViewModel.DbManager.GetDbParameters(1);
                     parameters[0].Value = eBayDetailsDetailTypeEnum.ShippingPackageDetails.ToString();
                     _availablePackageTypes = BaseViewModel.DbManager.ExecuteSelectSQL(sql, parameters).AsDataView();
