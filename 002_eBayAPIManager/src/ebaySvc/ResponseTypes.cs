@@ -699,6 +699,8 @@ namespace eBayAPIManager.ebaySvc {
         
         private BestOfferType[] bestOfferArrayField;
         
+        private ItemBestOffersType[] itemBestOffersArrayField;
+        
         private PaginationResultType paginationResultField;
         
         /// <remarks/>
@@ -714,7 +716,19 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=1)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("ItemBestOffers", IsNullable=false)]
+        public ItemBestOffersType[] ItemBestOffersArray {
+            get {
+                return this.itemBestOffersArrayField;
+            }
+            set {
+                this.itemBestOffersArrayField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public PaginationResultType PaginationResult {
             get {
                 return this.paginationResultField;

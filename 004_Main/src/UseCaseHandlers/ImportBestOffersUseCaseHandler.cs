@@ -152,18 +152,51 @@ namespace Main.UseCaseHandlers
                         DbManager.SaveBestOffers(out truncateResponse, eBayItemID, (apiResponse as MyApiAbstractResponseType).ApiResponse as GetBestOffersResponseType);
                         apiResponse.MergeResponse(truncateResponse);
                     }
+                    else
+                    {
+                        SaveBestOffersOfSellersItems((apiResponse as MyApiAbstractResponseType).ApiResponse as GetBestOffersResponseType, apiResponse);
+                    }
                 }
+                // Failures reach the screen through the run's response.
+                _useCaseResponse.MergeResponse(apiResponse);
                 // Saved per page, separately from the run-level performance data.
                 DbManager.SavePerformanceData(apiResponse.PerformanceDataObject);
                 GetBestOffersResponseType getBestOffersResponse = (apiResponse as MyApiAbstractResponseType).ApiResponse as GetBestOffersResponseType;
                 // Without a specified page count, the first page is taken as all there is.
-                if (getBestOffersResponse.PaginationResult != null && getBestOffersResponse.PaginationResult.TotalNumberOfPagesSpecified)
+                if (getBestOffersResponse != null && getBestOffersResponse.PaginationResult != null && getBestOffersResponse.PaginationResult.TotalNumberOfPagesSpecified)
                 {
                     if (getBestOffersResponse.PaginationResult.TotalNumberOfPages > pageNumber)
                     {
                         gotAllPages = false;
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Without an item ID eBay returns the seller's offers grouped by item in
+        /// ItemBestOffersArray; each item's offers are saved under its item ID.
+        /// </summary>
+        private void SaveBestOffersOfSellersItems(GetBestOffersResponseType getBestOffersResponse, MyApiResponseType apiResponse)
+        {
+            if (getBestOffersResponse.ItemBestOffersArray == null)
+            {
+                return;
+            }
+            foreach (ItemBestOffersType itemBestOffers in getBestOffersResponse.ItemBestOffersArray)
+            {
+                if (itemBestOffers.Item == null || itemBestOffers.BestOfferArray == null)
+                {
+                    continue;
+                }
+                GetBestOffersResponseType itemResponse = new GetBestOffersResponseType();
+                itemResponse.BestOfferArray = itemBestOffers.BestOfferArray;
+                MySqlResponseType saveResponse;
+                if (!DbManager.SaveBestOffers(out saveResponse, itemBestOffers.Item.ItemID, itemResponse))
+                {
+                    saveResponse.AddErrorMessage("The best offers for item " + itemBestOffers.Item.ItemID + " could not be saved.");
+                }
+                apiResponse.MergeResponse(saveResponse);
             }
         }
 
