@@ -247,7 +247,9 @@ namespace Main.ViewModel
             }
 
             // A new listing has no row to take its site and category from, so the sections get
-            // the ones the site and category sections start with.
+            // the ones the site and category sections start with. A stored one's sections took
+            // them from its row, but for the fitments and the seller's profiles, which are read
+            // here for its site, seller and category, so its stored profiles are selected.
             if (_drListing == null)
             {
                 SetSiteAndCategory();
@@ -255,6 +257,7 @@ namespace Main.ViewModel
             else
             {
                 SetListingCompatibilities(this.SelectSiteAndSellerAccountViewModelObj.SelectedSite, this.SelectCategoryViewModelObj.SelectedCategoryID, _drListing);
+                SetSellerProfiles(this.SelectSiteAndSellerAccountViewModelObj.SelectedSite, this.SelectSiteAndSellerAccountViewModelObj.eBayUserID, this.SelectCategoryViewModelObj.SelectedCategoryID);
             }
         }
 
@@ -346,15 +349,24 @@ namespace Main.ViewModel
                 this.VariationsViewModelObj.SetSiteAndCategory(site, categoryID);
                 this.SelectCharityViewModelObj.SetSiteAndCategory(site, categoryID);
                 SetListingCompatibilities(site, categoryID, null);
-                this.SelectPaymentProfileViewModelObj.SetSiteAndUser(site, eBayUserID, categoryID);
-                this.SelectReturnPolicyProfileViewModelObj.SetSiteAndUser(site, eBayUserID, categoryID);
-                this.SelectShippingProfileViewModelObj.SetSiteAndUserAndCurrency(site, eBayUserID, this.SelectFormatAndPricingViewModelObj.SelectedCurrency, categoryID);
+                SetSellerProfiles(site, eBayUserID, categoryID);
             }
             catch (Exception ex)
             {
                 this.Message = new ErrorMessageType(ex.Message);
                 LogManagerType.LogException(LogManager, ex);
             }
+        }
+
+        /// <summary>
+        /// Reads the seller's payment, return and shipping profiles for the site, seller, category
+        /// and chosen currency; each section selects again the profile it holds.
+        /// </summary>
+        private void SetSellerProfiles(SiteCodeType site, string eBayUserID, string categoryID)
+        {
+            this.SelectPaymentProfileViewModelObj.SetSiteAndUser(site, eBayUserID, categoryID);
+            this.SelectReturnPolicyProfileViewModelObj.SetSiteAndUser(site, eBayUserID, categoryID);
+            this.SelectShippingProfileViewModelObj.SetSiteAndUserAndCurrency(site, eBayUserID, this.SelectFormatAndPricingViewModelObj.SelectedCurrency, categoryID);
         }
 
         /// <summary>
