@@ -1347,7 +1347,9 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Selects the listing's stored shipping profile in the editor again.
+        /// Selects the listing's stored shipping profile in the editor again, so the revision
+        /// sends it; a profile the seller no longer has for the listing's site and currency stops
+        /// the listing.
         /// </summary>
         private string ReApplyShippingProfile(DataRowView drvListing, CreateListingViewModel createListingViewModel)
         {
@@ -1361,7 +1363,12 @@ namespace Main.ViewModel
             {
                 return "The listing has no shipping profile.";
             }
-            createListingViewModel.SelectShippingProfileViewModelObj.SetProfileByWLID(Convert.ToInt64(wlShippingProfileID));
+            SelectShippingProfileViewModel selectShippingProfileViewModel = createListingViewModel.SelectShippingProfileViewModelObj;
+            selectShippingProfileViewModel.SetProfileByWLID(Convert.ToInt64(wlShippingProfileID));
+            if (selectShippingProfileViewModel.SelectedShippingProfile == null)
+            {
+                return "The listing's shipping profile (ID " + wlShippingProfileID + ") is not among the seller's shipping profiles for its site and currency.";
+            }
             return null;
         }
 
