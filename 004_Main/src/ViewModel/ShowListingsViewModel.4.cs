@@ -1330,10 +1330,12 @@ namespace Main.ViewModel
 
         /// <summary>
         /// Uploads all pictures of the listing's product again; the first upload error, if any.
+        /// The editor already holds the product's pictures, so they are uploaded in its own
+        /// table: the revision it builds then sends the new picture URLs.
         /// </summary>
         private string UploadPicturesOfListing(DataRowView drvListing, CreateListingViewModel createListingViewModel)
         {
-            DataTable dtPictures = DbManager.GetAllPicturesForProduct(Convert.ToInt64(drvListing["ProductID"]));
+            DataTable dtPictures = createListingViewModel.ProductEditorViewModelObj.ProductPicturesViewModelObj.GetPictures();
             if (dtPictures == null || dtPictures.Rows.Count == 0)
             {
                 return "The listing has no pictures.";
