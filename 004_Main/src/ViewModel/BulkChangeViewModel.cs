@@ -2720,6 +2720,279 @@ namespace Main.ViewModel
             return true;
         }
 
+        /// <summary>
+        /// Applies the listing choices of the dialog to a listing opened in the editor, by the
+        /// rules the bulk lister and bulk relist apply them to their rows: site and seller account
+        /// where the editor lets them change, categories, listing type, prices, VAT, quantity,
+        /// duration, store categories of the listing's account, the profiles the editor offers
+        /// the listing, options, condition, product details and pictures. The text fields are
+        /// applied by BLManager.ProcessBulkEditsForTextFields. True when any choice was applied.
+        /// </summary>
+        internal bool ApplyToListing(CreateListingViewModel clvm)
+        {
+            bool changed = false;
+            SelectSiteAndSellerAccountViewModel siteAndSeller = clvm.SelectSiteAndSellerAccountViewModelObj;
+            SelectFormatAndPricingViewModel pricing = clvm.SelectFormatAndPricingViewModelObj;
+            SelectCategorySpecificListingPropertiesViewModel properties = clvm.SelectCategorySpecificListingPropertiesViewModelObj;
+            ProductEditorViewModel product = clvm.ProductEditorViewModelObj;
+
+            // Site, account and category come first: the editor then reads again what depends on
+            // them (profiles, durations, conditions), and the choices below apply to those.
+            if (ChangeSite && !string.IsNullOrWhiteSpace(SelectedSite) && siteAndSeller.IsSiteSelectable)
+            {
+                siteAndSeller.SetSite(SelectedSite);
+                changed = true;
+            }
+            if (ChangeSellerAccount && SelectedSellerAccount != null && siteAndSeller.IsAccountSelectable)
+            {
+                siteAndSeller.SetSellerAccount(SelectedSellerAccount["UserID"] as string);
+                changed = true;
+            }
+            if (ChangeCategory && !string.IsNullOrWhiteSpace(Category))
+            {
+                clvm.SelectCategoryViewModelObj.SelectedCategoryID = Category;
+                changed = true;
+            }
+            if (ChangeSecondaryCategory)
+            {
+                clvm.SelectCategoryViewModelObj.SelectedSecondaryCategoryID = SecondaryCategory;
+                changed = true;
+            }
+            while (!clvm.IsSetSiteAndCategoryCompleted())
+            {
+                UtilsType.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            SiteCodeType site = siteAndSeller.SelectedSite;
+            string eBayUserID = siteAndSeller.eBayUserID;
+
+            if (ChangeListingType && SelectedListingType != null)
+            {
+                // The price of the new format takes the other one when it has none.
+                if (SelectedListingType == ListingTypeCodeType.FixedPriceItem.ToString())
+                {
+                    pricing.IsFixedPrice = true;
+                    if (pricing.FixedPrice.GetValueOrDefault() <= 0)
+                    {
+                        pricing.FixedPrice = pricing.StartPrice;
+                    }
+                }
+                else
+                {
+                    pricing.IsAuction = true;
+                    if (pricing.StartPrice.GetValueOrDefault() <= 0)
+                    {
+                        pricing.StartPrice = pricing.FixedPrice;
+                    }
+                }
+                changed = true;
+            }
+            if (ChangeFixedPrice)
+            {
+                pricing.FixedPrice = BulkRelistViewModel.ApplyAmountChangeOption(pricing.FixedPrice.GetValueOrDefault(), FixedPrice, SelectedChangeAmountOptionForFixedPrice);
+                changed = true;
+            }
+            if (ChangeStartPrice)
+            {
+                pricing.StartPrice = BulkRelistViewModel.ApplyAmountChangeOption(pricing.StartPrice.GetValueOrDefault(), StartPrice, SelectedChangeAmountOptionForStartPrice);
+                changed = true;
+            }
+            if (ChangeBINPrice)
+            {
+                pricing.BINPrice = BulkRelistViewModel.ApplyAmountChangeOption(pricing.BINPrice.GetValueOrDefault(), BINPrice, SelectedChangeAmountOptionForBINPrice);
+                changed = true;
+            }
+            if (ChangeReservePrice)
+            {
+                pricing.ReservePrice = BulkRelistViewModel.ApplyAmountChangeOption(pricing.ReservePrice.GetValueOrDefault(), ReservePrice, SelectedChangeAmountOptionForReservePrice);
+                changed = true;
+            }
+            if (ChangeVATPercent)
+            {
+                pricing.VATPercent = Convert.ToDecimal(VATPercent);
+                changed = true;
+            }
+            // [0] adds to the quantity, [1] replaces it.
+            if (ChangeQuantity && SelectedChangeQtyOption == AvailableChangeQtyOptions[0])
+            {
+                pricing.Quantity = pricing.Quantity + Quantity;
+                changed = true;
+            }
+            else if (ChangeQuantity && SelectedChangeQtyOption == AvailableChangeQtyOptions[1])
+            {
+                pricing.Quantity = Quantity;
+                changed = true;
+            }
+            if (ChangeDuration && SelectedDuration != null)
+            {
+                pricing.Duration = SelectedDuration;
+                changed = true;
+            }
+
+            // A store category belongs to one account: one of another account clears it. A
+            // profile is applied where the editor offers it (the seller's profiles for the
+            // listing's site, category and currency); otherwise the listing keeps its own.
+            if (ChangeStoreCategory1 && SelectedStoreCategory1 != null)
+            {
+                clvm.SelectCategoryViewModelObj.SetStoreCategory1ByID(eBayUserID != null && eBayUserID.Equals(SelectedStoreCategory1["eBayUserID"] as string) ? Convert.ToInt64(SelectedStoreCategory1["CategoryID"]) : 0);
+                changed = true;
+            }
+            if (ChangeStoreCategory2 && SelectedStoreCategory2 != null)
+            {
+                clvm.SelectCategoryViewModelObj.SetStoreCategory2ByID(eBayUserID != null && eBayUserID.Equals(SelectedStoreCategory2["eBayUserID"] as string) ? Convert.ToInt64(SelectedStoreCategory2["CategoryID"]) : 0);
+                changed = true;
+            }
+            if (ChangePaymentProfile && SelectedPaymentProfile != null && FindRow(clvm.SelectPaymentProfileViewModelObj.AvailablePaymentProfiles, "WLProfileID", SelectedPaymentProfile["WLProfileID"]) != null)
+            {
+                changed |= clvm.SelectPaymentProfileViewModelObj.SetProfileByWLID(Convert.ToInt64(SelectedPaymentProfile["WLProfileID"]));
+            }
+            if (ChangeShippingProfile && SelectedShippingProfile != null && FindRow(clvm.SelectShippingProfileViewModelObj.AvailableShippingProfiles, "WLProfileID", SelectedShippingProfile["WLProfileID"]) != null)
+            {
+                changed |= clvm.SelectShippingProfileViewModelObj.SetProfileByWLID(Convert.ToInt64(SelectedShippingProfile["WLProfileID"]));
+            }
+            if (ChangeReturnPolicyProfile && SelectedReturnPolicyProfile != null && FindRow(clvm.SelectReturnPolicyProfileViewModelObj.AvailableReturnPolicyProfiles, "WLProfileID", SelectedReturnPolicyProfile["WLProfileID"]) != null)
+            {
+                changed |= clvm.SelectReturnPolicyProfileViewModelObj.SetProfileByWLID(Convert.ToInt64(SelectedReturnPolicyProfile["WLProfileID"]));
+            }
+            if (ChangeRemoveShippingCostOverrides && IsRemoveShippingCostOverrides)
+            {
+                clvm.SelectShippingProfileViewModelObj.GetShippingCostOverrideViewModel().ResetCostsToProfileValues();
+                changed = true;
+            }
+
+            if (ChangePrivateListing)
+            {
+                pricing.IsPrivate = IsPrivateListing;
+                changed = true;
+            }
+            if (ChangeBestOffer)
+            {
+                pricing.IsBestOfferSelected = IsBestOffer;
+                changed = true;
+            }
+            if (ChangeUseTaxTable)
+            {
+                pricing.UseTaxTable = UseTaxTable;
+                changed = true;
+            }
+            if (ChangeInventoryTrackingMethodToSKU)
+            {
+                pricing.IsInventoryTrackingMethodSetToSKU = IsInventoryTrackingMethodToSKU;
+                changed = true;
+            }
+            if (ChangeStorageLocation && SelectedStorageLocation != null)
+            {
+                pricing.SelectStorageLocationViewModelObj.SetStorageLocationByID(Convert.ToInt64(SelectedStorageLocation["LocationID"]));
+                changed = true;
+            }
+            if (ChangeConditionID && !string.IsNullOrWhiteSpace(ConditionID))
+            {
+                changed |= properties.SelectConditionValue(ConditionID);
+            }
+            if (ChangeVisitorCounter && SelectedVisitorCounter != null)
+            {
+                changed |= properties.SetVisitorCounter(SelectedVisitorCounter.Value);
+            }
+            if (ChangeGalleryType && SelectedGalleryType != null)
+            {
+                changed |= properties.SetGalleryType(SelectedGalleryType.Value);
+            }
+            if (ChangeTheme && SelectedTheme != null)
+            {
+                // Theme IDs read "site:themeID"; a theme of another site is not applied, the blank
+                // one clears the theme.
+                string[] themeParts = Convert.ToString(SelectedTheme["ID"]).Split(":".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                if (themeParts.Length == 0 || (themeParts.Length == 2 && themeParts[0] == site.ToString()))
+                {
+                    properties.SetThemeByID(themeParts.Length == 0 ? null : themeParts[1]);
+                    changed = true;
+                }
+            }
+            if (ChangeShippingPackage && SelectedShippingPackage != null)
+            {
+                clvm.SelectShippingProfileViewModelObj.SelectShippingPackage(SelectedShippingPackage["ShippingPackage"] as string);
+                changed = true;
+            }
+            if (ChangeShippingIrregular)
+            {
+                clvm.SelectShippingProfileViewModelObj.IsIregularPackage = IsShippingIrregular;
+                changed = true;
+            }
+
+            // The product's details go with the listing's product when it is saved.
+            if (ChangeAdTemplate && SelectedAdTemplate != null)
+            {
+                product.SelectedAdTemplate = FindRow(product.AvailableAdTemplates, "TemplateID", SelectedAdTemplate["TemplateID"]);
+                changed = true;
+            }
+            if (ChangeMeasurementSystem && SelectedMeasurementSystem != null)
+            {
+                product.SelectedMeasurementSystem = SelectedMeasurementSystem;
+                changed = true;
+            }
+            if (ChangeWeight)
+            {
+                product.WeightMajor = WeightMajor ?? product.WeightMajor;
+                product.WeightMinor = WeightMinor ?? product.WeightMinor;
+                changed = true;
+            }
+            if (ChangeDimensions)
+            {
+                product.PackageLength = PackageLength ?? product.PackageLength;
+                product.PackageWidth = PackageWidth ?? product.PackageWidth;
+                product.PackageHeight = PackageHeight ?? product.PackageHeight;
+                changed = true;
+            }
+            if (ChangeBrand)
+            {
+                product.Brand = Brand;
+                changed = true;
+            }
+            if (ChangeMPN)
+            {
+                product.MPN = MPN;
+                changed = true;
+            }
+            if (ChangeConsignor && SelectedConsignor != null)
+            {
+                product.SelectedConsignor = FindRow(product.AvailableConsignors, "ConsignorID", SelectedConsignor["ConsignorID"]);
+                changed = true;
+            }
+            if (ChangeConsignorPolicy && SelectedConsignorPolicy != null)
+            {
+                product.SelectedConsignorPolicy = FindRow(product.AvailableConsignorPolicies, "ConsignorPolicyID", SelectedConsignorPolicy["ConsignorPolicyID"]);
+                changed = true;
+            }
+
+            // The pictures chosen replace the product's pictures, in their order.
+            if (AllowBulkEditingOfPictures && BulkEditPicturePathsViewModelObj.PictureSource.Count > 0)
+            {
+                product.ProductPicturesViewModelObj.RemoveAllPictures();
+                product.ProductPicturesViewModelObj.AddImages(BulkEditPicturePathsViewModelObj.PictureSource.ToArray(), false);
+                changed = true;
+            }
+            return changed;
+        }
+
+        /// <summary>
+        /// The row of the view whose column holds the ID; null for an ID the view lacks, such as
+        /// the 0 of a "None" row.
+        /// </summary>
+        private static DataRowView FindRow(DataView view, string idColumnName, object id)
+        {
+            if (view != null && id != null && id != DBNull.Value)
+            {
+                foreach (DataRowView drv in view)
+                {
+                    if (drv[idColumnName] != DBNull.Value && Convert.ToInt64(drv[idColumnName]) == Convert.ToInt64(id))
+                    {
+                        return drv;
+                    }
+                }
+            }
+            return null;
+        }
+
         #endregion
     }
 }

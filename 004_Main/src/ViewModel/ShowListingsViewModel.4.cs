@@ -1110,8 +1110,11 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Applies the text and custom-field edits of the bulk edit dialog to each selected Active
-        /// or WL scheduled listing and revises (or, for WL scheduled ones, saves) it.
+        /// Applies the bulk edit dialog's choices (text and custom fields, and the listing
+        /// choices BulkChangeViewModel.ApplyToListing applies) to each selected Active or WL
+        /// scheduled listing. Save Changes saves each listing; Submit Changes revises an Active
+        /// listing on eBay and saves a WL scheduled one, which the scheduler sends. A new schedule
+        /// time goes to the WL scheduled listings, each one interval after the one before.
         /// </summary>
         private void ApplyBulkChanges(BulkChangeViewModel bulkChangeViewModelObj)
         {
@@ -1127,6 +1130,7 @@ namespace Main.ViewModel
 
             IsUIEnabled = false;
             Dictionary<long, string> listingsInError = new Dictionary<long, string>();
+            DateTime scheduledDateTime = bulkChangeViewModelObj.SelectedScheduledDateAndTime;
             try
             {
                 int count = 0;
@@ -1151,18 +1155,39 @@ namespace Main.ViewModel
                     try
                     {
                         createListingViewModel.Initialize(ListingModesEnum.Revise, false, listingID);
-                        if (!BLManager.ProcessBulkEditsForTextFields(createListingViewModel, bulkChangeViewModelObj))
+                        bool changed = BLManager.ProcessBulkEditsForTextFields(createListingViewModel, bulkChangeViewModelObj);
+                        changed |= bulkChangeViewModelObj.ApplyToListing(createListingViewModel);
+                        if (isWLScheduled && bulkChangeViewModelObj.ChangeScheduledDateAndTime)
+                        {
+                            createListingViewModel.CreateListingForSchedulingViewModelObj.UseWLScheduling = true;
+                            createListingViewModel.CreateListingForSchedulingViewModelObj.ScheduledDateTime = scheduledDateTime;
+                            if (bulkChangeViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Minutes)
+                            {
+                                scheduledDateTime = scheduledDateTime.AddMinutes(bulkChangeViewModelObj.SchedulingInterval);
+                            }
+                            else if (bulkChangeViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Hours)
+                            {
+                                scheduledDateTime = scheduledDateTime.AddHours(bulkChangeViewModelObj.SchedulingInterval);
+                            }
+                            else if (bulkChangeViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Days)
+                            {
+                                scheduledDateTime = scheduledDateTime.AddDays(bulkChangeViewModelObj.SchedulingInterval);
+                            }
+                            changed = true;
+                        }
+                        if (!changed)
                         {
                             drv[SYSTEM_MESSAGE] = "Skipped as no change was necessary";
                             continue;
                         }
                         long savedListingID;
-                        bool succeeded = isWLScheduled
+                        bool isSaving = isWLScheduled || bulkChangeViewModelObj.IsSavingChanges;
+                        bool succeeded = isSaving
                             ? createListingViewModel.SaveListingOrTemplate(out savedListingID, true, true, false)
                             : createListingViewModel.SubmitListingOrTemplate(out savedListingID, true, true);
                         if (succeeded)
                         {
-                            drv[SYSTEM_MESSAGE] = isWLScheduled ? "Saved successfully" : "Revised successfully";
+                            drv[SYSTEM_MESSAGE] = isSaving ? "Saved successfully" : "Revised successfully";
                             RefreshSpecifiedListingFromDB(listingID);
                         }
                         else
