@@ -1110,8 +1110,11 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Applies the text and custom-field edits of the bulk edit dialog to each selected Active
-        /// or WL scheduled listing and revises (or, for WL scheduled ones, saves) it.
+        /// Applies the bulk edit dialog's choices (text and custom fields, and the listing
+        /// choices BulkChangeViewModel.ApplyToListing applies) to each selected Active or WL
+        /// scheduled listing. Save Changes saves each listing; Submit Changes revises an Active
+        /// listing on eBay and saves a WL scheduled one, which the scheduler sends. A new schedule
+        /// time goes to the WL scheduled listings, each one interval after the one before.
         /// </summary>
         private void ApplyBulkChanges(BulkChangeViewModel bulkChangeViewModelObj)
         {
@@ -1127,6 +1130,7 @@ namespace Main.ViewModel
 
             IsUIEnabled = false;
             Dictionary<long, string> listingsInError = new Dictionary<long, string>();
+            DateTime scheduledDateTime = bulkChangeViewModelObj.SelectedScheduledDateAndTime;
             try
             {
                 int count = 0;
@@ -1151,18 +1155,39 @@ namespace Main.ViewModel
                     try
                     {
                         createListingViewModel.Initialize(ListingModesEnum.Revise, false, listingID);
-                        if (!BLManager.ProcessBulkEditsForTextFields(createListingViewModel, bulkChangeViewModelObj))
+                        bool changed = BLManager.ProcessBulkEditsForTextFields(createListingViewModel, bulkChangeViewModelObj);
+                        changed |= bulkChangeViewModelObj.ApplyToListing(createListingViewModel);
+                        if (isWLScheduled && bulkChangeViewModelObj.ChangeScheduledDateAndTime)
+                        {
+                            createListingViewModel.CreateListingForSchedulingViewModelObj.UseWLScheduling = true;
+                            createListingViewModel.CreateListingForSchedulingViewModelObj.ScheduledDateTime = scheduledDateTime;
+                            if (bulkChangeViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Minutes)
+                            {
+                                scheduledDateTime = scheduledDateTime.AddMinutes(bulkChangeViewModelObj.SchedulingInterval);
+                            }
+                            else if (bulkChangeViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Hours)
+                            {
+                                scheduledDateTime = scheduledDateTime.AddHours(bulkChangeViewModelObj.SchedulingInterval);
+                            }
+                            else if (bulkChangeViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Days)
+                            {
+                                scheduledDateTime = scheduledDateTime.AddDays(bulkChangeViewModelObj.SchedulingInterval);
+                            }
+                            changed = true;
+                        }
+                        if (!changed)
                         {
                             drv[SYSTEM_MESSAGE] = "Skipped as no change was necessary";
                             continue;
                         }
                         long savedListingID;
-                        bool succeeded = isWLScheduled
+                        bool isSaving = isWLScheduled || bulkChangeViewModelObj.IsSavingChanges;
+                        bool succeeded = isSaving
                             ? createListingViewModel.SaveListingOrTemplate(out savedListingID, true, true, false)
                             : createListingViewModel.SubmitListingOrTemplate(out savedListingID, true, true);
                         if (succeeded)
                         {
-                            drv[SYSTEM_MESSAGE] = isWLScheduled ? "Saved successfully" : "Revised successfully";
+                            drv[SYSTEM_MESSAGE] = isSaving ? "Saved successfully" : "Revised successfully";
                             RefreshSpecifiedListingFromDB(listingID);
                         }
                         else
@@ -1330,10 +1355,12 @@ namespace Main.ViewModel
 
         /// <summary>
         /// Uploads all pictures of the listing's product again; the first upload error, if any.
+        /// The editor already holds the product's pictures, so they are uploaded in its own
+        /// table: the revision it builds then sends the new picture URLs.
         /// </summary>
         private string UploadPicturesOfListing(DataRowView drvListing, CreateListingViewModel createListingViewModel)
         {
-            DataTable dtPictures = DbManager.GetAllPicturesForProduct(Convert.ToInt64(drvListing["ProductID"]));
+            DataTable dtPictures = createListingViewModel.ProductEditorViewModelObj.ProductPicturesViewModelObj.GetPictures();
             if (dtPictures == null || dtPictures.Rows.Count == 0)
             {
                 return "The listing has no pictures.";
@@ -1347,7 +1374,9 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Selects the listing's stored shipping profile in the editor again.
+        /// Selects the listing's stored shipping profile in the editor again, so the revision
+        /// sends it; a profile the seller no longer has for the listing's site and currency stops
+        /// the listing.
         /// </summary>
         private string ReApplyShippingProfile(DataRowView drvListing, CreateListingViewModel createListingViewModel)
         {
@@ -1361,7 +1390,12 @@ namespace Main.ViewModel
             {
                 return "The listing has no shipping profile.";
             }
-            createListingViewModel.SelectShippingProfileViewModelObj.SetProfileByWLID(Convert.ToInt64(wlShippingProfileID));
+            SelectShippingProfileViewModel selectShippingProfileViewModel = createListingViewModel.SelectShippingProfileViewModelObj;
+            selectShippingProfileViewModel.SetProfileByWLID(Convert.ToInt64(wlShippingProfileID));
+            if (selectShippingProfileViewModel.SelectedShippingProfile == null)
+            {
+                return "The listing's shipping profile (ID " + wlShippingProfileID + ") is not among the seller's shipping profiles for its site and currency.";
+            }
             return null;
         }
 
