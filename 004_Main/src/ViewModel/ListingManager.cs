@@ -2708,6 +2708,66 @@ namespace Main.ViewModel
         }
 
         /// <summary>
+        /// The queue processor's timer: for subscribers to scheduling with this program, sends to
+        /// eBay, as they are stored, the listings scheduled with this program whose time has come,
+        /// as Send Scheduled to eBay does from the listings grid. SubmitToeBay marks each one
+        /// processed; a failure is stored on the listing. Returns when the next one is due, or null.
+        /// </summary>
+        internal static DateTime? SendDueWLScheduledListings(BaseViewModel owner)
+        {
+            if (!BLManager.IsFeatureAvailableToUser(FeatureIDEnum.WLScheduling))
+            {
+                return null;
+            }
+
+            DataTable dtListings = BaseViewModel.DbManager.GetAllWLUnprocessedScheduledListings();
+            if (dtListings != null)
+            {
+                foreach (DataRow drListing in dtListings.Rows)
+                {
+                    long listingID = Convert.ToInt64(drListing["ListingID"]);
+                    string errorMsg = null;
+                    CreateListingViewModel clvm = new CreateListingViewModel(owner);
+                    try
+                    {
+                        clvm.Initialize(ListingModesEnum.SubmitScheduled, isListingTemplate: false, itemID: listingID);
+                        // Its time has come: it is sent now, not scheduled again.
+                        clvm.CreateListingForSchedulingViewModelObj.UseNoScheduling = true;
+                        long submittedListingID;
+                        if (!clvm.SubmitListingOrTemplate(out submittedListingID, commitToDB: true))
+                        {
+                            errorMsg = clvm.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
+                            if (string.IsNullOrWhiteSpace(errorMsg) && clvm.Message != null
+                                && (clvm.Message.MessageType == MessageTypeEnum.Error || clvm.Message.MessageType == MessageTypeEnum.Exception))
+                            {
+                                errorMsg = clvm.Message.Content;
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        errorMsg = ex.Message;
+                    }
+                    finally
+                    {
+                        clvm.CloseCommand.ExecuteInCallingThread(null);
+                        if (!string.IsNullOrWhiteSpace(errorMsg))
+                        {
+                            BaseViewModel.DbManager.UpdateWLSchedulingErrorForListing(listingID, errorMsg);
+                        }
+                    }
+                }
+            }
+
+            DataTable dtNext = BaseViewModel.DbManager.GetNextAvailableWLUnprocessedScheduledListings();
+            if (dtNext != null && dtNext.Rows.Count > 0 && dtNext.Rows[0]["ScheduleTime"] != DBNull.Value)
+            {
+                return Convert.ToDateTime(dtNext.Rows[0]["ScheduleTime"]);
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Returns true only when the API reports success. On success it updates the stored listing
         /// and preset. On an API failure it stores the first error on the source row and sets
         /// clvm.Message in both cases.

@@ -199,6 +199,15 @@ namespace Main.ViewModel
             IsSystemSuccessfullyConfigured = VerifyIfAllConfigurationTasksAreCompleted()
                 ? null
                 : "Setup is not complete: select the eBay sites you sell on and log in to your eBay seller account.";
+
+            // The queue processor runs the Queue table's entries and sends the scheduled listings;
+            // a debugging run (/debug) leaves them alone unless /pqe is given too.
+            if (!IsDebugModeEnabled || ProcessQueueEntriesInDebug)
+            {
+                _queueProcessor = new QueueProcessor(DbManager, status => QueueProcessorStatus = status,
+                    () => ListingManager.SendDueWLScheduledListings(this));
+                _queueProcessor.Start();
+            }
         }
 
         /// <summary>
