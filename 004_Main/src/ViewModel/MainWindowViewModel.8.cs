@@ -309,7 +309,7 @@ namespace Main.ViewModel
 
         private void ManageQueueEntries()
         {
-            ManageJobsSubmittedToeBayViewModel viewModel = new ManageJobsSubmittedToeBayViewModel(this);
+            ManageQueueEntriesViewModel viewModel = new ManageQueueEntriesViewModel(this);
             AddViewModel(viewModel);
         }
 
