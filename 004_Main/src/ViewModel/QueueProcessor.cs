@@ -169,6 +169,8 @@ namespace Main.ViewModel
             QueueEntryDOType entry;
             while (!IsStopRequested && (entry = _dbManager.GetNextQueueEntry()) != null)
             {
+                // A long pass keeps the role: a session not pinged for 15 minutes loses it.
+                _dbManager.UpdateMyPingTime(_sessionID);
                 if (ProcessEntry(entry))
                 {
                     nbrCompleted++;
@@ -182,7 +184,7 @@ namespace Main.ViewModel
             {
                 _dbManager.UpdateInProgressQueueEntriesToReady();
             }
-            if (nbrFailed == 0)
+            else
             {
                 ShowStatus("Queue: idle");
             }
@@ -196,27 +198,27 @@ namespace Main.ViewModel
         internal bool ProcessEntry(QueueEntryDOType entry)
         {
             ShowStatus("Queue: " + entry.RequestCode + "...");
-            UseCaseResponseType response;
+            bool succeeded;
+            string message;
             try
             {
-                response = Execute(entry);
+                succeeded = Execute(entry, out message);
             }
             catch (Exception ex)
             {
-                response = new UseCaseResponseType();
-                response.AddExceptionMessage(ex);
+                succeeded = false;
+                message = ex.Message;
             }
 
-            if (response.HasErrors())
+            if (!succeeded)
             {
-                LogManagerType.LogError(BaseUseCaseHandler.LogManager, "Queue entry " + entry.EntryID + " (" + entry.RequestCode + ") failed: " + response.GetFirstErrorMessage);
-                ShowStatus("Queue: " + entry.RequestCode + " failed, to be tried again: " + response.GetFirstErrorMessage);
+                LogManagerType.LogError(BaseUseCaseHandler.LogManager, "Queue entry " + entry.EntryID + " (" + entry.RequestCode + ") failed: " + message);
+                ShowStatus("Queue: " + entry.RequestCode + " failed, to be tried again: " + message);
                 return false;
             }
 
             entry.CompletionStatus = CompletionStatusCodeType.Success;
-            List<AbstractMessageType> messages = response.Messages;
-            entry.CompletionMessage = messages.Count > 0 ? messages[0].Content : null;
+            entry.CompletionMessage = message;
             _dbManager.UpdateQueueEntryStatusToCompleted(entry);
 
             if (!entry.IsOneTimeOnly && !entry.IsUserCreated)
@@ -278,59 +280,75 @@ namespace Main.ViewModel
 
         #region Work of each request code
         /// <summary>
-        /// Each request code's work is in a method of its own.
+        /// Each request code's work is in a method of its own. Returns false when the work failed;
+        /// message is then its error, else how it went (or null).
         /// </summary>
-        private UseCaseResponseType Execute(QueueEntryDOType entry)
+        private bool Execute(QueueEntryDOType entry, out string message)
         {
             switch (entry.RequestCode)
             {
                 case RequestCodeType.ImportListingsForTheWeek:
-                    return ImportListingsForTheWeek(entry);
+                    return Report(ImportListingsForTheWeek(entry), out message);
                 case RequestCodeType.ImportBestOffers:
-                    return ImportBestOffers(entry);
+                    return Report(ImportBestOffers(entry), out message);
                 case RequestCodeType.RefreshFees:
                 case RequestCodeType.RefreshFeesForTheWeek:
-                    return RefreshFees(entry);
+                    return Report(RefreshFees(entry), out message);
                 case RequestCodeType.RefreshFeedbackReceived:
-                    return RefreshFeedbackReceived(entry);
+                    return Report(RefreshFeedbackReceived(entry), out message);
                 case RequestCodeType.GetUserPreferences:
-                    return GetUserPreferences(entry);
+                    return Report(GetUserPreferences(entry), out message);
                 case RequestCodeType.GetSellerProfiles:
-                    return GetSellerProfiles(entry);
+                    return Report(GetSellerProfiles(entry), out message);
                 case RequestCodeType.RefreshStore:
-                    return RefreshStore(entry);
+                    return Report(RefreshStore(entry), out message);
                 case RequestCodeType.RefresheBayDetails:
-                    return RefresheBayDetails(entry);
+                    return Report(RefresheBayDetails(entry), out message);
                 case RequestCodeType.RefreshCategories:
-                    return RefreshCategories(entry);
+                    return Report(RefreshCategories(entry), out message);
                 case RequestCodeType.RefreshCategorySpecifics:
-                    return RefreshCategorySpecifics(entry);
+                    return Report(RefreshCategorySpecifics(entry), out message);
                 case RequestCodeType.RefreshDescriptionTemplates:
-                    return RefreshDescriptionTemplates(entry);
+                    return Report(RefreshDescriptionTemplates(entry), out message);
                 case RequestCodeType.RefreshCompatibilitiesSearchNamesAndValues:
-                    return RefreshCompatibilities(entry);
+                    return Report(RefreshCompatibilities(entry), out message);
                 case RequestCodeType.RefreshCharities:
-                    return RefreshCharities(entry);
+                    return Report(RefreshCharities(entry), out message);
                 case RequestCodeType.ExecuteAutomationRules:
-                    return ExecuteAutomationRules();
+                    return Report(ExecuteAutomationRules(), out message);
                 case RequestCodeType.RefreshListings:
-                    return RefreshListings(entry);
+                    return Report(RefreshListings(entry), out message);
                 case RequestCodeType.RefreshOrders:
-                    return RefreshOrders(entry, true);
+                    return Report(RefreshOrders(entry, true), out message);
                 case RequestCodeType.RefreshNotPaidOrNotShippedSales:
-                    return RefreshOrders(entry, false);
+                    return Report(RefreshOrders(entry, false), out message);
                 case RequestCodeType.ClearOldMessages:
-                    return ClearOldMessages();
+                    return ClearOldMessages(out message);
                 case RequestCodeType.LeaveAutomaticFeedback:
-                    return LeaveAutomaticFeedback(entry);
+                    return Report(LeaveAutomaticFeedback(entry), out message);
                 case RequestCodeType.BackupDatabase:
-                    return BackupDatabase();
+                    return BackupDatabase(out message);
                 case RequestCodeType.RefreshPromotionalSaleDetails:
-                    return RefreshPromotionalSaleDetails(entry);
+                    return Report(RefreshPromotionalSaleDetails(entry), out message);
             }
-            UseCaseResponseType unknown = new UseCaseResponseType();
-            unknown.AddErrorMessage("No work for request code " + entry.RequestCode);
-            return unknown;
+            message = "No work for request code " + entry.RequestCode;
+            return false;
+        }
+
+        /// <summary>
+        /// A handler's work failed when its response holds an error; the message is that error,
+        /// else the response's first message.
+        /// </summary>
+        private static bool Report(UseCaseResponseType response, out string message)
+        {
+            if (response.HasErrors())
+            {
+                message = response.GetFirstErrorMessage;
+                return false;
+            }
+            List<AbstractMessageType> messages = response.Messages;
+            message = messages.Count > 0 ? messages[0].Content : null;
+            return true;
         }
 
         /// <summary>
@@ -506,10 +524,11 @@ namespace Main.ViewModel
             return new ImportOrdersUseCaseHandler().ImportOrders(GetSellerAccounts(entry), false, null, null, false, inRefreshMode);
         }
 
-        private UseCaseResponseType ClearOldMessages()
+        private bool ClearOldMessages(out string message)
         {
             _dbManager.ClearOldMessages();
-            return new UseCaseResponseType();
+            message = null;
+            return true;
         }
 
         /// <summary>
@@ -530,20 +549,17 @@ namespace Main.ViewModel
         /// <summary>
         /// A full backup to the folder the database manager chooses, as Tools, Options does.
         /// </summary>
-        private UseCaseResponseType BackupDatabase()
+        private bool BackupDatabase(out string message)
         {
-            UseCaseResponseType response = new UseCaseResponseType();
             string errorMessage, actualBackupFileFullPath;
             _dbManager.BackupDatabase(null, out errorMessage, out actualBackupFileFullPath);
             if (!string.IsNullOrWhiteSpace(errorMessage))
             {
-                response.AddErrorMessage("Database backup failed: " + errorMessage);
+                message = "Database backup failed: " + errorMessage;
+                return false;
             }
-            else
-            {
-                response.AddInfoMessage("Database backed up to " + actualBackupFileFullPath);
-            }
-            return response;
+            message = "Database backed up to " + actualBackupFileFullPath;
+            return true;
         }
 
         private UseCaseResponseType RefreshPromotionalSaleDetails(QueueEntryDOType entry)
