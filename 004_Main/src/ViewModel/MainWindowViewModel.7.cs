@@ -218,6 +218,11 @@ namespace Main.ViewModel
                 Shutdown();
                 return;
             }
+            // An upgrade step that asks for it has the sales not yet paid or shipped read again.
+            if (RefreshNotPaidOrNotShippedSalesPostUpgrade)
+            {
+                BLManager.RefreshNotPaidOrNotShippedSalesPostUpgrade();
+            }
 
             SplashMessage1 = "Reading preferences...";
             ReadSystemPreferences(null, null);
