@@ -167,5 +167,24 @@ namespace eBayAPIManager.Tests
                 Assert.Equal("25", response.Errors[0].ErrorParameters[0].Value);
             }
         }
+
+        [Fact]
+        public void Trading_ReadsTheAnswerAfterTheVersionAndBuildThatEveryResponseCarries()
+        {
+            // The elements of a response are read in their schema order: one the types lack would
+            // drop all that follows it.
+            using (var standIn = new SoapStandIn("<GetBestOffersResponse xmlns=\"urn:ebay:apis:eBLBaseComponents\"><Timestamp>2026-12-14T03:00:00Z</Timestamp>" +
+                "<Ack>Success</Ack><Version>1085</Version><Build>E1085_CORE_API</Build><ItemBestOffersArray><ItemBestOffers><Role>Seller</Role>" +
+                "<BestOfferArray><BestOffer><BestOfferID>77</BestOfferID></BestOffer></BestOfferArray><Item><ItemID>110</ItemID></Item></ItemBestOffers></ItemBestOffersArray>" +
+                "<PaginationResult><TotalNumberOfPages>2</TotalNumberOfPages></PaginationResult></GetBestOffersResponse>"))
+            {
+                var proxy = new eBayAPIInterfaceService { Url = standIn.Url + "wsapi?callname=GetBestOffers" };
+                var response = proxy.GetBestOffers(new GetBestOffersRequestType());
+
+                Assert.Equal("110", response.ItemBestOffersArray[0].Item.ItemID);
+                Assert.Equal("77", response.ItemBestOffersArray[0].BestOfferArray[0].BestOfferID);
+                Assert.Equal(2, response.PaginationResult.TotalNumberOfPages);
+            }
+        }
     }
 }

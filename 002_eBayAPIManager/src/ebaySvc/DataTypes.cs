@@ -3555,6 +3555,8 @@ namespace eBayAPIManager.ebaySvc {
         
         private bool commentTypeFieldSpecified;
         
+        private string targetUserField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public string CommentText {
@@ -3585,6 +3587,17 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.commentTypeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string TargetUser {
+            get {
+                return this.targetUserField;
+            }
+            set {
+                this.targetUserField = value;
             }
         }
     }
@@ -3990,6 +4003,10 @@ namespace eBayAPIManager.ebaySvc {
         
         private bool includeFieldSpecified;
         
+        private ListingTypeCodeType listingTypeField;
+        
+        private bool listingTypeFieldSpecified;
+        
         private ItemSortTypeCodeType sortField;
         
         private bool sortFieldSpecified;
@@ -4028,6 +4045,28 @@ namespace eBayAPIManager.ebaySvc {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public ListingTypeCodeType ListingType {
+            get {
+                return this.listingTypeField;
+            }
+            set {
+                this.listingTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ListingTypeSpecified {
+            get {
+                return this.listingTypeFieldSpecified;
+            }
+            set {
+                this.listingTypeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public ItemSortTypeCodeType Sort {
             get {
                 return this.sortField;
@@ -4049,7 +4088,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
         public int DurationInDays {
             get {
                 return this.durationInDaysField;
@@ -4071,7 +4110,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
         public bool IncludeNotes {
             get {
                 return this.includeNotesField;
@@ -4093,7 +4132,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
         public PaginationType Pagination {
             get {
                 return this.paginationField;
@@ -4439,6 +4478,10 @@ namespace eBayAPIManager.ebaySvc {
         private bool disableBuyerRequirementsField;
         
         private bool disableBuyerRequirementsFieldSpecified;
+        
+        private bool bestOfferEnabledField;
+        
+        private bool bestOfferEnabledFieldSpecified;
         
         private bool useTaxTableField;
         
@@ -5228,6 +5271,28 @@ namespace eBayAPIManager.ebaySvc {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=47)]
+        public bool BestOfferEnabled {
+            get {
+                return this.bestOfferEnabledField;
+            }
+            set {
+                this.bestOfferEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BestOfferEnabledSpecified {
+            get {
+                return this.bestOfferEnabledFieldSpecified;
+            }
+            set {
+                this.bestOfferEnabledFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=48)]
         public bool UseTaxTable {
             get {
                 return this.useTaxTableField;
@@ -5249,7 +5314,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=48)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=49)]
         public bool GetItFast {
             get {
                 return this.getItFastField;
@@ -5271,7 +5336,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=49)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=50)]
         public bool BuyerResponsibleForShipping {
             get {
                 return this.buyerResponsibleForShippingField;
@@ -5293,7 +5358,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=50)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=51)]
         public string PostalCode {
             get {
                 return this.postalCodeField;
@@ -5304,7 +5369,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=51)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=52)]
         public PictureDetailsType PictureDetails {
             get {
                 return this.pictureDetailsField;
@@ -5315,7 +5380,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=52)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=53)]
         public int DispatchTimeMax {
             get {
                 return this.dispatchTimeMaxField;
@@ -5337,7 +5402,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=53)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=54)]
         public string SKU {
             get {
                 return this.sKUField;
@@ -5348,7 +5413,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=54)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=55)]
         public bool CategoryBasedAttributesPrefill {
             get {
                 return this.categoryBasedAttributesPrefillField;
@@ -5370,7 +5435,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=55)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=56)]
         public InventoryTrackingMethodCodeType InventoryTrackingMethod {
             get {
                 return this.inventoryTrackingMethodField;
@@ -5392,7 +5457,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=56)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=57)]
         public bool IntegratedMerchantCreditCardEnabled {
             get {
                 return this.integratedMerchantCreditCardEnabledField;
@@ -5414,7 +5479,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=57)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=58)]
         public VariationsType Variations {
             get {
                 return this.variationsField;
@@ -5425,7 +5490,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=58)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=59)]
         public ItemCompatibilityListType ItemCompatibilityList {
             get {
                 return this.itemCompatibilityListField;
@@ -5436,7 +5501,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=59)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=60)]
         public ItemPolicyViolationType ItemPolicyViolation {
             get {
                 return this.itemPolicyViolationField;
@@ -5447,7 +5512,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=60)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=61)]
         [System.Xml.Serialization.XmlArrayItemAttribute("NameValueList", IsNullable=false)]
         public NameValueListType[] ItemSpecifics {
             get {
@@ -5459,7 +5524,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=61)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=62)]
         public int ConditionID {
             get {
                 return this.conditionIDField;
@@ -5481,7 +5546,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=62)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=63)]
         public string ConditionDescription {
             get {
                 return this.conditionDescriptionField;
@@ -5492,7 +5557,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=63)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=64)]
         public string ConditionDisplayName {
             get {
                 return this.conditionDisplayNameField;
@@ -5503,7 +5568,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=64)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=65)]
         public long TotalQuestionCount {
             get {
                 return this.totalQuestionCountField;
@@ -5525,7 +5590,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=65)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=66)]
         public string SellerProvidedTitle {
             get {
                 return this.sellerProvidedTitleField;
@@ -5536,7 +5601,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=66)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=67)]
         public ReturnPolicyType ReturnPolicy {
             get {
                 return this.returnPolicyField;
@@ -5547,7 +5612,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=67)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=68)]
         public ListingSubtypeCodeType ListingSubtype2 {
             get {
                 return this.listingSubtype2Field;
@@ -5569,7 +5634,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=68)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=69)]
         public ShipPackageDetailsType ShippingPackageDetails {
             get {
                 return this.shippingPackageDetailsField;
@@ -5580,7 +5645,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=69)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=70)]
         public ShippingServiceCostOverrideListType ShippingServiceCostOverrideList {
             get {
                 return this.shippingServiceCostOverrideListField;
@@ -5591,7 +5656,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=70)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=71)]
         public BuyerRequirementDetailsType BuyerRequirementDetails {
             get {
                 return this.buyerRequirementDetailsField;
@@ -5602,7 +5667,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=71)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=72)]
         public bool HideFromSearch {
             get {
                 return this.hideFromSearchField;
@@ -5624,7 +5689,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=72)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=73)]
         public ReasonHideFromSearchCodeType ReasonHideFromSearch {
             get {
                 return this.reasonHideFromSearchField;
@@ -5646,7 +5711,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("CrossBorderTrade", Order=73)]
+        [System.Xml.Serialization.XmlElementAttribute("CrossBorderTrade", Order=74)]
         public string[] CrossBorderTrade {
             get {
                 return this.crossBorderTradeField;
@@ -5657,7 +5722,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=74)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=75)]
         public SellerProfilesType SellerProfiles {
             get {
                 return this.sellerProfilesField;
@@ -5668,7 +5733,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=75)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=76)]
         public DiscountPriceInfoType DiscountPriceInfo {
             get {
                 return this.discountPriceInfoField;
@@ -6739,11 +6804,24 @@ namespace eBayAPIManager.ebaySvc {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class MeasureType {
         
+        private string unitField;
+        
         private MeasurementSystemCodeType measurementSystemField;
         
         private bool measurementSystemFieldSpecified;
         
         private decimal valueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string unit {
+            get {
+                return this.unitField;
+            }
+            set {
+                this.unitField = value;
+            }
+        }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -9410,6 +9488,12 @@ namespace eBayAPIManager.ebaySvc {
         
         private RestockingFeeValueDetailsType[] restockingFeeValueField;
         
+        private string detailVersionField;
+        
+        private System.DateTime updateTimeField;
+        
+        private bool updateTimeFieldSpecified;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Refund", Order=0)]
         public RefundDetailsType[] Refund {
@@ -9539,6 +9623,39 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.restockingFeeValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        public string DetailVersion {
+            get {
+                return this.detailVersionField;
+            }
+            set {
+                this.detailVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        public System.DateTime UpdateTime {
+            get {
+                return this.updateTimeField;
+            }
+            set {
+                this.updateTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UpdateTimeSpecified {
+            get {
+                return this.updateTimeFieldSpecified;
+            }
+            set {
+                this.updateTimeFieldSpecified = value;
             }
         }
     }
@@ -13898,6 +14015,10 @@ namespace eBayAPIManager.ebaySvc {
         
         private string authCertField;
         
+        private string usernameField;
+        
+        private string passwordField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public string AppId {
@@ -13928,6 +14049,28 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.authCertField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string Username {
+            get {
+                return this.usernameField;
+            }
+            set {
+                this.usernameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string Password {
+            get {
+                return this.passwordField;
+            }
+            set {
+                this.passwordField = value;
             }
         }
     }

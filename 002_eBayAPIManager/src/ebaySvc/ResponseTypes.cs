@@ -164,6 +164,8 @@ namespace eBayAPIManager.ebaySvc {
         
         private string versionField;
         
+        private string buildField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public System.DateTime Timestamp {
@@ -238,6 +240,17 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.versionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string Build {
+            get {
+                return this.buildField;
+            }
+            set {
+                this.buildField = value;
             }
         }
     }
@@ -699,6 +712,8 @@ namespace eBayAPIManager.ebaySvc {
         
         private BestOfferType[] bestOfferArrayField;
         
+        private ItemType itemField;
+        
         private ItemBestOffersType[] itemBestOffersArrayField;
         
         private PaginationResultType paginationResultField;
@@ -716,7 +731,18 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public ItemType Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=2)]
         [System.Xml.Serialization.XmlArrayItemAttribute("ItemBestOffers", IsNullable=false)]
         public ItemBestOffersType[] ItemBestOffersArray {
             get {
@@ -728,7 +754,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
         public PaginationResultType PaginationResult {
             get {
                 return this.paginationResultField;
@@ -896,6 +922,12 @@ namespace eBayAPIManager.ebaySvc {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
     public partial class GetCategoryFeaturesResponseType : AbstractResponseType {
         
+        private string categoryVersionField;
+        
+        private System.DateTime updateTimeField;
+        
+        private bool updateTimeFieldSpecified;
+        
         private CategoryFeatureType[] categoryField;
         
         private SiteDefaultsType siteDefaultsField;
@@ -903,7 +935,40 @@ namespace eBayAPIManager.ebaySvc {
         private FeatureDefinitionsType featureDefinitionsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Category", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string CategoryVersion {
+            get {
+                return this.categoryVersionField;
+            }
+            set {
+                this.categoryVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public System.DateTime UpdateTime {
+            get {
+                return this.updateTimeField;
+            }
+            set {
+                this.updateTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UpdateTimeSpecified {
+            get {
+                return this.updateTimeFieldSpecified;
+            }
+            set {
+                this.updateTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Category", Order=2)]
         public CategoryFeatureType[] Category {
             get {
                 return this.categoryField;
@@ -914,7 +979,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
         public SiteDefaultsType SiteDefaults {
             get {
                 return this.siteDefaultsField;
@@ -925,7 +990,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
         public FeatureDefinitionsType FeatureDefinitions {
             get {
                 return this.featureDefinitionsField;
@@ -946,6 +1011,8 @@ namespace eBayAPIManager.ebaySvc {
         
         private CategoryMappingType[] categoryMappingField;
         
+        private string categoryVersionField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("CategoryMapping", Order=0)]
         public CategoryMappingType[] CategoryMapping {
@@ -954,6 +1021,17 @@ namespace eBayAPIManager.ebaySvc {
             }
             set {
                 this.categoryMappingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string CategoryVersion {
+            get {
+                return this.categoryVersionField;
+            }
+            set {
+                this.categoryVersionField = value;
             }
         }
     }
