@@ -38,6 +38,8 @@ namespace Main.ViewModel
             Header = "Revise Listings Across Sites";
             ViewTitle = "Revise listings on all sites from a CSV file of base prices and a CSV file of exchange rates";
             sampleFileName = "ReviseListingsAcrossSites.csv";
+            CSVSelected = true;
+            TextQualifier = '"';
         }
         #endregion
 
