@@ -3251,9 +3251,8 @@ namespace Main.ViewModel
                 }
                 Message = new InfoMessageType("Generating Preview. Please stand by...");
 
-                // Ten is the number of preview rows. The first read only builds the columns and
-                // adds no row. Reads 2 to 11 each add one row, because the bound is checked before
-                // iRowCount is raised: 10 <= 10 still lets the eleventh read in.
+                // Ten is the number of preview rows. The header row is read with the first row of
+                // data, so the first read builds the columns from it and adds its row too.
                 int previewRowCount = 10;
                 int iRowCount = 0;
                 using (GenericParser parser = new GenericParser())
@@ -3264,7 +3263,7 @@ namespace Main.ViewModel
                         // parser.Read() is evaluated before the count check, so one extra row is
                         // consumed when the limit is reached. The parser is disposed straight
                         // after, so nothing reads it.
-                        while (parser.Read() && iRowCount <= previewRowCount)
+                        while (parser.Read() && iRowCount < previewRowCount)
                         {
                             UtilsType.DoEvents();
                             iRowCount++;
@@ -3272,19 +3271,16 @@ namespace Main.ViewModel
                             {
                                 newCSVLayout = CreateEmptyDataTable(parser);
                             }
-                            else
+                            DataRow row = newCSVLayout.NewRow();
+                            for (int i = 0; i < parser.ColumnCount; i++)
                             {
-                                DataRow row = newCSVLayout.NewRow();
-                                for (int i = 0; i < parser.ColumnCount; i++)
-                                {
-                                    // Cells are copied by position. This lines up with the columns
-                                    // built from the header because
-                                    // FirstRowSetsExpectedColumnCount holds each row to the
-                                    // header's column count.
-                                    row[i] = parser[i];
-                                }
-                                newCSVLayout.Rows.Add(row);
+                                // Cells are copied by position. This lines up with the columns
+                                // built from the header because
+                                // FirstRowSetsExpectedColumnCount holds each row to the
+                                // header's column count.
+                                row[i] = parser[i];
                             }
+                            newCSVLayout.Rows.Add(row);
                         }
                     }
                     catch (Exception ex)
