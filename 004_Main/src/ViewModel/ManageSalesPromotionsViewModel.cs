@@ -559,9 +559,14 @@ namespace Main.ViewModel
         private void RefreshFromeBay()
         {
             UseCaseHandlers.RefreshPromotionalSaleDetailsUseCaseHandler promotionsUseCaseHandler = new UseCaseHandlers.RefreshPromotionalSaleDetailsUseCaseHandler();
-            // Passing null goes to the refresh handler for its seller selection. This method does
-            // not reload the list itself.
-            promotionsUseCaseHandler.RefreshPromotionalSaleDetailsForSpecifiedSellers(null, this);
+            // Passing null refreshes every seller account; the list is then read again, and a
+            // seller's failure is shown.
+            UseCaseResponseType response = promotionsUseCaseHandler.RefreshPromotionalSaleDetailsForSpecifiedSellers(null, this);
+            GetAllSalesPromotions();
+            if (!response.IsSuccessful())
+            {
+                Message = new ErrorMessageType(response.GetFirstErrorMessage);
+            }
         }
     }
 }
