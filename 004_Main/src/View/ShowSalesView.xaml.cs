@@ -305,7 +305,10 @@ namespace Main.View
 
             SendToClipboardDlg titled = new SendToClipboardDlg();
 
-            titled.ShowDialog();
+            if (titled.ShowDialog() == true)
+            {
+                (this.DataContext as ShowSalesViewModel).SendToClipboard(dgTransactions, titled.AsXML, titled.WithHeader);
+            }
 
         }
 
