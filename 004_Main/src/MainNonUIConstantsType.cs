@@ -47,11 +47,12 @@ namespace Main
             Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "WonderLister", "Reports");
 
         /// <summary>
-        /// The views read the reports directory under this name.
+        /// The views read the reports directory under this name; it is created when missing, as
+        /// the views save their exports straight into it.
         /// </summary>
         public static string ReportsDirectory
         {
-            get { return REPORTS_DIRECTORY; }
+            get { System.IO.Directory.CreateDirectory(REPORTS_DIRECTORY); return REPORTS_DIRECTORY; }
         }
     }
 }
