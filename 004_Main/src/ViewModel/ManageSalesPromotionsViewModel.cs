@@ -347,7 +347,8 @@ namespace Main.ViewModel
                 }
             }
 
-            DiscountValue = Convert.ToDouble(SelectedSalesPromotion["DiscountValue"]);
+            // A free-shipping-only promotion is stored without a discount value (NULL).
+            DiscountValue = Convert.ToDouble(SelectedSalesPromotion["DiscountValue"] as decimal? ?? 0m);
 
             string status = Convert.ToString(SelectedSalesPromotion["Status"]);
             // Enum.Parse throws unless the stored status is a member name of
