@@ -97,58 +97,8 @@ namespace Main.ViewModel
             {
                 return;
             }
-            List<DataRowView> rows = new List<DataRowView>();
-            if (SelectedTransactions != null && SelectedTransactions.Count > 0)
-            {
-                rows.AddRange(SelectedTransactions);
-            }
-            else
-            {
-                foreach (DataRowView drv in dv)
-                {
-                    rows.Add(drv);
-                }
-            }
-
-            string text;
-            if (asXML)
-            {
-                DataTable dt = dv.Table.Clone();
-                foreach (DataRowView drv in rows)
-                {
-                    dt.ImportRow(drv.Row);
-                }
-                using (StringWriter sw = new StringWriter())
-                {
-                    dt.WriteXml(sw, withHeader ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
-                    text = sw.ToString();
-                }
-            }
-            else
-            {
-                StringBuilder sb = new StringBuilder();
-                if (withHeader)
-                {
-                    List<string> headers = new List<string>();
-                    foreach (DataColumn column in dv.Table.Columns)
-                    {
-                        headers.Add(column.ColumnName);
-                    }
-                    sb.AppendLine(string.Join("\t", headers));
-                }
-                foreach (DataRowView drv in rows)
-                {
-                    List<string> values = new List<string>();
-                    foreach (DataColumn column in dv.Table.Columns)
-                    {
-                        values.Add(Convert.ToString(drv[column.ColumnName]).Replace("\t", " ").Replace("\r", " ").Replace("\n", " "));
-                    }
-                    sb.AppendLine(string.Join("\t", values));
-                }
-                text = sb.ToString();
-            }
-            grid.Dispatcher.Invoke(() => Clipboard.SetText(text));
-            Message = new InfoMessageType(rows.Count + " transactions copied to the clipboard.");
+            int count = Main.Helper.ClipboardHelper.CopyRows(grid, dv, SelectedTransactions, asXML, withHeader);
+            Message = new InfoMessageType(count + " transactions copied to the clipboard.");
         }
 
         #endregion

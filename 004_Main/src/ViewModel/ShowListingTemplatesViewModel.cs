@@ -489,58 +489,8 @@ namespace Main.ViewModel
             {
                 return;
             }
-            List<DataRowView> rows = new List<DataRowView>();
-            if (SelectedListingTemplates != null && SelectedListingTemplates.Count > 0)
-            {
-                rows.AddRange(SelectedListingTemplates);
-            }
-            else
-            {
-                foreach (DataRowView drv in dv)
-                {
-                    rows.Add(drv);
-                }
-            }
-
-            string text;
-            if (asXML)
-            {
-                DataTable dt = dv.Table.Clone();
-                foreach (DataRowView drv in rows)
-                {
-                    dt.ImportRow(drv.Row);
-                }
-                using (System.IO.StringWriter sw = new System.IO.StringWriter())
-                {
-                    dt.WriteXml(sw, withHeader ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
-                    text = sw.ToString();
-                }
-            }
-            else
-            {
-                StringBuilder sb = new StringBuilder();
-                if (withHeader)
-                {
-                    List<string> headers = new List<string>();
-                    foreach (DataColumn column in dv.Table.Columns)
-                    {
-                        headers.Add(column.ColumnName);
-                    }
-                    sb.AppendLine(string.Join("\t", headers));
-                }
-                foreach (DataRowView drv in rows)
-                {
-                    List<string> values = new List<string>();
-                    foreach (DataColumn column in dv.Table.Columns)
-                    {
-                        values.Add(Convert.ToString(drv[column.ColumnName]).Replace("\t", " ").Replace("\r", " ").Replace("\n", " "));
-                    }
-                    sb.AppendLine(string.Join("\t", values));
-                }
-                text = sb.ToString();
-            }
-            grid.Dispatcher.Invoke(() => Clipboard.SetText(text));
-            ShowMessage(new InfoMessageType(rows.Count + " listing templates copied to the clipboard."));
+            int count = ClipboardHelper.CopyRows(grid, dv, SelectedListingTemplates, asXML, withHeader);
+            ShowMessage(new InfoMessageType(count + " listing templates copied to the clipboard."));
         }
 
         /// <summary>

@@ -871,58 +871,8 @@ namespace Main.ViewModel
             {
                 return;
             }
-            List<DataRowView> rows = new List<DataRowView>();
-            if (SelectedListings != null && SelectedListings.Count > 0)
-            {
-                rows.AddRange(SelectedListings);
-            }
-            else
-            {
-                foreach (DataRowView drv in dv)
-                {
-                    rows.Add(drv);
-                }
-            }
-
-            string text;
-            if (asXML)
-            {
-                DataTable dt = dv.Table.Clone();
-                foreach (DataRowView drv in rows)
-                {
-                    dt.ImportRow(drv.Row);
-                }
-                using (System.IO.StringWriter sw = new System.IO.StringWriter())
-                {
-                    dt.WriteXml(sw, withHeader ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
-                    text = sw.ToString();
-                }
-            }
-            else
-            {
-                StringBuilder sb = new StringBuilder();
-                if (withHeader)
-                {
-                    List<string> headers = new List<string>();
-                    foreach (DataColumn column in dv.Table.Columns)
-                    {
-                        headers.Add(column.ColumnName);
-                    }
-                    sb.AppendLine(string.Join("\t", headers));
-                }
-                foreach (DataRowView drv in rows)
-                {
-                    List<string> values = new List<string>();
-                    foreach (DataColumn column in dv.Table.Columns)
-                    {
-                        values.Add(Convert.ToString(drv[column.ColumnName]).Replace("\t", " ").Replace("\r", " ").Replace("\n", " "));
-                    }
-                    sb.AppendLine(string.Join("\t", values));
-                }
-                text = sb.ToString();
-            }
-            grid.Dispatcher.Invoke(() => Clipboard.SetText(text));
-            Owner.Message = new InfoMessageType(rows.Count + " listings copied to the clipboard.");
+            int count = ClipboardHelper.CopyRows(grid, dv, SelectedListings, asXML, withHeader);
+            Owner.Message = new InfoMessageType(count + " listings copied to the clipboard.");
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
-using System.Linq;
 using System.Text;
 using Common;
 using eBayAPIManager.ebaySvc;
@@ -157,33 +156,8 @@ namespace Main.ViewModel
             {
                 return;
             }
-            List<DataRowView> rows = SelectedTransactions != null && SelectedTransactions.Count > 0 ? SelectedTransactions : new List<DataRowView>(Transactions.Cast<DataRowView>());
-            DataTable dt = Transactions.Table.Clone();
-            foreach (DataRowView drv in rows)
-            {
-                dt.ImportRow(drv.Row);
-            }
-            StringBuilder text = new StringBuilder();
-            if (asXML)
-            {
-                using (StringWriter sw = new StringWriter(text))
-                {
-                    dt.WriteXml(sw, withHeader ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
-                }
-            }
-            else
-            {
-                if (withHeader)
-                {
-                    text.AppendLine(string.Join("\t", dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
-                }
-                foreach (DataRow dr in dt.Rows)
-                {
-                    text.AppendLine(string.Join("\t", dr.ItemArray.Select(v => Convert.ToString(v).Replace("\t", " ").Replace("\r", " ").Replace("\n", " "))));
-                }
-            }
-            grid.Dispatcher.Invoke(() => System.Windows.Clipboard.SetText(text.ToString()));
-            Message = new InfoMessageType(rows.Count + " sales copied to the clipboard.");
+            int count = ClipboardHelper.CopyRows(grid, Transactions, SelectedTransactions, asXML, withHeader);
+            Message = new InfoMessageType(count + " sales copied to the clipboard.");
         }
 
         /// <summary>
