@@ -167,7 +167,8 @@ namespace Main.ViewModel
             string password = null;
             string providerName = null;
 
-            _azureDbManager = new AzureDbManagerType(serverName, username, dbName, isIntegratedSecurity, password, providerName);
+            // The manager takes an instance name second and the login after the authentication flag.
+            _azureDbManager = new AzureDbManagerType(serverName, null, dbName, isIntegratedSecurity, username, password);
 
             _tablesToIgnore.Add(TableNamesEnum.ClientComputerSessions.ToString());
             _tablesToIgnore.Add(TableNamesEnum.Inventory.ToString());
