@@ -116,6 +116,11 @@ namespace Main.ViewModel
                 RemoveViewModel(this);
                 MainWindowViewModel.Instance.CompleteSetup();
             }
+            else
+            {
+                // Switched from the menu: the setup file names this database, so the next start opens it.
+                MainWindowViewModel.Instance.WriteSetupFile();
+            }
         }
         #endregion
     }

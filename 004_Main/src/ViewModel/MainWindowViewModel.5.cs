@@ -921,10 +921,10 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Written by the setup wizard under the names ReadSetupFile reads; the login only for SQL
-        /// Server authentication.
+        /// Written by the setup wizard and Switch Database under the names ReadSetupFile reads;
+        /// the login only for SQL Server authentication.
         /// </summary>
-        private void WriteSetupFile()
+        internal void WriteSetupFile()
         {
             string fileName = GetSetupFileName();
             System.Collections.Generic.List<string> properties = new System.Collections.Generic.List<string>();
