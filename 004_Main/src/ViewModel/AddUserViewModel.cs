@@ -122,6 +122,8 @@ namespace Main.ViewModel
                 drUser = dtUser.NewRow();
                 drUser["UserName"] = userName;
                 drUser["CreationDateTime"] = DateTime.Now;
+                // The insert names every column, so the column's default of 0 is given here.
+                drUser["Permissions"] = 0;
                 dtUser.Rows.Add(drUser);
             }
             else
