@@ -74,8 +74,9 @@ namespace Main.UseCaseHandlers
       {
          _listOfSellerAccountsSelected = ListOfSellerAccountsSelected;
          _isUsingDateRange = IsUsingDateRange;
-         _startDate = StartDate;
-         _endDate = EndDate;
+         // The dates bound the orders only when a date range is chosen.
+         _startDate = IsUsingDateRange ? StartDate : null;
+         _endDate = IsUsingDateRange ? EndDate : null;
          _forceRefresh = ForceRefresh;
          _inRefreshMode = inRefreshMode;
          _progressMessageHandler = progressMessageHandler;
