@@ -599,13 +599,14 @@ namespace Main.DatabaseManager
 
                                 MySqlResponseType transactionsResponse;
                                 // Sale lines are saved before the order row. The order row is
-                                // skipped when the merged response reports a failure.
+                                // skipped when its own lines' save reports a failure; an earlier
+                                // order's failure does not skip this one.
                                 SaveTransactions(out transactionsResponse, order, siteCode, dbConnection, dbTransaction);
                                 if (!transactionsResponse.IsSuccessful())
                                 {
                                     mySqlResponse.MergeResponse(transactionsResponse);
                                 }
-                                if (!mySqlResponse.IsSuccessful())
+                                if (!transactionsResponse.IsSuccessful())
                                 {
                                     LogManagerType.LogError(LogManager, "Failed to save transactions for order: " + order.OrderID);
                                     continue;
@@ -617,7 +618,7 @@ namespace Main.DatabaseManager
                                 {
                                     mySqlResponse.MergeResponse(orderResponse);
                                 }
-                                if (!mySqlResponse.IsSuccessful())
+                                if (!orderResponse.IsSuccessful())
                                 {
                                     LogManagerType.LogError(LogManager, "Failed to save order: " + order.OrderID);
                                     continue;
