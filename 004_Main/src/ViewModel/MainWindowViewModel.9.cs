@@ -215,42 +215,66 @@ namespace Main.ViewModel
 
         /// <summary>
         /// Opens the profile pickers of the listing editor on their own, with the default
-        /// account's profiles for the US site.
+        /// account's profiles for its site.
         /// </summary>
         private void TestSelectPaymentProfile()
         {
+            SiteCodeType siteCode;
+            string eBayUserID = GetDefaultSellerUserID(out siteCode);
             SelectPaymentProfileViewModel viewModel = new SelectPaymentProfileViewModel(this);
-            viewModel.SetSiteAndUser(SiteCodeType.US, GetDefaultSellerUserID(), null);
+            viewModel.SetSiteAndUser(siteCode, eBayUserID, null);
             AddViewModel(viewModel);
         }
 
         private void TestSelectReturnPolicyProfile()
         {
+            SiteCodeType siteCode;
+            string eBayUserID = GetDefaultSellerUserID(out siteCode);
             SelectReturnPolicyProfileViewModel viewModel = new SelectReturnPolicyProfileViewModel(this);
-            viewModel.SetSiteAndUser(SiteCodeType.US, GetDefaultSellerUserID(), null);
+            viewModel.SetSiteAndUser(siteCode, eBayUserID, null);
             AddViewModel(viewModel);
         }
 
         private string GetDefaultSellerUserID()
         {
-            DataTable dtSeller = DbManager.GetDefaultSellerAccount();
-            return (dtSeller == null || dtSeller.Rows.Count == 0) ? null : dtSeller.Rows[0]["UserID"] as string;
+            SiteCodeType siteCode;
+            return GetDefaultSellerUserID(out siteCode);
         }
 
         /// <summary>
-        /// Opens the shipping service pickers of the invoice screen on their own, for the US site.
+        /// The default account and its site; the US site when no account is configured.
+        /// </summary>
+        private string GetDefaultSellerUserID(out SiteCodeType siteCode)
+        {
+            siteCode = SiteCodeType.US;
+            DataTable dtSeller = DbManager.GetDefaultSellerAccount();
+            if (dtSeller == null || dtSeller.Rows.Count == 0)
+            {
+                return null;
+            }
+            siteCode = (SiteCodeType)Enum.Parse(typeof(SiteCodeType), dtSeller.Rows[0]["Site"] as string);
+            return dtSeller.Rows[0]["UserID"] as string;
+        }
+
+        /// <summary>
+        /// Opens the shipping service pickers of the invoice screen on their own, for the default
+        /// account's site.
         /// </summary>
         private void TestSelectDomesticShippingServices()
         {
+            SiteCodeType siteCode;
+            GetDefaultSellerUserID(out siteCode);
             SelectDomesticShippingServicesViewModel viewModel = new SelectDomesticShippingServicesViewModel(this);
-            viewModel.Initialize(SiteCodeType.US);
+            viewModel.Initialize(siteCode);
             AddViewModel(viewModel);
         }
 
         private void TestSelectIntlShippingServices()
         {
+            SiteCodeType siteCode;
+            GetDefaultSellerUserID(out siteCode);
             SelectIntlShippingServicesViewModel viewModel = new SelectIntlShippingServicesViewModel(this);
-            viewModel.Initialize(SiteCodeType.US);
+            viewModel.Initialize(siteCode);
             AddViewModel(viewModel);
         }
         #endregion Developer test commands
