@@ -383,6 +383,12 @@ namespace Main.UseCaseHandlers
                finalResponse.MergeResponse(response);
 
                GetOrdersResponseType apiResponse = response.ApiResponse as GetOrdersResponseType;
+               // eBay answers another seller's order ID without an order, so ImportOrder goes on to
+               // the next account.
+               if (response.IsSuccessful() && (apiResponse == null || apiResponse.OrderArray == null || apiResponse.OrderArray.Length == 0))
+               {
+                  finalResponse.AddErrorMessage("Order '" + orderID + "' was not found for eBay account '" + eBayUserID + "'");
+               }
 
                if (apiResponse != null && apiResponse.OrderArray != null)
                {
