@@ -342,8 +342,9 @@ namespace Main.ViewModel
             MySqlResponseType sqlResp;
             // For re-authorization the token is saved under the existing UserID, and for a new
             // account under the UserID eBay returned.
-            BaseViewModel.DbManager.SaveSellerAccount(out sqlResp, _eBayAccountSelected, ft.eBayAuthToken, ft.HardExpirationTime, usr);
-            if (!sqlResp.IsSuccessful())
+            // A save that writes no row returns false without an error in sqlResp.
+            bool saved = BaseViewModel.DbManager.SaveSellerAccount(out sqlResp, _eBayAccountSelected, ft.eBayAuthToken, ft.HardExpirationTime, usr);
+            if (!saved || !sqlResp.IsSuccessful())
             {
                 this.Message = new ErrorMessageType("Error saving authentication token from eBay. Make sure you are connected to the database server and try again.");
                 return false;
