@@ -60,8 +60,12 @@ namespace Main.UseCaseHandlers
                     if (getStoreResponse != null && getStoreResponse.Store != null && getStoreResponse.Store.CustomCategories != null)
                     {
                         MySqlResponseType mySqlResponse;
-                        DbManager.SaveStoreCategories(out mySqlResponse, eBayUserID, getStoreResponse.Store.CustomCategories);
+                        bool saved = DbManager.SaveStoreCategories(out mySqlResponse, eBayUserID, getStoreResponse.Store.CustomCategories);
                         useCaseResponse.MergeResponse(mySqlResponse);
+                        if (!saved && mySqlResponse.IsSuccessful())
+                        {
+                            useCaseResponse.AddErrorMessage("The store categories of eBay account '" + eBayUserID + "' could not be saved.");
+                        }
                     }
                 }
 

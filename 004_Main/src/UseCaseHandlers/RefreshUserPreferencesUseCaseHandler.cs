@@ -56,8 +56,12 @@ namespace Main.UseCaseHandlers
                     if (myApiResponse.IsSuccessful())
                     {
                         MySqlResponseType mySqlResponse;
-                        DbManager.UpdateSellerAccount(out mySqlResponse, eBayUserID, myApiResponse.ApiResponse as GetUserPreferencesResponseType);
+                        bool saved = DbManager.UpdateSellerAccount(out mySqlResponse, eBayUserID, myApiResponse.ApiResponse as GetUserPreferencesResponseType);
                         useCaseResponse.MergeResponse(mySqlResponse);
+                        if (!saved && mySqlResponse.IsSuccessful())
+                        {
+                            useCaseResponse.AddErrorMessage("The preferences of eBay account '" + eBayUserID + "' could not be saved.");
+                        }
                     }
                     else
                     {
