@@ -142,7 +142,9 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// The shipping package codes eBay gives for any site (column ShippingPackage).
+        /// The shipping package codes eBay gives for any site (column ShippingPackage). The
+        /// refresh stores each code last in ExtraInfo ("...;|;ShippingPackage=Letter"); DetailID
+        /// is only its position.
         /// </summary>
         public static DataView AvailablePackageTypes
         {
@@ -150,10 +152,11 @@ namespace Main.ViewModel
             {
                 if (_availablePackageTypes == null)
                 {
-                    string sql = "SELECT DISTINCT DetailID AS ShippingPackage FROM " + TableNamesEnum.eBayDetails
-                        + " WHERE DetailType = @p1 ORDER BY ShippingPackage";
-                    DbParameter[] parameters = BaseViewModel.DbManager.GetDbParameters(1);
+                    string sql = "SELECT DISTINCT SUBSTRING(ExtraInfo, CHARINDEX(@p2, ExtraInfo) + LEN(@p2), 100) AS ShippingPackage FROM " + TableNamesEnum.eBayDetails
+                        + " WHERE DetailType = @p1 AND CHARINDEX(@p2, ExtraInfo) > 0 ORDER BY ShippingPackage";
+                    DbParameter[] parameters = BaseViewModel.DbManager.GetDbParameters(2);
                     parameters[0].Value = eBayDetailsDetailTypeEnum.ShippingPackageDetails.ToString();
+                    parameters[1].Value = ";|;ShippingPackage=";
                     _availablePackageTypes = BaseViewModel.DbManager.ExecuteSelectSQL(sql, parameters).AsDataView();
                 }
                 return _availablePackageTypes;
