@@ -232,8 +232,9 @@ namespace Main.ViewModel
         private void ConfigureAdditionaleBayAccount()
         {
             // The check blocks once the count reaches the limit. For example, with a limit of 3
-            // and 3 accounts already listed, adding another is refused.
-            if (AvailableSellerAccounts.Count >= MainWindowViewModel.MaxNbrOfeBayAccountsAllowed)
+            // and 3 accounts already stored, adding another is refused. The stored accounts are
+            // counted, so accounts ignored in the list still count.
+            if (_dtSellerAccounts.Rows.Count >= MainWindowViewModel.MaxNbrOfeBayAccountsAllowed)
             {
                 this.Message = new ErrorMessageType(string.Format("Your subscription level permits a maximum of {0} accounts. Please upgrade your subscription before proceeding. To upgrade, please login to your account on http://www.listingapp.example. If you need help, please email support@listingapp.example",MainWindowViewModel.MaxNbrOfeBayAccountsAllowed));
                 return;
