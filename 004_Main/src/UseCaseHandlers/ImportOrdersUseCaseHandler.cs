@@ -74,8 +74,9 @@ namespace Main.UseCaseHandlers
       {
          _listOfSellerAccountsSelected = ListOfSellerAccountsSelected;
          _isUsingDateRange = IsUsingDateRange;
-         _startDate = StartDate;
-         _endDate = EndDate;
+         // The dates bound the orders only when a date range is chosen.
+         _startDate = IsUsingDateRange ? StartDate : null;
+         _endDate = IsUsingDateRange ? EndDate : null;
          _forceRefresh = ForceRefresh;
          _inRefreshMode = inRefreshMode;
          _progressMessageHandler = progressMessageHandler;
@@ -382,6 +383,12 @@ namespace Main.UseCaseHandlers
                finalResponse.MergeResponse(response);
 
                GetOrdersResponseType apiResponse = response.ApiResponse as GetOrdersResponseType;
+               // eBay answers another seller's order ID without an order, so ImportOrder goes on to
+               // the next account.
+               if (response.IsSuccessful() && (apiResponse == null || apiResponse.OrderArray == null || apiResponse.OrderArray.Length == 0))
+               {
+                  finalResponse.AddErrorMessage("Order '" + orderID + "' was not found for eBay account '" + eBayUserID + "'");
+               }
 
                if (apiResponse != null && apiResponse.OrderArray != null)
                {

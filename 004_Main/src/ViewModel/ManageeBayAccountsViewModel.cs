@@ -232,8 +232,9 @@ namespace Main.ViewModel
         private void ConfigureAdditionaleBayAccount()
         {
             // The check blocks once the count reaches the limit. For example, with a limit of 3
-            // and 3 accounts already listed, adding another is refused.
-            if (AvailableSellerAccounts.Count >= MainWindowViewModel.MaxNbrOfeBayAccountsAllowed)
+            // and 3 accounts already stored, adding another is refused. The stored accounts are
+            // counted, so accounts ignored in the list still count.
+            if (_dtSellerAccounts.Rows.Count >= MainWindowViewModel.MaxNbrOfeBayAccountsAllowed)
             {
                 this.Message = new ErrorMessageType(string.Format("Your subscription level permits a maximum of {0} accounts. Please upgrade your subscription before proceeding. To upgrade, please login to your account on http://www.listingapp.example. If you need help, please email support@listingapp.example",MainWindowViewModel.MaxNbrOfeBayAccountsAllowed));
                 return;
@@ -342,8 +343,9 @@ namespace Main.ViewModel
             MySqlResponseType sqlResp;
             // For re-authorization the token is saved under the existing UserID, and for a new
             // account under the UserID eBay returned.
-            BaseViewModel.DbManager.SaveSellerAccount(out sqlResp, _eBayAccountSelected, ft.eBayAuthToken, ft.HardExpirationTime, usr);
-            if (!sqlResp.IsSuccessful())
+            // A save that writes no row returns false without an error in sqlResp.
+            bool saved = BaseViewModel.DbManager.SaveSellerAccount(out sqlResp, _eBayAccountSelected, ft.eBayAuthToken, ft.HardExpirationTime, usr);
+            if (!saved || !sqlResp.IsSuccessful())
             {
                 this.Message = new ErrorMessageType("Error saving authentication token from eBay. Make sure you are connected to the database server and try again.");
                 return false;
