@@ -100,6 +100,10 @@ namespace Main.ViewModel
             SelectedBuyerID = _listOfUniqueBuyerIDs[0];
 
             OrdersForBuyerViewModels = MyObservableCollection<OrdersForBuyerViewModel>.CreateObservableCollection();
+
+            EventBus<OrderPaymentStatusChangedEventObj>.Instance.MessageHandler += OnOrderPaymentStatusChangedEvent;
+            EventBus<OrderShipmentStatusChangedEventObj>.Instance.MessageHandler += OnOrderShipmentStatusChangedEvent;
+            EventBus<ShipmentTrackingInfoChangedEventObj>.Instance.MessageHandler += OnShipmentTrackingInfoChangedEvent;
         }
 
         /// <summary>
@@ -108,6 +112,9 @@ namespace Main.ViewModel
         /// </summary>
         public override void Cleanup()
         {
+            EventBus<OrderPaymentStatusChangedEventObj>.Instance.MessageHandler -= OnOrderPaymentStatusChangedEvent;
+            EventBus<OrderShipmentStatusChangedEventObj>.Instance.MessageHandler -= OnOrderShipmentStatusChangedEvent;
+            EventBus<ShipmentTrackingInfoChangedEventObj>.Instance.MessageHandler -= OnShipmentTrackingInfoChangedEvent;
             if (_ordersForBuyerViewModels != null)
             {
                 foreach (OrdersForBuyerViewModel ovm in _ordersForBuyerViewModels)
@@ -158,6 +165,38 @@ namespace Main.ViewModel
                 OrdersForBuyerViewModels.Add(llvm);
             }
 
+        }
+
+        void OnOrderPaymentStatusChangedEvent(object sender, EventBusEventArgs<OrderPaymentStatusChangedEventObj> e)
+        {
+            RefreshOrderFromeBay(e.Message.OrderID);
+        }
+
+        void OnOrderShipmentStatusChangedEvent(object sender, EventBusEventArgs<OrderShipmentStatusChangedEventObj> e)
+        {
+            RefreshOrderFromeBay(e.Message.OrderID);
+        }
+
+        void OnShipmentTrackingInfoChangedEvent(object sender, EventBusEventArgs<ShipmentTrackingInfoChangedEventObj> e)
+        {
+            RefreshOrderFromeBay(e.Message.OrderID);
+        }
+
+        /// <summary>
+        /// An order marked paid or shipped, or given tracking, on eBay is imported again, so the
+        /// stored order and the orders shown have the change.
+        /// </summary>
+        private void RefreshOrderFromeBay(string orderID)
+        {
+            UseCaseResponseType response = new UseCaseHandlers.ImportOrdersUseCaseHandler().ImportOrder(orderID, this);
+            if (!response.IsSuccessful())
+            {
+                Message = new ErrorMessageType(response.GetFirstErrorMessage);
+            }
+            if (OrdersForBuyerViewModels.Count > 0)
+            {
+                ShowOrders();
+            }
         }
 
     }
