@@ -229,8 +229,9 @@ namespace Main.ViewModel
 
         /// <summary>
         /// Fills NbrExistingInLocal for every grid row with a COUNT(*) on the local table.
-        /// SendSiteSpecificDataTable uses that count for the remaining-time estimate. A call made
-        /// while another is running only sets a message and returns.
+        /// SendSiteSpecificDataTable uses that count for the remaining-time estimate.
+        /// NbrExistingInCloud gets the customer's rows in the cloud table, and Difference the
+        /// rows still to send. A call made while another is running only sets a message and returns.
         /// </summary>
         private void Refresh()
         {
@@ -264,6 +265,13 @@ namespace Main.ViewModel
 
                     string sql = "SELECT COUNT(*) FROM " + tableName;
                     gridRow.NbrExistingInLocal = DbManager.ExecuteCountSQL(sql, null, null, null, true);
+
+                    // The cloud count is read only where the cloud database has the table.
+                    if (_azureDbManager.DoesTableExist(tableName, existingTables))
+                    {
+                        gridRow.NbrExistingInCloud = _azureDbManager.GetCountOfItemsInTableForCustomer(tableName);
+                    }
+                    gridRow.Difference = gridRow.NbrExistingInLocal - gridRow.NbrExistingInCloud;
                 }
             }
             finally
