@@ -152,10 +152,17 @@ namespace Main.ViewModel
 
         /// <summary>
         /// Adds the test account of the environment the program runs in to the eBay accounts,
-        /// as an account added through eBay's sign-in is.
+        /// as an account added through eBay's sign-in is, within the number of accounts the
+        /// subscription allows.
         /// </summary>
         private void TestRegisterTestAccount()
         {
+            if (DbManager.GetAllSellerAccounts(false).Rows.Count >= MaxNbrOfeBayAccountsAllowed)
+            {
+                this.Message = new ErrorMessageType(string.Format("Your subscription level permits a maximum of {0} accounts. Please upgrade your subscription before proceeding.", MaxNbrOfeBayAccountsAllowed));
+                return;
+            }
+
             bool isProduction = BaseViewModel.RunTimeEnvironment == RunTimeEnvironmentEnum.Production;
             string userID = isProduction ? ApiNonUIConstants.ProdUserID : ApiNonUIConstants.SboxUserID;
             string token = isProduction ? ApiNonUIConstants.ProdTestAccountToken : ApiNonUIConstants.SboxTestAccountToken;
@@ -169,8 +176,9 @@ namespace Main.ViewModel
             }
 
             Main.DatabaseManager.MySqlResponseType sqlResponse;
-            DbManager.SaveSellerAccount(out sqlResponse, userID, token, null, (GetUserResponseType)userResponse.ApiResponse);
-            if (sqlResponse.IsSuccessful())
+            // A save that writes no row returns false without an error in sqlResponse.
+            bool saved = DbManager.SaveSellerAccount(out sqlResponse, userID, token, null, (GetUserResponseType)userResponse.ApiResponse);
+            if (saved && sqlResponse.IsSuccessful())
             {
                 this.Message = new InfoMessageType("Test account " + userID + " registered.");
             }
