@@ -949,7 +949,7 @@ namespace Main.ViewModel
 
         private void TestManageAmazonOrders()
         {
-            ManageShopifyProductsViewModel vm = new ManageShopifyProductsViewModel(this);
+            ManageAmznOrdersViewModel vm = new ManageAmznOrdersViewModel(this);
             AddViewModel(vm);
         }
 
