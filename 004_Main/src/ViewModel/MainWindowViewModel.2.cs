@@ -146,10 +146,10 @@ namespace Main.ViewModel
             DataRow dr = dt.Rows[0];
             String generatedReportId = dr["GeneratedReportId"] as String;
 
-            // _GET_MERCHANT_LISTINGS_DATA_ is handled as XML. Every other report type is copied to
-            // disk as a .csv file.
+            // The browse tree guide (_GET_XML_BROWSE_TREE_DATA_) is handled as XML. Every other
+            // report type is copied to disk as a .csv file.
             string fileExtension = "csv";
-            if (reportType == ReportTypeEnum._GET_MERCHANT_LISTINGS_DATA_)
+            if (reportType == ReportTypeEnum._GET_XML_BROWSE_TREE_DATA_)
             {
                 fileExtension = "xml";
             }
@@ -202,13 +202,13 @@ namespace Main.ViewModel
                     }
                 }
 
-                // Only the open listings and back-compat listings reports are imported into the
-                // database. Other CSV reports are only saved to disk.
+                // Only the open listings (inventory) and merchant listings reports are imported
+                // into the database. Other CSV reports are only saved to disk.
                 if (reportType == ReportTypeEnum._GET_FLAT_FILE_OPEN_LISTINGS_DATA_)
                 {
                     SaveInventoryReportInDb(sellerId, marketplaceId, path);
                 }
-                else if (reportType == ReportTypeEnum._GET_MERCHANT_LISTINGS_DATA_BACK_COMPAT_)
+                else if (reportType == ReportTypeEnum._GET_MERCHANT_LISTINGS_DATA_)
                 {
                     SaveListingsReportInDb(sellerId, marketplaceId, path);
                 }

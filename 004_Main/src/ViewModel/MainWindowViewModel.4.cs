@@ -477,7 +477,7 @@ namespace Main.ViewModel
 			get
 			{
 				if (_testAmazonSaveBTGCommand == null)
-					_testAmazonSaveBTGCommand = new RelayCommand(param => TestAmazonGetReportById(ReportTypeEnum._GET_MERCHANT_LISTINGS_DATA_BACK_COMPAT_), false);
+					_testAmazonSaveBTGCommand = new RelayCommand(param => TestAmazonGetReportById(ReportTypeEnum._GET_XML_BROWSE_TREE_DATA_), false);
 				return _testAmazonSaveBTGCommand;
 			}
 		}
@@ -487,7 +487,7 @@ namespace Main.ViewModel
 			get
 			{
 				if (_testAmazonSaveInventoryCommand == null)
-					_testAmazonSaveInventoryCommand = new RelayCommand(param => TestAmazonGetReportById(ReportTypeEnum._GET_AFN_INVENTORY_DATA_), false);
+					_testAmazonSaveInventoryCommand = new RelayCommand(param => TestAmazonGetReportById(ReportTypeEnum._GET_FLAT_FILE_OPEN_LISTINGS_DATA_), false);
 				return _testAmazonSaveInventoryCommand;
 			}
 		}
