@@ -511,7 +511,6 @@ namespace Main.ViewModel
                             }
                         }
                         identifiersValueList.Clear();
-                        break;
                     }
                 }
             }
