@@ -843,7 +843,8 @@ namespace Main.ViewModel
 
             HashSet<String> reportsDone = new HashSet<string>();
             Dictionary<String, List<String>> generatedReportIds = new Dictionary<string, List<string>>();
-            foreach (String marketplaceId in marketplaceIds)
+            // Only the marketplaces whose request returned an id have request ids to wait for.
+            foreach (String marketplaceId in requestIds.Keys)
             {
                 MWSReportsAPIManager mwsReportsAPIManager = new MWSReportsAPIManager(accessKey, secretKey, appName, appVersion, sellerId, marketPlace, LogManager);
                 List<string> reqIds = requestIds[marketplaceId];
