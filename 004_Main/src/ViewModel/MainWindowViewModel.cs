@@ -368,10 +368,12 @@ namespace Main.ViewModel
             }
 
             // Only the marketplaces are stored. Participations are checked for presence but never
-            // saved.
+            // saved. The marketplaces of every page are saved together at the end, as each save
+            // removes the seller's marketplaces that its list does not hold.
+            List<MarketplaceWebServiceSellers.Model.Marketplace> marketplaces = new List<MarketplaceWebServiceSellers.Model.Marketplace>();
             if (theListMarketplaceParticipationsResult.IsSetListMarketplaces() && theListMarketplaceParticipationsResult.ListMarketplaces.IsSetMarketplace())
             {
-                BaseViewModel.DbManager.SaveAmznSellerMarketPlaces(sellerId, theListMarketplaceParticipationsResult.ListMarketplaces.Marketplace);
+                marketplaces.AddRange(theListMarketplaceParticipationsResult.ListMarketplaces.Marketplace);
             }
 
 
@@ -385,38 +387,43 @@ namespace Main.ViewModel
             }
 
 
-            // Follows next tokens one page at a time, saving each page's marketplaces as it goes.
+            // Follows next tokens one page at a time, gathering each page's marketplaces.
             // A whitespace-only token also ends the loop.
             while (!string.IsNullOrWhiteSpace(nextToken))
             {
                 MarketplaceWebServiceSellers.Model.ListMarketplaceParticipationsByNextTokenResponse nextTokenResponse = mwsSellersAPIManager.ListMarketplaceParticipationsByNextToken(nextToken); 
 
-                // Any page without a result or without lists ends the walk. Pages already saved
-                // stay in the database.
+                // Any page without a result or without lists ends the walk. The pages already read
+                // are saved.
                 if (!nextTokenResponse.IsSetListMarketplaceParticipationsByNextTokenResult())
                 {
-                    return;
+                    break;
                 }
                 var theListMarketplaceParticipationsByNextTokenResult = nextTokenResponse.ListMarketplaceParticipationsByNextTokenResult;
 
                 if (!theListMarketplaceParticipationsByNextTokenResult.IsSetListMarketplaces() && !theListMarketplaceParticipationsByNextTokenResult.IsSetListParticipations())
                 {
-                    return;
+                    break;
                 }
 
                 if (theListMarketplaceParticipationsByNextTokenResult.IsSetListMarketplaces() && theListMarketplaceParticipationsByNextTokenResult.ListMarketplaces.IsSetMarketplace())
                 {
-                    BaseViewModel.DbManager.SaveAmznSellerMarketPlaces(sellerId, theListMarketplaceParticipationsByNextTokenResult.ListMarketplaces.Marketplace);
+                    marketplaces.AddRange(theListMarketplaceParticipationsByNextTokenResult.ListMarketplaces.Marketplace);
                 }
 
 
                 // An absent next token is the normal end of the list.
                 if (!theListMarketplaceParticipationsByNextTokenResult.IsSetNextToken())
                 {
-                    return;
+                    break;
                 }
                 nextToken = theListMarketplaceParticipationsByNextTokenResult.NextToken;
 
+            }
+
+            if (marketplaces.Count > 0)
+            {
+                BaseViewModel.DbManager.SaveAmznSellerMarketPlaces(sellerId, marketplaces);
             }
 
         }
