@@ -146,10 +146,10 @@ namespace Main.ViewModel
             DataRow dr = dt.Rows[0];
             String generatedReportId = dr["GeneratedReportId"] as String;
 
-            // _GET_MERCHANT_LISTINGS_DATA_ is handled as XML. Every other report type is copied to
-            // disk as a .csv file.
+            // The browse tree guide (_GET_XML_BROWSE_TREE_DATA_) is handled as XML. Every other
+            // report type is copied to disk as a .csv file.
             string fileExtension = "csv";
-            if (reportType == ReportTypeEnum._GET_MERCHANT_LISTINGS_DATA_)
+            if (reportType == ReportTypeEnum._GET_XML_BROWSE_TREE_DATA_)
             {
                 fileExtension = "xml";
             }
@@ -202,13 +202,13 @@ namespace Main.ViewModel
                     }
                 }
 
-                // Only the open listings and back-compat listings reports are imported into the
-                // database. Other CSV reports are only saved to disk.
+                // Only the open listings (inventory) and merchant listings reports are imported
+                // into the database. Other CSV reports are only saved to disk.
                 if (reportType == ReportTypeEnum._GET_FLAT_FILE_OPEN_LISTINGS_DATA_)
                 {
                     SaveInventoryReportInDb(sellerId, marketplaceId, path);
                 }
-                else if (reportType == ReportTypeEnum._GET_MERCHANT_LISTINGS_DATA_BACK_COMPAT_)
+                else if (reportType == ReportTypeEnum._GET_MERCHANT_LISTINGS_DATA_)
                 {
                     SaveListingsReportInDb(sellerId, marketplaceId, path);
                 }
@@ -511,7 +511,6 @@ namespace Main.ViewModel
                             }
                         }
                         identifiersValueList.Clear();
-                        break;
                     }
                 }
             }
@@ -844,7 +843,8 @@ namespace Main.ViewModel
 
             HashSet<String> reportsDone = new HashSet<string>();
             Dictionary<String, List<String>> generatedReportIds = new Dictionary<string, List<string>>();
-            foreach (String marketplaceId in marketplaceIds)
+            // Only the marketplaces whose request returned an id have request ids to wait for.
+            foreach (String marketplaceId in requestIds.Keys)
             {
                 MWSReportsAPIManager mwsReportsAPIManager = new MWSReportsAPIManager(accessKey, secretKey, appName, appVersion, sellerId, marketPlace, LogManager);
                 List<string> reqIds = requestIds[marketplaceId];
@@ -949,7 +949,7 @@ namespace Main.ViewModel
 
         private void TestManageAmazonOrders()
         {
-            ManageShopifyProductsViewModel vm = new ManageShopifyProductsViewModel(this);
+            ManageAmznOrdersViewModel vm = new ManageAmznOrdersViewModel(this);
             AddViewModel(vm);
         }
 
