@@ -384,11 +384,11 @@ namespace Main.DatabaseManager
             SetFieldValue(drAmznOrder, "ShipServiceLevel", order.ShipServiceLevel);
             SetFieldValue(drAmznOrder, "OrderTotal_CurrencyCode", order.OrderTotal != null ? order.OrderTotal.CurrencyCode : null);
             SetFieldValue(drAmznOrder, "OrderTotal_AmountAsString", order.OrderTotal != null ? order.OrderTotal.Amount : null);
-            // decimal.Parse reads Amount with the current thread culture and throws on null or
-            // unreadable text. The throw lands in the catch of SaveAmznOrder before SaveChanges,
+            // Amazon writes Amount with a '.' whatever the computer's culture; decimal.Parse throws
+            // on null or unreadable text. The throw lands in the catch of SaveAmznOrder before SaveChanges,
             // so nothing is written for that order. The raw text is also kept in the
             // AmountAsString column.
-            SetFieldValue(drAmznOrder, "OrderTotal_Amount", order.OrderTotal != null ? (decimal?)decimal.Parse(order.OrderTotal.Amount) : null);
+            SetFieldValue(drAmznOrder, "OrderTotal_Amount", order.OrderTotal != null ? (decimal?)decimal.Parse(order.OrderTotal.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrder, "NumberOfItemsShipped", (decimal?)order.NumberOfItemsShipped);
             SetFieldValue(drAmznOrder, "NumberOfItemsUnshipped", (decimal?)order.NumberOfItemsUnshipped);
             SetFieldValue(drAmznOrder, "PaymentMethod", order.PaymentMethod);
@@ -508,35 +508,35 @@ namespace Main.DatabaseManager
             SetFieldValue(drAmznOrderItem, "PointsGranted_PointsNumber", orderItem.PointsGranted != null ? (decimal?)orderItem.PointsGranted.PointsNumber : null);
             SetFieldValue(drAmznOrderItem, "PointsGranted_PointsMonetaryValue_CurrencyCode", orderItem.PointsGranted != null && orderItem.PointsGranted.PointsMonetaryValue != null ? orderItem.PointsGranted.PointsMonetaryValue.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "PointsGranted_PointsMonetaryValue_AmountAsString", orderItem.PointsGranted != null && orderItem.PointsGranted.PointsMonetaryValue != null ? orderItem.PointsGranted.PointsMonetaryValue.Amount : null);
-            SetFieldValue(drAmznOrderItem, "PointsGranted_PointsMonetaryValue_Amount", orderItem.PointsGranted != null && orderItem.PointsGranted.PointsMonetaryValue != null ? (decimal?)decimal.Parse(orderItem.PointsGranted.PointsMonetaryValue.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "PointsGranted_PointsMonetaryValue_Amount", orderItem.PointsGranted != null && orderItem.PointsGranted.PointsMonetaryValue != null ? (decimal?)decimal.Parse(orderItem.PointsGranted.PointsMonetaryValue.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             // Each money field fills three columns from one value: the currency code, the amount
             // text as received, and that text parsed to decimal, for example "12.50" gives 12.50.
             // A null money object gives null for all three. A parse failure ends in the catch of
             // SaveAmznOrderItem, and the item is not saved.
             SetFieldValue(drAmznOrderItem, "ItemPrice_CurrencyCode", orderItem.ItemPrice != null ? orderItem.ItemPrice.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "ItemPrice_AmountAsString", orderItem.ItemPrice != null ? orderItem.ItemPrice.Amount : null);
-            SetFieldValue(drAmznOrderItem, "ItemPrice_Amount", orderItem.ItemPrice != null ? (decimal?)decimal.Parse(orderItem.ItemPrice.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "ItemPrice_Amount", orderItem.ItemPrice != null ? (decimal?)decimal.Parse(orderItem.ItemPrice.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrderItem, "ShippingPrice_CurrencyCode", orderItem.ShippingPrice != null ? orderItem.ShippingPrice.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "ShippingPrice_AmountAsString", orderItem.ShippingPrice != null ? orderItem.ShippingPrice.Amount : null);
-            SetFieldValue(drAmznOrderItem, "ShippingPrice_Amount", orderItem.ShippingPrice != null ? (decimal?)decimal.Parse(orderItem.ShippingPrice.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "ShippingPrice_Amount", orderItem.ShippingPrice != null ? (decimal?)decimal.Parse(orderItem.ShippingPrice.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrderItem, "GiftWrapPrice_CurrencyCode", orderItem.GiftWrapPrice != null ? orderItem.GiftWrapPrice.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "GiftWrapPrice_AmountAsString", orderItem.GiftWrapPrice != null ? orderItem.GiftWrapPrice.Amount : null);
-            SetFieldValue(drAmznOrderItem, "GiftWrapPrice_Amount", orderItem.GiftWrapPrice != null ? (decimal?)decimal.Parse(orderItem.GiftWrapPrice.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "GiftWrapPrice_Amount", orderItem.GiftWrapPrice != null ? (decimal?)decimal.Parse(orderItem.GiftWrapPrice.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrderItem, "ItemTax_CurrencyCode", orderItem.ItemTax != null ? orderItem.ItemTax.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "ItemTax_AmountAsString", orderItem.ItemTax != null ? orderItem.ItemTax.Amount : null);
-            SetFieldValue(drAmznOrderItem, "ItemTax_Amount", orderItem.ItemTax != null ? (decimal?)decimal.Parse(orderItem.ItemTax.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "ItemTax_Amount", orderItem.ItemTax != null ? (decimal?)decimal.Parse(orderItem.ItemTax.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrderItem, "ShippingTax_CurrencyCode", orderItem.ShippingTax != null ? orderItem.ShippingTax.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "ShippingTax_AmountAsString", orderItem.ShippingTax != null ? orderItem.ShippingTax.Amount : null);
-            SetFieldValue(drAmznOrderItem, "ShippingTax_Amount", orderItem.ShippingTax != null ? (decimal?)decimal.Parse(orderItem.ShippingTax.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "ShippingTax_Amount", orderItem.ShippingTax != null ? (decimal?)decimal.Parse(orderItem.ShippingTax.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrderItem, "GiftWrapTax_CurrencyCode", orderItem.GiftWrapTax != null ? orderItem.GiftWrapTax.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "GiftWrapTax_AmountAsString", orderItem.GiftWrapTax != null ? orderItem.GiftWrapTax.Amount : null);
-            SetFieldValue(drAmznOrderItem, "GiftWrapTax_Amount", orderItem.GiftWrapTax != null ? (decimal?)decimal.Parse(orderItem.GiftWrapTax.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "GiftWrapTax_Amount", orderItem.GiftWrapTax != null ? (decimal?)decimal.Parse(orderItem.GiftWrapTax.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrderItem, "ShippingDiscount_CurrencyCode", orderItem.ShippingDiscount != null ? orderItem.ShippingDiscount.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "ShippingDiscount_AmountAsString", orderItem.ShippingDiscount != null ? orderItem.ShippingDiscount.Amount : null);
-            SetFieldValue(drAmznOrderItem, "ShippingDiscount_Amount", orderItem.ShippingDiscount != null ? (decimal?)decimal.Parse(orderItem.ShippingDiscount.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "ShippingDiscount_Amount", orderItem.ShippingDiscount != null ? (decimal?)decimal.Parse(orderItem.ShippingDiscount.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrderItem, "PromotionDiscount_CurrencyCode", orderItem.PromotionDiscount != null ? orderItem.PromotionDiscount.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "PromotionDiscount_AmountAsString", orderItem.PromotionDiscount != null ? orderItem.PromotionDiscount.Amount : null);
-            SetFieldValue(drAmznOrderItem, "PromotionDiscount_Amount", orderItem.PromotionDiscount != null ? (decimal?)decimal.Parse(orderItem.PromotionDiscount.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "PromotionDiscount_Amount", orderItem.PromotionDiscount != null ? (decimal?)decimal.Parse(orderItem.PromotionDiscount.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
 
             if (orderItem.PromotionIds != null)
             {
@@ -564,10 +564,10 @@ namespace Main.DatabaseManager
 
             SetFieldValue(drAmznOrderItem, "CODFee_CurrencyCode", orderItem.CODFee != null ? orderItem.CODFee.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "CODFee_AmountAsString", orderItem.CODFee != null ? orderItem.CODFee.Amount : null);
-            SetFieldValue(drAmznOrderItem, "CODFee_Amount", orderItem.CODFee != null ? (decimal?)decimal.Parse(orderItem.CODFee.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "CODFee_Amount", orderItem.CODFee != null ? (decimal?)decimal.Parse(orderItem.CODFee.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrderItem, "CODFeeDiscount_CurrencyCode", orderItem.CODFeeDiscount != null ? orderItem.CODFeeDiscount.CurrencyCode : null);
             SetFieldValue(drAmznOrderItem, "CODFeeDiscount_AmountAsString", orderItem.CODFeeDiscount != null ? orderItem.CODFeeDiscount.Amount : null);
-            SetFieldValue(drAmznOrderItem, "CODFeeDiscount_Amount", orderItem.CODFeeDiscount != null ? (decimal?)decimal.Parse(orderItem.CODFeeDiscount.Amount) : null);
+            SetFieldValue(drAmznOrderItem, "CODFeeDiscount_Amount", orderItem.CODFeeDiscount != null ? (decimal?)decimal.Parse(orderItem.CODFeeDiscount.Amount, System.Globalization.CultureInfo.InvariantCulture) : null);
             SetFieldValue(drAmznOrderItem, "GiftMessageText", orderItem.GiftMessageText);
             SetFieldValue(drAmznOrderItem, "GiftWrapLevel", orderItem.GiftWrapLevel);
             SetFieldValue(drAmznOrderItem, "InvoiceData_InvoiceRequirement", orderItem.InvoiceData != null ? orderItem.InvoiceData.InvoiceRequirement : null);
