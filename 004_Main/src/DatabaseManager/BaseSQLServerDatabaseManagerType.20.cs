@@ -102,7 +102,12 @@ namespace Main.DatabaseManager
             mySqlResponse = new MySqlResponseType();
             mySqlResponse.PerformanceDataObject.EntityName = EntityNameEnum.ListingBestOffers;
             mySqlResponse.PerformanceDataObject.AddInput("ItemID", eBayItemID);
-            // BestOfferArray must be non-null, because its Length is read here, outside the try.
+            // eBay leaves BestOfferArray out for an item without offers: none are saved and the
+            // item's count becomes 0.
+            if (getBestOffersResponse.BestOfferArray == null)
+            {
+                getBestOffersResponse.BestOfferArray = new BestOfferType[0];
+            }
             mySqlResponse.PerformanceDataObject.AddInput("Number of Offers to save", getBestOffersResponse.BestOfferArray.Length.ToString());
 
             DateTime startTime = DateTime.UtcNow;
