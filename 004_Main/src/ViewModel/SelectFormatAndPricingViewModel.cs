@@ -886,7 +886,7 @@ namespace Main.ViewModel
                 {
                     if (drListing["SalesTaxPercent"] != DBNull.Value)
                     {
-                        this.SalesTaxPercent = drListing["SalesTaxPercent"] as float?;
+                        this.SalesTaxPercent = Convert.ToSingle(drListing["SalesTaxPercent"]);
                         this.SalesTaxState = drListing["SalesTaxState"] as string;
                         this.ShippingIncludedInTax = drListing["ShippingIncludedInTax"] as bool?;
                     }
