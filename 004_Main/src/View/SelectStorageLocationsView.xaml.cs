@@ -17,10 +17,11 @@ namespace Main.View
         {
             if (false == this.DataContext is Main.ViewModel.SelectStorageLocationsViewModel)
                 return;
-            // The dialog gets a new view model with AutoCloseOnSave set to true, and nothing from
-            // this view's DataContext is passed to it.
+            // The dialog gets a new view model with AutoCloseOnSave set to true; the list is read
+            // again afterwards, so a location added there can be chosen here.
             var addStorageLocationDlg = new AddStorageLocationDlg(new Main.ViewModel.AddStorageLocationViewModel() { AutoCloseOnSave = true });
             addStorageLocationDlg.ShowDialog();
+            ((Main.ViewModel.SelectStorageLocationsViewModel)this.DataContext).RefreshStorageLocations();
         }
 
         /// <summary>
