@@ -522,8 +522,8 @@ namespace Main.ViewModel
         /// <summary>
         /// Stores the per-service cost overrides under the key (ID, ShippingServiceType,
         /// ShippingServicePriority). The priority is the 1-based position in each grid. For
-        /// example, two domestic rows and one international row give LocalDelivery 1 and 2 and
-        /// InternationalDelivery 1.
+        /// example, two domestic rows and one international row give Domestic 1 and 2 and
+        /// International 1, the names the overrides are read back under.
         /// </summary>
         private void SaveShippingCostOverrideInDb(CreateListingViewModel clvm, long idToUse, bool objToSaveIsTemplate)
         {
@@ -569,7 +569,7 @@ namespace Main.ViewModel
                     {
                         priority++;
 
-                        string shippingServiceType = ShippingServiceType.LocalDelivery.ToString();
+                        string shippingServiceType = ShippingServiceType.Domestic.ToString();
 
                         // Priority is part of the key. Reordering the grid therefore moves costs
                         // onto other stored rows rather than onto the same service.
@@ -607,7 +607,7 @@ namespace Main.ViewModel
                     {
                         priority++;
 
-                        string shippingServiceType = ShippingServiceType.InternationalDelivery.ToString();
+                        string shippingServiceType = ShippingServiceType.International.ToString();
 
                         string searchSql = string.Format(idColumnName + " = {0} AND ShippingServiceType = '{1}' AND ShippingServicePriority = {2}", idToUse, shippingServiceType, priority);
 
