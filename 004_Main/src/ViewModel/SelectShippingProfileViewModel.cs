@@ -254,6 +254,29 @@ namespace Main.ViewModel
                 item.SellerProfiles.SellerShippingProfile = new SellerShippingProfileType();
                 item.SellerProfiles.SellerShippingProfile.ShippingProfileID = Convert.ToInt64(SelectedShippingProfile["ProfileID"]);
                 item.SellerProfiles.SellerShippingProfile.ShippingProfileIDSpecified = true;
+
+                // The profile's cost overrides go with it: those edited here, else those stored
+                // with the listing or template. Without them a revision deletes eBay's overrides.
+                ShippingCostOverrideViewModel overrides = ShippingCostOverrideViewModelObj;
+                if (overrides == null && _id > 0)
+                {
+                    DataTable dtStored = _isTemplate ? DbManager.GetListingTemplateShippingCostOverride(_id) : DbManager.GetListingShippingCostOverride(_id);
+                    if (dtStored != null && dtStored.Rows.Count > 0)
+                    {
+                        overrides = GetShippingCostOverrideViewModel();
+                    }
+                }
+                if (overrides != null)
+                {
+                    List<ShippingServiceCostOverrideType> costOverrides = new List<ShippingServiceCostOverrideType>();
+                    AddCostOverrides(costOverrides, overrides.DomesticShippingPolicyInfoService, ShippingServiceType.Domestic, item.Currency);
+                    AddCostOverrides(costOverrides, overrides.IntlShippingPolicyInfoService, ShippingServiceType.International, item.Currency);
+                    if (costOverrides.Count > 0)
+                    {
+                        item.ShippingServiceCostOverrideList = new ShippingServiceCostOverrideListType();
+                        item.ShippingServiceCostOverrideList.ShippingServiceCostOverride = costOverrides.ToArray();
+                    }
+                }
             }
 
             bool hasPackage = !string.IsNullOrWhiteSpace(SelectedShippingPackage);
@@ -273,6 +296,42 @@ namespace Main.ViewModel
                     item.ShippingPackageDetails.ShippingIrregular = IsIregularPackage.Value;
                     item.ShippingPackageDetails.ShippingIrregularSpecified = true;
                 }
+            }
+        }
+
+        /// <summary>
+        /// One override per service row with a cost, its priority the row's position (1, 2, ...)
+        /// as the save stores it.
+        /// </summary>
+        private static void AddCostOverrides(List<ShippingServiceCostOverrideType> costOverrides, DataView services, ShippingServiceType serviceType, CurrencyCodeType currency)
+        {
+            if (services == null)
+            {
+                return;
+            }
+            int priority = 0;
+            foreach (DataRowView drv in services)
+            {
+                priority++;
+                if (drv["ShippingServiceCost"] == DBNull.Value)
+                {
+                    continue;
+                }
+                ShippingServiceCostOverrideType costOverride = new ShippingServiceCostOverrideType();
+                costOverride.ShippingServiceType = serviceType;
+                costOverride.ShippingServiceTypeSpecified = true;
+                costOverride.ShippingServicePriority = priority;
+                costOverride.ShippingServicePrioritySpecified = true;
+                costOverride.ShippingServiceCost = new AmountType() { Value = Convert.ToDouble(drv["ShippingServiceCost"]), currencyID = currency };
+                if (drv["ShippingServiceAdditionalCost"] != DBNull.Value)
+                {
+                    costOverride.ShippingServiceAdditionalCost = new AmountType() { Value = Convert.ToDouble(drv["ShippingServiceAdditionalCost"]), currencyID = currency };
+                }
+                if (drv["ShippingSurcharge"] != DBNull.Value)
+                {
+                    costOverride.ShippingSurcharge = new AmountType() { Value = Convert.ToDouble(drv["ShippingSurcharge"]), currencyID = currency };
+                }
+                costOverrides.Add(costOverride);
             }
         }
 
