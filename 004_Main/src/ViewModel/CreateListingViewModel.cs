@@ -505,6 +505,10 @@ namespace Main.ViewModel
                 return false;
             }
 
+            // A listing made from a template is edited as the saved listing from here on; the
+            // template still records how its submission went.
+            long sourceListingTemplateID = (_initializedUsingIsTemplate && _drListing != null) ? Convert.ToInt64(_drListing["ListingTemplateID"]) : 0;
+
             // A listing scheduled earlier is sent as it is stored.
             if (commitToDB && _initializedUsingListingMode != ListingModesEnum.SubmitScheduled)
             {
@@ -518,7 +522,37 @@ namespace Main.ViewModel
                 listingID = _initializedUsingListingOrTemplateID.Value;
             }
 
-            return ListingManager.SubmitToeBay(this, !useFastSubmit, !commitToDB);
+            bool submitted = ListingManager.SubmitToeBay(this, !useFastSubmit, !commitToDB);
+            if (sourceListingTemplateID > 0 && !_initializedUsingIsTemplate)
+            {
+                RecordSubmissionOnTemplate(sourceListingTemplateID, submitted);
+            }
+            return submitted;
+        }
+
+        /// <summary>
+        /// As SubmitToeBay does for an editor still on the template: a success stamps the
+        /// template's DateLastListingCreated and clears its SubmissionError; eBay's refusal is
+        /// stored as its SubmissionError.
+        /// </summary>
+        private void RecordSubmissionOnTemplate(long listingTemplateID, bool submitted)
+        {
+            string errorMessage = this.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
+            DataTable dtTemplate = DbManager.GetListingTemplateByListingTemplateID(listingTemplateID, null, false);
+            if (dtTemplate == null || dtTemplate.Rows.Count == 0 || (!submitted && string.IsNullOrWhiteSpace(errorMessage)))
+            {
+                return;
+            }
+            if (submitted)
+            {
+                dtTemplate.Rows[0]["DateLastListingCreated"] = DateTime.UtcNow;
+                dtTemplate.Rows[0]["SubmissionError"] = DBNull.Value;
+            }
+            else
+            {
+                dtTemplate.Rows[0]["SubmissionError"] = errorMessage;
+            }
+            DbManager.SaveChanges(dtTemplate, Main.DatabaseManager.TableNamesEnum.ListingTemplates.ToString(), null, null, "");
         }
 
         /// <summary>
