@@ -159,7 +159,9 @@ namespace Main.ViewModel
                 return;
             }
 
-            item.ScheduleTime = this.ScheduledDateTime.ToUniversalTime();
+            // ScheduledDateTime is UTC already (typed in or read back unmarked): only a local time
+            // is converted.
+            item.ScheduleTime = this.ScheduledDateTime.Kind == DateTimeKind.Local ? this.ScheduledDateTime.ToUniversalTime() : DateTime.SpecifyKind(this.ScheduledDateTime, DateTimeKind.Utc);
             item.ScheduleTimeSpecified = true;
         }
         #endregion
