@@ -40,7 +40,11 @@ namespace Main.View
                 long wlProfileID = shippingCostOverrideViewModel.GetSelectedWLProfileID();
                 // The row's WLProfileID must convert to long. DBNull makes Convert.ToInt64 throw.
                 if (selectShippingProfileViewModel.SelectedShippingProfile == null || Convert.ToInt64(selectShippingProfileViewModel.SelectedShippingProfile["WLProfileID"]) != wlProfileID)
+                {
                     selectShippingProfileViewModel.SetProfileByWLID(wlProfileID);
+                    // The costs overridden in the dialog are those of the profile now chosen.
+                    selectShippingProfileViewModel.ShippingCostOverrideViewModelObj = shippingCostOverrideViewModel;
+                }
             }
             else //Cancel button pressed
             {

@@ -266,7 +266,8 @@ namespace Main.ViewModel
                         overrides = GetShippingCostOverrideViewModel();
                     }
                 }
-                if (overrides != null)
+                // Overrides read for another profile than the one chosen since are not sent.
+                if (overrides != null && overrides.GetSelectedWLProfileID() == Convert.ToInt64(SelectedShippingProfile["WLProfileID"]))
                 {
                     List<ShippingServiceCostOverrideType> costOverrides = new List<ShippingServiceCostOverrideType>();
                     AddCostOverrides(costOverrides, overrides.DomesticShippingPolicyInfoService, ShippingServiceType.Domestic, item.Currency);
