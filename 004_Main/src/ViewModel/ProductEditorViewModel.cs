@@ -852,11 +852,15 @@ namespace Main.ViewModel
             this.Message = null;
             this.ProductPicturesViewModelObj.Initialize(productID > 0 ? productID : 0);
 
-            // A template is filed in a listing templates folder.
+            // What is saved is filed: a template in a listing templates folder, a listing (also
+            // one made from a template) in a listings folder, at first the stored one's folder.
             CreateListingViewModel clvm = this.Owner as CreateListingViewModel;
-            if (this.IsSelectionOfUserManagedFolderVisible && clvm != null && clvm._initializedUsingIsTemplate)
+            if (this.IsSelectionOfUserManagedFolderVisible && clvm != null)
             {
-                this.AvailableUserManagedFolders = DbManager.GetFoldersView(FolderTypeEnum.ListingTemplates).AsDataView();
+                ListingModesEnum mode = clvm._initializedUsingListingMode;
+                bool savesTemplate = mode == ListingModesEnum.CreateTemplate || mode == ListingModesEnum.ReviseTemplate || mode == ListingModesEnum.DuplicateTemplate;
+                this.AvailableUserManagedFolders = DbManager.GetFoldersView(savesTemplate ? FolderTypeEnum.ListingTemplates : FolderTypeEnum.Listings).AsDataView();
+                SelectStoredFolder(clvm, savesTemplate);
             }
 
             if (drListing != null && drListing.Table.Columns.Contains("CFNamesAndValues"))
@@ -1027,6 +1031,36 @@ namespace Main.ViewModel
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Selects the folder the stored listing or template is in, where it is of the kind saved.
+        /// </summary>
+        private void SelectStoredFolder(CreateListingViewModel clvm, bool savesTemplate)
+        {
+            this.SelectedUserManagedFolder = null;
+            long? id = clvm._initializedUsingListingOrTemplateID;
+            if (!id.HasValue || id.Value <= 0 || clvm._initializedUsingIsTemplate != savesTemplate)
+            {
+                return;
+            }
+            List<long> ids = new List<long>() { id.Value };
+            Dictionary<long, List<long>> folderIDs = savesTemplate
+                ? DbManager.GetFolderIDsForListingTemplateIDs(ids, null, null)
+                : DbManager.GetFolderIDsForListingIDs(ids, null, null);
+            List<long> storedFolderIDs;
+            if (folderIDs.TryGetValue(id.Value, out storedFolderIDs))
+            {
+                foreach (long folderID in storedFolderIDs)
+                {
+                    DataRowView drv = FindRow(this.AvailableUserManagedFolders, "FolderID", folderID);
+                    if (drv != null)
+                    {
+                        this.SelectedUserManagedFolder = drv;
+                        return;
+                    }
+                }
+            }
         }
 
         /// <summary>
