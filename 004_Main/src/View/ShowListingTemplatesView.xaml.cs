@@ -271,7 +271,7 @@ namespace Main.View
       // Headers, scroll bars and empty space are ignored.
       if (obj != null && obj is FrameworkElement && ((FrameworkElement)obj).Parent is DataGridCell)
       {
-        ShowListingEditor(this.DataContext as ShowListingTemplatesViewModel, ListingModesEnum.Revise);
+        ShowListingEditor(this.DataContext as ShowListingTemplatesViewModel, ListingModesEnum.ReviseTemplate);
         e.Handled = true;
       }
     }
@@ -289,7 +289,7 @@ namespace Main.View
       // asks for a count.
       if (viewModel.SelectedListingTemplates.Count == 1)
       {
-        ShowListingEditor(viewModel, ListingModesEnum.Duplicate);
+        ShowListingEditor(viewModel, ListingModesEnum.DuplicateTemplate);
       }
       else
       {
@@ -308,11 +308,11 @@ namespace Main.View
       }
       if (viewModel.SelectedListingTemplates.Count == 1)
       {
-        ShowListingEditor(viewModel, ListingModesEnum.Revise);
+        ShowListingEditor(viewModel, ListingModesEnum.ReviseTemplate);
       }
       else
       {
-        ShowListingEditor(viewModel, ListingModesEnum.Revise);
+        ShowListingEditor(viewModel, ListingModesEnum.ReviseTemplate);
       }
     }
 
@@ -346,9 +346,9 @@ namespace Main.View
         {
           // Duplicate and Preview need exactly one selected row. CreateNew never reaches this
           // branch.
-          if (listingMode != ListingModesEnum.Revise && (voParent.SelectedListingTemplates == null || voParent.SelectedListingTemplates.Count != 1))
+          if (listingMode != ListingModesEnum.ReviseTemplate && (voParent.SelectedListingTemplates == null || voParent.SelectedListingTemplates.Count != 1))
           {
-            if (listingMode == ListingModesEnum.Duplicate) voParent.Message = new ErrorMessageType("Please select only one listing template that is to be duplicated.");
+            if (listingMode == ListingModesEnum.DuplicateTemplate) voParent.Message = new ErrorMessageType("Please select only one listing template that is to be duplicated.");
             if (listingMode == ListingModesEnum.Create) voParent.Message = new ErrorMessageType("Please select only one listing template that is to be used to create a listing.");
             return;
           }
@@ -451,7 +451,7 @@ namespace Main.View
       if (!(sender as DataGrid).IsReadOnly) return;
       if (e.Key == Key.Return || e.Key == Key.Return)
       {
-        if ((sender as DataGrid).SelectedItem != null) ShowListingEditor(viewModel, ListingModesEnum.Revise);
+        if ((sender as DataGrid).SelectedItem != null) ShowListingEditor(viewModel, ListingModesEnum.ReviseTemplate);
         e.Handled = true;
       }
       else if (e.Key == Key.F5)
