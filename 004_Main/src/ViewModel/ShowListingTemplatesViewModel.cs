@@ -602,7 +602,8 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Applies the bulk edit dialog's text changes to each selected template and saves it.
+        /// Applies the bulk edit dialog's text changes and its other choices (as the listings'
+        /// bulk edit does) to each selected template and saves it.
         /// </summary>
         private void ApplyBulkChanges(BulkChangeViewModel bulkChangeViewModelObj)
         {
@@ -613,7 +614,9 @@ namespace Main.ViewModel
             ProcessSelectedTemplates(ListingModesEnum.ReviseTemplate, "Applying bulk changes to listing template {0}/{1}. Please stand by...",
                 clvm =>
                 {
-                    if (!BLManager.ProcessBulkEditsForTextFields(clvm, bulkChangeViewModelObj))
+                    bool changed = BLManager.ProcessBulkEditsForTextFields(clvm, bulkChangeViewModelObj);
+                    changed |= bulkChangeViewModelObj.ApplyToListing(clvm);
+                    if (!changed)
                     {
                         return null;
                     }
