@@ -21,7 +21,8 @@ namespace Main.View
         {
             if (false == this.DataContext is Main.ViewModel.SelectSiteAndSellerAccountViewModel)
                 return;
-            var manageeBayAccountsDlg = new ManageeBayAccountsDlg(new Main.ViewModel.ManageeBayAccountsViewModel());
+            // The section is the dialog's owner: the changed list of accounts reaches it.
+            var manageeBayAccountsDlg = new ManageeBayAccountsDlg(new Main.ViewModel.ManageeBayAccountsViewModel(this.DataContext as Main.ViewModel.SelectSiteAndSellerAccountViewModel));
             manageeBayAccountsDlg.ShowDialog();
         }
 
@@ -31,7 +32,7 @@ namespace Main.View
                 return;
             // Only the sites dialog has its view model disposed, through Dlg_Closed, once the
             // dialog closes.
-            var manageSitesDlg = new ManageSitesDlg(new Main.ViewModel.ManageSitesViewModel());
+            var manageSitesDlg = new ManageSitesDlg(new Main.ViewModel.ManageSitesViewModel(this.DataContext as Main.ViewModel.SelectSiteAndSellerAccountViewModel));
             manageSitesDlg.Closed += Dlg_Closed;
             manageSitesDlg.ShowDialog();
         }
