@@ -213,11 +213,11 @@ namespace Main.ViewModel
             }
             else if (operation == OperationEnum.IsNotNull)
             {
-                selectFilter += "[" + cfDBColumnName + "] IS NOT NULL AND [" + cfName + "] <> ''";
+                selectFilter += "[" + cfDBColumnName + "] IS NOT NULL AND [" + cfDBColumnName + "] <> ''";
             }
             else if (operation == OperationEnum.IsNull)
             {
-                selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfName + "] = ''";
+                selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfDBColumnName + "] = ''";
             }
             else if (operation == OperationEnum.NotEndingWith)
             {
