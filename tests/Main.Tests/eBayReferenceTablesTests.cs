@@ -17,13 +17,6 @@ namespace Main.Tests
         [Fact]
         public void RefreshesMarkAndDropTheirIsDeletedFlagOnTheStoredTables()
         {
-            string source;
-            using (Stream stream = typeof(eBayReferenceTablesTests).Assembly.GetManifestResourceStream("BaseDatabaseManager_Tables_eBay.cs"))
-            using (StreamReader reader = new StreamReader(stream))
-            {
-                source = reader.ReadToEnd();
-            }
-
             // The tables that Refresh eBay Details, Categories, Category Specifics, Charities,
             // Description Templates and Compatibilities load with SELECT * and save.
             TableNamesEnum[] refreshedTables =
@@ -35,10 +28,7 @@ namespace Main.Tests
             };
             foreach (TableNamesEnum tableName in refreshedTables)
             {
-                int start = source.IndexOf("bool CreateTable_" + tableName + "(", StringComparison.Ordinal);
-                Assert.True(start >= 0, tableName + " has no CREATE TABLE");
-                string createTable = source.Substring(start, source.IndexOf("\"CONSTRAINT \"", start, StringComparison.Ordinal) - start);
-                List<string> columns = Regex.Matches(createTable, "commandText \\+= \"(\\w+) ").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+                List<string> columns = ColumnsOfCreateTable(tableName);
 
                 DataTable stored = new DataTable(tableName.ToString());
                 foreach (string column in columns)
@@ -54,6 +44,36 @@ namespace Main.Tests
                 Assert.Equal(columns, stored.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
                 Assert.Equal(DataRowState.Deleted, stored.Rows[0].RowState);
             }
+        }
+
+        [Fact]
+        public void TheCompatibilityValuesTableHoldsEachPropertyValueTheSaveWrites()
+        {
+            // The save writes PropertyValue1, 2, ... for each property of a vehicle; the UK, AU and
+            // DE cars and trucks have seven.
+            List<string> columns = ColumnsOfCreateTable(TableNamesEnum.eBayCompatibilitySearchValues);
+
+            for (int n = 1; n <= 7; n++)
+            {
+                Assert.Contains("PropertyValue" + n, columns);
+            }
+        }
+
+        /// <summary>
+        /// The columns of the table as its CreateTable_ method in BaseDatabaseManager_Tables_eBay.cs lists them.
+        /// </summary>
+        private static List<string> ColumnsOfCreateTable(TableNamesEnum tableName)
+        {
+            string source;
+            using (Stream stream = typeof(eBayReferenceTablesTests).Assembly.GetManifestResourceStream("BaseDatabaseManager_Tables_eBay.cs"))
+            using (StreamReader reader = new StreamReader(stream))
+            {
+                source = reader.ReadToEnd();
+            }
+            int start = source.IndexOf("bool CreateTable_" + tableName + "(", StringComparison.Ordinal);
+            Assert.True(start >= 0, tableName + " has no CREATE TABLE");
+            string createTable = source.Substring(start, source.IndexOf("\"CONSTRAINT \"", start, StringComparison.Ordinal) - start);
+            return Regex.Matches(createTable, "commandText \\+= \"(\\w+) ").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
         }
     }
 }

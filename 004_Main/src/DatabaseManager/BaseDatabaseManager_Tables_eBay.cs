@@ -1113,7 +1113,7 @@ namespace Main.DatabaseManager
 
         /// <summary>
         /// The compatible vehicles of a type: PropertyValues holds all names and values, PropertyValue1
-        /// to PropertyValue5 the values one by one.
+        /// to PropertyValue7 the values one by one (the UK, AU and DE cars' fitments have seven).
         /// </summary>
         public bool CreateTable_eBayCompatibilitySearchValues(string[] tableNames)
         {
@@ -1127,6 +1127,8 @@ namespace Main.DatabaseManager
             commandText += "PropertyValue3 NVARCHAR(100) NULL,";
             commandText += "PropertyValue4 NVARCHAR(100) NULL,";
             commandText += "PropertyValue5 NVARCHAR(100) NULL,";
+            commandText += "PropertyValue6 NVARCHAR(100) NULL,";
+            commandText += "PropertyValue7 NVARCHAR(100) NULL,";
             commandText += "PropertyValues NVARCHAR(300) NOT NULL,";
             commandText += "CONSTRAINT " + "PK_eBayCompatibilitySearchValues PRIMARY KEY " + "(" + "SiteID,CompatibleVehicleType,PropertyValues" + ")";
             commandText += ")";
