@@ -198,9 +198,21 @@ namespace Main.DatabaseManager
                     // Unlike the other optional flags, GlobalShipping is stored as false, not
                     // NULL, when it is not specified.
                     SetFieldValue(dataRow, "GlobalShipping", (bool?)(shippingProfile.shippingPolicyInfo.GlobalShippingSpecified ? shippingProfile.shippingPolicyInfo.GlobalShipping : false));
-                    // Services are saved on the same connection and transaction as the profile,
-                    // and before the profile row itself is written. The boolean marks the domestic
-                    // list (true) or the international list (false).
+                }
+
+                // GivenName is set only when the row is first inserted. Later updates never
+                // overwrite it with the current profile name.
+                if (isNew)
+                {
+                    SetFieldValue(dataRow, "GivenName", shippingProfile.profileName);
+                    dataTable.Rows.Add(dataRow);
+                }
+                bool isSaved = SaveChanges(dataTable, TableNamesEnum.eBayShippingProfiles.ToString(), dbConnection, dbTransaction);
+                // Services are saved on the same connection and transaction after the profile row,
+                // whose WLProfileID (given by the server to a new row) each service row copies. The
+                // boolean marks the domestic list (true) or the international list (false).
+                if (isSaved && shippingProfile.shippingPolicyInfo != null)
+                {
                     if (shippingProfile.shippingPolicyInfo.domesticShippingPolicyInfoService != null)
                     {
                         foreach (ShippingPolicyInfoService domesticShippingPolicyInfoService in shippingProfile.shippingPolicyInfo.domesticShippingPolicyInfoService)
@@ -218,15 +230,7 @@ namespace Main.DatabaseManager
                         }
                     }
                 }
-
-                // GivenName is set only when the row is first inserted. Later updates never
-                // overwrite it with the current profile name.
-                if (isNew)
-                {
-                    SetFieldValue(dataRow, "GivenName", shippingProfile.profileName);
-                    dataTable.Rows.Add(dataRow);
-                }
-                return SaveChanges(dataTable, TableNamesEnum.eBayShippingProfiles.ToString(), dbConnection, dbTransaction);
+                return isSaved;
             }
             catch (Exception ex)
             {
