@@ -215,7 +215,7 @@ namespace Main.ViewModel
             DataRow drOrder = DbManager.ExecuteSelectSQL("SELECT o.*, a.Name AS BuyerName, a.Street AS BuyerStreet, a.Street1 AS BuyerStreet1, a.Street2 AS BuyerStreet2, a.CityName AS BuyerCity, "
                 + "a.StateOrProvince AS BuyerStateOrProvince, a.PostalCode AS BuyerPostalCode, a.CountryName AS BuyerCountryName, a.Phone AS BuyerPhone, "
                 + "s.Name AS SellerName, s.Street AS SellerStreet, s.Street1 AS SellerStreet1, s.Street2 AS SellerStreet2, s.CityName AS SellerCity, "
-                + "s.StateOrProvince AS SellerStateOrProvince, s.PostalCode AS SellerPostalCode, s.CountryName AS SellerCountryName FROM " + TableNamesEnum.Orders + " o "
+                + "s.StateOrProvince AS SellerStateOrProvince, s.PostalCode AS SellerPostalCode, s.CountryName AS SellerCountryName, s.BusinessName AS CompanyName FROM " + TableNamesEnum.Orders + " o "
                 + "LEFT OUTER JOIN " + TableNamesEnum.Addresses + " a ON a.AddressID = o.ShippingAddressID LEFT OUTER JOIN " + TableNamesEnum.eBaySellerAccounts + " s ON s.UserID = o.SellerUserID "
                 + "WHERE o.OrderID = @p1", parameters).Rows[0];
             parameters = DbManager.GetDbParameters(1);
@@ -225,7 +225,7 @@ namespace Main.ViewModel
 
             string html = template;
             foreach (string column in new[] { "BuyerName", "BuyerStreet", "BuyerStreet1", "BuyerStreet2", "BuyerCity", "BuyerStateOrProvince", "BuyerPostalCode", "BuyerCountryName", "BuyerPhone",
-                "SellerName", "SellerStreet", "SellerStreet1", "SellerStreet2", "SellerCity", "SellerStateOrProvince", "SellerPostalCode", "SellerCountryName", "Currency" })
+                "SellerName", "SellerStreet", "SellerStreet1", "SellerStreet2", "SellerCity", "SellerStateOrProvince", "SellerPostalCode", "SellerCountryName", "CompanyName", "Currency" })
             {
                 html = html.Replace("[[" + column + "]]", Convert.ToString(drOrder[column]));
             }
