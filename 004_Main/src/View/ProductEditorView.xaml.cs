@@ -25,6 +25,7 @@ namespace Main.View
             if (!(DataContext is ProductEditorViewModel)) return;
             var dlg = new ManageConsignorsDlg(new ManageConsignorsViewModel());
             dlg.ShowDialog();
+            ((ProductEditorViewModel)DataContext).ReloadAdTemplatesAndConsignors();
         }
 
         private void ManageConsignorPoliciesCommand_Click(object sender, RoutedEventArgs e)
@@ -32,6 +33,7 @@ namespace Main.View
             if (!(DataContext is ProductEditorViewModel)) return;
             var dlg = new ManageConsignorPoliciesDlg(new ManageConsignorPoliciesViewModel());
             dlg.ShowDialog();
+            ((ProductEditorViewModel)DataContext).ReloadAdTemplatesAndConsignors();
         }
 
         private void CustomizeEditorClick(object sender, RoutedEventArgs e)

@@ -80,6 +80,7 @@ namespace Main.View
 			// own.
 			var dlg = new ManageAdTemplatesDlg(new Main.ViewModel.ManageAdTemplatesViewModel());
 			dlg.ShowDialog();
+			((ProductEditorViewModel)viewModel).ReloadAdTemplatesAndConsignors();
 		}
 
 		private void ADTemplateLink_Click(object sender, RoutedEventArgs e)

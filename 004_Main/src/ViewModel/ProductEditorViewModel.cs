@@ -962,6 +962,23 @@ namespace Main.ViewModel
         #region Selection by ID
 
         /// <summary>
+        /// Reads the ad templates, consignors and consignor policies again, after the dialogs that
+        /// manage them, keeping the ones selected.
+        /// </summary>
+        internal void ReloadAdTemplatesAndConsignors()
+        {
+            long adTemplateID = this.SelectedAdTemplate == null ? 0 : Convert.ToInt64(this.SelectedAdTemplate["TemplateID"]);
+            long consignorID = this.SelectedConsignor == null ? 0 : Convert.ToInt64(this.SelectedConsignor["ConsignorID"]);
+            long consignorPolicyID = this.SelectedConsignorPolicy == null ? 0 : Convert.ToInt64(this.SelectedConsignorPolicy["ConsignorPolicyID"]);
+            this.AvailableAdTemplates = DbManager.GetAllAdTemplates().AsDataView();
+            this.AvailableConsignors = DbManager.GetAllConsignors().AsDataView();
+            this.AvailableConsignorPolicies = DbManager.GetAllConsignorPolicies().AsDataView();
+            this.SelectedAdTemplate = FindRow(this.AvailableAdTemplates, "TemplateID", adTemplateID);
+            this.SelectedConsignor = FindRow(this.AvailableConsignors, "ConsignorID", consignorID);
+            this.SelectedConsignorPolicy = FindRow(this.AvailableConsignorPolicies, "ConsignorPolicyID", consignorPolicyID);
+        }
+
+        /// <summary>
         /// ID 0 clears the selection and returns true when there was one. Any other ID selects its
         /// row and returns true, or returns false, leaving the selection as it is, when no row has
         /// that ID.
