@@ -466,7 +466,9 @@ namespace Main.ViewModel
             int pos1 = 0;
             int pos2 = 0;
             string withinCondition = String.Empty;
-            MatchAllConditions = sqlStatementStr.IndexOf(" OR ") == -1;
+            // The save joins "(condition)" by " AND " or " OR "; an OR inside one condition, e.g.
+            // "(l.Title IS NULL OR l.Title != N'x')", doesn't make the folder match any condition.
+            MatchAllConditions = sqlStatementStr.IndexOf(") OR (") == -1;
             do
             {
                 pos1 = sqlStatementStr.IndexOf("(");

@@ -164,19 +164,22 @@ namespace Main.ViewModel
                 return GenerateCustomFieldCondition(queryField, operation, text1, out sqlCondition);
             }
 
-            string column = BaseSQLServerDatabaseManagerType.GetTablePrefix(queryField.TableName) + ".[" + queryField.ColumnName + "]";
+            // "prefix.Column", bracketed only where the name needs it (ISBN-10), as the
+            // transformations (BLManager.TransformSqlCondition*) and the folder editor read it.
+            string column = BaseSQLServerDatabaseManagerType.GetTablePrefix(queryField.TableName) + "."
+                + (queryField.ColumnName.IndexOf('-') == -1 ? queryField.ColumnName : "[" + queryField.ColumnName + "]");
             if (operation == OperationEnum.IsNull)
             {
                 sqlCondition = queryField.DataType == DataTypeEnum.String
                     ? "(" + column + " IS NULL OR " + column + " = '')"
-                    : column + " IS NULL";
+                    : "(" + column + " IS NULL)";
                 return null;
             }
             if (operation == OperationEnum.IsNotNull)
             {
                 sqlCondition = queryField.DataType == DataTypeEnum.String
                     ? "(" + column + " IS NOT NULL AND " + column + " != '')"
-                    : column + " IS NOT NULL";
+                    : "(" + column + " IS NOT NULL)";
                 return null;
             }
             if (string.IsNullOrWhiteSpace(text1))
@@ -212,6 +215,11 @@ namespace Main.ViewModel
                         break;
                     default: return "'" + queryOperator.Title + "' can't be used on text.";
                 }
+                // Each condition stands in its own parentheses: "(p.SKU ...)".
+                if (!sqlCondition.StartsWith("("))
+                {
+                    sqlCondition = "(" + sqlCondition + ")";
+                }
                 return null;
             }
 
@@ -233,9 +241,10 @@ namespace Main.ViewModel
                 case OperationEnum.LessThanEqualTo: sqlCondition = column + " <= " + literal1; break;
                 case OperationEnum.GreaterThan: sqlCondition = column + " > " + literal1; break;
                 case OperationEnum.GreaterThanEqualTo: sqlCondition = column + " >= " + literal1; break;
-                case OperationEnum.Between: sqlCondition = column + " BETWEEN " + literal1 + " AND " + literal2; break;
+                case OperationEnum.Between: sqlCondition = column + " >= " + literal1 + " AND " + column + " <= " + literal2; break;
                 default: return "'" + queryOperator.Title + "' can't be used on " + queryField.Title + ".";
             }
+            sqlCondition = "(" + sqlCondition + ")";
             return null;
         }
 
