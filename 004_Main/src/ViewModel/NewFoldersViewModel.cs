@@ -75,11 +75,13 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Without a folder under the context menu, a new root folder is created.
+        /// Without a folder under the context menu, a new root folder is created. The new folder
+        /// buttons pass "User" or "RuleBased": a root user folder, or a root rule based folder
+        /// whose conditions the folder editor asks for.
         /// </summary>
         public RelayCommand CreateSubFolderCommand
         {
-            get { return _createSubFolderCommand ?? (_createSubFolderCommand = new RelayCommand(p => CreateSubFolder(CurrentFolder ?? new FolderDO(Owner) { FolderType = _folderType }))); }
+            get { return _createSubFolderCommand ?? (_createSubFolderCommand = new RelayCommand(p => CreateSubFolder(p == null && CurrentFolder != null ? CurrentFolder : new FolderDO(Owner) { FolderType = _folderType, IsRuleBased = "RuleBased".Equals(p) }))); }
         }
 
         public RelayCommand EditFolderCommand
