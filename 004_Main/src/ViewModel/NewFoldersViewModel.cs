@@ -163,7 +163,11 @@ namespace Main.ViewModel
             {
                 return;
             }
-            Dictionary<long, int> countsByFolderID = BLManager.GetCountOfItemsInEachUserDefinedFolder(ContentType, null, null);
+            // Sales are counted through Transactions (ContentID is the OrderLineItemID); without a
+            // site or seller GetCountOfItemsInEachUserDefinedFolder would join them to Listing.
+            Dictionary<long, int> countsByFolderID = ContentType == ContentTypeEnum.SL
+                ? BLManager.GetCountOfTransactionsInEachUserDefinedFolder(null, null)
+                : BLManager.GetCountOfItemsInEachUserDefinedFolder(ContentType, null, null);
             foreach (FolderDO folder in _folders)
             {
                 if (folder.IsRuleBased || folder.IsSystem)
