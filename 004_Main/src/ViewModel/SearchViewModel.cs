@@ -294,7 +294,7 @@ namespace Main.ViewModel
                     {
                         return queryField.Title + " must be a date.";
                     }
-                    literal = "'" + date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+                    literal = "'" + date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'";
                     return null;
                 case DataTypeEnum.Bool:
                     bool flag;
