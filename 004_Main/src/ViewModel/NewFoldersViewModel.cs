@@ -261,7 +261,10 @@ namespace Main.ViewModel
                 return;
             }
             int added = DbManager.AddItemsToFolder(folderID, contentIDs, ContentType, null, null);
-            Owner.Message = new InfoMessageType(added + " item(s) added to the folder.");
+            // -1: the folder has sub folders, which AddItemsToFolder refuses.
+            Owner.Message = added < 0
+                ? (AbstractMessageType)new ErrorMessageType("Items can only be put into a folder that has no sub folders.")
+                : new InfoMessageType(added + " item(s) added to the folder.");
             RefreshCounts();
         }
 
