@@ -518,7 +518,9 @@ namespace Main.ViewModel
                 tmpSqlCondition = tmpSqlCondition.Remove(0, 1);
                 tmpSqlCondition = tmpSqlCondition.Remove(tmpSqlCondition.Length - 1);
 
-                if (tmpSqlCondition.Contains(" AND "))
+                // Between is ">= AND <="; other conditions may hold an AND of their own, e.g.
+                // "l.Title IS NOT NULL AND l.Title != ''", and are read as one condition.
+                if (tmpSqlCondition.Contains(" AND ") && tmpSqlCondition.Contains(">=") && tmpSqlCondition.Contains("<="))
                 {
                     int point = tmpSqlCondition.IndexOf(".");
                     int greaterThanEqualto = tmpSqlCondition.IndexOf(">=");
