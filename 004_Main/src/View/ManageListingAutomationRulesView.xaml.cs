@@ -16,7 +16,7 @@ namespace Main.View
         {
             // Create opens the editor with a fresh view model that is not initialized from any
             // row.
-            var editorDlg = new AutomaticListingRulesEditorDlg(new AutomaticListingRulesEditorViewModel());
+            var editorDlg = new AutomaticListingRulesEditorDlg(new AutomaticListingRulesEditorViewModel(this.DataContext as ManageListingAutomationRulesViewModel));
             editorDlg.ShowDialog();
         }
 
@@ -30,7 +30,7 @@ namespace Main.View
             if (dataContext.SelectedAutomationRule == null)
                 return;
 
-            var vm = new AutomaticListingRulesEditorViewModel();
+            var vm = new AutomaticListingRulesEditorViewModel(dataContext);
             // The editor is initialized from the DataRow behind the selected rule before the
             // dialog is shown.
             vm.Initialize(dataContext.SelectedAutomationRule.Row as DataRow);
