@@ -189,12 +189,16 @@ namespace Main.ViewModel
             {
                 return;
             }
-            string countSQL = _folderType == FolderTypeEnum.ListingTemplates
-                ? BLManager.TransformSqlConditionForListingTemplates(folderDO.CountSQLStatement, null, null, null, true)
+            folderDO.ItemCount = DbManager.ExecuteCountSQL(GetCountSQL(folderDO.CountSQLStatement), null, dbConnection, dbTransaction);
+        }
+
+        private string GetCountSQL(string sqlCondition)
+        {
+            return _folderType == FolderTypeEnum.ListingTemplates
+                ? BLManager.TransformSqlConditionForListingTemplates(sqlCondition, null, null, null, true)
                 : _folderType == FolderTypeEnum.Sales
-                ? BLManager.TransformSqlConditionForSales(folderDO.CountSQLStatement, null, null, null, true)
-                : BLManager.TransformSqlConditionForListings(folderDO.CountSQLStatement, null, null, null, true);
-            folderDO.ItemCount = DbManager.ExecuteCountSQL(countSQL, null, dbConnection, dbTransaction);
+                ? BLManager.TransformSqlConditionForSales(sqlCondition, null, null, null, true)
+                : BLManager.TransformSqlConditionForListings(sqlCondition, null, null, null, true);
         }
 
         /// <summary>
@@ -209,14 +213,20 @@ namespace Main.ViewModel
             }
             string whereClause;
             List<object> whereClauseParameters = null;
+            string idColumnName = _folderType == FolderTypeEnum.ListingTemplates ? "ListingTemplateID" : _folderType == FolderTypeEnum.Sales ? "OrderLineItemID" : "ListingID";
+            // The id of the grid's main table: the views also join tables holding the same column.
+            string qualifiedIDColumnName = Main.DatabaseManager.BaseSQLServerDatabaseManagerType.GetTablePrefix(_folderType == FolderTypeEnum.ListingTemplates
+                ? Main.DatabaseManager.TableNamesEnum.ListingTemplates : _folderType == FolderTypeEnum.Sales ? Main.DatabaseManager.TableNamesEnum.Transactions : Main.DatabaseManager.TableNamesEnum.Listing) + "." + idColumnName;
             if (folder.IsRuleBased || folder.IsSystem)
             {
-                whereClause = folder.SQLStatement;
+                // The items its count query counts ("SELECT COALESCE(COUNT(*),0) FROM (ids) AS X"),
+                // with the statement's SKU, UPC, description, picture and folder count subqueries.
+                string countSQL = string.IsNullOrWhiteSpace(folder.SQLStatement) ? null : GetCountSQL(folder.SQLStatement);
+                whereClause = countSQL == null ? null : qualifiedIDColumnName + " IN (SELECT X." + idColumnName + countSQL.Substring(countSQL.IndexOf(" FROM (")) + ")";
             }
             else
             {
-                string idColumnName = _folderType == FolderTypeEnum.ListingTemplates ? "ListingTemplateID" : _folderType == FolderTypeEnum.Sales ? "OrderLineItemID" : "ListingID";
-                whereClause = idColumnName + " IN (SELECT ContentID FROM " + Main.DatabaseManager.TableNamesEnum.FolderContents + " WHERE FolderID = @p1 AND ContentType = @p2)";
+                whereClause = qualifiedIDColumnName + " IN (SELECT ContentID FROM " + Main.DatabaseManager.TableNamesEnum.FolderContents + " WHERE FolderID = @p1 AND ContentType = @p2)";
                 whereClauseParameters = new List<object> { folder.FolderID, ContentType.ToString() };
             }
 
