@@ -673,6 +673,8 @@ namespace Main.ViewModel
                     }
                     drAvailableCondition[dcFieldName.ColumnName] = sqlCondition.Substring(point + 1, operatorPoint - 1 - (point + 1) + 1).Trim();
                     string srchValue1 = sqlCondition.Substring(operatorPoint + numOperatorChar).Trim();
+                    // Text is written as N'...' (SearchViewModel.GenerateSearchSqlCondition).
+                    srchValue1 = srchValue1.StartsWith("N'") ? srchValue1.Substring(1) : srchValue1;
                     srchValue1 = srchValue1.Replace("'", "");
                     srchValue1 = srchValue1.Replace("%", "");
                     drAvailableCondition[dcValue1.ColumnName] = srchValue1;
