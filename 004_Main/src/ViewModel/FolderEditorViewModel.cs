@@ -466,7 +466,9 @@ namespace Main.ViewModel
             int pos1 = 0;
             int pos2 = 0;
             string withinCondition = String.Empty;
-            MatchAllConditions = sqlStatementStr.IndexOf(" OR ") == -1;
+            // The save joins "(condition)" by " AND " or " OR "; an OR inside one condition, e.g.
+            // "(l.Title IS NULL OR l.Title != N'x')", doesn't make the folder match any condition.
+            MatchAllConditions = sqlStatementStr.IndexOf(") OR (") == -1;
             do
             {
                 pos1 = sqlStatementStr.IndexOf("(");
@@ -516,7 +518,9 @@ namespace Main.ViewModel
                 tmpSqlCondition = tmpSqlCondition.Remove(0, 1);
                 tmpSqlCondition = tmpSqlCondition.Remove(tmpSqlCondition.Length - 1);
 
-                if (tmpSqlCondition.Contains(" AND "))
+                // Between is ">= AND <="; other conditions may hold an AND of their own, e.g.
+                // "l.Title IS NOT NULL AND l.Title != ''", and are read as one condition.
+                if (tmpSqlCondition.Contains(" AND ") && tmpSqlCondition.Contains(">=") && tmpSqlCondition.Contains("<="))
                 {
                     int point = tmpSqlCondition.IndexOf(".");
                     int greaterThanEqualto = tmpSqlCondition.IndexOf(">=");
@@ -669,6 +673,8 @@ namespace Main.ViewModel
                     }
                     drAvailableCondition[dcFieldName.ColumnName] = sqlCondition.Substring(point + 1, operatorPoint - 1 - (point + 1) + 1).Trim();
                     string srchValue1 = sqlCondition.Substring(operatorPoint + numOperatorChar).Trim();
+                    // Text is written as N'...' (SearchViewModel.GenerateSearchSqlCondition).
+                    srchValue1 = srchValue1.StartsWith("N'") ? srchValue1.Substring(1) : srchValue1;
                     srchValue1 = srchValue1.Replace("'", "");
                     srchValue1 = srchValue1.Replace("%", "");
                     drAvailableCondition[dcValue1.ColumnName] = srchValue1;
