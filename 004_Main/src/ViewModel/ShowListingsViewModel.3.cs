@@ -305,7 +305,12 @@ namespace Main.ViewModel
 			// listings were not added, and the message attributes them to already being in the
 			// folder.
 			folderSize = DbManager.AddItemsToFolder(folderID, listingIDs, ContentTypeEnum.LI, null, null);
-			if(folderSize < listingIDs.Count)
+			// -1: the folder has sub folders, which AddItemsToFolder refuses.
+			if(folderSize < 0)
+			{
+				this.Owner.Message = new ErrorMessageType("Listings can only be put into a folder that has no sub folders.");
+			}
+			else if(folderSize < listingIDs.Count)
 			{
 				this.Owner.Message = new InfoMessageType("Out of " + listingIDs.Count + " listings selected, " + folderSize + " listings were actually added. The remaining were already present.");
 			}
