@@ -259,16 +259,18 @@ namespace Main.UseCaseHandlers
                     _progressMessageHandler.ShowProgressMessage(new InfoMessageType("Processing compatibility values received from eBay for site: " + siteCode.ToString() + " (" + compatibleVehicleType + ")"));
 
                 // Each entry is one path through the values tree, written as "name=value||" pairs.
-                // An empty entry is added for each top-level branch because ProcessPropery always
-                // extends the last entry.
+                // ProcessPropery always extends the last entry, so one empty entry starts the list;
+                // a top-level branch cuts the open entry back to its own pair.
                 var listOfPropertyNamesAndValues = new List<string>();
                 if(valuesResponse.propertyValuesTree.childPropertyNameValue != null)
                 {
+                    listOfPropertyNamesAndValues.Add(string.Empty);
                     foreach (var child in valuesResponse.propertyValuesTree.childPropertyNameValue)
                     {
-                        listOfPropertyNamesAndValues.Add(string.Empty);
                         ProcessPropery(child, listOfPropertyNamesAndValues);
                     }
+                    // The last entry is the open path up to the final leaf's parent, not a vehicle
+                    listOfPropertyNamesAndValues.RemoveAt(listOfPropertyNamesAndValues.Count - 1);
                 }
 
                 if (_progressMessageHandler != null)
