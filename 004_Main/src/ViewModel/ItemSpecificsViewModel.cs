@@ -127,7 +127,9 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// The values stored with the listing or template (Name, Value rows).
+        /// The values stored with the listing or template (Name, Value rows). Rows marked
+        /// IsUsedByVariations hold the variations' names, which the variations editor takes from
+        /// the listing's variations, so they are left to it.
         /// </summary>
         private void MergeStoredValues()
         {
@@ -154,7 +156,8 @@ namespace Main.ViewModel
             {
                 string name = dr["Name"] as string;
                 string value = dr["Value"] as string;
-                if (string.IsNullOrWhiteSpace(name) || string.IsNullOrWhiteSpace(value))
+                if (string.IsNullOrWhiteSpace(name) || string.IsNullOrWhiteSpace(value)
+                    || true.Equals(dr["IsUsedByVariations"]))
                 {
                     continue;
                 }
