@@ -820,7 +820,7 @@ namespace Main.ViewModel
 
                         this.SetCategoryNames(csvRow, columnNamesToExport, primaryCategoryName, secondryCategoryName);
                         this.SetStoreCategoryNames(csvRow, columnNamesToExport, storeCategory1Name, storeCategory2Name);
-                        this.SetFolderIDsAndPaths(csvRow, columnNamesToExport, folderIds, folderNames);
+                        this.SetFolderIDsAndPaths(csvRow, columnNamesToExport, folderIds, folderNames, folderPaths);
 
                         // Any table whose row carries a CFNamesAndValues column fills the
                         // CustomFields cells. When several do, the later call overwrites the
@@ -1194,10 +1194,9 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// Fills "Folder IDs" and "Folder Names" only; the caller's joined folder paths are not
-        /// passed in.
+        /// Fills "Folder IDs", "Folder Names" and "Folder Paths".
         /// </summary>
-        void SetFolderIDsAndPaths(string[] csvRow, List<string> columnNamesToExport, string folderIDs, string folderNames)
+        void SetFolderIDsAndPaths(string[] csvRow, List<string> columnNamesToExport, string folderIDs, string folderNames, string folderPaths)
         {
             for (int i = 0; i < columnNamesToExport.Count; i++)
             {
@@ -1216,6 +1215,10 @@ namespace Main.ViewModel
                     else if (columnName.Equals("Folder Names"))
                     {
                         csvRow[i] = folderNames;
+                    }
+                    else if (columnName.Equals("Folder Paths"))
+                    {
+                        csvRow[i] = folderPaths;
                     }
                 }
             }

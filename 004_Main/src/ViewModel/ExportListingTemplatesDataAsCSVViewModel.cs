@@ -767,9 +767,7 @@ namespace Main.ViewModel
                         ExportDataFromSpecifiedTable(dataRow, DatabaseManager.TableNamesEnum.ProductsDescription, drProductDescription, columnNamesToExport);
                         this.SetCategoryNames(dataRow, columnNamesToExport, primaryCategoryName, secondaryCategoryName);
                         this.SetStoreCategoryNames(dataRow, columnNamesToExport, stroreCategory1FullName, stroreCategory2FullName);
-                        // The "Folder Names" column receives folderPaths, the comma-joined folder
-                        // paths.
-                        this.SetFolderIDsAndPaths(dataRow, columnNamesToExport, folderIDs, folderPaths);
+                        this.SetFolderIDsAndPaths(dataRow, columnNamesToExport, folderIDs, folderNames, folderPaths);
                         if(drConsignor != null)
                         {
                             ExportDataFromSpecifiedTable(dataRow, DatabaseManager.TableNamesEnum.Consignors, drConsignor, columnNamesToExport);
@@ -1154,7 +1152,7 @@ namespace Main.ViewModel
             }
         }
 
-        private void SetFolderIDsAndPaths(string[] csvRow, List<string> columnNamesToExport, string folderIDs, string folderNames)
+        private void SetFolderIDsAndPaths(string[] csvRow, List<string> columnNamesToExport, string folderIDs, string folderNames, string folderPaths)
         {
             int i = 0;
             for (i = 0; i < columnNamesToExport.Count; i++)
@@ -1176,6 +1174,10 @@ namespace Main.ViewModel
                     else if (columnName.Equals("Folder Names"))
                     {
                         csvRow[i] = folderNames;
+                    }
+                    else if (columnName.Equals("Folder Paths"))
+                    {
+                        csvRow[i] = folderPaths;
                     }
                 }
             }
