@@ -226,6 +226,7 @@ namespace Main.DatabaseManager
             viewDO.ViewName = viewName;
             viewDO.IsSystem = isSystem;
             viewDO.IsPublic = isPublic;
+            viewDO.CreatedBy = createdBy;
             viewDO.ViewColumns = selectedColumns;
             viewDO.NumOfFrozenColumns = numOfFrozenColumns;
 
