@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Data;
-using Common;
 using Main.DatabaseManager;
 using Main.DataObject;
 using Main.Helper;
@@ -8,56 +6,17 @@ using Main.Helper;
 namespace Main.ViewModel
 {
     /// <summary>
-    /// Lists the user defined ad template tags; a tag is added or changed through its name,
-    /// description and HTML content, and the selected tags can be deleted. System tags are neither
-    /// shown nor written.
+    /// Lists the user defined ad template tags (see ManageTemplateTagsViewModel); its dialog closes
+    /// through CloseDialogCommand.
     /// </summary>
-    public class ManageAdTemplateTagsViewModel : BaseViewModel
+    public class ManageAdTemplateTagsViewModel : ManageTemplateTagsViewModel
     {
-        private RelayCommand _saveTagCommand;
-        private RelayCommand _deleteSelectedTagsCommand;
         private RelayCommand _closeDialogCommand;
-
-        private string _viewTitle;
-        private DataView _tags;
-        private List<DataRowView> _selectedTags;
-        private string _tagName;
-        private string _description;
-        private string _htmlContent;
         private bool _closeDialog;
 
         public ManageAdTemplateTagsViewModel(BaseViewModel owner = null)
-            : base(owner)
+            : base(owner, "Manage Ad Template Tags")
         {
-            this.Header = "Manage Ad Template Tags";
-            this.ViewTitle = this.Header;
-            RefreshTags();
-        }
-
-        #region Properties
-
-        public RelayCommand SaveTagCommand
-        {
-            get
-            {
-                if (_saveTagCommand == null)
-                {
-                    _saveTagCommand = new RelayCommand(p => SaveTag(), false);
-                }
-                return _saveTagCommand;
-            }
-        }
-
-        public RelayCommand DeleteSelectedTagsCommand
-        {
-            get
-            {
-                if (_deleteSelectedTagsCommand == null)
-                {
-                    _deleteSelectedTagsCommand = new RelayCommand(p => DeleteSelectedTags(), false);
-                }
-                return _deleteSelectedTagsCommand;
-            }
         }
 
         public RelayCommand CloseDialogCommand
@@ -73,57 +32,6 @@ namespace Main.ViewModel
         }
 
         /// <summary>
-        /// The title the view shows above the tags; empty when a dialog shows it in its caption.
-        /// </summary>
-        public string ViewTitle
-        {
-            get { return _viewTitle; }
-            set { SetNotifyingProperty(() => ViewTitle, ref _viewTitle, value); }
-        }
-
-        public DataView Tags
-        {
-            get { return _tags; }
-            set { SetNotifyingProperty(() => Tags, ref _tags, value); }
-        }
-
-        /// <summary>
-        /// Selecting one tag puts it into the editing fields.
-        /// </summary>
-        public List<DataRowView> SelectedTags
-        {
-            get { return _selectedTags; }
-            set
-            {
-                SetNotifyingProperty(() => SelectedTags, ref _selectedTags, value);
-                if (value != null && value.Count == 1 && value[0] != null)
-                {
-                    this.TagName = value[0]["TagName"] as string;
-                    this.Description = value[0]["Description"] as string;
-                    this.HTMLContent = value[0]["HTMLContent"] as string;
-                }
-            }
-        }
-
-        public string TagName
-        {
-            get { return _tagName; }
-            set { SetNotifyingProperty(() => TagName, ref _tagName, value); }
-        }
-
-        public string Description
-        {
-            get { return _description; }
-            set { SetNotifyingProperty(() => Description, ref _description, value); }
-        }
-
-        public string HTMLContent
-        {
-            get { return _htmlContent; }
-            set { SetNotifyingProperty(() => HTMLContent, ref _htmlContent, value); }
-        }
-
-        /// <summary>
         /// True closes the dialog that shows this view model.
         /// </summary>
         public bool CloseDialog
@@ -132,63 +40,19 @@ namespace Main.ViewModel
             set { SetNotifyingProperty(() => CloseDialog, ref _closeDialog, value); }
         }
 
-        #endregion Properties
-
-        #region Methods
-
-        private void RefreshTags()
+        protected override DataTable GetAllUserDefinedTags()
         {
-            DataTable dtTags = DbManager.GetAllUserDefinedAdTemplateTags();
-            if (dtTags == null)
-            {
-                this.Message = new ErrorMessageType("An unexpected database error has occurred. Please try again after some time.");
-                return;
-            }
-            this.Tags = dtTags.AsDataView();
+            return DbManager.GetAllUserDefinedAdTemplateTags();
         }
 
-        private void SaveTag()
+        protected override bool SaveUserDefinedTag(AdTemplateTagDOType templateTagDO, out string errorMessage)
         {
-            if (string.IsNullOrWhiteSpace(this.TagName))
-            {
-                this.Message = new ErrorMessageType("The tag name must be entered.");
-                return;
-            }
-
-            AdTemplateTagDOType adTemplateTagDO = new AdTemplateTagDOType(this.TagName.Trim(), this.Description, this.HTMLContent ?? string.Empty, false);
-            string errorMessage;
-            if (!DbManager.SaveUserDefinedAdTemplateTag(adTemplateTagDO, out errorMessage))
-            {
-                this.Message = new ErrorMessageType(string.IsNullOrWhiteSpace(errorMessage) ? "The tag could not be saved." : errorMessage);
-                return;
-            }
-            this.Message = new InfoMessageType("Tag '" + adTemplateTagDO.TagName + "' saved.");
-            RefreshTags();
+            return DbManager.SaveUserDefinedAdTemplateTag(templateTagDO, out errorMessage);
         }
 
-        private void DeleteSelectedTags()
+        protected override TableNamesEnum TagsTableName
         {
-            if (this.SelectedTags == null || this.SelectedTags.Count == 0)
-            {
-                this.Message = new ErrorMessageType("At least one tag must be selected");
-                return;
-            }
-            int nbrOfTags = this.SelectedTags.Count;
-            foreach (DataRowView drv in this.SelectedTags)
-            {
-                drv.Delete();
-            }
-            if (!DbManager.SaveChanges(this.Tags.Table, TableNamesEnum.AdTemplateTags.ToString()))
-            {
-                this.Message = new ErrorMessageType("The tags could not be deleted.");
-                RefreshTags();
-                return;
-            }
-            this.SelectedTags = new List<DataRowView>();
-            this.Message = new InfoMessageType(nbrOfTags + " tag(s) deleted.");
-            RefreshTags();
+            get { return TableNamesEnum.AdTemplateTags; }
         }
-
-        #endregion Methods
     }
 }

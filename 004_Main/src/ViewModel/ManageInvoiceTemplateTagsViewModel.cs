@@ -1,171 +1,32 @@
-using System.Collections.Generic;
 using System.Data;
-using Common;
 using Main.DatabaseManager;
 using Main.DataObject;
-using Main.Helper;
 
 namespace Main.ViewModel
 {
     /// <summary>
-    /// Lists the user defined invoice template tags; a tag is added or changed through its name,
-    /// description and HTML content, and the selected tags can be deleted. System tags are neither
-    /// shown nor written.
+    /// Lists the user defined invoice template tags (see ManageTemplateTagsViewModel).
     /// </summary>
-    public class ManageInvoiceTemplateTagsViewModel : BaseViewModel
+    public class ManageInvoiceTemplateTagsViewModel : ManageTemplateTagsViewModel
     {
-        private RelayCommand _saveTagCommand;
-        private RelayCommand _deleteSelectedTagsCommand;
-
-        private string _viewTitle;
-        private DataView _tags;
-        private List<DataRowView> _selectedTags;
-        private string _tagName;
-        private string _description;
-        private string _htmlContent;
-
         public ManageInvoiceTemplateTagsViewModel(BaseViewModel owner = null)
-            : base(owner)
+            : base(owner, "Manage Invoice Template Tags")
         {
-            this.Header = "Manage Invoice Template Tags";
-            this.ViewTitle = this.Header;
-            RefreshTags();
         }
 
-        #region Properties
-
-        public RelayCommand SaveTagCommand
+        protected override DataTable GetAllUserDefinedTags()
         {
-            get
-            {
-                if (_saveTagCommand == null)
-                {
-                    _saveTagCommand = new RelayCommand(p => SaveTag(), false);
-                }
-                return _saveTagCommand;
-            }
+            return DbManager.GetAllUserDefinedInvoiceTemplateTags();
         }
 
-        public RelayCommand DeleteSelectedTagsCommand
+        protected override bool SaveUserDefinedTag(AdTemplateTagDOType templateTagDO, out string errorMessage)
         {
-            get
-            {
-                if (_deleteSelectedTagsCommand == null)
-                {
-                    _deleteSelectedTagsCommand = new RelayCommand(p => DeleteSelectedTags(), false);
-                }
-                return _deleteSelectedTagsCommand;
-            }
+            return DbManager.SaveUserDefinedInvoiceTemplateTag(templateTagDO, out errorMessage);
         }
 
-        /// <summary>
-        /// The title the view shows above the tags; empty when a dialog shows it in its caption.
-        /// </summary>
-        public string ViewTitle
+        protected override TableNamesEnum TagsTableName
         {
-            get { return _viewTitle; }
-            set { SetNotifyingProperty(() => ViewTitle, ref _viewTitle, value); }
+            get { return TableNamesEnum.InvoiceTemplateTags; }
         }
-
-        public DataView Tags
-        {
-            get { return _tags; }
-            set { SetNotifyingProperty(() => Tags, ref _tags, value); }
-        }
-
-        /// <summary>
-        /// Selecting one tag puts it into the editing fields.
-        /// </summary>
-        public List<DataRowView> SelectedTags
-        {
-            get { return _selectedTags; }
-            set
-            {
-                SetNotifyingProperty(() => SelectedTags, ref _selectedTags, value);
-                if (value != null && value.Count == 1 && value[0] != null)
-                {
-                    this.TagName = value[0]["TagName"] as string;
-                    this.Description = value[0]["Description"] as string;
-                    this.HTMLContent = value[0]["HTMLContent"] as string;
-                }
-            }
-        }
-
-        public string TagName
-        {
-            get { return _tagName; }
-            set { SetNotifyingProperty(() => TagName, ref _tagName, value); }
-        }
-
-        public string Description
-        {
-            get { return _description; }
-            set { SetNotifyingProperty(() => Description, ref _description, value); }
-        }
-
-        public string HTMLContent
-        {
-            get { return _htmlContent; }
-            set { SetNotifyingProperty(() => HTMLContent, ref _htmlContent, value); }
-        }
-
-        #endregion Properties
-
-        #region Methods
-
-        private void RefreshTags()
-        {
-            DataTable dtTags = DbManager.GetAllUserDefinedInvoiceTemplateTags();
-            if (dtTags == null)
-            {
-                this.Message = new ErrorMessageType("An unexpected database error has occurred. Please try again after some time.");
-                return;
-            }
-            this.Tags = dtTags.AsDataView();
-        }
-
-        private void SaveTag()
-        {
-            if (string.IsNullOrWhiteSpace(this.TagName))
-            {
-                this.Message = new ErrorMessageType("The tag name must be entered.");
-                return;
-            }
-
-            AdTemplateTagDOType invoiceTemplateTagDO = new AdTemplateTagDOType(this.TagName.Trim(), this.Description, this.HTMLContent ?? string.Empty, false);
-            string errorMessage;
-            if (!DbManager.SaveUserDefinedInvoiceTemplateTag(invoiceTemplateTagDO, out errorMessage))
-            {
-                this.Message = new ErrorMessageType(string.IsNullOrWhiteSpace(errorMessage) ? "The tag could not be saved." : errorMessage);
-                return;
-            }
-            this.Message = new InfoMessageType("Tag '" + invoiceTemplateTagDO.TagName + "' saved.");
-            RefreshTags();
-        }
-
-        private void DeleteSelectedTags()
-        {
-            if (this.SelectedTags == null || this.SelectedTags.Count == 0)
-            {
-                this.Message = new ErrorMessageType("At least one tag must be selected");
-                return;
-            }
-            int nbrOfTags = this.SelectedTags.Count;
-            foreach (DataRowView drv in this.SelectedTags)
-            {
-                drv.Delete();
-            }
-            if (!DbManager.SaveChanges(this.Tags.Table, TableNamesEnum.InvoiceTemplateTags.ToString()))
-            {
-                this.Message = new ErrorMessageType("The tags could not be deleted.");
-                RefreshTags();
-                return;
-            }
-            this.SelectedTags = new List<DataRowView>();
-            this.Message = new InfoMessageType(nbrOfTags + " tag(s) deleted.");
-            RefreshTags();
-        }
-
-        #endregion Methods
     }
 }
