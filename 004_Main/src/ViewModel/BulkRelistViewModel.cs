@@ -685,14 +685,7 @@ namespace Main.ViewModel
                         }
                         else if (CreateListingForSchedulingViewModelObj.SchedulingInterval > 0)
                         {
-                            if (CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Seconds)
-                                nextScheduledStartTime = nextScheduledStartTime.AddSeconds(CreateListingForSchedulingViewModelObj.SchedulingInterval);
-                            else if (CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Minutes)
-                                nextScheduledStartTime = nextScheduledStartTime.AddMinutes(CreateListingForSchedulingViewModelObj.SchedulingInterval);
-                            else if (CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Hours)
-                                nextScheduledStartTime = nextScheduledStartTime.AddHours(CreateListingForSchedulingViewModelObj.SchedulingInterval);
-                            else if (CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Days)
-                                nextScheduledStartTime = nextScheduledStartTime.AddDays(CreateListingForSchedulingViewModelObj.SchedulingInterval);
+                            nextScheduledStartTime = SchedulingIntervalType.Add(nextScheduledStartTime, CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption, CreateListingForSchedulingViewModelObj.SchedulingInterval);
                         }
 
                     }

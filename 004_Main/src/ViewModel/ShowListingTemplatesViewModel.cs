@@ -580,22 +580,7 @@ namespace Main.ViewModel
                     {
                         return GetErrorMessage(clvm, "The listing could not be submitted.");
                     }
-                    if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Seconds)
-                    {
-                        scheduledDateTime = scheduledDateTime.AddSeconds(clfsvm.SchedulingInterval);
-                    }
-                    else if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Minutes)
-                    {
-                        scheduledDateTime = scheduledDateTime.AddMinutes(clfsvm.SchedulingInterval);
-                    }
-                    else if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Hours)
-                    {
-                        scheduledDateTime = scheduledDateTime.AddHours(clfsvm.SchedulingInterval);
-                    }
-                    else if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Days)
-                    {
-                        scheduledDateTime = scheduledDateTime.AddDays(clfsvm.SchedulingInterval);
-                    }
+                    scheduledDateTime = SchedulingIntervalType.Add(scheduledDateTime, clfsvm.SelectedSchedulingIntervalOption, clfsvm.SchedulingInterval);
                     return null;
                 },
                 "{0} listing templates could not be submitted.", "The selected listing templates were submitted.");

@@ -1111,18 +1111,7 @@ namespace Main.ViewModel
                         {
                             createListingViewModel.CreateListingForSchedulingViewModelObj.UseWLScheduling = true;
                             createListingViewModel.CreateListingForSchedulingViewModelObj.ScheduledDateTime = scheduledDateTime;
-                            if (bulkChangeViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Minutes)
-                            {
-                                scheduledDateTime = scheduledDateTime.AddMinutes(bulkChangeViewModelObj.SchedulingInterval);
-                            }
-                            else if (bulkChangeViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Hours)
-                            {
-                                scheduledDateTime = scheduledDateTime.AddHours(bulkChangeViewModelObj.SchedulingInterval);
-                            }
-                            else if (bulkChangeViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Days)
-                            {
-                                scheduledDateTime = scheduledDateTime.AddDays(bulkChangeViewModelObj.SchedulingInterval);
-                            }
+                            scheduledDateTime = SchedulingIntervalType.Add(scheduledDateTime, bulkChangeViewModelObj.SelectedSchedulingIntervalOption, bulkChangeViewModelObj.SchedulingInterval);
                             changed = true;
                         }
                         if (!changed)

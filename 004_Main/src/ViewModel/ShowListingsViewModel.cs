@@ -537,24 +537,8 @@ namespace Main.ViewModel
                         // The scheduled time moves on only after a successful submit, so a failed
                         // listing doesn't use up a slot. Example: start 10:00, 15 minutes: three
                         // successes get 10:00, 10:15 and 10:30. If the second fails, the third
-                        // gets 10:15. An interval option not matched below leaves every listing on
-                        // the same time.
-                        if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Seconds)
-                        {
-                            scheduledDateTime = scheduledDateTime.AddSeconds(clfsvm.SchedulingInterval);
-                        }
-                        else if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Minutes)
-                        {
-                            scheduledDateTime = scheduledDateTime.AddMinutes(clfsvm.SchedulingInterval);
-                        }
-                        else if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Hours)
-                        {
-                            scheduledDateTime = scheduledDateTime.AddHours(clfsvm.SchedulingInterval);
-                        }
-                        else if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Days)
-                        {
-                            scheduledDateTime = scheduledDateTime.AddDays(clfsvm.SchedulingInterval);
-                        }
+                        // gets 10:15.
+                        scheduledDateTime = SchedulingIntervalType.Add(scheduledDateTime, clfsvm.SelectedSchedulingIntervalOption, clfsvm.SchedulingInterval);
                         continue;
                     }
                     // The error text is taken first from the submission results, then from the
