@@ -531,6 +531,26 @@ namespace Main.ViewModel
         }
 
         /// <summary>
+        /// Why the last submission failed: the first error of the submission results, else the
+        /// editor's own message when it is an error or exception (warnings and info don't count);
+        /// null when there is none.
+        /// </summary>
+        internal string GetSubmissionErrorMessage()
+        {
+            string errorMessage = null;
+            if (this.CreateListingSubmissionResultsViewModelObj.MessageCollection != null)
+            {
+                errorMessage = this.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
+            }
+            if (string.IsNullOrWhiteSpace(errorMessage) && this.Message != null
+                && (this.Message.MessageType == MessageTypeEnum.Error || this.Message.MessageType == MessageTypeEnum.Exception))
+            {
+                errorMessage = this.Message.Content;
+            }
+            return errorMessage;
+        }
+
+        /// <summary>
         /// As SubmitToeBay does for an editor still on the template: a success stamps the
         /// template's DateLastListingCreated and clears its SubmissionError; eBay's refusal is
         /// stored as its SubmissionError.

@@ -2736,12 +2736,7 @@ namespace Main.ViewModel
                         long submittedListingID;
                         if (!clvm.SubmitListingOrTemplate(out submittedListingID, commitToDB: true))
                         {
-                            errorMsg = clvm.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
-                            if (string.IsNullOrWhiteSpace(errorMsg) && clvm.Message != null
-                                && (clvm.Message.MessageType == MessageTypeEnum.Error || clvm.Message.MessageType == MessageTypeEnum.Exception))
-                            {
-                                errorMsg = clvm.Message.Content;
-                            }
+                            errorMsg = clvm.GetSubmissionErrorMessage();
                         }
                     }
                     catch (Exception ex)

@@ -541,25 +541,7 @@ namespace Main.ViewModel
                         scheduledDateTime = SchedulingIntervalType.Add(scheduledDateTime, clfsvm.SelectedSchedulingIntervalOption, clfsvm.SchedulingInterval);
                         continue;
                     }
-                    // The error text is taken first from the submission results, then from the
-                    // view model's own message, and only when that message is an error or
-                    // exception, so warnings and info don't count as failures.
-                    if (createListingViewModel.CreateListingSubmissionResultsViewModelObj.MessageCollection != null)
-                    {
-                        errorMsg = createListingViewModel.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
-                    }
-                    if (string.IsNullOrWhiteSpace(errorMsg))
-                    {
-                        /*When non-string stuff goes wrong, it is set in the top level of the CreateListingView model itself*/
-                        if (createListingViewModel.Message != null)
-                        {
-                            if (createListingViewModel.Message.MessageType == MessageTypeEnum.Error ||
-                                createListingViewModel.Message.MessageType == MessageTypeEnum.Exception)
-                            {
-                                errorMsg = createListingViewModel.Message.Content;
-                            }
-                        }
-                    }
+                    errorMsg = createListingViewModel.GetSubmissionErrorMessage();
                     // A failed submit that produced no error text is not listed.
                     if (!string.IsNullOrWhiteSpace(errorMsg))
                     {
