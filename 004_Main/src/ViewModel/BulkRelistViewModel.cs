@@ -685,7 +685,14 @@ namespace Main.ViewModel
                         }
                         else if (CreateListingForSchedulingViewModelObj.SchedulingInterval > 0)
                         {
-                            nextScheduledStartTime = SchedulingIntervalType.Add(nextScheduledStartTime, CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption, CreateListingForSchedulingViewModelObj.SchedulingInterval);
+                            if (CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Seconds)
+                                nextScheduledStartTime = nextScheduledStartTime.AddSeconds(CreateListingForSchedulingViewModelObj.SchedulingInterval);
+                            else if (CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Minutes)
+                                nextScheduledStartTime = nextScheduledStartTime.AddMinutes(CreateListingForSchedulingViewModelObj.SchedulingInterval);
+                            else if (CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Hours)
+                                nextScheduledStartTime = nextScheduledStartTime.AddHours(CreateListingForSchedulingViewModelObj.SchedulingInterval);
+                            else if (CreateListingForSchedulingViewModelObj.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Days)
+                                nextScheduledStartTime = nextScheduledStartTime.AddDays(CreateListingForSchedulingViewModelObj.SchedulingInterval);
                         }
 
                     }

@@ -537,11 +537,45 @@ namespace Main.ViewModel
                         // The scheduled time moves on only after a successful submit, so a failed
                         // listing doesn't use up a slot. Example: start 10:00, 15 minutes: three
                         // successes get 10:00, 10:15 and 10:30. If the second fails, the third
-                        // gets 10:15.
-                        scheduledDateTime = SchedulingIntervalType.Add(scheduledDateTime, clfsvm.SelectedSchedulingIntervalOption, clfsvm.SchedulingInterval);
+                        // gets 10:15. An interval option not matched below leaves every listing on
+                        // the same time.
+                        if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Seconds)
+                        {
+                            scheduledDateTime = scheduledDateTime.AddSeconds(clfsvm.SchedulingInterval);
+                        }
+                        else if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Minutes)
+                        {
+                            scheduledDateTime = scheduledDateTime.AddMinutes(clfsvm.SchedulingInterval);
+                        }
+                        else if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Hours)
+                        {
+                            scheduledDateTime = scheduledDateTime.AddHours(clfsvm.SchedulingInterval);
+                        }
+                        else if (clfsvm.SelectedSchedulingIntervalOption == SchedulingIntervalOptionEnum.Days)
+                        {
+                            scheduledDateTime = scheduledDateTime.AddDays(clfsvm.SchedulingInterval);
+                        }
                         continue;
                     }
-                    errorMsg = createListingViewModel.GetSubmissionErrorMessage();
+                    // The error text is taken first from the submission results, then from the
+                    // view model's own message, and only when that message is an error or
+                    // exception, so warnings and info don't count as failures.
+                    if (createListingViewModel.CreateListingSubmissionResultsViewModelObj.MessageCollection != null)
+                    {
+                        errorMsg = createListingViewModel.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
+                    }
+                    if (string.IsNullOrWhiteSpace(errorMsg))
+                    {
+                        /*When non-string stuff goes wrong, it is set in the top level of the CreateListingView model itself*/
+                        if (createListingViewModel.Message != null)
+                        {
+                            if (createListingViewModel.Message.MessageType == MessageTypeEnum.Error ||
+                                createListingViewModel.Message.MessageType == MessageTypeEnum.Exception)
+                            {
+                                errorMsg = createListingViewModel.Message.Content;
+                            }
+                        }
+                    }
                     // A failed submit that produced no error text is not listed.
                     if (!string.IsNullOrWhiteSpace(errorMsg))
                     {
