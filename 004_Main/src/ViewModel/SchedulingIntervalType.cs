@@ -8,7 +8,7 @@ namespace Main.ViewModel
     public static class SchedulingIntervalType
     {
         /// <summary>
-        /// The start time that follows startTime by interval units of the option.
+        /// The start time that follows startTime by interval units of the option; an option not matched leaves it unchanged.
         /// </summary>
         public static DateTime Add(DateTime startTime, SchedulingIntervalOptionEnum option, int interval)
         {
@@ -20,8 +20,10 @@ namespace Main.ViewModel
                     return startTime.AddMinutes(interval);
                 case SchedulingIntervalOptionEnum.Hours:
                     return startTime.AddHours(interval);
-                default:
+                case SchedulingIntervalOptionEnum.Days:
                     return startTime.AddDays(interval);
+                default:
+                    return startTime;
             }
         }
     }
