@@ -77,11 +77,12 @@ namespace Main.ViewModel
         /// <summary>
         /// Without a folder under the context menu, a new root folder is created. The new folder
         /// buttons pass "User" or "RuleBased": a root user folder, or a root rule based folder
-        /// whose conditions the folder editor asks for.
+        /// whose conditions the folder editor asks for. A new root folder needs the subscription
+        /// level of user defined folders.
         /// </summary>
         public RelayCommand CreateSubFolderCommand
         {
-            get { return _createSubFolderCommand ?? (_createSubFolderCommand = new RelayCommand(p => CreateSubFolder(p == null && CurrentFolder != null ? CurrentFolder : new FolderDO(Owner) { FolderType = _folderType, IsRuleBased = "RuleBased".Equals(p) }))); }
+            get { return _createSubFolderCommand ?? (_createSubFolderCommand = new RelayCommand(p => CreateSubFolder(p == null && CurrentFolder != null ? CurrentFolder : CanUseUserDefinedFolders() ? new FolderDO(Owner) { FolderType = _folderType, IsRuleBased = "RuleBased".Equals(p) } : null))); }
         }
 
         public RelayCommand EditFolderCommand
@@ -258,6 +259,10 @@ namespace Main.ViewModel
         /// </summary>
         internal void AddItemsToFolder(long folderID, string idsAsCsv)
         {
+            if (!CanUseUserDefinedFolders())
+            {
+                return;
+            }
             List<string> contentIDs = new List<string>();
             foreach (string id in idsAsCsv.Split(','))
             {
@@ -276,6 +281,21 @@ namespace Main.ViewModel
                 ? (AbstractMessageType)new ErrorMessageType("Items can only be put into a folder that has no sub folders.")
                 : new InfoMessageType(added + " item(s) added to the folder.");
             RefreshCounts();
+        }
+
+        /// <summary>
+        /// Whether the subscription level allows user defined folders; if not, the owner shows
+        /// the level needed, as Add to Folder does.
+        /// </summary>
+        private bool CanUseUserDefinedFolders()
+        {
+            //Check if user has access to this subscription level required
+            if (!MainWindowViewModel.Instance.IsUserDefinedFoldersAvailableToUser)
+            {
+                Owner.Message = BLManager.GetErrorMessageForMinimumSubscriptionLevelRequired(FeatureIDEnum.UserDefinedFolders);
+                return false;
+            }
+            return true;
         }
 
         public void CreateSubFolder(FolderDO folderDO)
