@@ -139,6 +139,7 @@ namespace Main.ViewModel
                 return false;
             }
             ApiManager = ApiManager.CreateInstanceWithAuthToken(ft.eBayAuthToken, usr.User.UserID);
+            Main.UseCaseHandlers.BaseUseCaseHandler.ApiManager = ApiManager;
             _sessionID = null;
 
             this.Message = new InfoMessageType("Your eBay account " + usr.User.UserID + " was successfully authorized.");

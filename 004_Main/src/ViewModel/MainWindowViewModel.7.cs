@@ -233,6 +233,15 @@ namespace Main.ViewModel
                 ? null
                 : "Setup is not complete: select the eBay sites you sell on and log in to your eBay seller account.";
 
+            // Trading calls need a seller's token: the handlers' refreshes (eBay menu, queue processor) run under
+            // the default seller account's, where there is one; read after the upgrade, which adds the NewUserID it filters on.
+            System.Data.DataTable dtDefaultSeller = DbManager.GetDefaultSellerAccount();
+            if (dtDefaultSeller != null && dtDefaultSeller.Rows.Count > 0)
+            {
+                BaseViewModel.ApiManager = BaseViewModel.ApiManager.CreateInstanceWithAuthToken(dtDefaultSeller.Rows[0]["eBayAuthToken"] as string, dtDefaultSeller.Rows[0]["UserID"] as string);
+                Main.UseCaseHandlers.BaseUseCaseHandler.ApiManager = BaseViewModel.ApiManager;
+            }
+
             // The queue processor runs the Queue table's entries and sends the scheduled listings;
             // a debugging run (/debug) leaves them alone unless /pqe is given too.
             if (!IsDebugModeEnabled || ProcessQueueEntriesInDebug)

@@ -352,6 +352,7 @@ namespace Main.ViewModel
             }
             // The instance is rebuilt with the UserID as eBay reports it.
             ApiManager = ApiManager.CreateInstanceWithAuthToken(ft.eBayAuthToken, usr.User.UserID);
+            Main.UseCaseHandlers.BaseUseCaseHandler.ApiManager = ApiManager;
             // Reloading re-selects the first row, so the selection afterwards is not necessarily
             // the account just saved.
             BuildListOfConfiguredeBayAccounts();
