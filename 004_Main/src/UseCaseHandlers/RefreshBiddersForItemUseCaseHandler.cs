@@ -79,9 +79,10 @@ namespace Main.UseCaseHandlers
 
             // Get the listings from eBay
             MyApiResponseType response = eBayAPIManager.GetAllBidders(_siteCode, _eBayItemID);
-            // A failed API call returns without merging its errors into _useCaseResponse.
+            // A failed API call returns with its errors merged into _useCaseResponse.
             if (!response.IsSuccessful() || response.ApiResponse == null)
             {
+                _useCaseResponse.MergeResponse(response);
                 return;
             }
 
