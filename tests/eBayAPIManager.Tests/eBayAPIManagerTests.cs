@@ -169,10 +169,23 @@ namespace eBayAPIManager.Tests
         }
 
         [Fact]
+        public void GetItem_ReadsTheItemPastElementsItsTypesLack()
+        {
+            using (var standIn = new SoapStandIn("<GetItemResponse xmlns=\"urn:ebay:apis:eBLBaseComponents\"><Ack>Success</Ack><Build>E1085</Build>" +
+                "<HardExpirationWarning>2027-01-01 00:00:00</HardExpirationWarning><Item><BuyerProtection>ItemEligible</BuyerProtection>" +
+                "<ItemID>110</ItemID><Title>Desk lamp</Title></Item></GetItemResponse>"))
+            {
+                var proxy = new eBayAPIInterfaceService { Url = standIn.Url + "wsapi?callname=GetItem" };
+                var item = proxy.GetItem(new GetItemRequestType { ItemID = "110" }).Item;
+
+                Assert.Equal("110", item.ItemID);
+                Assert.Equal("Desk lamp", item.Title);
+            }
+        }
+
+        [Fact]
         public void Trading_ReadsTheAnswerAfterTheVersionAndBuildThatEveryResponseCarries()
         {
-            // The elements of a response are read in their schema order: one the types lack would
-            // drop all that follows it.
             using (var standIn = new SoapStandIn("<GetBestOffersResponse xmlns=\"urn:ebay:apis:eBLBaseComponents\"><Timestamp>2026-12-14T03:00:00Z</Timestamp>" +
                 "<Ack>Success</Ack><Version>1085</Version><Build>E1085_CORE_API</Build><ItemBestOffersArray><ItemBestOffers><Role>Seller</Role>" +
                 "<BestOfferArray><BestOffer><BestOfferID>77</BestOfferID></BestOffer></BestOfferArray><Item><ItemID>110</ItemID></Item></ItemBestOffers></ItemBestOffersArray>" +

@@ -46,7 +46,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool receivedTopRatedDiscountFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AccountDetailEntryCodeType AccountDetailsEntryType {
             get {
                 return this.accountDetailsEntryTypeField;
@@ -68,7 +68,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -79,7 +79,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType Balance {
             get {
                 return this.balanceField;
@@ -90,7 +90,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime Date {
             get {
                 return this.dateField;
@@ -112,7 +112,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType GrossDetailAmount {
             get {
                 return this.grossDetailAmountField;
@@ -123,7 +123,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ItemID {
             get {
                 return this.itemIDField;
@@ -134,7 +134,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Memo {
             get {
                 return this.memoField;
@@ -145,7 +145,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ConversionRate {
             get {
                 return this.conversionRateField;
@@ -156,7 +156,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType NetDetailAmount {
             get {
                 return this.netDetailAmountField;
@@ -167,7 +167,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string RefNumber {
             get {
                 return this.refNumberField;
@@ -178,7 +178,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public decimal VATPercent {
             get {
                 return this.vATPercentField;
@@ -200,7 +200,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string OrderLineItemID {
             get {
                 return this.orderLineItemIDField;
@@ -211,7 +211,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string TransactionID {
             get {
                 return this.transactionIDField;
@@ -222,7 +222,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ReceivedTopRatedDiscount {
             get {
                 return this.receivedTopRatedDiscountField;
@@ -325,7 +325,7 @@ namespace eBayAPIManager.ebaySvc {
         private string referenceIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Name {
             get {
                 return this.nameField;
@@ -336,7 +336,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Street {
             get {
                 return this.streetField;
@@ -347,7 +347,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Street1 {
             get {
                 return this.street1Field;
@@ -358,7 +358,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Street2 {
             get {
                 return this.street2Field;
@@ -369,7 +369,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CityName {
             get {
                 return this.cityNameField;
@@ -380,7 +380,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string County {
             get {
                 return this.countyField;
@@ -391,7 +391,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string StateOrProvince {
             get {
                 return this.stateOrProvinceField;
@@ -402,7 +402,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CountryCodeType Country {
             get {
                 return this.countryField;
@@ -424,7 +424,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CountryName {
             get {
                 return this.countryNameField;
@@ -435,7 +435,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Phone {
             get {
                 return this.phoneField;
@@ -446,7 +446,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CountryCodeType PhoneCountryCode {
             get {
                 return this.phoneCountryCodeField;
@@ -468,7 +468,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PhoneCountryPrefix {
             get {
                 return this.phoneCountryPrefixField;
@@ -479,7 +479,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PhoneAreaOrCityCode {
             get {
                 return this.phoneAreaOrCityCodeField;
@@ -490,7 +490,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PhoneLocalNumber {
             get {
                 return this.phoneLocalNumberField;
@@ -501,7 +501,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CountryCodeType Phone2CountryCode {
             get {
                 return this.phone2CountryCodeField;
@@ -523,7 +523,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Phone2CountryPrefix {
             get {
                 return this.phone2CountryPrefixField;
@@ -534,7 +534,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Phone2AreaOrCityCode {
             get {
                 return this.phone2AreaOrCityCodeField;
@@ -545,7 +545,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=17)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Phone2LocalNumber {
             get {
                 return this.phone2LocalNumberField;
@@ -556,7 +556,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=18)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PostalCode {
             get {
                 return this.postalCodeField;
@@ -567,7 +567,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=19)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string AddressID {
             get {
                 return this.addressIDField;
@@ -578,7 +578,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=20)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AddressOwnerCodeType AddressOwner {
             get {
                 return this.addressOwnerField;
@@ -600,7 +600,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=21)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ExternalAddressID {
             get {
                 return this.externalAddressIDField;
@@ -611,7 +611,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=22)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string InternationalName {
             get {
                 return this.internationalNameField;
@@ -622,7 +622,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=23)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string InternationalStateAndCity {
             get {
                 return this.internationalStateAndCityField;
@@ -633,7 +633,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=24)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string InternationalStreet {
             get {
                 return this.internationalStreetField;
@@ -644,7 +644,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=25)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CompanyName {
             get {
                 return this.companyNameField;
@@ -655,7 +655,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=26)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string FirstName {
             get {
                 return this.firstNameField;
@@ -666,7 +666,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=27)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string LastName {
             get {
                 return this.lastNameField;
@@ -677,7 +677,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=28)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Phone2 {
             get {
                 return this.phone2Field;
@@ -688,7 +688,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=29)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AddressUsageCodeType AddressUsage {
             get {
                 return this.addressUsageField;
@@ -710,7 +710,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=30)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ReferenceID {
             get {
                 return this.referenceIDField;
@@ -775,7 +775,7 @@ namespace eBayAPIManager.ebaySvc {
         private string messageTypeField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime AnnouncementStartTime {
             get {
                 return this.announcementStartTimeField;
@@ -797,7 +797,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime EventTime {
             get {
                 return this.eventTimeField;
@@ -819,7 +819,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string MessageType {
             get {
                 return this.messageTypeField;
@@ -853,7 +853,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool bestOfferStatusFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int BestOfferCount {
             get {
                 return this.bestOfferCountField;
@@ -875,7 +875,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool BestOfferEnabled {
             get {
                 return this.bestOfferEnabledField;
@@ -897,7 +897,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType BestOffer {
             get {
                 return this.bestOfferField;
@@ -908,7 +908,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BestOfferStatusCodeType BestOfferStatus {
             get {
                 return this.bestOfferStatusField;
@@ -963,7 +963,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool bestOfferCodeTypeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string BestOfferID {
             get {
                 return this.bestOfferIDField;
@@ -974,7 +974,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime ExpirationTime {
             get {
                 return this.expirationTimeField;
@@ -996,7 +996,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public UserType Buyer {
             get {
                 return this.buyerField;
@@ -1007,7 +1007,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType Price {
             get {
                 return this.priceField;
@@ -1018,7 +1018,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BestOfferStatusCodeType Status {
             get {
                 return this.statusField;
@@ -1040,7 +1040,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int Quantity {
             get {
                 return this.quantityField;
@@ -1062,7 +1062,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string BuyerMessage {
             get {
                 return this.buyerMessageField;
@@ -1073,7 +1073,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BestOfferTypeCodeType BestOfferCodeType {
             get {
                 return this.bestOfferCodeTypeField;
@@ -1106,7 +1106,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType maxBidField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType MaxBid {
             get {
                 return this.maxBidField;
@@ -1139,7 +1139,7 @@ namespace eBayAPIManager.ebaySvc {
         private string mPNField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Brand {
             get {
                 return this.brandField;
@@ -1150,7 +1150,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string MPN {
             get {
                 return this.mPNField;
@@ -1194,7 +1194,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool linkedPayPalAccountFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ShipToRegistrationCountry {
             get {
                 return this.shipToRegistrationCountryField;
@@ -1216,7 +1216,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ZeroFeedbackScore {
             get {
                 return this.zeroFeedbackScoreField;
@@ -1238,7 +1238,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MinimumFeedbackScore {
             get {
                 return this.minimumFeedbackScoreField;
@@ -1260,7 +1260,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MaximumUnpaidItemStrikesInfoType MaximumUnpaidItemStrikesInfo {
             get {
                 return this.maximumUnpaidItemStrikesInfoField;
@@ -1271,7 +1271,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MaximumBuyerPolicyViolationsType MaximumBuyerPolicyViolations {
             get {
                 return this.maximumBuyerPolicyViolationsField;
@@ -1282,7 +1282,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public VerifiedUserRequirementsType VerifiedUserRequirements {
             get {
                 return this.verifiedUserRequirementsField;
@@ -1293,7 +1293,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MaximumItemRequirementsType MaximumItemRequirements {
             get {
                 return this.maximumItemRequirementsField;
@@ -1304,7 +1304,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool LinkedPayPalAccount {
             get {
                 return this.linkedPayPalAccountField;
@@ -1337,7 +1337,7 @@ namespace eBayAPIManager.ebaySvc {
         private AddressType shippingAddressField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AddressType ShippingAddress {
             get {
                 return this.shippingAddressField;
@@ -1363,7 +1363,7 @@ namespace eBayAPIManager.ebaySvc {
         private DiscountProfileType[] discountProfileField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public DiscountNameCodeType DiscountName {
             get {
                 return this.discountNameField;
@@ -1385,7 +1385,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("DiscountProfile", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("DiscountProfile")]
         public DiscountProfileType[] DiscountProfile {
             get {
                 return this.discountProfileField;
@@ -1419,7 +1419,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType internationalPackagingHandlingCostsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string OriginatingPostalCode {
             get {
                 return this.originatingPostalCodeField;
@@ -1430,7 +1430,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MeasurementSystemCodeType MeasurementUnit {
             get {
                 return this.measurementUnitField;
@@ -1452,7 +1452,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType PackagingHandlingCosts {
             get {
                 return this.packagingHandlingCostsField;
@@ -1463,7 +1463,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ShippingIrregular {
             get {
                 return this.shippingIrregularField;
@@ -1485,7 +1485,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType InternationalPackagingHandlingCosts {
             get {
                 return this.internationalPackagingHandlingCostsField;
@@ -1507,7 +1507,7 @@ namespace eBayAPIManager.ebaySvc {
         private string categoryIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CategoryID {
             get {
                 return this.categoryIDField;
@@ -1568,7 +1568,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool percentItemFoundFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CategoryType Category {
             get {
                 return this.categoryField;
@@ -1579,7 +1579,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int PercentItemFound {
             get {
                 return this.percentItemFoundField;
@@ -1668,7 +1668,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool sellerGuaranteeEligibleFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool BestOfferEnabled {
             get {
                 return this.bestOfferEnabledField;
@@ -1690,7 +1690,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool AutoPayEnabled {
             get {
                 return this.autoPayEnabledField;
@@ -1712,7 +1712,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool B2BVATEnabled {
             get {
                 return this.b2BVATEnabledField;
@@ -1734,7 +1734,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool CatalogEnabled {
             get {
                 return this.catalogEnabledField;
@@ -1756,7 +1756,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CategoryID {
             get {
                 return this.categoryIDField;
@@ -1767,7 +1767,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int CategoryLevel {
             get {
                 return this.categoryLevelField;
@@ -1789,7 +1789,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CategoryName {
             get {
                 return this.categoryNameField;
@@ -1800,7 +1800,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("CategoryParentID", Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute("CategoryParentID")]
         public string[] CategoryParentID {
             get {
                 return this.categoryParentIDField;
@@ -1811,7 +1811,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool Expired {
             get {
                 return this.expiredField;
@@ -1833,7 +1833,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IntlAutosFixedCat {
             get {
                 return this.intlAutosFixedCatField;
@@ -1855,7 +1855,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool LeafCategory {
             get {
                 return this.leafCategoryField;
@@ -1877,7 +1877,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool Virtual {
             get {
                 return this.virtualField;
@@ -1899,7 +1899,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ORPA {
             get {
                 return this.oRPAField;
@@ -1921,7 +1921,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ORRA {
             get {
                 return this.oRRAField;
@@ -1943,7 +1943,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool LSD {
             get {
                 return this.lSDField;
@@ -1965,7 +1965,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool SellerGuaranteeEligible {
             get {
                 return this.sellerGuaranteeEligibleField;
@@ -2026,7 +2026,7 @@ namespace eBayAPIManager.ebaySvc {
         private string idField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Name {
             get {
                 return this.nameField;
@@ -2037,7 +2037,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Mission {
             get {
                 return this.missionField;
@@ -2048,7 +2048,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI")]
         public string LogoURL {
             get {
                 return this.logoURLField;
@@ -2059,7 +2059,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int CharityRegion {
             get {
                 return this.charityRegionField;
@@ -2081,7 +2081,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("CharityDomain", Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute("CharityDomain")]
         public int[] CharityDomain {
             get {
                 return this.charityDomainField;
@@ -2092,7 +2092,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -2103,7 +2103,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ExternalID {
             get {
                 return this.externalIDField;
@@ -2114,7 +2114,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int PopularityIndex {
             get {
                 return this.popularityIndexField;
@@ -2136,7 +2136,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string EIN {
             get {
                 return this.eINField;
@@ -2147,7 +2147,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string LogoURLSelling {
             get {
                 return this.logoURLSellingField;
@@ -2158,7 +2158,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ShowMultipleDonationAmountInCheckout {
             get {
                 return this.showMultipleDonationAmountInCheckoutField;
@@ -2222,7 +2222,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool charityListingFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CharityName {
             get {
                 return this.charityNameField;
@@ -2233,7 +2233,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int CharityNumber {
             get {
                 return this.charityNumberField;
@@ -2255,7 +2255,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public float DonationPercent {
             get {
                 return this.donationPercentField;
@@ -2277,7 +2277,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CharityID {
             get {
                 return this.charityIDField;
@@ -2288,7 +2288,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string LogoURL {
             get {
                 return this.logoURLField;
@@ -2299,7 +2299,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CharityStatusCodeType Status {
             get {
                 return this.statusField;
@@ -2321,7 +2321,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool CharityListing {
             get {
                 return this.charityListingField;
@@ -2372,7 +2372,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool integratedMerchantCreditCardEnabledFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaymentStatusCodeType eBayPaymentStatus {
             get {
                 return this.eBayPaymentStatusField;
@@ -2394,7 +2394,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime LastModifiedTime {
             get {
                 return this.lastModifiedTimeField;
@@ -2416,7 +2416,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BuyerPaymentMethodCodeType PaymentMethod {
             get {
                 return this.paymentMethodField;
@@ -2438,7 +2438,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CompleteStatusCodeType Status {
             get {
                 return this.statusField;
@@ -2460,7 +2460,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IntegratedMerchantCreditCardEnabled {
             get {
                 return this.integratedMerchantCreditCardEnabledField;
@@ -2497,7 +2497,7 @@ namespace eBayAPIManager.ebaySvc {
         private string displayNameField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ID {
             get {
                 return this.iDField;
@@ -2519,7 +2519,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DisplayName {
             get {
                 return this.displayNameField;
@@ -2543,7 +2543,7 @@ namespace eBayAPIManager.ebaySvc {
         private string conditionHelpURLField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Condition", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Condition")]
         public ConditionType[] Condition {
             get {
                 return this.conditionField;
@@ -2554,7 +2554,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI")]
         public string ConditionHelpURL {
             get {
                 return this.conditionHelpURLField;
@@ -2586,7 +2586,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CountryCodeType Country {
             get {
                 return this.countryField;
@@ -2608,7 +2608,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -2619,7 +2619,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -2630,7 +2630,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -2673,7 +2673,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CurrencyCodeType Currency {
             get {
                 return this.currencyField;
@@ -2695,7 +2695,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -2706,7 +2706,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -2717,7 +2717,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -2753,7 +2753,7 @@ namespace eBayAPIManager.ebaySvc {
         private UserIdPasswordType credentialsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string eBayAuthToken {
             get {
                 return this.eBayAuthTokenField;
@@ -2764,7 +2764,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public UserIdPasswordType Credentials {
             get {
                 return this.credentialsField;
@@ -2802,7 +2802,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool typeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int GroupID {
             get {
                 return this.groupIDField;
@@ -2824,7 +2824,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ID {
             get {
                 return this.iDField;
@@ -2846,7 +2846,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI")]
         public string ImageURL {
             get {
                 return this.imageURLField;
@@ -2857,7 +2857,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Name {
             get {
                 return this.nameField;
@@ -2868,7 +2868,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string TemplateXML {
             get {
                 return this.templateXMLField;
@@ -2879,7 +2879,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public DescriptionTemplateCodeType Type {
             get {
                 return this.typeField;
@@ -2932,7 +2932,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType madeForOutletComparisonPriceField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType OriginalRetailPrice {
             get {
                 return this.originalRetailPriceField;
@@ -2943,7 +2943,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType MinimumAdvertisedPrice {
             get {
                 return this.minimumAdvertisedPriceField;
@@ -2954,7 +2954,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MinimumAdvertisedPriceExposureCodeType MinimumAdvertisedPriceExposure {
             get {
                 return this.minimumAdvertisedPriceExposureField;
@@ -2976,7 +2976,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PricingTreatmentCodeType PricingTreatment {
             get {
                 return this.pricingTreatmentField;
@@ -2998,7 +2998,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool SoldOneBay {
             get {
                 return this.soldOneBayField;
@@ -3020,7 +3020,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool SoldOffeBay {
             get {
                 return this.soldOffeBayField;
@@ -3042,7 +3042,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType MadeForOutletComparisonPrice {
             get {
                 return this.madeForOutletComparisonPriceField;
@@ -3066,7 +3066,7 @@ namespace eBayAPIManager.ebaySvc {
         private string discountProfileNameField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DiscountProfileID {
             get {
                 return this.discountProfileIDField;
@@ -3077,7 +3077,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DiscountProfileName {
             get {
                 return this.discountProfileNameField;
@@ -3109,7 +3109,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int DispatchTimeMax {
             get {
                 return this.dispatchTimeMaxField;
@@ -3131,7 +3131,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -3142,7 +3142,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -3153,7 +3153,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -3199,7 +3199,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Value {
             get {
                 return this.valueField;
@@ -3229,7 +3229,7 @@ namespace eBayAPIManager.ebaySvc {
         private ErrorParameterType[] errorParametersField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string LongMessage {
             get {
                 return this.longMessageField;
@@ -3240,7 +3240,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ErrorCode {
             get {
                 return this.errorCodeField;
@@ -3251,7 +3251,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SeverityCodeType SeverityCode {
             get {
                 return this.severityCodeField;
@@ -3273,7 +3273,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ErrorParameters", Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute("ErrorParameters")]
         public ErrorParameterType[] ErrorParameters {
             get {
                 return this.errorParametersField;
@@ -3305,7 +3305,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -3316,7 +3316,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Location {
             get {
                 return this.locationField;
@@ -3327,7 +3327,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Region {
             get {
                 return this.regionField;
@@ -3338,7 +3338,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -3349,7 +3349,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -3395,7 +3395,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool externalTransactionStatusFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ExternalTransactionID {
             get {
                 return this.externalTransactionIDField;
@@ -3406,7 +3406,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaymentTransactionStatusCodeType ExternalTransactionStatus {
             get {
                 return this.externalTransactionStatusField;
@@ -3453,7 +3453,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool qualifiesForVariationsFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool QualifiesForBuyItNow {
             get {
                 return this.qualifiesForBuyItNowField;
@@ -3475,7 +3475,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool QualifiesForBuyItNowMultiple {
             get {
                 return this.qualifiesForBuyItNowMultipleField;
@@ -3497,7 +3497,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool QualifiedForAuctionOneDayDuration {
             get {
                 return this.qualifiedForAuctionOneDayDurationField;
@@ -3519,7 +3519,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool QualifiesForVariations {
             get {
                 return this.qualifiesForVariationsField;
@@ -3558,7 +3558,7 @@ namespace eBayAPIManager.ebaySvc {
         private string targetUserField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CommentText {
             get {
                 return this.commentTextField;
@@ -3569,7 +3569,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CommentTypeCodeType CommentType {
             get {
                 return this.commentTypeField;
@@ -3591,7 +3591,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string TargetUser {
             get {
                 return this.targetUserField;
@@ -3617,7 +3617,7 @@ namespace eBayAPIManager.ebaySvc {
         private DiscountProfileType[] discountProfileField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public DiscountNameCodeType DiscountName {
             get {
                 return this.discountNameField;
@@ -3639,7 +3639,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("DiscountProfile", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("DiscountProfile")]
         public DiscountProfileType[] DiscountProfile {
             get {
                 return this.discountProfileField;
@@ -3665,7 +3665,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool insuranceOptionFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType InsuranceFee {
             get {
                 return this.insuranceFeeField;
@@ -3676,7 +3676,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public InsuranceOptionCodeType InsuranceOption {
             get {
                 return this.insuranceOptionField;
@@ -3721,7 +3721,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType shippingInsuranceCostField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingService {
             get {
                 return this.shippingServiceField;
@@ -3732,7 +3732,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingServiceCost {
             get {
                 return this.shippingServiceCostField;
@@ -3743,7 +3743,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingServiceAdditionalCost {
             get {
                 return this.shippingServiceAdditionalCostField;
@@ -3754,7 +3754,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingServicePriority {
             get {
                 return this.shippingServicePriorityField;
@@ -3776,7 +3776,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShipToLocation", Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute("ShipToLocation")]
         public string[] ShipToLocation {
             get {
                 return this.shipToLocationField;
@@ -3787,7 +3787,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingInsuranceCost {
             get {
                 return this.shippingInsuranceCostField;
@@ -3815,7 +3815,7 @@ namespace eBayAPIManager.ebaySvc {
         private ItemType itemField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public TradingRoleCodeType Role {
             get {
                 return this.roleField;
@@ -3837,7 +3837,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=1)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("BestOffer", IsNullable=false)]
         public BestOfferType[] BestOfferArray {
             get {
@@ -3849,7 +3849,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ItemType Item {
             get {
                 return this.itemField;
@@ -3875,7 +3875,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool replaceAllFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Compatibility", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Compatibility")]
         public ItemCompatibilityType[] Compatibility {
             get {
                 return this.compatibilityField;
@@ -3886,7 +3886,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ReplaceAll {
             get {
                 return this.replaceAllField;
@@ -3925,7 +3925,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool deleteFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("NameValueList", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("NameValueList")]
         public NameValueListType[] NameValueList {
             get {
                 return this.nameValueListField;
@@ -3936,7 +3936,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CompatibilityNotes {
             get {
                 return this.compatibilityNotesField;
@@ -3947,7 +3947,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool Delete {
             get {
                 return this.deleteField;
@@ -3980,7 +3980,7 @@ namespace eBayAPIManager.ebaySvc {
         private string[] itemIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ItemID", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("ItemID")]
         public string[] ItemID {
             get {
                 return this.itemIDField;
@@ -4022,7 +4022,7 @@ namespace eBayAPIManager.ebaySvc {
         private PaginationType paginationField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool Include {
             get {
                 return this.includeField;
@@ -4044,7 +4044,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ListingTypeCodeType ListingType {
             get {
                 return this.listingTypeField;
@@ -4066,7 +4066,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ItemSortTypeCodeType Sort {
             get {
                 return this.sortField;
@@ -4088,7 +4088,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int DurationInDays {
             get {
                 return this.durationInDaysField;
@@ -4110,7 +4110,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IncludeNotes {
             get {
                 return this.includeNotesField;
@@ -4132,7 +4132,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaginationType Pagination {
             get {
                 return this.paginationField;
@@ -4158,7 +4158,7 @@ namespace eBayAPIManager.ebaySvc {
         private string policyTextField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long PolicyID {
             get {
                 return this.policyIDField;
@@ -4180,7 +4180,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PolicyText {
             get {
                 return this.policyTextField;
@@ -4222,7 +4222,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MaxItemSpecificsPerItem {
             get {
                 return this.maxItemSpecificsPerItemField;
@@ -4244,7 +4244,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MaxValuesPerName {
             get {
                 return this.maxValuesPerNameField;
@@ -4266,7 +4266,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MaxCharactersPerValue {
             get {
                 return this.maxCharactersPerValueField;
@@ -4288,7 +4288,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MaxCharactersPerName {
             get {
                 return this.maxCharactersPerNameField;
@@ -4310,7 +4310,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -4321,7 +4321,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -4566,7 +4566,7 @@ namespace eBayAPIManager.ebaySvc {
         private DiscountPriceInfoType discountPriceInfoField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ApplicationData {
             get {
                 return this.applicationDataField;
@@ -4577,7 +4577,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool AutoPay {
             get {
                 return this.autoPayField;
@@ -4599,7 +4599,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BestOfferDetailsType BestOfferDetails {
             get {
                 return this.bestOfferDetailsField;
@@ -4610,7 +4610,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BiddingDetailsType BiddingDetails {
             get {
                 return this.biddingDetailsField;
@@ -4621,7 +4621,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType BuyItNowPrice {
             get {
                 return this.buyItNowPriceField;
@@ -4632,7 +4632,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool CategoryMappingAllowed {
             get {
                 return this.categoryMappingAllowedField;
@@ -4654,7 +4654,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CharityType Charity {
             get {
                 return this.charityField;
@@ -4665,7 +4665,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CountryCodeType Country {
             get {
                 return this.countryField;
@@ -4687,7 +4687,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CurrencyCodeType Currency {
             get {
                 return this.currencyField;
@@ -4709,7 +4709,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -4720,7 +4720,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public DescriptionReviseModeCodeType DescriptionReviseMode {
             get {
                 return this.descriptionReviseModeField;
@@ -4742,7 +4742,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int GiftIcon {
             get {
                 return this.giftIconField;
@@ -4764,7 +4764,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public HitCounterCodeType HitCounter {
             get {
                 return this.hitCounterField;
@@ -4786,7 +4786,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ItemID {
             get {
                 return this.itemIDField;
@@ -4797,7 +4797,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ListingDetailsType ListingDetails {
             get {
                 return this.listingDetailsField;
@@ -4808,7 +4808,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ListingDesignerType ListingDesigner {
             get {
                 return this.listingDesignerField;
@@ -4819,7 +4819,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ListingDuration {
             get {
                 return this.listingDurationField;
@@ -4830,7 +4830,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ListingEnhancement", Order=17)]
+        [System.Xml.Serialization.XmlElementAttribute("ListingEnhancement")]
         public ListingEnhancementsCodeType[] ListingEnhancement {
             get {
                 return this.listingEnhancementField;
@@ -4841,7 +4841,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=18)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ListingTypeCodeType ListingType {
             get {
                 return this.listingTypeField;
@@ -4863,7 +4863,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=19)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Location {
             get {
                 return this.locationField;
@@ -4874,7 +4874,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=20)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int LotSize {
             get {
                 return this.lotSizeField;
@@ -4896,7 +4896,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("PaymentMethods", Order=21)]
+        [System.Xml.Serialization.XmlElementAttribute("PaymentMethods")]
         public BuyerPaymentMethodCodeType[] PaymentMethods {
             get {
                 return this.paymentMethodsField;
@@ -4907,7 +4907,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=22)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PayPalEmailAddress {
             get {
                 return this.payPalEmailAddressField;
@@ -4918,7 +4918,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=23)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CategoryType PrimaryCategory {
             get {
                 return this.primaryCategoryField;
@@ -4929,7 +4929,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=24)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool PrivateListing {
             get {
                 return this.privateListingField;
@@ -4951,7 +4951,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=25)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ProductListingDetailsType ProductListingDetails {
             get {
                 return this.productListingDetailsField;
@@ -4962,7 +4962,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=26)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int Quantity {
             get {
                 return this.quantityField;
@@ -4984,7 +4984,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=27)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PrivateNotes {
             get {
                 return this.privateNotesField;
@@ -4995,7 +4995,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=28)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long RelistParentID {
             get {
                 return this.relistParentIDField;
@@ -5017,7 +5017,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=29)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ReservePrice {
             get {
                 return this.reservePriceField;
@@ -5028,7 +5028,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=30)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime ScheduleTime {
             get {
                 return this.scheduleTimeField;
@@ -5050,7 +5050,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=31)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CategoryType SecondaryCategory {
             get {
                 return this.secondaryCategoryField;
@@ -5061,7 +5061,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=32)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CategoryType FreeAddedCategory {
             get {
                 return this.freeAddedCategoryField;
@@ -5072,7 +5072,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=33)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public UserType Seller {
             get {
                 return this.sellerField;
@@ -5083,7 +5083,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=34)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SellingStatusType SellingStatus {
             get {
                 return this.sellingStatusField;
@@ -5094,7 +5094,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=35)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingDetailsType ShippingDetails {
             get {
                 return this.shippingDetailsField;
@@ -5105,7 +5105,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShipToLocations", Order=36)]
+        [System.Xml.Serialization.XmlElementAttribute("ShipToLocations")]
         public string[] ShipToLocations {
             get {
                 return this.shipToLocationsField;
@@ -5116,7 +5116,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=37)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SiteCodeType Site {
             get {
                 return this.siteField;
@@ -5138,7 +5138,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=38)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType StartPrice {
             get {
                 return this.startPriceField;
@@ -5149,7 +5149,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=39)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public StorefrontType Storefront {
             get {
                 return this.storefrontField;
@@ -5160,7 +5160,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=40)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SubTitle {
             get {
                 return this.subTitleField;
@@ -5171,7 +5171,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=41)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Title {
             get {
                 return this.titleField;
@@ -5182,7 +5182,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=42)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string UUID {
             get {
                 return this.uUIDField;
@@ -5193,7 +5193,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=43)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public VATDetailsType VATDetails {
             get {
                 return this.vATDetailsField;
@@ -5204,7 +5204,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=44)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long WatchCount {
             get {
                 return this.watchCountField;
@@ -5226,7 +5226,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=45)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long HitCount {
             get {
                 return this.hitCountField;
@@ -5248,7 +5248,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=46)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool DisableBuyerRequirements {
             get {
                 return this.disableBuyerRequirementsField;
@@ -5270,7 +5270,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=47)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool BestOfferEnabled {
             get {
                 return this.bestOfferEnabledField;
@@ -5292,7 +5292,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=48)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool UseTaxTable {
             get {
                 return this.useTaxTableField;
@@ -5314,7 +5314,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=49)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool GetItFast {
             get {
                 return this.getItFastField;
@@ -5336,7 +5336,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=50)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool BuyerResponsibleForShipping {
             get {
                 return this.buyerResponsibleForShippingField;
@@ -5358,7 +5358,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=51)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PostalCode {
             get {
                 return this.postalCodeField;
@@ -5369,7 +5369,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=52)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PictureDetailsType PictureDetails {
             get {
                 return this.pictureDetailsField;
@@ -5380,7 +5380,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=53)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int DispatchTimeMax {
             get {
                 return this.dispatchTimeMaxField;
@@ -5402,7 +5402,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=54)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SKU {
             get {
                 return this.sKUField;
@@ -5413,7 +5413,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=55)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool CategoryBasedAttributesPrefill {
             get {
                 return this.categoryBasedAttributesPrefillField;
@@ -5435,7 +5435,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=56)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public InventoryTrackingMethodCodeType InventoryTrackingMethod {
             get {
                 return this.inventoryTrackingMethodField;
@@ -5457,7 +5457,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=57)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IntegratedMerchantCreditCardEnabled {
             get {
                 return this.integratedMerchantCreditCardEnabledField;
@@ -5479,7 +5479,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=58)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public VariationsType Variations {
             get {
                 return this.variationsField;
@@ -5490,7 +5490,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=59)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ItemCompatibilityListType ItemCompatibilityList {
             get {
                 return this.itemCompatibilityListField;
@@ -5501,7 +5501,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=60)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ItemPolicyViolationType ItemPolicyViolation {
             get {
                 return this.itemPolicyViolationField;
@@ -5512,7 +5512,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=61)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("NameValueList", IsNullable=false)]
         public NameValueListType[] ItemSpecifics {
             get {
@@ -5524,7 +5524,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=62)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ConditionID {
             get {
                 return this.conditionIDField;
@@ -5546,7 +5546,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=63)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ConditionDescription {
             get {
                 return this.conditionDescriptionField;
@@ -5557,7 +5557,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=64)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ConditionDisplayName {
             get {
                 return this.conditionDisplayNameField;
@@ -5568,7 +5568,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=65)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long TotalQuestionCount {
             get {
                 return this.totalQuestionCountField;
@@ -5590,7 +5590,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=66)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SellerProvidedTitle {
             get {
                 return this.sellerProvidedTitleField;
@@ -5601,7 +5601,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=67)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ReturnPolicyType ReturnPolicy {
             get {
                 return this.returnPolicyField;
@@ -5612,7 +5612,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=68)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ListingSubtypeCodeType ListingSubtype2 {
             get {
                 return this.listingSubtype2Field;
@@ -5634,7 +5634,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=69)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShipPackageDetailsType ShippingPackageDetails {
             get {
                 return this.shippingPackageDetailsField;
@@ -5645,7 +5645,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=70)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingServiceCostOverrideListType ShippingServiceCostOverrideList {
             get {
                 return this.shippingServiceCostOverrideListField;
@@ -5656,7 +5656,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=71)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BuyerRequirementDetailsType BuyerRequirementDetails {
             get {
                 return this.buyerRequirementDetailsField;
@@ -5667,7 +5667,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=72)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool HideFromSearch {
             get {
                 return this.hideFromSearchField;
@@ -5689,7 +5689,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=73)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ReasonHideFromSearchCodeType ReasonHideFromSearch {
             get {
                 return this.reasonHideFromSearchField;
@@ -5711,7 +5711,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("CrossBorderTrade", Order=74)]
+        [System.Xml.Serialization.XmlElementAttribute("CrossBorderTrade")]
         public string[] CrossBorderTrade {
             get {
                 return this.crossBorderTradeField;
@@ -5722,7 +5722,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=75)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SellerProfilesType SellerProfiles {
             get {
                 return this.sellerProfilesField;
@@ -5733,7 +5733,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=76)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public DiscountPriceInfoType DiscountPriceInfo {
             get {
                 return this.discountPriceInfoField;
@@ -5757,7 +5757,7 @@ namespace eBayAPIManager.ebaySvc {
         private string sellerThirdPartyUsernameField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ProStoresStoreName {
             get {
                 return this.proStoresStoreNameField;
@@ -5768,7 +5768,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SellerThirdPartyUsername {
             get {
                 return this.sellerThirdPartyUsernameField;
@@ -5800,7 +5800,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool themeIDFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int LayoutID {
             get {
                 return this.layoutIDField;
@@ -5822,7 +5822,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool OptimalPictureSize {
             get {
                 return this.optimalPictureSizeField;
@@ -5844,7 +5844,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ThemeID {
             get {
                 return this.themeIDField;
@@ -5919,7 +5919,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType bestOfferAutoAcceptPriceField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool Adult {
             get {
                 return this.adultField;
@@ -5941,7 +5941,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool BindingAuction {
             get {
                 return this.bindingAuctionField;
@@ -5963,7 +5963,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool CheckoutEnabled {
             get {
                 return this.checkoutEnabledField;
@@ -5985,7 +5985,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool HasReservePrice {
             get {
                 return this.hasReservePriceField;
@@ -6007,7 +6007,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SecondChanceOriginalItemID {
             get {
                 return this.secondChanceOriginalItemIDField;
@@ -6018,7 +6018,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime StartTime {
             get {
                 return this.startTimeField;
@@ -6040,7 +6040,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime EndTime {
             get {
                 return this.endTimeField;
@@ -6062,7 +6062,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI", Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI")]
         public string ViewItemURL {
             get {
                 return this.viewItemURLField;
@@ -6073,7 +6073,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool HasUnansweredQuestions {
             get {
                 return this.hasUnansweredQuestionsField;
@@ -6095,7 +6095,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool HasPublicMessages {
             get {
                 return this.hasPublicMessagesField;
@@ -6117,7 +6117,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType MinimumBestOfferPrice {
             get {
                 return this.minimumBestOfferPriceField;
@@ -6128,7 +6128,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool PayPerLeadEnabled {
             get {
                 return this.payPerLeadEnabledField;
@@ -6150,7 +6150,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType BestOfferAutoAcceptPrice {
             get {
                 return this.bestOfferAutoAcceptPriceField;
@@ -6220,7 +6220,7 @@ namespace eBayAPIManager.ebaySvc {
         private string[] durationField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Duration", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Duration")]
         public string[] Duration {
             get {
                 return this.durationField;
@@ -6278,7 +6278,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BoldTitleCodeType BoldTitle {
             get {
                 return this.boldTitleField;
@@ -6300,7 +6300,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BorderCodeType Border {
             get {
                 return this.borderField;
@@ -6322,7 +6322,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public HighlightCodeType Highlight {
             get {
                 return this.highlightField;
@@ -6344,7 +6344,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public GiftIconCodeType GiftIcon {
             get {
                 return this.giftIconField;
@@ -6366,7 +6366,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public HomePageFeaturedCodeType HomePageFeatured {
             get {
                 return this.homePageFeaturedField;
@@ -6388,7 +6388,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FeaturedFirstCodeType FeaturedFirst {
             get {
                 return this.featuredFirstField;
@@ -6410,7 +6410,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FeaturedPlusCodeType FeaturedPlus {
             get {
                 return this.featuredPlusField;
@@ -6432,7 +6432,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ProPackCodeType ProPack {
             get {
                 return this.proPackField;
@@ -6454,7 +6454,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -6465,7 +6465,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -6514,7 +6514,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool minBuyItNowPricePercentFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -6525,7 +6525,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ListingTypeCodeType ListingType {
             get {
                 return this.listingTypeField;
@@ -6547,7 +6547,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType StartPrice {
             get {
                 return this.startPriceField;
@@ -6558,7 +6558,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -6569,7 +6569,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -6591,7 +6591,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public double MinBuyItNowPricePercent {
             get {
                 return this.minBuyItNowPricePercentField;
@@ -6630,7 +6630,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool periodFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int Count {
             get {
                 return this.countField;
@@ -6652,7 +6652,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PeriodCodeType Period {
             get {
                 return this.periodField;
@@ -6691,7 +6691,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool minimumFeedbackScoreFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MaximumItemCount {
             get {
                 return this.maximumItemCountField;
@@ -6713,7 +6713,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MinimumFeedbackScore {
             get {
                 return this.minimumFeedbackScoreField;
@@ -6752,7 +6752,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool periodFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int Count {
             get {
                 return this.countField;
@@ -6774,7 +6774,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PeriodCodeType Period {
             get {
                 return this.periodField;
@@ -6870,7 +6870,7 @@ namespace eBayAPIManager.ebaySvc {
         private string newNameField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Name {
             get {
                 return this.nameField;
@@ -6881,7 +6881,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string NewName {
             get {
                 return this.newNameField;
@@ -6913,7 +6913,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool shippingTimeMaxFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AddressType ShipToAddress {
             get {
                 return this.shipToAddressField;
@@ -6924,7 +6924,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MultiLegShippingServiceType ShippingServiceDetails {
             get {
                 return this.shippingServiceDetailsField;
@@ -6935,7 +6935,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingTimeMin {
             get {
                 return this.shippingTimeMinField;
@@ -6957,7 +6957,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingTimeMax {
             get {
                 return this.shippingTimeMaxField;
@@ -6990,7 +6990,7 @@ namespace eBayAPIManager.ebaySvc {
         private MultiLegShipmentType sellerShipmentToLogisticsProviderField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MultiLegShipmentType SellerShipmentToLogisticsProvider {
             get {
                 return this.sellerShipmentToLogisticsProviderField;
@@ -7014,7 +7014,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType totalShippingCostField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingService {
             get {
                 return this.shippingServiceField;
@@ -7025,7 +7025,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType TotalShippingCost {
             get {
                 return this.totalShippingCostField;
@@ -7055,7 +7055,7 @@ namespace eBayAPIManager.ebaySvc {
         private string helpTextField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Name {
             get {
                 return this.nameField;
@@ -7066,7 +7066,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public RecommendationValidationRulesType ValidationRules {
             get {
                 return this.validationRulesField;
@@ -7077,7 +7077,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ValueRecommendation", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute("ValueRecommendation")]
         public ValueRecommendationType[] ValueRecommendation {
             get {
                 return this.valueRecommendationField;
@@ -7088,7 +7088,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string HelpURL {
             get {
                 return this.helpURLField;
@@ -7099,7 +7099,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string HelpText {
             get {
                 return this.helpTextField;
@@ -7127,7 +7127,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool sourceFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Name {
             get {
                 return this.nameField;
@@ -7138,7 +7138,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Value", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("Value")]
         public string[] Value {
             get {
                 return this.valueField;
@@ -7149,7 +7149,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ItemSpecificSourceCodeType Source {
             get {
                 return this.sourceField;
@@ -7184,7 +7184,7 @@ namespace eBayAPIManager.ebaySvc {
         private string parentValueField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ParentName {
             get {
                 return this.parentNameField;
@@ -7195,7 +7195,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ParentValue {
             get {
                 return this.parentValueField;
@@ -7243,7 +7243,7 @@ namespace eBayAPIManager.ebaySvc {
         private UserType userField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BidActionCodeType Action {
             get {
                 return this.actionField;
@@ -7265,7 +7265,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CurrencyCodeType Currency {
             get {
                 return this.currencyField;
@@ -7287,7 +7287,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType MaxBid {
             get {
                 return this.maxBidField;
@@ -7298,7 +7298,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int Quantity {
             get {
                 return this.quantityField;
@@ -7320,7 +7320,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool SecondChanceEnabled {
             get {
                 return this.secondChanceEnabledField;
@@ -7342,7 +7342,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime TimeBid {
             get {
                 return this.timeBidField;
@@ -7364,7 +7364,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType HighestBid {
             get {
                 return this.highestBidField;
@@ -7375,7 +7375,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ConvertedPrice {
             get {
                 return this.convertedPriceField;
@@ -7386,7 +7386,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public UserType User {
             get {
                 return this.userField;
@@ -7484,7 +7484,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool cancelStatusFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string OrderID {
             get {
                 return this.orderIDField;
@@ -7495,7 +7495,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public OrderStatusCodeType OrderStatus {
             get {
                 return this.orderStatusField;
@@ -7517,7 +7517,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType AdjustmentAmount {
             get {
                 return this.adjustmentAmountField;
@@ -7528,7 +7528,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType AmountPaid {
             get {
                 return this.amountPaidField;
@@ -7539,7 +7539,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType AmountSaved {
             get {
                 return this.amountSavedField;
@@ -7550,7 +7550,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CheckoutStatusType CheckoutStatus {
             get {
                 return this.checkoutStatusField;
@@ -7561,7 +7561,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingDetailsType ShippingDetails {
             get {
                 return this.shippingDetailsField;
@@ -7572,7 +7572,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public TradingRoleCodeType CreatingUserRole {
             get {
                 return this.creatingUserRoleField;
@@ -7594,7 +7594,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime CreatedTime {
             get {
                 return this.createdTimeField;
@@ -7616,7 +7616,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("PaymentMethods", Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute("PaymentMethods")]
         public BuyerPaymentMethodCodeType[] PaymentMethods {
             get {
                 return this.paymentMethodsField;
@@ -7627,7 +7627,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AddressType ShippingAddress {
             get {
                 return this.shippingAddressField;
@@ -7638,7 +7638,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingServiceOptionsType ShippingServiceSelected {
             get {
                 return this.shippingServiceSelectedField;
@@ -7649,7 +7649,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType Subtotal {
             get {
                 return this.subtotalField;
@@ -7660,7 +7660,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType Total {
             get {
                 return this.totalField;
@@ -7671,7 +7671,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ExternalTransaction", Order=14)]
+        [System.Xml.Serialization.XmlElementAttribute("ExternalTransaction")]
         public ExternalTransactionType[] ExternalTransaction {
             get {
                 return this.externalTransactionField;
@@ -7682,7 +7682,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=15)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("Transaction", IsNullable=false)]
         public TransactionType[] TransactionArray {
             get {
@@ -7694,7 +7694,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string BuyerUserID {
             get {
                 return this.buyerUserIDField;
@@ -7705,7 +7705,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=17)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime PaidTime {
             get {
                 return this.paidTimeField;
@@ -7727,7 +7727,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=18)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime ShippedTime {
             get {
                 return this.shippedTimeField;
@@ -7749,7 +7749,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=19)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IntegratedMerchantCreditCardEnabled {
             get {
                 return this.integratedMerchantCreditCardEnabledField;
@@ -7771,7 +7771,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=20)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string BuyerCheckoutMessage {
             get {
                 return this.buyerCheckoutMessageField;
@@ -7782,7 +7782,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=21)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaymentHoldStatusCodeType PaymentHoldStatus {
             get {
                 return this.paymentHoldStatusField;
@@ -7804,7 +7804,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=22)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaymentHoldDetailType PaymentHoldDetails {
             get {
                 return this.paymentHoldDetailsField;
@@ -7815,7 +7815,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=23)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType RefundAmount {
             get {
                 return this.refundAmountField;
@@ -7826,7 +7826,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=24)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string RefundStatus {
             get {
                 return this.refundStatusField;
@@ -7837,7 +7837,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=25)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IsMultiLegShipping {
             get {
                 return this.isMultiLegShippingField;
@@ -7859,7 +7859,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=26)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MultiLegShippingDetailsType MultiLegShippingDetails {
             get {
                 return this.multiLegShippingDetailsField;
@@ -7870,7 +7870,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=27)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaymentsInformationType MonetaryDetails {
             get {
                 return this.monetaryDetailsField;
@@ -7881,7 +7881,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=28)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SellerUserID {
             get {
                 return this.sellerUserIDField;
@@ -7892,7 +7892,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=29)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CancelStatusCodeType CancelStatus {
             get {
                 return this.cancelStatusField;
@@ -7931,7 +7931,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool totalNumberOfEntriesFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int TotalNumberOfPages {
             get {
                 return this.totalNumberOfPagesField;
@@ -7953,7 +7953,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int TotalNumberOfEntries {
             get {
                 return this.totalNumberOfEntriesField;
@@ -7992,7 +7992,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool pageNumberFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int EntriesPerPage {
             get {
                 return this.entriesPerPageField;
@@ -8014,7 +8014,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int PageNumber {
             get {
                 return this.pageNumberField;
@@ -8055,7 +8055,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool numOfReqSellerActionsFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime ExpectedReleaseDate {
             get {
                 return this.expectedReleaseDateField;
@@ -8077,7 +8077,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=1)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("RequiredSellerAction", IsNullable=false)]
         public RequiredSellerActionCodeType[] RequiredSellerActionArray {
             get {
@@ -8089,7 +8089,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int NumOfReqSellerActions {
             get {
                 return this.numOfReqSellerActionsField;
@@ -8122,7 +8122,7 @@ namespace eBayAPIManager.ebaySvc {
         private PaymentTransactionType[] paymentField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Payment", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Payment")]
         public PaymentTransactionType[] Payment {
             get {
                 return this.paymentField;
@@ -8154,7 +8154,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BuyerPaymentMethodCodeType PaymentOption {
             get {
                 return this.paymentOptionField;
@@ -8176,7 +8176,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -8187,7 +8187,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -8198,7 +8198,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -8233,7 +8233,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType feeOrCreditAmountField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType PaymentAmount {
             get {
                 return this.paymentAmountField;
@@ -8244,7 +8244,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType FeeOrCreditAmount {
             get {
                 return this.feeOrCreditAmountField;
@@ -8268,7 +8268,7 @@ namespace eBayAPIManager.ebaySvc {
         private RefundInformationType refundsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaymentInformationType Payments {
             get {
                 return this.paymentsField;
@@ -8279,7 +8279,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public RefundInformationType Refunds {
             get {
                 return this.refundsField;
@@ -8321,7 +8321,7 @@ namespace eBayAPIManager.ebaySvc {
         private string galleryErrorInfoField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public GalleryTypeCodeType GalleryType {
             get {
                 return this.galleryTypeField;
@@ -8343,7 +8343,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PhotoDisplayCodeType PhotoDisplay {
             get {
                 return this.photoDisplayField;
@@ -8365,7 +8365,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("PictureURL", DataType="anyURI", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute("PictureURL", DataType="anyURI")]
         public string[] PictureURL {
             get {
                 return this.pictureURLField;
@@ -8376,7 +8376,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PictureSourceCodeType PictureSource {
             get {
                 return this.pictureSourceField;
@@ -8398,7 +8398,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string GalleryDuration {
             get {
                 return this.galleryDurationField;
@@ -8409,7 +8409,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public GalleryStatusCodeType GalleryStatus {
             get {
                 return this.galleryStatusField;
@@ -8431,7 +8431,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string GalleryErrorInfo {
             get {
                 return this.galleryErrorInfoField;
@@ -8455,7 +8455,7 @@ namespace eBayAPIManager.ebaySvc {
         private VariationSpecificPictureSetType[] variationSpecificPictureSetField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string VariationSpecificName {
             get {
                 return this.variationSpecificNameField;
@@ -8466,7 +8466,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("VariationSpecificPictureSet", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("VariationSpecificPictureSet")]
         public VariationSpecificPictureSetType[] VariationSpecificPictureSet {
             get {
                 return this.variationSpecificPictureSetField;
@@ -8508,7 +8508,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool includeeBayProductDetailsFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IncludeStockPhotoURL {
             get {
                 return this.includeStockPhotoURLField;
@@ -8530,7 +8530,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ProductReferenceID {
             get {
                 return this.productReferenceIDField;
@@ -8541,7 +8541,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI")]
         public string DetailsURL {
             get {
                 return this.detailsURLField;
@@ -8552,7 +8552,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI", Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI")]
         public string ProductDetailsURL {
             get {
                 return this.productDetailsURLField;
@@ -8563,7 +8563,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ISBN {
             get {
                 return this.iSBNField;
@@ -8574,7 +8574,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string UPC {
             get {
                 return this.uPCField;
@@ -8585,7 +8585,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string EAN {
             get {
                 return this.eANField;
@@ -8596,7 +8596,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BrandMPNType BrandMPN {
             get {
                 return this.brandMPNField;
@@ -8607,7 +8607,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IncludeeBayProductDetails {
             get {
                 return this.includeeBayProductDetailsField;
@@ -8640,7 +8640,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType originalPriceField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType OriginalPrice {
             get {
                 return this.originalPriceField;
@@ -8692,7 +8692,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool promotionalSaleType1FieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long PromotionalSaleID {
             get {
                 return this.promotionalSaleIDField;
@@ -8714,7 +8714,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PromotionalSaleName {
             get {
                 return this.promotionalSaleNameField;
@@ -8725,7 +8725,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ItemIDArrayType PromotionalSaleItemIDArray {
             get {
                 return this.promotionalSaleItemIDArrayField;
@@ -8736,7 +8736,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PromotionalSaleStatusCodeType Status {
             get {
                 return this.statusField;
@@ -8758,7 +8758,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public DiscountCodeType DiscountType {
             get {
                 return this.discountTypeField;
@@ -8780,7 +8780,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public double DiscountValue {
             get {
                 return this.discountValueField;
@@ -8802,7 +8802,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime PromotionalSaleStartTime {
             get {
                 return this.promotionalSaleStartTimeField;
@@ -8824,7 +8824,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime PromotionalSaleEndTime {
             get {
                 return this.promotionalSaleEndTimeField;
@@ -8846,7 +8846,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("PromotionalSaleType", Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute("PromotionalSaleType")]
         public PromotionalSaleTypeCodeType PromotionalSaleType1 {
             get {
                 return this.promotionalSaleType1Field;
@@ -8907,7 +8907,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool valueFormatFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ValueTypeCodeType ValueType {
             get {
                 return this.valueTypeField;
@@ -8929,7 +8929,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MinValues {
             get {
                 return this.minValuesField;
@@ -8951,7 +8951,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MaxValues {
             get {
                 return this.maxValuesField;
@@ -8973,7 +8973,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SelectionModeCodeType SelectionMode {
             get {
                 return this.selectionModeField;
@@ -8995,7 +8995,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Relationship", Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute("Relationship")]
         public NameValueRelationshipType[] Relationship {
             get {
                 return this.relationshipField;
@@ -9006,7 +9006,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public VariationPictureRuleCodeType VariationPicture {
             get {
                 return this.variationPictureField;
@@ -9028,7 +9028,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public VariationSpecificsRuleCodeType VariationSpecifics {
             get {
                 return this.variationSpecificsField;
@@ -9050,7 +9050,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ValueFormatCodeType ValueFormat {
             get {
                 return this.valueFormatField;
@@ -9085,7 +9085,7 @@ namespace eBayAPIManager.ebaySvc {
         private NameRecommendationType[] nameRecommendationField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CategoryID {
             get {
                 return this.categoryIDField;
@@ -9096,7 +9096,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("NameRecommendation", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("NameRecommendation")]
         public NameRecommendationType[] NameRecommendation {
             get {
                 return this.nameRecommendationField;
@@ -9126,7 +9126,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string EnforcedOnListingSite {
             get {
                 return this.enforcedOnListingSiteField;
@@ -9137,7 +9137,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string EnforcedOnRegistrationSite {
             get {
                 return this.enforcedOnRegistrationSiteField;
@@ -9148,7 +9148,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -9159,7 +9159,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -9194,7 +9194,7 @@ namespace eBayAPIManager.ebaySvc {
         private string descriptionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string RefundOption {
             get {
                 return this.refundOptionField;
@@ -9205,7 +9205,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -9227,7 +9227,7 @@ namespace eBayAPIManager.ebaySvc {
         private RefundTransactionInfoType[] refundField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Refund", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Refund")]
         public RefundTransactionInfoType[] Refund {
             get {
                 return this.refundField;
@@ -9251,7 +9251,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType feeOrCreditAmountField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType RefundAmount {
             get {
                 return this.refundAmountField;
@@ -9262,7 +9262,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType FeeOrCreditAmount {
             get {
                 return this.feeOrCreditAmountField;
@@ -9292,7 +9292,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string RegionID {
             get {
                 return this.regionIDField;
@@ -9303,7 +9303,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -9314,7 +9314,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -9325,7 +9325,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -9366,7 +9366,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string RegionOfOrigin {
             get {
                 return this.regionOfOriginField;
@@ -9377,7 +9377,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -9388,7 +9388,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -9399,7 +9399,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -9434,7 +9434,7 @@ namespace eBayAPIManager.ebaySvc {
         private string descriptionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string RestockingFeeValueOption {
             get {
                 return this.restockingFeeValueOptionField;
@@ -9445,7 +9445,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -9495,7 +9495,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Refund", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Refund")]
         public RefundDetailsType[] Refund {
             get {
                 return this.refundField;
@@ -9506,7 +9506,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ReturnsWithin", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("ReturnsWithin")]
         public ReturnsWithinDetailsType[] ReturnsWithin {
             get {
                 return this.returnsWithinField;
@@ -9517,7 +9517,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ReturnsAccepted", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute("ReturnsAccepted")]
         public ReturnsAcceptedDetailsType[] ReturnsAccepted {
             get {
                 return this.returnsAcceptedField;
@@ -9528,7 +9528,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool Description {
             get {
                 return this.descriptionField;
@@ -9550,7 +9550,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("WarrantyOffered", Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute("WarrantyOffered")]
         public WarrantyOfferedDetailsType[] WarrantyOffered {
             get {
                 return this.warrantyOfferedField;
@@ -9561,7 +9561,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("WarrantyType", Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute("WarrantyType")]
         public WarrantyTypeDetailsType[] WarrantyType {
             get {
                 return this.warrantyTypeField;
@@ -9572,7 +9572,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("WarrantyDuration", Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute("WarrantyDuration")]
         public WarrantyDurationDetailsType[] WarrantyDuration {
             get {
                 return this.warrantyDurationField;
@@ -9583,7 +9583,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool EAN {
             get {
                 return this.eANField;
@@ -9605,7 +9605,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingCostPaidBy", Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingCostPaidBy")]
         public ShippingCostPaidByDetailsType[] ShippingCostPaidBy {
             get {
                 return this.shippingCostPaidByField;
@@ -9616,7 +9616,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("RestockingFeeValue", Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute("RestockingFeeValue")]
         public RestockingFeeValueDetailsType[] RestockingFeeValue {
             get {
                 return this.restockingFeeValueField;
@@ -9627,7 +9627,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -9638,7 +9638,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -9687,7 +9687,7 @@ namespace eBayAPIManager.ebaySvc {
         private string restockingFeeValueOptionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string RefundOption {
             get {
                 return this.refundOptionField;
@@ -9698,7 +9698,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ReturnsWithinOption {
             get {
                 return this.returnsWithinOptionField;
@@ -9709,7 +9709,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ReturnsAcceptedOption {
             get {
                 return this.returnsAcceptedOptionField;
@@ -9720,7 +9720,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -9731,7 +9731,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string WarrantyOfferedOption {
             get {
                 return this.warrantyOfferedOptionField;
@@ -9742,7 +9742,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string WarrantyTypeOption {
             get {
                 return this.warrantyTypeOptionField;
@@ -9753,7 +9753,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string WarrantyDurationOption {
             get {
                 return this.warrantyDurationOptionField;
@@ -9764,7 +9764,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingCostPaidByOption {
             get {
                 return this.shippingCostPaidByOptionField;
@@ -9775,7 +9775,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string RestockingFeeValueOption {
             get {
                 return this.restockingFeeValueOptionField;
@@ -9799,7 +9799,7 @@ namespace eBayAPIManager.ebaySvc {
         private string descriptionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ReturnsAcceptedOption {
             get {
                 return this.returnsAcceptedOptionField;
@@ -9810,7 +9810,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -9834,7 +9834,7 @@ namespace eBayAPIManager.ebaySvc {
         private string descriptionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ReturnsWithinOption {
             get {
                 return this.returnsWithinOptionField;
@@ -9845,7 +9845,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -9877,7 +9877,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType salesTaxAmountField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public float SalesTaxPercent {
             get {
                 return this.salesTaxPercentField;
@@ -9899,7 +9899,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SalesTaxState {
             get {
                 return this.salesTaxStateField;
@@ -9910,7 +9910,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ShippingIncludedInTax {
             get {
                 return this.shippingIncludedInTaxField;
@@ -9932,7 +9932,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType SalesTaxAmount {
             get {
                 return this.salesTaxAmountField;
@@ -9956,7 +9956,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool paymentProfileIDFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long PaymentProfileID {
             get {
                 return this.paymentProfileIDField;
@@ -9993,7 +9993,7 @@ namespace eBayAPIManager.ebaySvc {
         private SupportedSellerProfileType[] supportedSellerProfilesField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool SellerProfileOptedIn {
             get {
                 return this.sellerProfileOptedInField;
@@ -10015,7 +10015,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=1)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("SupportedSellerProfile", IsNullable=false)]
         public SupportedSellerProfileType[] SupportedSellerProfiles {
             get {
@@ -10042,7 +10042,7 @@ namespace eBayAPIManager.ebaySvc {
         private SellerPaymentProfileType sellerPaymentProfileField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SellerShippingProfileType SellerShippingProfile {
             get {
                 return this.sellerShippingProfileField;
@@ -10053,7 +10053,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SellerReturnProfileType SellerReturnProfile {
             get {
                 return this.sellerReturnProfileField;
@@ -10064,7 +10064,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SellerPaymentProfileType SellerPaymentProfile {
             get {
                 return this.sellerPaymentProfileField;
@@ -10088,7 +10088,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool returnProfileIDFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long ReturnProfileID {
             get {
                 return this.returnProfileIDField;
@@ -10123,7 +10123,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool shippingProfileIDFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long ShippingProfileID {
             get {
                 return this.shippingProfileIDField;
@@ -10174,7 +10174,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool topRatedSellerFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool StoreOwner {
             get {
                 return this.storeOwnerField;
@@ -10196,7 +10196,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI")]
         public string StoreURL {
             get {
                 return this.storeURLField;
@@ -10207,7 +10207,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SiteCodeType StoreSite {
             get {
                 return this.storeSiteField;
@@ -10229,7 +10229,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool DomesticRateTable {
             get {
                 return this.domesticRateTableField;
@@ -10251,7 +10251,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FeatureEligibilityType FeatureEligibility {
             get {
                 return this.featureEligibilityField;
@@ -10262,7 +10262,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool TopRatedSeller {
             get {
                 return this.topRatedSellerField;
@@ -10329,7 +10329,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool adminEndedFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int BidCount {
             get {
                 return this.bidCountField;
@@ -10351,7 +10351,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ConvertedCurrentPrice {
             get {
                 return this.convertedCurrentPriceField;
@@ -10362,7 +10362,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType CurrentPrice {
             get {
                 return this.currentPriceField;
@@ -10373,7 +10373,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int LeadCount {
             get {
                 return this.leadCountField;
@@ -10395,7 +10395,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType MinimumToBid {
             get {
                 return this.minimumToBidField;
@@ -10406,7 +10406,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int QuantitySold {
             get {
                 return this.quantitySoldField;
@@ -10428,7 +10428,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ReserveMet {
             get {
                 return this.reserveMetField;
@@ -10450,7 +10450,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool SecondChanceEligible {
             get {
                 return this.secondChanceEligibleField;
@@ -10472,7 +10472,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ListingStatusCodeType ListingStatus {
             get {
                 return this.listingStatusField;
@@ -10494,7 +10494,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PromotionalSaleDetailsType PromotionalSaleDetails {
             get {
                 return this.promotionalSaleDetailsField;
@@ -10505,7 +10505,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool AdminEnded {
             get {
                 return this.adminEndedField;
@@ -10558,7 +10558,7 @@ namespace eBayAPIManager.ebaySvc {
         private MeasureType weightMinorField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MeasurementSystemCodeType MeasurementUnit {
             get {
                 return this.measurementUnitField;
@@ -10580,7 +10580,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MeasureType PackageDepth {
             get {
                 return this.packageDepthField;
@@ -10591,7 +10591,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MeasureType PackageLength {
             get {
                 return this.packageLengthField;
@@ -10602,7 +10602,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MeasureType PackageWidth {
             get {
                 return this.packageWidthField;
@@ -10613,7 +10613,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ShippingIrregular {
             get {
                 return this.shippingIrregularField;
@@ -10635,7 +10635,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingPackageCodeType ShippingPackage {
             get {
                 return this.shippingPackageField;
@@ -10657,7 +10657,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MeasureType WeightMajor {
             get {
                 return this.weightMajorField;
@@ -10668,7 +10668,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public MeasureType WeightMinor {
             get {
                 return this.weightMinorField;
@@ -10692,7 +10692,7 @@ namespace eBayAPIManager.ebaySvc {
         private string shipmentTrackingNumberField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingCarrierUsed {
             get {
                 return this.shippingCarrierUsedField;
@@ -10703,7 +10703,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShipmentTrackingNumber {
             get {
                 return this.shipmentTrackingNumberField;
@@ -10729,7 +10729,7 @@ namespace eBayAPIManager.ebaySvc {
         private ShipmentTrackingDetailsType[] shipmentTrackingDetailsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime ShippedTime {
             get {
                 return this.shippedTimeField;
@@ -10751,7 +10751,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShipmentTrackingDetails", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("ShipmentTrackingDetails")]
         public ShipmentTrackingDetailsType[] ShipmentTrackingDetails {
             get {
                 return this.shipmentTrackingDetailsField;
@@ -10781,7 +10781,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingCategory {
             get {
                 return this.shippingCategoryField;
@@ -10792,7 +10792,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -10803,7 +10803,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -10814,7 +10814,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -10849,7 +10849,7 @@ namespace eBayAPIManager.ebaySvc {
         private string descriptionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingCostPaidByOption {
             get {
                 return this.shippingCostPaidByOptionField;
@@ -10860,7 +10860,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -10922,7 +10922,7 @@ namespace eBayAPIManager.ebaySvc {
         private InsuranceDetailsType internationalInsuranceDetailsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool GlobalShipping {
             get {
                 return this.globalShippingField;
@@ -10944,7 +10944,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CalculatedShippingRateType CalculatedShippingRate {
             get {
                 return this.calculatedShippingRateField;
@@ -10955,7 +10955,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PaymentInstructions {
             get {
                 return this.paymentInstructionsField;
@@ -10966,7 +10966,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SalesTaxType SalesTax {
             get {
                 return this.salesTaxField;
@@ -10977,7 +10977,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingServiceOptions", Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingServiceOptions")]
         public ShippingServiceOptionsType[] ShippingServiceOptions {
             get {
                 return this.shippingServiceOptionsField;
@@ -10988,7 +10988,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("InternationalShippingServiceOption", Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute("InternationalShippingServiceOption")]
         public InternationalShippingServiceOptionsType[] InternationalShippingServiceOption {
             get {
                 return this.internationalShippingServiceOptionField;
@@ -10999,7 +10999,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingTypeCodeType ShippingType {
             get {
                 return this.shippingTypeField;
@@ -11021,7 +11021,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=7)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("TaxJurisdiction", IsNullable=false)]
         public TaxJurisdictionType[] TaxTable {
             get {
@@ -11033,7 +11033,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShipmentTrackingDetails", Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute("ShipmentTrackingDetails")]
         public ShipmentTrackingDetailsType[] ShipmentTrackingDetails {
             get {
                 return this.shipmentTrackingDetailsField;
@@ -11044,7 +11044,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingDiscountProfileID {
             get {
                 return this.shippingDiscountProfileIDField;
@@ -11055,7 +11055,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool PromotionalShippingDiscount {
             get {
                 return this.promotionalShippingDiscountField;
@@ -11077,7 +11077,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string InternationalShippingDiscountProfileID {
             get {
                 return this.internationalShippingDiscountProfileIDField;
@@ -11088,7 +11088,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool InternationalPromotionalShippingDiscount {
             get {
                 return this.internationalPromotionalShippingDiscountField;
@@ -11110,7 +11110,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType CODCost {
             get {
                 return this.cODCostField;
@@ -11121,7 +11121,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ExcludeShipToLocation", Order=14)]
+        [System.Xml.Serialization.XmlElementAttribute("ExcludeShipToLocation")]
         public string[] ExcludeShipToLocation {
             get {
                 return this.excludeShipToLocationField;
@@ -11132,7 +11132,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public InsuranceDetailsType InsuranceDetails {
             get {
                 return this.insuranceDetailsField;
@@ -11143,7 +11143,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public InsuranceDetailsType InternationalInsuranceDetails {
             get {
                 return this.internationalInsuranceDetailsField;
@@ -11173,7 +11173,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingLocation {
             get {
                 return this.shippingLocationField;
@@ -11184,7 +11184,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -11195,7 +11195,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -11206,7 +11206,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -11261,7 +11261,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int PackageID {
             get {
                 return this.packageIDField;
@@ -11283,7 +11283,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -11294,7 +11294,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingPackageCodeType ShippingPackage {
             get {
                 return this.shippingPackageField;
@@ -11316,7 +11316,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool DefaultValue {
             get {
                 return this.defaultValueField;
@@ -11338,7 +11338,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool DimensionsSupported {
             get {
                 return this.dimensionsSupportedField;
@@ -11360,7 +11360,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -11371,7 +11371,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -11404,7 +11404,7 @@ namespace eBayAPIManager.ebaySvc {
         private ShippingServiceCostOverrideType[] shippingServiceCostOverrideField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingServiceCostOverride", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingServiceCostOverride")]
         public ShippingServiceCostOverrideType[] ShippingServiceCostOverride {
             get {
                 return this.shippingServiceCostOverrideField;
@@ -11438,7 +11438,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType shippingSurchargeField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingServicePriority {
             get {
                 return this.shippingServicePriorityField;
@@ -11460,7 +11460,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingServiceType ShippingServiceType {
             get {
                 return this.shippingServiceTypeField;
@@ -11482,7 +11482,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingServiceCost {
             get {
                 return this.shippingServiceCostField;
@@ -11493,7 +11493,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingServiceAdditionalCost {
             get {
                 return this.shippingServiceAdditionalCostField;
@@ -11504,7 +11504,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingSurcharge {
             get {
                 return this.shippingSurchargeField;
@@ -11596,7 +11596,7 @@ namespace eBayAPIManager.ebaySvc {
         private string shippingCategoryField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -11607,7 +11607,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ExpeditedService {
             get {
                 return this.expeditedServiceField;
@@ -11629,7 +11629,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool InternationalService {
             get {
                 return this.internationalServiceField;
@@ -11651,7 +11651,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingService {
             get {
                 return this.shippingServiceField;
@@ -11662,7 +11662,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingServiceID {
             get {
                 return this.shippingServiceIDField;
@@ -11684,7 +11684,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingTimeMax {
             get {
                 return this.shippingTimeMaxField;
@@ -11706,7 +11706,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingTimeMin {
             get {
                 return this.shippingTimeMinField;
@@ -11728,7 +11728,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingServiceCodeType ShippingServiceCode {
             get {
                 return this.shippingServiceCodeField;
@@ -11750,7 +11750,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ServiceType", Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute("ServiceType")]
         public ShippingTypeCodeType[] ServiceType {
             get {
                 return this.serviceTypeField;
@@ -11761,7 +11761,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingPackage", Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingPackage")]
         public ShippingPackageCodeType[] ShippingPackage {
             get {
                 return this.shippingPackageField;
@@ -11772,7 +11772,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool DimensionsRequired {
             get {
                 return this.dimensionsRequiredField;
@@ -11794,7 +11794,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ValidForSellingFlow {
             get {
                 return this.validForSellingFlowField;
@@ -11816,7 +11816,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool SurchargeApplicable {
             get {
                 return this.surchargeApplicableField;
@@ -11838,7 +11838,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingCarrier", Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingCarrier")]
         public string[] ShippingCarrier {
             get {
                 return this.shippingCarrierField;
@@ -11849,7 +11849,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool CODService {
             get {
                 return this.cODServiceField;
@@ -11871,7 +11871,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("DeprecationDetails", Order=15)]
+        [System.Xml.Serialization.XmlElementAttribute("DeprecationDetails")]
         public AnnouncementMessageType[] DeprecationDetails {
             get {
                 return this.deprecationDetailsField;
@@ -11882,7 +11882,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MappedToShippingServiceID {
             get {
                 return this.mappedToShippingServiceIDField;
@@ -11904,7 +11904,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=17)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CostGroupFlat {
             get {
                 return this.costGroupFlatField;
@@ -11915,7 +11915,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingServicePackageDetails", Order=18)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingServicePackageDetails")]
         public ShippingServicePackageDetailsType[] ShippingServicePackageDetails {
             get {
                 return this.shippingServicePackageDetailsField;
@@ -11926,7 +11926,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=19)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool WeightRequired {
             get {
                 return this.weightRequiredField;
@@ -11948,7 +11948,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=20)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -11959,7 +11959,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=21)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -11981,7 +11981,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=22)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingCategory {
             get {
                 return this.shippingCategoryField;
@@ -12031,7 +12031,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool freeShippingFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingInsuranceCost {
             get {
                 return this.shippingInsuranceCostField;
@@ -12042,7 +12042,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ShippingService {
             get {
                 return this.shippingServiceField;
@@ -12053,7 +12053,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingServiceCost {
             get {
                 return this.shippingServiceCostField;
@@ -12064,7 +12064,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingServiceAdditionalCost {
             get {
                 return this.shippingServiceAdditionalCostField;
@@ -12075,7 +12075,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingServicePriority {
             get {
                 return this.shippingServicePriorityField;
@@ -12097,7 +12097,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ExpeditedService {
             get {
                 return this.expeditedServiceField;
@@ -12119,7 +12119,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingTimeMin {
             get {
                 return this.shippingTimeMinField;
@@ -12141,7 +12141,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int ShippingTimeMax {
             get {
                 return this.shippingTimeMaxField;
@@ -12163,7 +12163,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ShippingSurcharge {
             get {
                 return this.shippingSurchargeField;
@@ -12174,7 +12174,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool FreeShipping {
             get {
                 return this.freeShippingField;
@@ -12213,7 +12213,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool dimensionsRequiredFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingPackageCodeType Name {
             get {
                 return this.nameField;
@@ -12235,7 +12235,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool DimensionsRequired {
             get {
                 return this.dimensionsRequiredField;
@@ -12280,7 +12280,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SiteCodeType Site {
             get {
                 return this.siteField;
@@ -12302,7 +12302,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int SiteID {
             get {
                 return this.siteIDField;
@@ -12324,7 +12324,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -12335,7 +12335,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -12368,7 +12368,7 @@ namespace eBayAPIManager.ebaySvc {
         private StoreCustomCategoryType[] customCategoriesField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("CustomCategory", IsNullable=false)]
         public StoreCustomCategoryType[] CustomCategories {
             get {
@@ -12401,7 +12401,7 @@ namespace eBayAPIManager.ebaySvc {
         private StoreCustomCategoryType[] childCategoryField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long CategoryID {
             get {
                 return this.categoryIDField;
@@ -12423,7 +12423,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Name {
             get {
                 return this.nameField;
@@ -12434,7 +12434,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int Order {
             get {
                 return this.orderField;
@@ -12456,7 +12456,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ChildCategory", Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute("ChildCategory")]
         public StoreCustomCategoryType[] ChildCategory {
             get {
                 return this.childCategoryField;
@@ -12478,7 +12478,7 @@ namespace eBayAPIManager.ebaySvc {
         private string[] durationField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Duration", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Duration")]
         public string[] Duration {
             get {
                 return this.durationField;
@@ -12508,7 +12508,7 @@ namespace eBayAPIManager.ebaySvc {
         private string storeURLField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long StoreCategoryID {
             get {
                 return this.storeCategoryIDField;
@@ -12530,7 +12530,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public long StoreCategory2ID {
             get {
                 return this.storeCategory2IDField;
@@ -12552,7 +12552,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI")]
         public string StoreURL {
             get {
                 return this.storeURLField;
@@ -12591,7 +12591,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string JurisdictionID {
             get {
                 return this.jurisdictionIDField;
@@ -12602,7 +12602,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string JurisdictionName {
             get {
                 return this.jurisdictionNameField;
@@ -12613,7 +12613,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -12624,7 +12624,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -12657,7 +12657,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType totalTaxAmountField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType TotalTaxAmount {
             get {
                 return this.totalTaxAmountField;
@@ -12683,7 +12683,7 @@ namespace eBayAPIManager.ebaySvc {
         private string groupNameField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int GroupID {
             get {
                 return this.groupIDField;
@@ -12705,7 +12705,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string GroupName {
             get {
                 return this.groupNameField;
@@ -12745,7 +12745,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string TimeZoneID {
             get {
                 return this.timeZoneIDField;
@@ -12756,7 +12756,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string StandardLabel {
             get {
                 return this.standardLabelField;
@@ -12767,7 +12767,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string StandardOffset {
             get {
                 return this.standardOffsetField;
@@ -12778,7 +12778,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DaylightSavingsLabel {
             get {
                 return this.daylightSavingsLabelField;
@@ -12789,7 +12789,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DaylightSavingsOffset {
             get {
                 return this.daylightSavingsOffsetField;
@@ -12800,7 +12800,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool DaylightSavingsInEffect {
             get {
                 return this.daylightSavingsInEffectField;
@@ -12822,7 +12822,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -12833,7 +12833,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -12896,7 +12896,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool integratedMerchantCreditCardEnabledFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaymentStatusCodeType eBayPaymentStatus {
             get {
                 return this.eBayPaymentStatusField;
@@ -12918,7 +12918,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CheckoutStatusCodeType CheckoutStatus {
             get {
                 return this.checkoutStatusField;
@@ -12940,7 +12940,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime LastTimeModified {
             get {
                 return this.lastTimeModifiedField;
@@ -12962,7 +12962,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BuyerPaymentMethodCodeType PaymentMethodUsed {
             get {
                 return this.paymentMethodUsedField;
@@ -12984,7 +12984,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CompleteStatusCodeType CompleteStatus {
             get {
                 return this.completeStatusField;
@@ -13006,7 +13006,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool BuyerSelectedShipping {
             get {
                 return this.buyerSelectedShippingField;
@@ -13028,7 +13028,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaymentHoldStatusCodeType PaymentHoldStatus {
             get {
                 return this.paymentHoldStatusField;
@@ -13050,7 +13050,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IntegratedMerchantCreditCardEnabled {
             get {
                 return this.integratedMerchantCreditCardEnabledField;
@@ -13185,7 +13185,7 @@ namespace eBayAPIManager.ebaySvc {
         private AmountType buyerGuaranteePriceField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType AmountPaid {
             get {
                 return this.amountPaidField;
@@ -13196,7 +13196,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType AdjustmentAmount {
             get {
                 return this.adjustmentAmountField;
@@ -13207,7 +13207,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ConvertedAdjustmentAmount {
             get {
                 return this.convertedAdjustmentAmountField;
@@ -13218,7 +13218,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public UserType Buyer {
             get {
                 return this.buyerField;
@@ -13229,7 +13229,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ShippingDetailsType ShippingDetails {
             get {
                 return this.shippingDetailsField;
@@ -13240,7 +13240,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ConvertedAmountPaid {
             get {
                 return this.convertedAmountPaidField;
@@ -13251,7 +13251,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ConvertedTransactionPrice {
             get {
                 return this.convertedTransactionPriceField;
@@ -13262,7 +13262,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime CreatedDate {
             get {
                 return this.createdDateField;
@@ -13284,7 +13284,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public DepositTypeCodeType DepositType {
             get {
                 return this.depositTypeField;
@@ -13306,7 +13306,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ItemType Item {
             get {
                 return this.itemField;
@@ -13317,7 +13317,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int QuantityPurchased {
             get {
                 return this.quantityPurchasedField;
@@ -13339,7 +13339,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public TransactionStatusType Status {
             get {
                 return this.statusField;
@@ -13350,7 +13350,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string TransactionID {
             get {
                 return this.transactionIDField;
@@ -13361,7 +13361,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType TransactionPrice {
             get {
                 return this.transactionPriceField;
@@ -13372,7 +13372,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool BestOfferSale {
             get {
                 return this.bestOfferSaleField;
@@ -13394,7 +13394,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string BuyerCheckoutMessage {
             get {
                 return this.buyerCheckoutMessageField;
@@ -13405,7 +13405,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType TotalPrice {
             get {
                 return this.totalPriceField;
@@ -13416,7 +13416,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=17)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public TaxesType Taxes {
             get {
                 return this.taxesField;
@@ -13427,7 +13427,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=18)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType FinalValueFee {
             get {
                 return this.finalValueFeeField;
@@ -13438,7 +13438,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=19)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FeedbackInfoType FeedbackLeft {
             get {
                 return this.feedbackLeftField;
@@ -13449,7 +13449,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=20)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FeedbackInfoType FeedbackReceived {
             get {
                 return this.feedbackReceivedField;
@@ -13460,7 +13460,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=21)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public OrderType ContainingOrder {
             get {
                 return this.containingOrderField;
@@ -13471,7 +13471,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=22)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ListingCheckoutRedirectPreferenceType ListingCheckoutRedirectPreference {
             get {
                 return this.listingCheckoutRedirectPreferenceField;
@@ -13482,7 +13482,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=23)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PaisaPayID {
             get {
                 return this.paisaPayIDField;
@@ -13493,7 +13493,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=24)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PayPalEmailAddress {
             get {
                 return this.payPalEmailAddressField;
@@ -13504,7 +13504,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=25)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public TransactionPlatformCodeType Platform {
             get {
                 return this.platformField;
@@ -13526,7 +13526,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=26)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ActualShippingCost {
             get {
                 return this.actualShippingCostField;
@@ -13537,7 +13537,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=27)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType ActualHandlingCost {
             get {
                 return this.actualHandlingCostField;
@@ -13548,7 +13548,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=28)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string OrderLineItemID {
             get {
                 return this.orderLineItemIDField;
@@ -13559,7 +13559,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=29)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IsMultiLegShipping {
             get {
                 return this.isMultiLegShippingField;
@@ -13581,7 +13581,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=30)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool IntangibleItem {
             get {
                 return this.intangibleItemField;
@@ -13603,7 +13603,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=31)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime InvoiceSentTime {
             get {
                 return this.invoiceSentTimeField;
@@ -13625,7 +13625,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=32)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SiteCodeType TransactionSiteID {
             get {
                 return this.transactionSiteIDField;
@@ -13647,7 +13647,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=33)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaidStatusCodeType SellerPaidStatus {
             get {
                 return this.sellerPaidStatusField;
@@ -13669,7 +13669,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=34)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaidStatusCodeType BuyerPaidStatus {
             get {
                 return this.buyerPaidStatusField;
@@ -13691,7 +13691,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=35)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool SellerContactBuyerByEmail {
             get {
                 return this.sellerContactBuyerByEmailField;
@@ -13713,7 +13713,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=36)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType RefundAmount {
             get {
                 return this.refundAmountField;
@@ -13724,7 +13724,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=37)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public UnpaidItemType UnpaidItem {
             get {
                 return this.unpaidItemField;
@@ -13735,7 +13735,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=38)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public VariationType Variation {
             get {
                 return this.variationField;
@@ -13746,7 +13746,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=39)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType BuyerGuaranteePrice {
             get {
                 return this.buyerGuaranteePriceField;
@@ -13778,7 +13778,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public URLTypeCodeType URLType {
             get {
                 return this.uRLTypeField;
@@ -13800,7 +13800,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="anyURI")]
         public string URL {
             get {
                 return this.uRLField;
@@ -13811,7 +13811,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -13822,7 +13822,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -13861,7 +13861,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("UnitOfMeasurement", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("UnitOfMeasurement")]
         public UnitOfMeasurementType[] UnitOfMeasurement {
             get {
                 return this.unitOfMeasurementField;
@@ -13872,7 +13872,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -13883,7 +13883,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -13918,7 +13918,7 @@ namespace eBayAPIManager.ebaySvc {
         private string suggestedTextField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("AlternateText", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("AlternateText")]
         public string[] AlternateText {
             get {
                 return this.alternateTextField;
@@ -13929,7 +13929,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SuggestedText {
             get {
                 return this.suggestedTextField;
@@ -13957,7 +13957,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool typeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public UnpaidItemStatusTypeCodeType Status {
             get {
                 return this.statusField;
@@ -13979,7 +13979,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public UnpaidItemCaseOpenTypeCodeType Type {
             get {
                 return this.typeField;
@@ -14020,7 +14020,7 @@ namespace eBayAPIManager.ebaySvc {
         private string passwordField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string AppId {
             get {
                 return this.appIdField;
@@ -14031,7 +14031,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DevId {
             get {
                 return this.devIdField;
@@ -14042,7 +14042,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string AuthCert {
             get {
                 return this.authCertField;
@@ -14053,7 +14053,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Username {
             get {
                 return this.usernameField;
@@ -14064,7 +14064,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Password {
             get {
                 return this.passwordField;
@@ -14136,7 +14136,7 @@ namespace eBayAPIManager.ebaySvc {
         private string billingEmailField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Email {
             get {
                 return this.emailField;
@@ -14147,7 +14147,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int FeedbackScore {
             get {
                 return this.feedbackScoreField;
@@ -14169,7 +14169,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FeedbackRatingStarCodeType FeedbackRatingStar {
             get {
                 return this.feedbackRatingStarField;
@@ -14191,7 +14191,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AddressType RegistrationAddress {
             get {
                 return this.registrationAddressField;
@@ -14202,7 +14202,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime RegistrationDate {
             get {
                 return this.registrationDateField;
@@ -14224,7 +14224,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SiteCodeType Site {
             get {
                 return this.siteField;
@@ -14246,7 +14246,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string UserID {
             get {
                 return this.userIDField;
@@ -14257,7 +14257,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool UserIDChanged {
             get {
                 return this.userIDChangedField;
@@ -14279,7 +14279,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public BuyerType BuyerInfo {
             get {
                 return this.buyerInfoField;
@@ -14290,7 +14290,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SellerType SellerInfo {
             get {
                 return this.sellerInfoField;
@@ -14301,7 +14301,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PayPalAccountLevelCodeType PayPalAccountLevel {
             get {
                 return this.payPalAccountLevelField;
@@ -14323,7 +14323,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PayPalAccountTypeCodeType PayPalAccountType {
             get {
                 return this.payPalAccountTypeField;
@@ -14345,7 +14345,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PayPalAccountStatusCodeType PayPalAccountStatus {
             get {
                 return this.payPalAccountStatusField;
@@ -14367,7 +14367,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("UserSubscription", Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute("UserSubscription")]
         public EBaySubscriptionTypeCodeType[] UserSubscription {
             get {
                 return this.userSubscriptionField;
@@ -14378,7 +14378,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("SkypeID", Order=14)]
+        [System.Xml.Serialization.XmlElementAttribute("SkypeID")]
         public string[] SkypeID {
             get {
                 return this.skypeIDField;
@@ -14389,7 +14389,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool MotorsDealer {
             get {
                 return this.motorsDealerField;
@@ -14411,7 +14411,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string BillingEmail {
             get {
                 return this.billingEmailField;
@@ -14447,7 +14447,7 @@ namespace eBayAPIManager.ebaySvc {
         private string vATIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool BusinessSeller {
             get {
                 return this.businessSellerField;
@@ -14469,7 +14469,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool RestrictedToBusiness {
             get {
                 return this.restrictedToBusinessField;
@@ -14491,7 +14491,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public float VATPercent {
             get {
                 return this.vATPercentField;
@@ -14513,7 +14513,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string VATSite {
             get {
                 return this.vATSiteField;
@@ -14524,7 +14524,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string VATID {
             get {
                 return this.vATIDField;
@@ -14548,7 +14548,7 @@ namespace eBayAPIManager.ebaySvc {
         private RecommendationValidationRulesType validationRulesField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Value {
             get {
                 return this.valueField;
@@ -14559,7 +14559,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public RecommendationValidationRulesType ValidationRules {
             get {
                 return this.validationRulesField;
@@ -14597,7 +14597,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool updateTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MaxVariationsPerItem {
             get {
                 return this.maxVariationsPerItemField;
@@ -14619,7 +14619,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MaxNamesPerVariationSpecificsSet {
             get {
                 return this.maxNamesPerVariationSpecificsSetField;
@@ -14641,7 +14641,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MaxValuesPerVariationSpecificsSetName {
             get {
                 return this.maxValuesPerVariationSpecificsSetNameField;
@@ -14663,7 +14663,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string DetailVersion {
             get {
                 return this.detailVersionField;
@@ -14674,7 +14674,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -14711,7 +14711,7 @@ namespace eBayAPIManager.ebaySvc {
         private string eANField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ISBN {
             get {
                 return this.iSBNField;
@@ -14722,7 +14722,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string UPC {
             get {
                 return this.uPCField;
@@ -14733,7 +14733,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string EAN {
             get {
                 return this.eANField;
@@ -14757,7 +14757,7 @@ namespace eBayAPIManager.ebaySvc {
         private string[] pictureURLField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string VariationSpecificValue {
             get {
                 return this.variationSpecificValueField;
@@ -14768,7 +14768,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("PictureURL", DataType="anyURI", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("PictureURL", DataType="anyURI")]
         public string[] PictureURL {
             get {
                 return this.pictureURLField;
@@ -14816,7 +14816,7 @@ namespace eBayAPIManager.ebaySvc {
         private VariationProductListingDetailsType variationProductListingDetailsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SKU {
             get {
                 return this.sKUField;
@@ -14827,7 +14827,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType StartPrice {
             get {
                 return this.startPriceField;
@@ -14838,7 +14838,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int Quantity {
             get {
                 return this.quantityField;
@@ -14860,7 +14860,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=3)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("NameValueList", IsNullable=false)]
         public NameValueListType[] VariationSpecifics {
             get {
@@ -14872,7 +14872,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int UnitsAvailable {
             get {
                 return this.unitsAvailableField;
@@ -14894,7 +14894,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AmountType UnitCost {
             get {
                 return this.unitCostField;
@@ -14905,7 +14905,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SellingStatusType SellingStatus {
             get {
                 return this.sellingStatusField;
@@ -14916,7 +14916,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string VariationTitle {
             get {
                 return this.variationTitleField;
@@ -14927,7 +14927,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool Delete {
             get {
                 return this.deleteField;
@@ -14949,7 +14949,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string PrivateNotes {
             get {
                 return this.privateNotesField;
@@ -14960,7 +14960,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public VariationProductListingDetailsType VariationProductListingDetails {
             get {
                 return this.variationProductListingDetailsField;
@@ -14988,7 +14988,7 @@ namespace eBayAPIManager.ebaySvc {
         private ModifyNameType[] modifyNameListField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Variation", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Variation")]
         public VariationType[] Variation {
             get {
                 return this.variationField;
@@ -14999,7 +14999,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Pictures", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("Pictures")]
         public PicturesType[] Pictures {
             get {
                 return this.picturesField;
@@ -15010,7 +15010,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=2)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("NameValueList", IsNullable=false)]
         public NameValueListType[] VariationSpecificsSet {
             get {
@@ -15022,7 +15022,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=3)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("ModifyName", IsNullable=false)]
         public ModifyNameType[] ModifyNameList {
             get {
@@ -15060,7 +15060,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool minimumFeedbackScoreFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool VerifiedUser {
             get {
                 return this.verifiedUserField;
@@ -15082,7 +15082,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int MinimumFeedbackScore {
             get {
                 return this.minimumFeedbackScoreField;
@@ -15117,7 +15117,7 @@ namespace eBayAPIManager.ebaySvc {
         private string descriptionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string WarrantyDurationOption {
             get {
                 return this.warrantyDurationOptionField;
@@ -15128,7 +15128,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -15152,7 +15152,7 @@ namespace eBayAPIManager.ebaySvc {
         private string descriptionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string WarrantyOfferedOption {
             get {
                 return this.warrantyOfferedOptionField;
@@ -15163,7 +15163,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -15187,7 +15187,7 @@ namespace eBayAPIManager.ebaySvc {
         private string descriptionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string WarrantyTypeOption {
             get {
                 return this.warrantyTypeOptionField;
@@ -15198,7 +15198,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -15230,7 +15230,7 @@ namespace eBayAPIManager.ebaySvc {
         private string orderLineItemIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CommentText {
             get {
                 return this.commentTextField;
@@ -15241,7 +15241,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CommentTypeCodeType CommentType {
             get {
                 return this.commentTypeField;
@@ -15263,7 +15263,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public TradingRoleCodeType Role {
             get {
                 return this.roleField;
@@ -15285,7 +15285,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string OrderLineItemID {
             get {
                 return this.orderLineItemIDField;

@@ -493,7 +493,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool durationSetIDFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Duration", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Duration")]
         public string[] Duration {
             get {
                 return this.durationField;
@@ -537,7 +537,7 @@ namespace eBayAPIManager.ebaySvc {
         private ListingDurationDefinitionType[] listingDurationField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ListingDuration", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("ListingDuration")]
         public ListingDurationDefinitionType[] ListingDuration {
             get {
                 return this.listingDurationField;

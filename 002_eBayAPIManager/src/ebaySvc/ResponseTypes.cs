@@ -167,7 +167,7 @@ namespace eBayAPIManager.ebaySvc {
         private string buildField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime Timestamp {
             get {
                 return this.timestampField;
@@ -189,7 +189,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public AckCodeType Ack {
             get {
                 return this.ackField;
@@ -211,7 +211,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Errors", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute("Errors")]
         public ErrorType[] Errors {
             get {
                 return this.errorsField;
@@ -222,7 +222,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Message {
             get {
                 return this.messageField;
@@ -233,7 +233,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Version {
             get {
                 return this.versionField;
@@ -244,7 +244,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string Build {
             get {
                 return this.buildField;
@@ -284,7 +284,7 @@ namespace eBayAPIManager.ebaySvc {
         private string itemIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ItemID {
             get {
                 return this.itemIDField;
@@ -315,7 +315,7 @@ namespace eBayAPIManager.ebaySvc {
         private string itemIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ItemID {
             get {
                 return this.itemIDField;
@@ -566,7 +566,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool hardExpirationTimeFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string eBayAuthToken {
             get {
                 return this.eBayAuthTokenField;
@@ -577,7 +577,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime HardExpirationTime {
             get {
                 return this.hardExpirationTimeField;
@@ -616,7 +616,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool hasMoreEntriesFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("AccountEntry", IsNullable=false)]
         public AccountEntryType[] AccountEntries {
             get {
@@ -628,7 +628,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaginationResultType PaginationResult {
             get {
                 return this.paginationResultField;
@@ -639,7 +639,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool HasMoreEntries {
             get {
                 return this.hasMoreEntriesField;
@@ -681,7 +681,7 @@ namespace eBayAPIManager.ebaySvc {
         private OfferType[] bidArrayField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("Offer", IsNullable=false)]
         public OfferType[] BidArray {
             get {
@@ -719,7 +719,7 @@ namespace eBayAPIManager.ebaySvc {
         private PaginationResultType paginationResultField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("BestOffer", IsNullable=false)]
         public BestOfferType[] BestOfferArray {
             get {
@@ -731,7 +731,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ItemType Item {
             get {
                 return this.itemField;
@@ -742,7 +742,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=2)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("ItemBestOffers", IsNullable=false)]
         public ItemBestOffersType[] ItemBestOffersArray {
             get {
@@ -754,7 +754,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaginationResultType PaginationResult {
             get {
                 return this.paginationResultField;
@@ -803,7 +803,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool reduceReserveAllowedFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("Category", IsNullable=false)]
         public CategoryType[] CategoryArray {
             get {
@@ -815,7 +815,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -837,7 +837,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CategoryVersion {
             get {
                 return this.categoryVersionField;
@@ -848,7 +848,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ReservePriceAllowed {
             get {
                 return this.reservePriceAllowedField;
@@ -870,7 +870,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public double MinimumReservePrice {
             get {
                 return this.minimumReservePriceField;
@@ -892,7 +892,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool ReduceReserveAllowed {
             get {
                 return this.reduceReserveAllowedField;
@@ -935,7 +935,7 @@ namespace eBayAPIManager.ebaySvc {
         private FeatureDefinitionsType featureDefinitionsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CategoryVersion {
             get {
                 return this.categoryVersionField;
@@ -946,7 +946,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.DateTime UpdateTime {
             get {
                 return this.updateTimeField;
@@ -968,7 +968,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Category", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute("Category")]
         public CategoryFeatureType[] Category {
             get {
                 return this.categoryField;
@@ -979,7 +979,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SiteDefaultsType SiteDefaults {
             get {
                 return this.siteDefaultsField;
@@ -990,7 +990,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FeatureDefinitionsType FeatureDefinitions {
             get {
                 return this.featureDefinitionsField;
@@ -1014,7 +1014,7 @@ namespace eBayAPIManager.ebaySvc {
         private string categoryVersionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("CategoryMapping", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("CategoryMapping")]
         public CategoryMappingType[] CategoryMapping {
             get {
                 return this.categoryMappingField;
@@ -1025,7 +1025,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string CategoryVersion {
             get {
                 return this.categoryVersionField;
@@ -1047,7 +1047,7 @@ namespace eBayAPIManager.ebaySvc {
         private RecommendationsType[] recommendationsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Recommendations", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Recommendations")]
         public RecommendationsType[] Recommendations {
             get {
                 return this.recommendationsField;
@@ -1078,7 +1078,7 @@ namespace eBayAPIManager.ebaySvc {
         private CharityInfoType[] charityField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Charity", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Charity")]
         public CharityInfoType[] Charity {
             get {
                 return this.charityField;
@@ -1120,7 +1120,7 @@ namespace eBayAPIManager.ebaySvc {
         private ThemeGroupType[] themeGroupField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("DescriptionTemplate", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("DescriptionTemplate")]
         public DescriptionTemplateType[] DescriptionTemplate {
             get {
                 return this.descriptionTemplateField;
@@ -1131,7 +1131,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ThemeGroup", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("ThemeGroup")]
         public ThemeGroupType[] ThemeGroup {
             get {
                 return this.themeGroupField;
@@ -1162,7 +1162,7 @@ namespace eBayAPIManager.ebaySvc {
         private FeedbackDetailType[] feedbackDetailArrayField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("FeedbackDetail", IsNullable=false)]
         public FeedbackDetailType[] FeedbackDetailArray {
             get {
@@ -1185,7 +1185,7 @@ namespace eBayAPIManager.ebaySvc {
         private ItemType itemField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ItemType Item {
             get {
                 return this.itemField;
@@ -1321,7 +1321,7 @@ namespace eBayAPIManager.ebaySvc {
         private OrderType[] orderArrayField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaginationResultType PaginationResult {
             get {
                 return this.paginationResultField;
@@ -1332,7 +1332,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool HasMoreOrders {
             get {
                 return this.hasMoreOrdersField;
@@ -1354,7 +1354,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=2)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("Order", IsNullable=false)]
         public OrderType[] OrderArray {
             get {
@@ -1377,7 +1377,7 @@ namespace eBayAPIManager.ebaySvc {
         private PromotionalSaleType[] promotionalSaleDetailsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("PromotionalSale", IsNullable=false)]
         public PromotionalSaleType[] PromotionalSaleDetails {
             get {
@@ -1409,7 +1409,7 @@ namespace eBayAPIManager.ebaySvc {
         private ItemType[] itemArrayField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("Item", IsNullable=false)]
         public ItemType[] ItemArray {
             get {
@@ -1438,7 +1438,7 @@ namespace eBayAPIManager.ebaySvc {
         private ItemType[] itemArrayField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public PaginationResultType PaginationResult {
             get {
                 return this.paginationResultField;
@@ -1449,7 +1449,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool HasMoreItems {
             get {
                 return this.hasMoreItemsField;
@@ -1471,7 +1471,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=2)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("Item", IsNullable=false)]
         public ItemType[] ItemArray {
             get {
@@ -1593,7 +1593,7 @@ namespace eBayAPIManager.ebaySvc {
         private string sessionIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string SessionID {
             get {
                 return this.sessionIDField;
@@ -1617,7 +1617,7 @@ namespace eBayAPIManager.ebaySvc {
         private CalculatedShippingDiscountType calculatedShippingDiscountField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FlatShippingDiscountType FlatShippingDiscount {
             get {
                 return this.flatShippingDiscountField;
@@ -1628,7 +1628,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public CalculatedShippingDiscountType CalculatedShippingDiscount {
             get {
                 return this.calculatedShippingDiscountField;
@@ -1686,7 +1686,7 @@ namespace eBayAPIManager.ebaySvc {
         private StoreType storeField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public StoreType Store {
             get {
                 return this.storeField;
@@ -1708,7 +1708,7 @@ namespace eBayAPIManager.ebaySvc {
         private SuggestedCategoryType[] suggestedCategoryArrayField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayAttribute()]
         [System.Xml.Serialization.XmlArrayItemAttribute("SuggestedCategory", IsNullable=false)]
         public SuggestedCategoryType[] SuggestedCategoryArray {
             get {
@@ -1771,7 +1771,7 @@ namespace eBayAPIManager.ebaySvc {
         private bool offerGlobalShippingProgramPreferenceFieldSpecified;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public SellerProfilePreferencesType SellerProfilePreferences {
             get {
                 return this.sellerProfilePreferencesField;
@@ -1782,7 +1782,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public bool OfferGlobalShippingProgramPreference {
             get {
                 return this.offerGlobalShippingProgramPreferenceField;
@@ -1815,7 +1815,7 @@ namespace eBayAPIManager.ebaySvc {
         private UserType userField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public UserType User {
             get {
                 return this.userField;
@@ -1897,7 +1897,7 @@ namespace eBayAPIManager.ebaySvc {
         private ShippingCategoryDetailsType[] shippingCategoryDetailsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("CountryDetails", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("CountryDetails")]
         public CountryDetailsType[] CountryDetails {
             get {
                 return this.countryDetailsField;
@@ -1908,7 +1908,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("CurrencyDetails", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("CurrencyDetails")]
         public CurrencyDetailsType[] CurrencyDetails {
             get {
                 return this.currencyDetailsField;
@@ -1919,7 +1919,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("DispatchTimeMaxDetails", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute("DispatchTimeMaxDetails")]
         public DispatchTimeMaxDetailsType[] DispatchTimeMaxDetails {
             get {
                 return this.dispatchTimeMaxDetailsField;
@@ -1930,7 +1930,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("PaymentOptionDetails", Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute("PaymentOptionDetails")]
         public PaymentOptionDetailsType[] PaymentOptionDetails {
             get {
                 return this.paymentOptionDetailsField;
@@ -1941,7 +1941,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("RegionDetails", Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute("RegionDetails")]
         public RegionDetailsType[] RegionDetails {
             get {
                 return this.regionDetailsField;
@@ -1952,7 +1952,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingLocationDetails", Order=5)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingLocationDetails")]
         public ShippingLocationDetailsType[] ShippingLocationDetails {
             get {
                 return this.shippingLocationDetailsField;
@@ -1963,7 +1963,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingServiceDetails", Order=6)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingServiceDetails")]
         public ShippingServiceDetailsType[] ShippingServiceDetails {
             get {
                 return this.shippingServiceDetailsField;
@@ -1974,7 +1974,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("SiteDetails", Order=7)]
+        [System.Xml.Serialization.XmlElementAttribute("SiteDetails")]
         public SiteDetailsType[] SiteDetails {
             get {
                 return this.siteDetailsField;
@@ -1985,7 +1985,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("TaxJurisdiction", Order=8)]
+        [System.Xml.Serialization.XmlElementAttribute("TaxJurisdiction")]
         public TaxJurisdictionType[] TaxJurisdiction {
             get {
                 return this.taxJurisdictionField;
@@ -1996,7 +1996,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("URLDetails", Order=9)]
+        [System.Xml.Serialization.XmlElementAttribute("URLDetails")]
         public URLDetailsType[] URLDetails {
             get {
                 return this.uRLDetailsField;
@@ -2007,7 +2007,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("TimeZoneDetails", Order=10)]
+        [System.Xml.Serialization.XmlElementAttribute("TimeZoneDetails")]
         public TimeZoneDetailsType[] TimeZoneDetails {
             get {
                 return this.timeZoneDetailsField;
@@ -2018,7 +2018,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ItemSpecificDetails", Order=11)]
+        [System.Xml.Serialization.XmlElementAttribute("ItemSpecificDetails")]
         public ItemSpecificDetailsType[] ItemSpecificDetails {
             get {
                 return this.itemSpecificDetailsField;
@@ -2029,7 +2029,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("UnitOfMeasurementDetails", Order=12)]
+        [System.Xml.Serialization.XmlElementAttribute("UnitOfMeasurementDetails")]
         public UnitOfMeasurementDetailsType[] UnitOfMeasurementDetails {
             get {
                 return this.unitOfMeasurementDetailsField;
@@ -2040,7 +2040,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("RegionOfOriginDetails", Order=13)]
+        [System.Xml.Serialization.XmlElementAttribute("RegionOfOriginDetails")]
         public RegionOfOriginDetailsType[] RegionOfOriginDetails {
             get {
                 return this.regionOfOriginDetailsField;
@@ -2051,7 +2051,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingPackageDetails", Order=14)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingPackageDetails")]
         public ShippingPackageDetailsType[] ShippingPackageDetails {
             get {
                 return this.shippingPackageDetailsField;
@@ -2062,7 +2062,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public ReturnPolicyDetailsType ReturnPolicyDetails {
             get {
                 return this.returnPolicyDetailsField;
@@ -2073,7 +2073,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ListingStartPriceDetails", Order=16)]
+        [System.Xml.Serialization.XmlElementAttribute("ListingStartPriceDetails")]
         public ListingStartPriceDetailsType[] ListingStartPriceDetails {
             get {
                 return this.listingStartPriceDetailsField;
@@ -2084,7 +2084,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ListingFeatureDetails", Order=17)]
+        [System.Xml.Serialization.XmlElementAttribute("ListingFeatureDetails")]
         public ListingFeatureDetailsType[] ListingFeatureDetails {
             get {
                 return this.listingFeatureDetailsField;
@@ -2095,7 +2095,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=18)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public VariationDetailsType VariationDetails {
             get {
                 return this.variationDetailsField;
@@ -2106,7 +2106,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ExcludeShippingLocationDetails", Order=19)]
+        [System.Xml.Serialization.XmlElementAttribute("ExcludeShippingLocationDetails")]
         public ExcludeShippingLocationDetailsType[] ExcludeShippingLocationDetails {
             get {
                 return this.excludeShippingLocationDetailsField;
@@ -2117,7 +2117,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("RecoupmentPolicyDetails", Order=20)]
+        [System.Xml.Serialization.XmlElementAttribute("RecoupmentPolicyDetails")]
         public RecoupmentPolicyDetailsType[] RecoupmentPolicyDetails {
             get {
                 return this.recoupmentPolicyDetailsField;
@@ -2128,7 +2128,7 @@ namespace eBayAPIManager.ebaySvc {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ShippingCategoryDetails", Order=21)]
+        [System.Xml.Serialization.XmlElementAttribute("ShippingCategoryDetails")]
         public ShippingCategoryDetailsType[] ShippingCategoryDetails {
             get {
                 return this.shippingCategoryDetailsField;
@@ -2195,7 +2195,7 @@ namespace eBayAPIManager.ebaySvc {
         private string itemIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ItemID {
             get {
                 return this.itemIDField;
@@ -2217,7 +2217,7 @@ namespace eBayAPIManager.ebaySvc {
         private string itemIDField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public string ItemID {
             get {
                 return this.itemIDField;
