@@ -86,7 +86,8 @@ namespace Main.ViewModel
             string username = IsNTAuthentication ? null : Username.Trim();
             string pwd = IsNTAuthentication ? null : password;
 
-            SQLServerDatabaseManagerType dbManager = new SQLServerDatabaseManagerType(computerName, instanceName, null, IsNTAuthentication, username, pwd);
+            // On the server's master database until the database step switches to the one chosen.
+            SQLServerDatabaseManagerType dbManager = new SQLServerDatabaseManagerType(computerName, instanceName, "master", IsNTAuthentication, username, pwd);
             string[] databaseNames;
             try
             {
