@@ -213,8 +213,7 @@ namespace Main.ViewModel
             // Once connected and the account checked, the database is brought up to this version; a newer one is not opened.
             if (BLManager.UpgradeDatabaseIfRequired(this, MajorVersion, MinorVersion, BuildVersion))
             {
-                MessageBox.Show("This database was last used by a newer version of " + ApplicationName + " than " + AppVersionString + ". Please install the newer version.",
-                    "Version", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MainUIConstantsType.LOWER_VERSION_SHUTDOWN_MESSAGE, "Version", MessageBoxButton.OK, MessageBoxImage.Error);
                 Shutdown();
                 return;
             }
