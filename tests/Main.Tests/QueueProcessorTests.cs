@@ -54,15 +54,32 @@ namespace Main.Tests
             Assert.Equal("Completed", next["CurrentStatus"]);
         }
 
+        [Fact]
+        public void SwitchDatabaseLogsTheSessionOutOfTheDatabaseLeftAndSavesItInTheNewOne()
+        {
+            InMemoryDatabaseManager db = new InMemoryDatabaseManager();
+            DataSet databaseLeft = db.Tables;
+
+            new QueueProcessor(db, null, null).SwitchDatabase(() => db.SwitchDatabase("New"));
+
+            // PromoteMeAsQueueProcessor finds the session in the new database.
+            DataRow sessionLeft = databaseLeft.Tables["ClientComputerSessions"].Rows[0];
+            DataRow session = db.Tables.Tables["ClientComputerSessions"].Rows[0];
+            Assert.Equal(sessionLeft["SessionID"], session["SessionID"]);
+            Assert.NotEqual(DBNull.Value, sessionLeft["LastLogoutAt"]);
+            Assert.Equal(DBNull.Value, session["LastLogoutAt"]);
+        }
+
         /// <summary>
         /// The database manager with its SQL answered by the tables of a DataSet: SELECT [TOP n] *,
-        /// UPDATE ... SET ... WHERE, the WHERE and ORDER BY read as DataTable filters. Backups are
-        /// counted; the first FailingBackups of them fail.
+        /// UPDATE ... SET ... WHERE, the WHERE and ORDER BY read as DataTable filters; saved rows
+        /// replace those of the same first column. Another database has the same tables, empty.
+        /// Backups are counted; the first FailingBackups of them fail.
         /// </summary>
         private class InMemoryDatabaseManager : BaseSQLServerDatabaseManagerType
         {
             internal const string BACKUP_FILE = "backup.bak";
-            internal readonly DataSet Tables = new DataSet();
+            internal DataSet Tables = new DataSet();
             internal int BackupsRequested;
             internal int FailingBackups;
 
@@ -86,7 +103,12 @@ namespace Main.Tests
                 queue.Columns.Add("RetryCount", typeof(int));
                 DataTable sessions = Tables.Tables.Add("ClientComputerSessions");
                 sessions.Columns.Add("SessionID", typeof(string));
-                sessions.Columns.Add("LastPingAt", typeof(DateTime));
+                sessions.Columns.Add("ComputerName", typeof(string));
+                foreach (string name in new[] { "DateAdded", "LastLoginAt", "LastLogoutAt", "LastPingAt" })
+                {
+                    sessions.Columns.Add(name, typeof(DateTime));
+                }
+                sessions.Columns.Add("IsQueueProcessor", typeof(bool));
             }
 
             internal DataRow AddReadyEntry(string requestCode)
@@ -116,7 +138,8 @@ namespace Main.Tests
             public override DbConnection GetConnection(bool retry = true) { return new InMemoryConnection(); }
             public override DbConnection GetConnection(string databaseName, bool retry = true) { return new InMemoryConnection(); }
             public override DbCommand GetDbCommand(string sql, DbConnection conn) { return new InMemoryCommand(this, sql) { Connection = conn }; }
-            public override DbDataAdapter GetDbDataAdapter(DbCommand cmd) { return new InMemoryAdapter(cmd); }
+            public override DbDataAdapter GetDbDataAdapter(DbCommand cmd) { return new InMemoryAdapter(this, cmd); }
+            public override DbCommandBuilder GetCommandBuilder(DbDataAdapter adapter) { return null; }
 
             public override DbParameter[] GetDbParameters(int numParameters)
             {
@@ -180,14 +203,13 @@ namespace Main.Tests
 
             public override void CreateAllTables(bool dropTableBeforeCreating = false) { throw new NotSupportedException(); }
             public override Task<DbConnection> GetConnectionAsync(string databaseName, bool retry = true) { throw new NotSupportedException(); }
-            public override DbCommandBuilder GetCommandBuilder(DbDataAdapter adapter) { throw new NotSupportedException(); }
             public override void SetRowUpdatedEventHandler(DbDataAdapter adapter, Action<object, RowUpdatedEventArgs> OnRowUpdated) { throw new NotSupportedException(); }
             public override void RemoveRowUpdatedEventHandler(DbDataAdapter adapter, Action<object, RowUpdatedEventArgs> OnRowUpdated) { throw new NotSupportedException(); }
             public override long GetIdentityValue(DbConnection dbConnection, DbTransaction dbTransaction) { throw new NotSupportedException(); }
             public override int TruncateTable(string tableName) { throw new NotSupportedException(); }
             public override bool CreateDatabase(string DatabaseName, out string errorMessage) { throw new NotSupportedException(); }
             public override bool DoesDatabaseExist(string databaseName) { throw new NotSupportedException(); }
-            public override bool SwitchDatabase(string DatabaseName) { throw new NotSupportedException(); }
+            public override bool SwitchDatabase(string DatabaseName) { Tables = Tables.Clone(); return true; }
             public override bool DoesTableExist(string tableName, string[] tableNames) { throw new NotSupportedException(); }
             public override void DropTable(string tablename) { throw new NotSupportedException(); }
             public override string GetConnectionString() { throw new NotSupportedException(); }
@@ -209,7 +231,7 @@ namespace Main.Tests
             public override void Close() { _state = ConnectionState.Closed; }
             public override void ChangeDatabase(string databaseName) { }
             protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return new InMemoryTransaction(this); }
-            protected override DbCommand CreateDbCommand() { throw new NotSupportedException(); }
+            protected override DbCommand CreateDbCommand() { return new InMemoryCommand(null, null); }
         }
 
         /// <summary>
@@ -254,7 +276,20 @@ namespace Main.Tests
 
         private class InMemoryAdapter : DbDataAdapter
         {
-            internal InMemoryAdapter(DbCommand selectCommand) { SelectCommand = selectCommand; }
+            private readonly InMemoryDatabaseManager _db;
+            internal InMemoryAdapter(InMemoryDatabaseManager db, DbCommand selectCommand) { _db = db; SelectCommand = selectCommand; }
+            public override int UpdateBatchSize { get; set; }
+
+            protected override int Update(DataRow[] dataRows, DataTableMapping tableMapping)
+            {
+                foreach (DataRow row in dataRows)
+                {
+                    DataTable table = _db.Tables.Tables[row.Table.TableName];
+                    DataRow saved = table.Rows.Cast<DataRow>().FirstOrDefault(r => r[0].Equals(row[0])) ?? table.Rows.Add();
+                    saved.ItemArray = row.ItemArray;
+                }
+                return dataRows.Length;
+            }
         }
     }
 }

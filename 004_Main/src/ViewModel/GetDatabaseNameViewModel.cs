@@ -99,13 +99,25 @@ namespace Main.ViewModel
                 }
             }
 
-            DbManager.SwitchDatabase(databaseName);
-            if (!IsUseExistingDatabase)
+            Action switchDatabase = () =>
             {
-                DbManager.CreateAllTables();
-                BLManager.InitSystem();
-                // The new database has no MaxAppVersion yet: this only records the app's version.
-                BLManager.UpgradeDatabaseIfRequired(this, MainWindowViewModel.MajorVersion, MainWindowViewModel.MinorVersion, MainWindowViewModel.BuildVersion);
+                DbManager.SwitchDatabase(databaseName);
+                if (!IsUseExistingDatabase)
+                {
+                    DbManager.CreateAllTables();
+                    BLManager.InitSystem();
+                    // The new database has no MaxAppVersion yet: this only records the app's version.
+                    BLManager.UpgradeDatabaseIfRequired(this, MainWindowViewModel.MajorVersion, MainWindowViewModel.MinorVersion, MainWindowViewModel.BuildVersion);
+                }
+            };
+            // A running queue processor takes this computer's session along to the new database.
+            if (MainWindowViewModel._queueProcessor != null)
+            {
+                MainWindowViewModel._queueProcessor.SwitchDatabase(switchDatabase);
+            }
+            else
+            {
+                switchDatabase();
             }
             MainWindowViewModel.DatabaseName = databaseName;
             Message = new InfoMessageType("Connected to database " + databaseName + ".");

@@ -88,6 +88,19 @@ namespace Main.ViewModel
             }
         }
 
+        /// <summary>
+        /// Switch Database: the session is saved as logged out of the database left, which gives up
+        /// the processor role there, and, once switchDatabase has set the new database up, saved in
+        /// it as Start does. The processor then takes its role there as at the start.
+        /// </summary>
+        public void SwitchDatabase(Action switchDatabase)
+        {
+            _dbManager.SaveComputerSession(_sessionID, false, null, null);
+            switchDatabase();
+            _dbManager.SaveComputerSession(_sessionID, true, null, null);
+            _wasInQueueProcessorRole = false;
+        }
+
         private bool IsStopRequested
         {
             get { return _stopRequested.WaitOne(0); }
