@@ -38,12 +38,20 @@ namespace eBayAPIManager
         }
 
         /// <summary>
-        /// Every call made through this wrapper reuses the one request built in the constructor, so
-        /// headers and content type set beforehand go with it. The uri argument is ignored.
+        /// Every call made through this wrapper gets a new request that copies the method, headers
+        /// and content type set beforehand on the one built in the constructor. The uri argument is ignored.
         /// </summary>
         protected override WebRequest GetWebRequest(Uri uri)
         {
-            return webRequest;
+            WebRequest request = base.GetWebRequest(new Uri(Url));
+            request.Method = webRequest.Method;
+            request.ContentType = webRequest.ContentType;
+            foreach (string name in webRequest.Headers.AllKeys)
+            {
+                if (!WebHeaderCollection.IsRestricted(name))
+                    request.Headers[name] = webRequest.Headers[name];
+            }
+            return request;
         }
 
         public void SetHeaderContentType(string headerValue)
