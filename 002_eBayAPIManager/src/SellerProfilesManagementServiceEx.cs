@@ -26,12 +26,22 @@ namespace eBayAPIManager
         }
 
         /// <summary>
-        /// The uri argument is ignored. Each call returns the instance created in the constructor,
-        /// so headers set through this wrapper apply to every call made with it.
+        /// The uri argument is ignored. Each call returns a new request carrying the headers of the
+        /// instance created in the constructor, so headers set through this wrapper apply to every call made with it.
         /// </summary>
         protected override WebRequest GetWebRequest(Uri uri)
         {
-            return webRequest;
+            WebRequest request = base.GetWebRequest(webRequest.RequestUri);
+            request.Method = webRequest.Method;
+            request.ContentType = webRequest.ContentType;
+            foreach (string key in webRequest.Headers.AllKeys)
+            {
+                if (WebHeaderCollection.IsRestricted(key))
+                    continue;
+                foreach (string value in webRequest.Headers.GetValues(key))
+                    request.Headers.Add(key, value);
+            }
+            return request;
         }
 
         public void SetHeaderContentType(string headerValue)
