@@ -640,19 +640,26 @@ namespace eBayAPIManager
     public ProductMetadataServiceEx(string endPoint) : base()
     {
       this.Url = endPoint;
-      // The request is created once, here, from the endpoint. Headers must therefore be set after
+      // The first request is created here from the endpoint. Headers must therefore be set after
       // construction and before the service call.
       this.webRequest = base.GetWebRequest(new Uri(this.Url));
       this.webRequest.Method = "POST";
     }
 
     /// <summary>
-    /// Always returns the stored request and ignores uri, so a later change to Url does not change
-    /// where the request goes.
+    /// Returns the stored request and ignores uri, then stores a fresh request with the same headers
+    /// for the next call.
     /// </summary>
     protected override System.Net.WebRequest GetWebRequest(Uri uri)
     {
-      return this.webRequest;
+      System.Net.WebRequest request = this.webRequest;
+      this.webRequest = base.GetWebRequest(new Uri(this.Url));
+      this.webRequest.Method = "POST";
+      this.webRequest.ContentType = request.ContentType;
+      foreach (string name in request.Headers.AllKeys)
+        if (!WebHeaderCollection.IsRestricted(name))
+          this.webRequest.Headers[name] = request.Headers[name];
+      return request;
     }
 
     public void SetHeaderContentType(string headerValue)
