@@ -84,7 +84,8 @@ namespace eBayAPIManager
                     {
                         processedUpto = tempEnd;
 
-                        if (((GetSellerEventsResponseType)results.ApiResponse).ItemArray.Length > 0)
+                        if (((GetSellerEventsResponseType)results.ApiResponse).ItemArray != null &&
+                            ((GetSellerEventsResponseType)results.ApiResponse).ItemArray.Length > 0)
                         {
                             foreach (ItemType ebayItem in ((GetSellerEventsResponseType)results.ApiResponse).ItemArray)
                             {
@@ -165,7 +166,7 @@ namespace eBayAPIManager
                             // Example: 10:00 to 12:00 becomes 10:00 to 11:00, then 10:00 to 10:30,
                             // until a call succeeds. Nothing sets a lower bound, so a window with
                             // many changes in the same instant keeps shrinking.
-                            tempEnd = tempStart.AddMilliseconds(difference.TotalMilliseconds / 2.0);
+                            tempEnd = tempStart.AddTicks(difference.Ticks / 2);
                         }
                     }
                 }
