@@ -346,7 +346,7 @@ namespace eBayAPIManager
 						apiRequest.ModTimeToSpecified = true;
 						apiRequest.ModTimeFrom = dtStart;
 						apiRequest.ModTimeFromSpecified = true;
-						apiRequest.ModTimeTo = dtStop.AddHours(-1);
+						apiRequest.ModTimeTo = dtStop;
 					}
 					else
 					{
