@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace Common
@@ -12,14 +13,14 @@ namespace Common
             // "rhs: " in the response is taken as the converted amount. With no match, the empty
             // group fails to convert and throws.
             var wc = new System.Net.WebClient();
-            string url = string.Format("http://www.google.com/ig/calculator?hl=en&q={2}{0}%3D%3F{1}",
-                                       fromCurrency.ToUpper(), toCurrency.ToUpper(), amount);
+            string url = string.Format(CultureInfo.InvariantCulture, "http://www.google.com/ig/calculator?hl=en&q={2}{0}%3D%3F{1}",
+                                       Uri.EscapeDataString(fromCurrency.ToUpper()), Uri.EscapeDataString(toCurrency.ToUpper()), amount);
             var result = wc.DownloadString(url);
 
             var regex = new Regex(@"rhs: (\d*.\d*)");
             var match = regex.Match(result);
 
-            var converted = System.Convert.ToDecimal(match.Groups[1].Value);
+            var converted = System.Convert.ToDecimal(match.Groups[1].Value, CultureInfo.InvariantCulture);
 
             return converted;
         }
