@@ -181,7 +181,7 @@ namespace Common
 
         /// <summary>
         /// Appends to the existing messages rather than replacing them. Null entries in the list
-        /// are added as they are, not skipped.
+        /// are skipped.
         /// </summary>
         public void SetMessages(List<AbstractMessageType> messages)
         {
@@ -193,6 +193,10 @@ namespace Common
             {
                 foreach (AbstractMessageType msg in messages)
                 {
+                    if (msg == null)
+                    {
+                        continue;
+                    }
                     _messages.Add(msg);
                 }
             }
