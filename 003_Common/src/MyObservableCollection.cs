@@ -242,8 +242,8 @@ namespace Common
         }
 
         /// <summary>
-        /// Writes to Items directly, so no CollectionChanged notification is raised for the added
-        /// items.
+        /// Adds each item through the base collection, so a CollectionChanged notification is raised
+        /// for every added item.
         /// </summary>
         public void AddRange(Collection<T> collection)
         {
@@ -255,14 +255,14 @@ namespace Common
             if (Application.Current == null || UtilsType.IsUIThread())
             {
                     foreach (T t in collection)
-                        Items.Add(t);
+                        base.Add(t);
             }
             else
             {
                 Application.Current.Dispatcher.Invoke(() =>
                 {
                     foreach (T t in collection)
-                        Items.Add(t);
+                        base.Add(t);
                 }, System.Windows.Threading.DispatcherPriority.Send);
             }
         }
