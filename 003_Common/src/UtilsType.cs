@@ -988,7 +988,12 @@ namespace Common
 				memoryStream.Position = 0;
 				using (var gZipStream = new GZipStream(memoryStream, CompressionMode.Decompress))
 				{
-					gZipStream.Read(buffer, 0, buffer.Length);
+					int totalRead = 0;
+					int read;
+					while (totalRead < buffer.Length && (read = gZipStream.Read(buffer, totalRead, buffer.Length - totalRead)) != 0)
+					{
+						totalRead += read;
+					}
 				}
 
 				return Encoding.UTF8.GetString(buffer);
