@@ -76,7 +76,7 @@ namespace Main.AzureDbManager
         public override void CreateAllTables(bool dropTableBeforeCreating = false)
         {
             // One snapshot of existing table names is shared by every CreateTable_ call in the
-            // loop. It is not refreshed as tables are dropped or created.
+            // loop. It is refreshed after each drop, not after a table is created.
             var tableNames = GetListOfTableNames();
             foreach (var tableName in Enum.GetNames(typeof (TableNamesEnum)))
             {
@@ -88,6 +88,7 @@ namespace Main.AzureDbManager
                     // Runs only when the caller asks for a rebuild. The drop happens before the
                     // create of the same table, one table at a time, not all drops first.
                     DropTable(tableNameEnum.ToString());
+                    tableNames = GetListOfTableNames();
                 }
                 var result = CreateTable(tableNameEnum, tableNames);
                 Ensure.IsTrue(result, "Table: " + tableName + " could not be created");
@@ -3232,6 +3233,7 @@ DeleteCustomerDataFromTable(tableName, progressRowView);
 var nbrOfRows = dt.Rows.Count;
 var nbrSaved = 0;
 var apiCallCount = 0;
+string saveError = null;
 
 var startTime = DateTime.Now;
 double elapsedTime = 0;
@@ -3287,7 +3289,7 @@ if (addCustomerIDColumn)
 
 foreach (DataRow dr in dt.Rows)
 {
-    // Counts rows queued so far, including the current one, not rows confirmed written.
+    // Counts rows queued so far, including the current one, less rows of batches that failed.
     nbrSaved++;
     // Timing starts from the second row, so the first row never divides by an elapsed time.
     if (nbrSaved > 1)
@@ -3342,8 +3344,11 @@ foreach (DataRow dr in dt.Rows)
         {
             SaveChanges(tempDt, tableName, null, null, "");
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            nbrSaved -= tempDt.Rows.Count;
+            saveError = ex.Message;
+            Console.WriteLine(ex.Message);
         }
         // Runs whether or not SaveChanges threw, so each batch starts with no rows.
         tempDt.Rows.Clear();
@@ -3356,8 +3361,11 @@ try
     // rows, this call gets an empty table.
     SaveChanges(tempDt, tableName, null, null, "");
 }
-catch (Exception)
+catch (Exception ex)
 {
+    nbrSaved -= tempDt.Rows.Count;
+    saveError = ex.Message;
+    Console.WriteLine(ex.Message);
 }
 
 elapsedTime = (DateTime.Now - startTime).TotalSeconds;
@@ -3383,7 +3391,7 @@ lock (locker)
 
 if (progressRowView != null)
 {
-    progressRowView.ProgressMessage = "Saved";
+    progressRowView.ProgressMessage = saveError == null ? "Saved" : "Failed: " + saveError;
 }
 }
 
