@@ -36,9 +36,9 @@ namespace Main.DatabaseManager
         /// </summary>
         private void CreateAllEbayTables(bool dropTableBeforeCreating = false)
         {
-            // Table names are read once, before anything is dropped or created. The same array is
-            // handed to every creator, which checks its own name against it instead of querying
-            // the server again.
+            // Table names are read before anything is dropped or created, and read again after
+            // each drop. The current array is handed to every creator, which checks its own name
+            // against it instead of querying the server again.
             string[] tableNames = GetListOfTableNames();
             // Enum.GetNames returns members in declaration order, so the order of TableNamesEnum
             // is the order in which tables are created.
@@ -49,7 +49,11 @@ namespace Main.DatabaseManager
                 TableNamesEnum tableNamesEnum = (TableNamesEnum)Enum.Parse(typeof(TableNamesEnum), tableName);
                 // The drop runs only when the caller asks for it, and always before the creation
                 // step for the same table.
-                if (dropTableBeforeCreating == true) DropTable(tableNamesEnum.ToString());
+                if (dropTableBeforeCreating == true)
+                {
+                    DropTable(tableNamesEnum.ToString());
+                    tableNames = GetListOfTableNames();
+                }
                 bool success = CreateTable(tableNamesEnum, tableNames);
                 // The creators below return true both when their table already exists and after
                 // their statements run. SQL errors surface as exceptions from ExecuteNonQuery, not
