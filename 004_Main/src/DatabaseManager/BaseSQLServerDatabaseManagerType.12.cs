@@ -99,7 +99,7 @@ namespace Main.DatabaseManager
                 // gives Name "New [1000]" with Value "1000", and "Used [3000]" with Value "3000".
                 string[] arrKeyValues = conditionValues.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
 
-                string[] arrIDAndValue = null;
+                string[] arrIDAndValue = new string[0];
                 foreach (string keyValues in arrKeyValues)
                 {
                     if (keyValues.StartsWith("IDsAndNames=", StringComparison.CurrentCultureIgnoreCase))
@@ -218,7 +218,7 @@ namespace Main.DatabaseManager
             //**** Marked IsDeleted Column as FALSE to protect from deletion ********
 
             dataRow["IsDeleted"] = false;
-            if (!isNew)
+            if (!isNew && dataRow.RowState != DataRowState.Added)
             {
                 // Setting IsDeleted above already changes an existing row. AcceptChanges puts the
                 // row back to Unchanged, so that write alone does not count as an edit. Only the
@@ -599,7 +599,7 @@ namespace Main.DatabaseManager
             //**** Marked IsDeleted Column as FALSE to protect from deletion ********
 
             dataRow["IsDeleted"] = false;
-            if (!isNew)
+            if (!isNew && dataRow.RowState != DataRowState.Added)
             {
                 dataRow.AcceptChanges();
             }
@@ -827,7 +827,7 @@ namespace Main.DatabaseManager
 
                 //**** Marked IsDeleted Column as FALSE to protect from deletion ********
                 dataRow[deletedColumn] = false;
-                if (!isNew)
+                if (!isNew && dataRow.RowState != DataRowState.Added)
                 {
                     dataRow.AcceptChanges();
                 }
