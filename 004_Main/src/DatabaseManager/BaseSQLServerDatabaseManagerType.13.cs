@@ -95,7 +95,8 @@ namespace Main.DatabaseManager
                     row["IsDeleted"] = false;
                     // Accepting changes after clearing the flag leaves an existing row unchanged,
                     // so SaveChanges has nothing to write for it.
-                    row.AcceptChanges();
+                    if (row.RowState != DataRowState.Added)
+                        row.AcceptChanges();
                 }
                 else
                 {
