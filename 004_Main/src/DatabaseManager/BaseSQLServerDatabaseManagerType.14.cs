@@ -72,7 +72,7 @@ namespace Main.DatabaseManager
 
                     // With an empty array, every stored payment profile for this user and site is
                     // deleted.
-                    if (deleteRemaining)
+                    if (deleteRemaining && isSuccessful)
                     {
                         DeleteAllProfilesByIDsIn(ProfileType.PaymentPolicyProfile, siteCode, eBayUserID, profileIDsSet);
                     }
@@ -80,6 +80,7 @@ namespace Main.DatabaseManager
             }
             catch (Exception e)
             {
+                isSuccessful = false;
                 HandleException(e);
             }
             finally
@@ -628,7 +629,7 @@ namespace Main.DatabaseManager
                         }
                     }
 
-                    if (deleteRemaining)
+                    if (deleteRemaining && isSuccessful)
                     {
                         DeleteAllProfilesByIDsIn(ProfileType.ReturnPolicyProfile, siteCode, eBayUserID, profileIDsSet);
                     }
@@ -636,6 +637,7 @@ namespace Main.DatabaseManager
             }
             catch (Exception e)
             {
+                isSuccessful = false;
                 HandleException(e);
             }
             finally

@@ -61,7 +61,7 @@ namespace Main.DatabaseManager
                         // The first failed save stops the loop, and later profiles are not saved.
                         if (!success) { break; }
                     }
-                    if (deleteRemaining)
+                    if (deleteRemaining && success)
                     {
                         DeleteAllProfilesByIDsIn(eBayAPIManager.SellerProfilesManagementService.ProfileType.ShippingPolicyProfile, siteCode, eBayUserID, dbProfileIDs);
                     }
@@ -69,6 +69,7 @@ namespace Main.DatabaseManager
             }
             catch (Exception ex)
             {
+                success = false;
                 HandleException(ex);
             }
             finally
