@@ -131,6 +131,7 @@ namespace Main.DatabaseManager
             }
             catch (Exception ex)
             {
+                success = false;
                 HandleException(ex);
             }
             finally
@@ -430,6 +431,7 @@ namespace Main.DatabaseManager
             }
             catch (Exception ex)
             {
+                success = false;
                 LogManagerType.LogException(LogManager, ex);
             }
 
