@@ -348,9 +348,9 @@ namespace Main.DatabaseManager
                 }
 
                 // A new row is still Detached here because it is only added to dt further down, so
-                // DateLastRefreshed is written only for an existing order that one of the calls
-                // above actually changed, never on the first insert.
-                if (dr.RowState == DataRowState.Modified)
+                // DateLastRefreshed is written on the first insert and for an existing order that
+                // one of the calls above actually changed.
+                if (isNewRow || dr.RowState == DataRowState.Modified)
                 {
                     SetFieldValue(dr, "DateLastRefreshed", dateLastRefreshed);
                 }
