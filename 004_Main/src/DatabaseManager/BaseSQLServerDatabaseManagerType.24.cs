@@ -138,7 +138,7 @@ namespace Main.DatabaseManager
         {
             // Settings rows are keyed by the enum member's name, so renaming an enum member
             // orphans its stored value.
-            string val = GetSettingValue(settingName.ToString(), siteCode);
+            string val = GetSettingValue(settingName.ToString(), siteCode, dbConnection, dbTransaction);
             return val;
         }
 
@@ -226,8 +226,9 @@ namespace Main.DatabaseManager
 
                 SaveChanges(dt, TableNamesEnum.Settings.ToString(), dbConnection, dbTransaction);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                HandleException(e);
             }
             finally
             {
