@@ -491,7 +491,7 @@ namespace Main.DatabaseManager
                     dataObject.Status_PaymentMethodUsed = transaction.Status.PaymentMethodUsed.ToString();
                 }
             }
-            if (transaction.Taxes != null)
+            if (transaction.Taxes != null && transaction.Taxes.TotalTaxAmount != null)
             {
                 dataObject.Taxes_TotalTaxAmount = transaction.Taxes.TotalTaxAmount.Value;
             }
