@@ -423,6 +423,11 @@ namespace Main.DatabaseManager
                 long parentFolderID = Convert.ToInt64(drFolder["ParentFolderID"]);
                 while (parentFolderID > 0)
                 {
+                    if (!dictAllFolders.ContainsKey(parentFolderID))
+                    {
+                        break;
+                    }
+
                     DataRow drFromDict = dictAllFolders[parentFolderID];
                     string title = Convert.ToString(drFromDict["Title"]);
                     // Each step up prepends the ancestor's title. For example, "Sneakers" under
