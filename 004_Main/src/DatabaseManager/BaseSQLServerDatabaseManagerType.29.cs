@@ -467,9 +467,9 @@ namespace Main.DatabaseManager
 
             // Other fees are the order's payment fee net of its refund fee, for example 3.20 −
             // 0.50 = 2.70. This amount is then spread by price share further down.
-            if (drOrder["PaymentTotals_FeeOrCreditAmount"] != null)
+            if (drOrder["PaymentTotals_FeeOrCreditAmount"] != DBNull.Value)
             {
-                totalOtherFees += (Convert.ToDouble(drOrder["PaymentTotals_FeeOrCreditAmount"]) - Convert.ToDouble(drOrder["RefundTotals_FeeOrCreditAmount"]));
+                totalOtherFees += (Convert.ToDouble(drOrder["PaymentTotals_FeeOrCreditAmount"]) - (drOrder["RefundTotals_FeeOrCreditAmount"] != DBNull.Value ? Convert.ToDouble(drOrder["RefundTotals_FeeOrCreditAmount"]) : 0));
             }
 
             // Account entries are sorted three ways. Entries tied to this line's OrderLineItemID
