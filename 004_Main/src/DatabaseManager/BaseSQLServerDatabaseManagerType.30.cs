@@ -194,7 +194,7 @@ ORDER BY d.name";
         }
 
         internal int GetNumListingsWithConsignor() {
-            string sql = @"SELECT COUNT(*) FROM " + TableNamesEnum.Listing.ToString() + " WHERE (ConsignorID IS NULL OR ConsignorID = 0)";
+            string sql = @"SELECT COUNT(*) FROM " + TableNamesEnum.Listing.ToString() + " WHERE (ConsignorID IS NOT NULL AND ConsignorID <> 0)";
             return ExecuteCountSQL(sql);
         }
 
