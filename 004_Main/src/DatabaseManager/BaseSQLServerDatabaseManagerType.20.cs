@@ -395,7 +395,7 @@ namespace Main.DatabaseManager
                 // AcceptChanges marks the existing row Unchanged and commits the marker value set
                 // above into its original version. Only the field assignments below can then mark
                 // it Modified.
-                if (createNew == false)
+                if (createNew == false && row.RowState != DataRowState.Added)
                 {
                     //If not creating New, then accept changes immediately, and set Deleted column (so go will show row change due to Deleted column)
                     row.AcceptChanges();

@@ -26,6 +26,10 @@ namespace Main.DatabaseManager
             DataTable listingDT = this.ExecuteSelectSQL(sql, dbParameters, dbConnection, dbTransaction);
             DataRow listingDR = null;
             bool isNewRow = false;
+            if (listingDT == null)
+            {
+                return false;
+            }
             if (listingDT == null || listingDT.Rows.Count == 0)
             {
                 // A new row gets eBayItemID here because the select above found no row to carry
@@ -542,7 +546,7 @@ namespace Main.DatabaseManager
                 // Every row that matches or is newly added is marked not deleted here. The marker
                 // column exists only while this loop runs.
                 itemDR[deletedDC] = false;
-                if (!isNewRow)
+                if (!isNewRow && itemDR.RowState != DataRowState.Added)
                 {
                     //very important to call accept changes here.
                     //dataset goes into DataRowState.Modified when we set the field value
