@@ -136,6 +136,7 @@ namespace Main.DatabaseManager
       {
         // Exceptions are handled here and not rethrown. The caller always gets a response object
         // back.
+        mySqlResponse.AddExceptionMessage(ex);
         HandleException(ex);
       }
       finally
@@ -613,7 +614,7 @@ namespace Main.DatabaseManager
         dataRow[deletedColumn] = false;
 
         //record the current value of the dataRow
-        if (newRowInserted == false)
+        if (newRowInserted == false && dataRow.RowState != DataRowState.Added)
           dataRow.AcceptChanges();
 
         //Update the dataRow        
