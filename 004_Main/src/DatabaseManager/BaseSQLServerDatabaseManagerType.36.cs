@@ -737,7 +737,7 @@ namespace Main.DatabaseManager
                 listingTemplates_ViewColumnsAsCSV = first + third + second;
             }
 
-            for (int i = 1; i <= 12; i++)
+            for (int i = 12; i >= 1; i--)
             {
                 //PictureLoc1 - PictureLoc12
                 string pictLoc_ColName = ptTablePrefix + ".PictureLoc" + i;
@@ -746,7 +746,7 @@ namespace Main.DatabaseManager
                     int pictLoc_ColNameIndex = listingTemplates_ViewColumnsAsCSV.IndexOf(pictLoc_ColName);
                     string first = listingTemplates_ViewColumnsAsCSV.Substring(0, pictLoc_ColNameIndex);
                     string second = listingTemplates_ViewColumnsAsCSV.Substring(pictLoc_ColNameIndex + pictLoc_ColName.Length);
-                    string thirdTemp = ptTablePrefix + ".LocalPath AS Thumbnail_From_LocalPath";
+                    string thirdTemp = "(SELECT pl.LocalPath FROM " + TableNamesEnum.Pictures + " pl INNER JOIN " + TableNamesEnum.ProductPictures + " ppl ON ppl.PictureID = pl.PictureID WHERE ppl.ProductID = " + pTablePrefix + ".ProductID AND ppl.Sno = " + i + ") AS [PictureLoc" + i + "]";
                     listingTemplates_ViewColumnsAsCSV = first + thirdTemp + second;
                 }
             }
