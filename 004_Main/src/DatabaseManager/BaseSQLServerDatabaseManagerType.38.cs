@@ -467,7 +467,7 @@ namespace Main.DatabaseManager
         {
             string ordersTableName = GetTablePrefix(TableNamesEnum.Orders);
             string transactionsTableName = GetTablePrefix(TableNamesEnum.Transactions);
-            string sqlToBeExecuted = GetCountOfTransactionsWhereClause(siteCode);
+            string sqlToBeExecuted = GetCountOfTransactionsWhereClause(siteCode) + " AND " + ordersTableName + ".IsArchived = 'false'";
             sqlToBeExecuted += " AND " + ordersTableName + ".IsPaid = 'false' AND " + ordersTableName + ".IsShipped = 'false'";
 
             // A null or non-positive day value means no bound on that side. DATEDIFF(day) counts
