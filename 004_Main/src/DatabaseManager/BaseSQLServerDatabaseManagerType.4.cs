@@ -120,7 +120,7 @@ namespace Main.DatabaseManager
             string currentSessionID = GetCurrentQueueProcessorSessionID(dbConnection, dbTransaction);
             if (string.IsNullOrWhiteSpace(currentSessionID))
             {
-                if (allowPromotionIfNeeded && PromoteMeAsQueueProcessor(sessionID))
+                if (allowPromotionIfNeeded && PromoteMeAsQueueProcessor(sessionID, dbConnection, dbTransaction))
                 {
                     return IsInQueueProcessorRole(sessionID, false, dbConnection, dbTransaction);
                 }
