@@ -73,7 +73,7 @@ namespace Main.DatabaseManager
                         // A category whose parent ID equals its own ID is at the top of the tree,
                         // so category "0" is searched next. Any other parent is searched in its
                         // place.
-                        if (parentCategoryId.Equals(categoryId))
+                        if (parentCategoryId == null || parentCategoryId.Equals(categoryId))
                         {
                             categoryId = "0";
                         }

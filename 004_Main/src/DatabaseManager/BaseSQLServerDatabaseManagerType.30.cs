@@ -432,7 +432,7 @@ ORDER BY d.name";
                     builder.Append(row["CategoryName"]);
                     // A category whose parent ID equals its own ID is a root, and the walk stops
                     // there. A leaf that is its own parent keeps its bare name.
-                    while (!(curRow["CategoryParentID"] as string).Equals(curRow["CategoryID"] as string)) {
+                    while (curRow["CategoryParentID"] != DBNull.Value && !(curRow["CategoryParentID"] as string).Equals(curRow["CategoryID"] as string)) {
                         string siteCodeExtracted = curRow["SiteID"] as string;
                         string categoryParentID = curRow["CategoryParentID"] as string;
                         // When a parent is absent from the map, the walk stops and the row keeps

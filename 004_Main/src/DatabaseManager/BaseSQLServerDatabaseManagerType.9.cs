@@ -200,7 +200,7 @@ namespace Main.DatabaseManager
                 // A category that is its own parent is top level, so the walk jumps to "0" instead
                 // of looping on itself. For example, "123" with no value goes to parent "45", and
                 // "45" (its own parent) goes to "0".
-                if (parentCategoryId.Equals(categoryId))
+                if (parentCategoryId == null || parentCategoryId.Equals(categoryId))
                 {
                     categoryId = "0";
                 }
@@ -340,7 +340,7 @@ namespace Main.DatabaseManager
                     }
 
                     string parentCategoryId = dtCategoryDetails.Rows[0]["CategoryParentID"] as string;
-                    if (parentCategoryId.Equals(categoryId))
+                    if (parentCategoryId == null || parentCategoryId.Equals(categoryId))
                     {
                         categoryId = "0";
                     }
