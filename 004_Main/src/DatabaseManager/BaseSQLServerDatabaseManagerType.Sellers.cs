@@ -54,7 +54,7 @@ namespace Main.DatabaseManager
                     // the new ID, the NewUserID chain stops at the old row, so the stored
                     // expiration time is carried over from it.
                     DataRow sellerAccountDataRow = this.GetSellerAccountDataRow(null, userId);
-                    hardExpirationTime = Convert.ToDateTime(sellerAccountDataRow["HardExpirationTime"]);
+                    hardExpirationTime = sellerAccountDataRow["HardExpirationTime"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(sellerAccountDataRow["HardExpirationTime"]);
                     this.SaveSellerAccount(out mySqlResponse, getUserResponse.User.UserID, eBayAuthToken, hardExpirationTime, getUserResponse, dbConnection, dbTransaction);
                 }
 
