@@ -187,7 +187,12 @@ namespace Main.DatabaseManager
                 return 0;
             }
 
-            // Convert.ToDecimal throws InvalidCastException if AverageUnitCost is NULL.
+            // A NULL AverageUnitCost is treated as 0.
+            if (productsDt.Rows[0][0] == DBNull.Value)
+            {
+                return 0;
+            }
+
             return Convert.ToDecimal(productsDt.Rows[0][0]);
         }
         /// <summary>
@@ -359,7 +364,7 @@ namespace Main.DatabaseManager
                 // matched. Feedback for unknown order line items changes nothing.
                 if (numRowsUpdated > 0)
                 {
-                    InsertAutomaticFeedbackQueueEntryIfNecessary(feedbackDetail.OrderLineItemID);
+                    InsertAutomaticFeedbackQueueEntryIfNecessary(feedbackDetail.OrderLineItemID, dbConnection, dbTransaction);
                 }
             }
         }
@@ -375,7 +380,7 @@ namespace Main.DatabaseManager
                 return;
             }
 
-            if (DetermineIfToLeaveAutomaticFeedback(orderLineItemID))
+            if (DetermineIfToLeaveAutomaticFeedback(orderLineItemID, dbConnection, dbTransaction))
             {
                 QueueEntryDOType queueEntryDO = new QueueEntryDOType();
                 queueEntryDO.RequestCode = RequestCodeType.LeaveAutomaticFeedback;
