@@ -73,7 +73,7 @@ namespace Main.DatabaseManager
             // Rebuilds all eBay Details rows of one site from the given list. The read loads every
             // detail type, so stored rows of a type absent from the list are treated like rows
             // missing from the list. The SaveChanges result is not returned. The response carries
-            // the timing and the merged read response.
+            // the timing, the merged read response and any caught exception.
             MySqlResponseType response = new MySqlResponseType();
             response.PerformanceDataObject.EntityName = Common.DataObject.EntityNameEnum.SaveeBayDetails;
             response.PerformanceDataObject.AddInput("Site", siteCode.ToString());
@@ -87,7 +87,7 @@ namespace Main.DatabaseManager
                 MySqlResponseType mySqlResponse;
                 // A null detail type reads every type for the site. If the read returns null, the
                 // key assignment below throws, and the exception is caught here.
-                DataTable dtDescTemplates = this.GeteBayDetailsForSite(out mySqlResponse, siteCode, null);
+                DataTable dtDescTemplates = this.GeteBayDetailsForSite(out mySqlResponse, siteCode, null, dbConnection, dbTransaction);
                 response.MergeResponse(mySqlResponse);
 
                 // Add primary keys
@@ -148,6 +148,7 @@ namespace Main.DatabaseManager
             }
             catch (Exception ex)
             {
+                response.AddExceptionMessage(ex);
                 this.HandleException(ex);
             }
             finally
