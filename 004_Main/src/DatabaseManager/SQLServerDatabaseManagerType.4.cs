@@ -513,6 +513,7 @@ namespace Main.DatabaseManager
                 if (dropTableBeforeCreating)
                 {
                     DropTable(tblEnum.ToString());
+                    tblNames = GetListOfTableNames();
                 }
 
                 bool createSuccessful = CreateShopifyTable(tblEnum, tblNames);
