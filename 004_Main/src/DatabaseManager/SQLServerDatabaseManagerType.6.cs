@@ -272,7 +272,7 @@ namespace Main.DatabaseManager
 
             if (svc.ServiceState == ServiceState.Stopped)
             {
-                svc.Start();    // an intermittent bug on Win 10 where get an error if server is stopped
+                return true;    // an intermittent bug on Win 10 where get an error if server is stopped
             }
 
             // wait till server has stopped
