@@ -113,13 +113,12 @@ namespace Main.UseCaseHandlers
         {
             // first find a product that has the same title
             string productsView = BaseSQLServerDatabaseManagerType.GetTablePrefix(TableNamesEnum.Products);
-            // Candidates are limited to rows whose Title equals _item.Title. CompareProductDetails
-            // later tests the row title against SellerProvidedTitle when that is set, so such a
-            // listing needs both titles to agree with the stored one.
+            // Candidates are limited to rows whose Title equals SellerProvidedTitle when that is
+            // set, otherwise _item.Title, the same title CompareProductDetails later tests.
             string sql = DbManager.GetProductsViewSQL() + " AND " + productsView + ".Title = @p1";
 
             DbParameter[] sqlParams = DbManager.GetDbParameters(1);
-            sqlParams[0].Value = _item.Title;
+            sqlParams[0].Value = string.IsNullOrWhiteSpace(_item.SellerProvidedTitle) ? _item.Title : _item.SellerProvidedTitle;
 
             DataTable dtPotentialDuplicate = DbManager.ExecuteSelectSQL(sql, sqlParams, dbConnection, dbTransaction);
             if (dtPotentialDuplicate == null || dtPotentialDuplicate.Rows.Count == 0)
