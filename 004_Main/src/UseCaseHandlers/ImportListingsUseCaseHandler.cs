@@ -385,7 +385,7 @@ namespace Main.UseCaseHandlers
                 // listings are refreshed. If shutdown starts, isDone stays false and nothing is
                 // saved.
                 bool isDone = false;
-                while (!MainWindowViewModel.ShutdownInitiated)
+                while (!MainWindowViewModel.ShutdownInitiated && !_processorThreadCompleted)
                 {
                     lock (_itemIdsToProcessLock)
                     {
