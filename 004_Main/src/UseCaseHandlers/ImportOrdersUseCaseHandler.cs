@@ -197,13 +197,14 @@ namespace Main.UseCaseHandlers
                   {
                      response = apiManager.GetOrders(siteCode, null, _startDate, _endDate, true, _inRefreshMode, pageNumber);
                   }
-                  catch (Exception)
+                  catch (Exception ex)
                   {
                      finalResponse.MergeResponse(response);
                      // Retry the same page, because pageNumber is not advanced on this path.
                      hasMoreOrders = true;
 
                      numberOfErrorsFetchingOrders++;
+                     if (numberOfErrorsFetchingOrders >= 5) finalResponse.AddExceptionMessage(ex);
                      continue;
                   }
 
@@ -369,6 +370,7 @@ namespace Main.UseCaseHandlers
                   if (numberOfTries >= 3)
                   {
                      finalResponse.MergeResponse(response);
+                     throw;
                   }
                   else
                   {
