@@ -484,11 +484,15 @@ namespace Main.UseCaseHandlers
                         // Returning here still runs the finally, so the timing is logged.
                         return useCaseResponse;
                     }
-                    operationSuccessfull = true;
                     MySqlResponseType saveResponse = saveTask.Result;
-                    // Only the save's performance data is attached here. Its messages are not
-                    // copied into this response.
+                    operationSuccessfull = saveResponse.IsSuccessful();
+                    // The save's performance data is attached here. Its messages are copied into
+                    // this response only when the save failed.
                     useCaseResponse.AddChildPerformanceData(saveResponse.PerformanceDataObject);
+                    if (!operationSuccessfull)
+                    {
+                        useCaseResponse.MergeResponse(saveResponse);
+                    }
                 }
                 else
                 {
