@@ -78,7 +78,10 @@ namespace Main.UseCaseHandlers
                     // Each per-site call also saves its own performance data, separate from the
                     // aggregate saved below.
                     UseCaseResponseType response = RefreshCharities(siteCode, forceRefresh, progressMessageHandler);
-                    Ensure.IsTrue(response.IsSuccessful());
+                    if (!response.IsSuccessful())
+                    {
+                        LogManagerType.LogError(LogManager, "Charity refresh failed for site: " + siteCode.ToString());
+                    }
                     useCaseResponse.MergeResponse(response);
                 }
 
