@@ -366,6 +366,10 @@ namespace Main.UseCaseHandlers
                 }
                 MySqlResponseType mySqlResponse;
                 tmpCategoriesTable = DbManager.GetAllChildrenCategoriesForSite(out mySqlResponse, eBaySiteId, tmpCategoryID);
+                if (tmpCategoriesTable == null || tmpCategoriesTable.Rows.Count == 0)
+                {
+                    break;
+                }
                 tmpCategoryID = tmpCategoriesTable.Rows[0].Field<string>("CategoryID");
             } while (true);
 
