@@ -131,7 +131,7 @@ namespace Main.UseCaseHandlers
                 if (listingTable != null && listingTable.Rows.Count > 0)
                 {
                     string siteOlder = listingTable.Rows[0]["Site"] as string;
-                    if (Enum.IsDefined(typeof(ebaySvc.SiteCodeType), siteOlder))
+                    if (siteOlder != null && Enum.IsDefined(typeof(ebaySvc.SiteCodeType), siteOlder))
                     {
                         siteCode = (ebaySvc.SiteCodeType)Enum.Parse(typeof(ebaySvc.SiteCodeType), siteOlder);
                     }

@@ -57,7 +57,7 @@ namespace Main.ViewModel
                 { 
                     // Enum.IsDefined with a string needs an exact, case-sensitive member name, so
                     // the Parse below can't fail once this passes.
-                    if (!Enum.IsDefined(typeof(SiteCodeType), drvListing["Site"] as string))
+                    if (drvListing["Site"] as string == null || !Enum.IsDefined(typeof(SiteCodeType), drvListing["Site"] as string))
                     {
                         System.Windows.MessageBox.Show("Invalid Site: " + drvListing["Site"] + " for eBayID: " + eBayItemIDToView,
                          "Unable to view listing on eBay", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
