@@ -206,7 +206,8 @@ namespace Main.UseCaseHandlers
                     {
                         // Every ID from eBay is recorded before the existence check. This keeps
                         // IDs that are already stored out of the deletion pass below.
-                        currentPromotedItemIDHashSet.Add(itemID);
+                        if (!currentPromotedItemIDHashSet.Add(itemID))
+                            continue;   // this ID was already handled earlier in this list
                         
                         if (existingItemIDPromotedListingsDataRowMapping.ContainsKey(itemID))
                             continue;   // this row exists already
