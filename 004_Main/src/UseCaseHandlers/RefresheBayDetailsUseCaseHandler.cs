@@ -427,6 +427,7 @@ namespace Main.UseCaseHandlers
             List<Main.DataObject.eBayDetailsDOType> detailsAsDOs = new List<Main.DataObject.eBayDetailsDOType>();
             Main.DatabaseManager.MySqlResponseType dbResponse;
             DbManager.SaveeBayReturnPolicies(out dbResponse, siteCode, apiResponse.ReturnPolicyDetails);
+            _useCaseResponse.MergeResponse(dbResponse);
             return detailsAsDOs;
         }
 
@@ -515,6 +516,7 @@ namespace Main.UseCaseHandlers
             {
                 Main.DatabaseManager.MySqlResponseType dbResponse;
                 DbManager.SaveeBayShippingServices(out dbResponse, siteCode, apiResponse.ShippingServiceDetails);
+                _useCaseResponse.MergeResponse(dbResponse);
             }
             return detailsAsDOs;
         }
