@@ -223,6 +223,10 @@ namespace Main.UseCaseHandlers {
 
 			try {
 				productID = SaveProductMainDetails(productID, dbConnection, dbTransaction);
+				if (productID < 0) {
+					this.ErrorMessage = "Database error. Please try again after some time.";
+					return 0;
+				}
 				SaveProductDescription(productID, dbConnection, dbTransaction);
 				SaveProductPictures(productID, dbConnection, dbTransaction);
 
@@ -360,8 +364,8 @@ namespace Main.UseCaseHandlers {
 					drProduct["MetricPackageLength"] = _item.ShippingPackageDetails.PackageLength == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageLength.Value * 2.54);
 					drProduct["MetricPackageWidth"] = _item.ShippingPackageDetails.PackageWidth == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageWidth.Value * 2.54);
 					drProduct["MetricPackageHeight"] = _item.ShippingPackageDetails.PackageDepth == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageDepth.Value * 2.54);
-					drProduct["MetricWeightMajor"] = _item.ShippingPackageDetails.WeightMajor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value * 2.54);
-					drProduct["MetricWeightMinor"] = _item.ShippingPackageDetails.WeightMinor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value * 2.54);
+					drProduct["MetricWeightMajor"] = _item.ShippingPackageDetails.WeightMajor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value * 0.45359237);
+					drProduct["MetricWeightMinor"] = _item.ShippingPackageDetails.WeightMinor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value * 28.349523125);
 				}
 
 			} else {
@@ -372,8 +376,8 @@ namespace Main.UseCaseHandlers {
 					drProduct["PackageLength"] = _item.ShippingPackageDetails.PackageLength == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageLength.Value / 2.54);
 					drProduct["PackageWidth"] = _item.ShippingPackageDetails.PackageWidth == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageWidth.Value / 2.54);
 					drProduct["PackageHeight"] = _item.ShippingPackageDetails.PackageDepth == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageDepth.Value / 2.54);
-					drProduct["WeightMajor"] = _item.ShippingPackageDetails.WeightMajor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value / 2.54);
-					drProduct["WeightMinor"] = _item.ShippingPackageDetails.WeightMinor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value / 2.54);
+					drProduct["WeightMajor"] = _item.ShippingPackageDetails.WeightMajor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value / 0.45359237);
+					drProduct["WeightMinor"] = _item.ShippingPackageDetails.WeightMinor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value / 28.349523125);
 
 					//Save metric too
 					drProduct["MetricPackageLength"] = _item.ShippingPackageDetails.PackageLength == null ? DBNull.Value : (object)_item.ShippingPackageDetails.PackageLength.Value;

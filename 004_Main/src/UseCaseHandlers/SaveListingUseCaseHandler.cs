@@ -429,6 +429,11 @@ namespace Main.UseCaseHandlers
             {
                 //Create or update product details in database
                 productID = SaveProductMainDetails(productID, dbConnection, dbTransaction);
+                if (productID < 0)
+                {
+                    ErrorMessage = "Database error. Please try again after some time.";
+                    return 0;
+                }
 
                 //Create or update product description details in database
                 SaveProductDescription(productID, dbConnection, dbTransaction);
