@@ -6,7 +6,13 @@ namespace Main.View
 
     public partial class AddQuantityToProductDlg : MetroWindow
     {
-        public string Message { get; set; }
+        private static readonly DependencyProperty MessageProperty =
+            DependencyProperty.Register("Message", typeof(string), typeof(AddQuantityToProductDlg));
+        public string Message
+        {
+            get { return (string)GetValue(MessageProperty); }
+            set { SetValue(MessageProperty, value); }
+        }
         public string ProductTitle { get; set; }
         public DateTime DateOfPurchase { get; set; }
         public int Quantity { get; set; }
