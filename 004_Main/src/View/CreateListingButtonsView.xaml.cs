@@ -35,10 +35,12 @@ namespace Main.View
                 return;
             }
 
+            InfoMessageType standByMessage = new InfoMessageType("Generating Preview. Please stand by...");
+
             try
             {
                 clvm.IsUIEnabled = false;
-                clvm.Message = new InfoMessageType("Generating Preview. Please stand by...");
+                clvm.Message = standByMessage;
 
                 // Lets the disabled UI and the stand-by message render before the long-running
                 // work below.
@@ -98,7 +100,10 @@ namespace Main.View
             }
             finally
             {
-                clvm.Message = null;
+                if (ReferenceEquals(clvm.Message, standByMessage))
+                {
+                    clvm.Message = null;
+                }
                 clvm.IsUIEnabled = true;
             }
         }
