@@ -55,7 +55,7 @@ namespace Main.View
         private void CloseThisWindow()
         {
             CreateListingViewModel clvm = this.DataContext as CreateListingViewModel;
-            clvm.CloseCommand.ExecuteInCallingThread(null, true);
+            clvm?.CloseCommand.ExecuteInCallingThread(null, true);
             this.DataContext = null;
             BLManager.SaveWindowState(DataObject.SettingNameEnum.CreateListingWindowState, this.Top, this.Left, this.Height, this.Width, this.WindowState);
         }
