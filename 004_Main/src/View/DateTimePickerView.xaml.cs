@@ -53,7 +53,7 @@ namespace Main.View
 
         public DateTime? SelectedDateTime
         {
-            get { return (DateTime)GetValue(SelectedDateTimeProperty); }
+            get { return (DateTime?)GetValue(SelectedDateTimeProperty); }
             set { SetValue(SelectedDateTimeProperty, value); }
         }
 
