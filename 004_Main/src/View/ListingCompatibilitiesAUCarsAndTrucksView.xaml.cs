@@ -20,11 +20,16 @@ namespace Main.View
         }
 
         /// <summary>
-        /// Mirrors the list box change into SelectedYears in place, removals first. Every call
-        /// casts DataContext again, so it must be this view model type throughout.
+        /// Mirrors the list box change into SelectedYears in place, removals first. Does nothing
+        /// unless DataContext is this view model type.
         /// </summary>
         private void YearsListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (!(DataContext is ListingCompatibilitiesAUCarsAndTrucksViewModel))
+            {
+                return;
+            }
+
             foreach (string yearRemoved in e.RemovedItems)
             {
                 (DataContext as ListingCompatibilitiesAUCarsAndTrucksViewModel).SelectedYears.Remove(yearRemoved);

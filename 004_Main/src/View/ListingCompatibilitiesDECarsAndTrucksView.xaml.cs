@@ -16,11 +16,16 @@ namespace Main.View
         }
 
         /// <summary>
-        /// Copies the list box selection into SelectedYears. DataContext must be a
-        /// ListingCompatibilitiesDECarsAndTrucksViewModel and every item a string.
+        /// Copies the list box selection into SelectedYears. Does nothing unless DataContext is a
+        /// ListingCompatibilitiesDECarsAndTrucksViewModel; every item must be a string.
         /// </summary>
         private void YearsListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (!(this.DataContext is ListingCompatibilitiesDECarsAndTrucksViewModel))
+            {
+                return;
+            }
+
             // Removals run before additions, so a year in both lists stays selected.
             foreach (string removedItem in e.RemovedItems)
             {

@@ -21,6 +21,11 @@ namespace Main.View
         /// </summary>
         private void PeriodsListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (!(DataContext is ListingCompatibilitiesESCarsAndTrucksViewModel))
+            {
+                return;
+            }
+
             foreach (var item in e.RemovedItems)
             {
                 (DataContext as ListingCompatibilitiesESCarsAndTrucksViewModel).SelectedPeriods.Remove(item as string);

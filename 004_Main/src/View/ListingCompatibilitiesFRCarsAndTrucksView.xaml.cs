@@ -19,6 +19,11 @@ namespace Main.View
         /// </summary>
         private void PeriodsListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (!(DataContext is ListingCompatibilitiesFRCarsAndTrucksViewModel))
+            {
+                return;
+            }
+
             foreach (var item in e.RemovedItems)
             {
                 (DataContext as ListingCompatibilitiesFRCarsAndTrucksViewModel).SelectedPeriods.Remove(item as string);

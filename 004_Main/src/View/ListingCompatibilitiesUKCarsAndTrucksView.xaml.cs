@@ -25,6 +25,11 @@ namespace Main.View
         /// </summary>
         private void YearsListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (!(DataContext is ListingCompatibilitiesUKCarsAndTrucksViewModel))
+            {
+                return;
+            }
+
             MyObservableCollection<string> tempSelectedYears = (DataContext as ListingCompatibilitiesUKCarsAndTrucksViewModel).SelectedYears;
 
             foreach (string yearRemoved in e.RemovedItems)
