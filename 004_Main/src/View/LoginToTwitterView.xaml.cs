@@ -30,6 +30,7 @@ namespace Main.View
         {
             var appCreds = new TwitterCredentials("TWITTER_CONSUMER_KEY_PLACEHOLDER", "TWITTER_CONSUMER_SECRET_PLACEHOLDER");
             authenticationContext = AuthFlow.InitAuthentication(appCreds);            
+            if (authenticationContext == null) { return; }
             Process.Start(authenticationContext.AuthorizationURL);
             return;
         }      
