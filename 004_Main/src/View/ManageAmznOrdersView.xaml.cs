@@ -146,10 +146,10 @@ namespace Main.View
         {
             System.Windows.Forms.WebBrowser browser = (System.Windows.Forms.WebBrowser)sender;
 
-            // Printing waits until the document has loaded; the browser is disposed right after it
-            // is sent to print.
+            // Printing waits until the document has loaded; the browser is left alive after it
+            // is sent to print so the print job can finish.
+            browser.DocumentCompleted -= webBrowser_DocumentCompleted;
             browser.Print();
-            browser.Dispose();
         }
         private void SendToClipboardAsXMLCommand_Click(object sender, RoutedEventArgs e)
         {

@@ -50,8 +50,8 @@ namespace Main.View
             foreach (var t in invoiceFileNames)
             {
              
-                // Each file gets its own WebBrowser. The browser prints and disposes itself in
-                // DocumentCompleted, so it is not disposed here.
+                // Each file gets its own WebBrowser. The browser prints in DocumentCompleted and is
+                // left alive after it so the print job can finish.
                 var webBrowser = new System.Windows.Forms.WebBrowser();
                 webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(webBrowser_DocumentCompleted);
                 webBrowser.Url = new System.Uri(t);
@@ -61,8 +61,8 @@ namespace Main.View
         void webBrowser_DocumentCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
         {
             var browser = (System.Windows.Forms.WebBrowser)sender;
+            browser.DocumentCompleted -= webBrowser_DocumentCompleted;
             browser.Print();
-            browser.Dispose();
              
         }
 

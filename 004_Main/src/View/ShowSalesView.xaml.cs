@@ -109,14 +109,14 @@ namespace Main.View
 
 
         /// <summary>
-        /// Prints the loaded page and then disposes the browser, so each browser serves exactly one
-        /// document.
+        /// Prints the loaded page once. The browser is left alive after it is sent to print so the
+        /// print job can finish.
         /// </summary>
         static void webBrowser_DocumentCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
         {
             System.Windows.Forms.WebBrowser wb = (System.Windows.Forms.WebBrowser)sender;
+            wb.DocumentCompleted -= webBrowser_DocumentCompleted;
             wb.Print();
-            wb.Dispose();
         }
 
 
