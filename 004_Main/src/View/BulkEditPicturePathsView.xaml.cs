@@ -285,7 +285,9 @@ namespace Main.View
 				}
 				else
 				{
-					var fromIdx = Convert.ToInt32(fromIdxString);
+					int fromIdx;
+					if (!int.TryParse(fromIdxString, out fromIdx))
+						return;
 					var toIdx = Convert.ToInt32((sender as Button).Tag);
 
 					// Dropping onto the same position changes nothing.

@@ -334,7 +334,11 @@ namespace Main.View
                 }
 
                 // Internal
-                var fromIdx = Convert.ToInt32(changeBinding);
+                int fromIdx;
+                if (!int.TryParse(changeBinding, out fromIdx))
+                {
+                    return;
+                }
                 // The target index is not checked against PictureCount here.
                 var toIdx = Convert.ToInt32((sender as Button).Tag);
 

@@ -277,7 +277,11 @@ namespace Main.View
 					return;
                 }
 
-                var fromIdx = Convert.ToInt32(_res);
+                int fromIdx;
+                if (!int.TryParse(_res, out fromIdx))
+                {
+                    return;
+                }
                 var toIdx = Convert.ToInt32((sender as Button)?.Tag);
 
                 // Dropping a picture onto its own slot changes nothing.
