@@ -203,7 +203,7 @@ namespace Main.View
 
         void Button_DragEnter(object sender, DragEventArgs e)
 		{
-			if(sender is Button)
+			if(!(sender is Button))
 			{
 				e.Effects = DragDropEffects.None;
 				return;
