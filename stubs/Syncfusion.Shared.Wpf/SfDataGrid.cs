@@ -465,6 +465,13 @@ namespace Syncfusion.UI.Xaml.Grid
     }
 
     /// <summary>
+    /// The element a row header sits in
+    /// </summary>
+    public class GridRowHeaderCell : ContentControl
+    {
+    }
+
+    /// <summary>
     /// The indent cell at the left of the header row
     /// </summary>
     public class GridRowHeaderIndentCell : ContentControl

@@ -139,7 +139,7 @@ namespace Main.View
             IInputElement iie = e.MouseDevice.DirectlyOver;
             if (iie != null && iie is FrameworkElement)
             {
-                if ((iie as FrameworkElement).Parent is System.Windows.Controls.DataGridCell)
+                if ((iie as FrameworkElement).Parent is Syncfusion.UI.Xaml.Grid.GridCell)
                 {
                     ssvm.ShowOrderDetailsCommand.Execute(null);
                     e.Handled = true;
@@ -160,8 +160,8 @@ namespace Main.View
                 {
                     if ((sender as SfDataGrid).IsReadOnly == true)
                     {
-                        (sender as DataGrid).IsReadOnly = false;
-                        ((sender as DataGrid).SelectedItem as DataRowView).BeginEdit();
+                        (sender as SfDataGrid).IsReadOnly = false;
+                        ((sender as SfDataGrid).SelectedItem as DataRowView).BeginEdit();
                     }
                 }
                 // F2 is consumed even when no row is selected or the grid is already editable.
@@ -219,7 +219,7 @@ namespace Main.View
                 // Walks up the visual tree so that a press on any element inside a cell or row
                 // header counts, while presses elsewhere start no drag.
                 DependencyObject data = (DependencyObject)e.OriginalSource;
-                while (data != null && (!(data is DataGridCell) && !(data is System.Windows.Controls.Primitives.DataGridRowHeader)))
+                while (data != null && (!(data is Syncfusion.UI.Xaml.Grid.GridCell) && !(data is Syncfusion.UI.Xaml.Grid.GridRowHeaderCell)))
                 {
                     data = VisualTreeHelper.GetParent(data);
                 }
