@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -115,7 +116,7 @@ namespace Main.View
 	    string text2 = (string)dataRowView["NewValue"];
 	    if (!string.IsNullOrWhiteSpace(text2))
 	    {
-	      if (true == tag.MapOfNewValueByOldValue.ContainsKey(text2))
+	      if (true == tag.MapOfNewValueByOldValue.Values.Contains(text2))
 	      {
 		dataContext.Message = new ErrorMessageType(string.Concat(new string[]
 						{
