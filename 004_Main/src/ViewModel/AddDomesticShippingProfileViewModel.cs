@@ -1338,10 +1338,12 @@ namespace Main.ViewModel
                 _surcharge3 = _surcharge4;
 
                 // The service moved into slot 1 takes over that slot's free-shipping flag, so its
-                // shipping cost is dropped to match what IsFirstServiceFree enforces.
+                // shipping cost and additional cost are dropped to match what IsFirstServiceFree
+                // enforces.
                 if (IsFirstServiceFree)
                 {
                     _shippingCost1 = null;
+                    _additionalShippingCost1 = null;
                 }
             }
             else if (_shippingService2 == null)
