@@ -649,10 +649,12 @@ namespace Main.ViewModel
             // service that no longer fits the type, or is not offered on the site, loads as an
             // empty slot.
             DataTable dtServices = DbManager.GetAllInternationalShippingPolicyInfoService(_eBayUserID, _siteCode, profileId);
+            int maxSortOrderId = 0;
             foreach (DataRow row in dtServices.Rows)
             {
                 // SortOrderId must be a non-null int. Values outside 1 to 5 are skipped.
                 int sortOrderId = (row["SortOrderId"] as int?).Value;
+                maxSortOrderId = Math.Max(maxSortOrderId, sortOrderId);
                 string shippingService = row["ShippingService"] as string;
                 double shippingServiceCost = Convert.ToDouble(row["ShippingServiceCost"]);
                 double additionalShippingCost = Convert.ToDouble(row["ShippingServiceAdditionalCost"]);
@@ -707,9 +709,9 @@ namespace Main.ViewModel
                     OnPropertyChanged("ShipToLocations5");
                 }
             }
-            // Slots past the number of loaded rows are cleared, from the last one backwards, to
+            // Slots past the highest loaded sort order are cleared, from the last one backwards, to
             // match the order used in RemoveAllShippingServices.
-            if (dtServices.Rows.Count == 1)
+            if (maxSortOrderId == 1)
             {
                 // handle the scenario where SortOrderId of not 1 is returned
                 ShippingService5 = null;
@@ -717,18 +719,18 @@ namespace Main.ViewModel
                 ShippingService3 = null;
                 ShippingService2 = null;
             }
-            else if (dtServices.Rows.Count == 2)
+            else if (maxSortOrderId == 2)
             {
                 ShippingService5 = null;
                 ShippingService4 = null;
                 ShippingService3 = null;
             }
-            else if (dtServices.Rows.Count == 3)
+            else if (maxSortOrderId == 3)
             {
                 ShippingService5 = null;
                 ShippingService4 = null;
             }
-            else if (dtServices.Rows.Count == 4)
+            else if (maxSortOrderId == 4)
             {
                 ShippingService5 = null;
             }
@@ -1017,8 +1019,8 @@ namespace Main.ViewModel
                 return;
             }
 
-            // Sized from every filled slot, including slot 5 when GSP is on.
-            shippingPolicyInfo.intlShippingPolicyInfoService = new ShippingPolicyInfoService[numOfServicesOffered];
+            // Sized from every filled slot, leaving out slot 5 when GSP is on.
+            shippingPolicyInfo.intlShippingPolicyInfoService = new ShippingPolicyInfoService[(_shippingService5 != null && UseGSP) ? numOfServicesOffered - 1 : numOfServicesOffered];
             int x = 0;
             if (_shippingService1 != null)
             {
@@ -1177,7 +1179,7 @@ namespace Main.ViewModel
                 return;
             }
 
-            shippingPolicyInfo.intlShippingPolicyInfoService = new ShippingPolicyInfoService[numOfServicesOffered];
+            shippingPolicyInfo.intlShippingPolicyInfoService = new ShippingPolicyInfoService[(_shippingService5 != null && _useGSP) ? numOfServicesOffered - 1 : numOfServicesOffered];
             int x = 0;
             if (_shippingService1 != null)
             {
