@@ -485,11 +485,16 @@ namespace Main.ViewModel
             DataTable tblRules = null;
             DataRow drRule = null;
             bool newRow = false;
-            // A positive _ruleID means an existing rule, and its row is assumed to still exist.
+            // A positive _ruleID means an existing rule, and its row must still be found.
             // Otherwise a new row is built from an empty table that supplies the column layout.
             if (this._ruleID > 0)
             {
                 tblRules = DbManager.GetListingAutomationRuleByID(this._ruleID, null, null);
+                if (tblRules == null || tblRules.Rows.Count == 0)
+                {
+                    this.Message = new ErrorMessageType("The rule could not be found.");
+                    return;
+                }
                 drRule = tblRules.Rows[0];
             }
             else
@@ -550,6 +555,10 @@ namespace Main.ViewModel
                     == true)
             {
                 this.Message = new InfoMessageType("Rule successfully saved.");
+                if (newRow && drRule["RuleID"] != DBNull.Value)
+                {
+                    this._ruleID = Convert.ToInt64(drRule["RuleID"]);
+                }
                 // Listeners are notified only after a successful save, and they receive the saved
                 // row.
                 this.FireListingAutomationRuleSavedEvent(drRule);
