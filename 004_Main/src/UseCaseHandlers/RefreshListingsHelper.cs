@@ -474,7 +474,15 @@ namespace Main.UseCaseHandlers
                 // The row is re-read by the eBay item ID rather than reused, because the earlier
                 // row may have been found under its WL- key.
                 listing = DbManager.GetListingByeBayItemID(itemID, dbConnection, dbTransaction);
-                BLManager.DuplicateSpecifiedListingForAutoList(Convert.ToInt64(listing.Rows[0]["ListingID"]));
+                // A failed duplicate is reported without stopping the rest of the refresh.
+                try
+                {
+                    BLManager.DuplicateSpecifiedListingForAutoList(Convert.ToInt64(listing.Rows[0]["ListingID"]));
+                }
+                catch (Exception ex)
+                {
+                    useCaseResponse.AddExceptionMessage(ex);
+                }
             }
         }
 

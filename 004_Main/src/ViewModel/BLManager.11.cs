@@ -756,6 +756,7 @@ namespace Main.ViewModel
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }

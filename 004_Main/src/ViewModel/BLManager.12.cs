@@ -531,7 +531,14 @@ namespace Main.ViewModel
                             // right away.
                             if (dtScheduleTime < DateTime.UtcNow)
                             {
-                                DuplicateSpecifiedListingForAutoList(listingId);
+                                try
+                                {
+                                    DuplicateSpecifiedListingForAutoList(listingId);
+                                }
+                                catch (Exception ex)
+                                {
+                                    errorMessage = ex.Message;
+                                }
                             }
                         }
                     }
