@@ -361,7 +361,7 @@ namespace Main.ViewModel
                 {
                     DataRow dataRowView = dtViewColumns.NewRow();
                     dataRowView.ItemArray = dataRow.ItemArray;
-                    dataRow["ViewName"] = newViewName;                    
+                    dataRowView["ViewName"] = newViewName;                    
                     newViewColumns.Add(dataRowView);
                 }
                 foreach (DataRow row in newViewColumns)
@@ -515,10 +515,15 @@ namespace Main.ViewModel
                                 else
                                 { dtScheduleTime = schedTime.Value; }
                             }
-                            else
+                            else if (drListing["StartTime"] != System.DBNull.Value)
                             {
                                 startTime = Convert.ToDateTime(drListing["StartTime"]);
                                 dtScheduleTime = startTime.Value;
+                            }
+                            else
+                            {
+                                errorMessage = "Auto List cannot be turned ON because neither Schedule Time nor Start Time is specified";
+                                return;
                             }
 
                             drListing["AutoList"] = turnon;
