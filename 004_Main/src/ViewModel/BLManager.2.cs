@@ -690,9 +690,8 @@ namespace Main.ViewModel
 					// lets the upgrade step start from the stored schema level.
 					viewModelObj.HandleVersionUpgrade(dbMajorVersion, dbMinorVersion, dbBuildVersion);
 					// A reported failure stops the new version from being saved, so the next start
-					// tries the upgrade again. An exception is only passed to the handler and
-					// leaves CreateVersionKeyAtTheEnd as it was, so the new version is still
-					// recorded.
+					// tries the upgrade again. An exception is passed to the handler and also
+					// stops the new version from being saved.
 					if (!viewModelObj.UseCaseResponse.IsSuccessful())
 					{
 						CreateVersionKeyAtTheEnd = false;
@@ -703,6 +702,7 @@ namespace Main.ViewModel
 				}
 				catch (System.Exception ex)
 				{
+					CreateVersionKeyAtTheEnd = false;
 					WLExceptionHandler.HandleException(ex, MainWindowViewModel.Instance);
 				}
 				finally
