@@ -96,7 +96,10 @@ namespace Main.ViewModel
                 rq.NumOrders_GBP = orderCounts.ContainsKey(CurrencyCodeType.GBP.ToString()) ? orderCounts[CurrencyCodeType.GBP.ToString()] : 0;
                 rq.SaleAmount_EUR = saleAmounts.ContainsKey(CurrencyCodeType.EUR.ToString()) ? saleAmounts[CurrencyCodeType.EUR.ToString()] : 0M;
                 rq.NumOrders_EUR = orderCounts.ContainsKey(CurrencyCodeType.EUR.ToString()) ? orderCounts[CurrencyCodeType.EUR.ToString()] : 0;
-                rq.DBConnectionString = DbManager.GetConnectionString();
+                var csb = new System.Data.SqlClient.SqlConnectionStringBuilder(DbManager.GetConnectionString());
+                csb.Remove("Password");
+                csb.Remove("User ID");
+                rq.DBConnectionString = csb.ConnectionString;
                 // One Name=value pair per line, and the last pair also ends with a newline.
                 rq.SQLServerProperties =  "ComputerNamePhysicalNetBIOS=" + DbManager.GetServerProperty("ComputerNamePhysicalNetBIOS") + System.Environment.NewLine +
                             "Edition=" + DbManager.GetServerProperty("Edition") + System.Environment.NewLine +
