@@ -712,6 +712,7 @@ namespace Main.ViewModel
                     if (valueToReplace != newValue)
                     {
                         clvm.SelectFormatAndPricingViewModelObj.Notes = String.IsNullOrWhiteSpace(newValue) ? null : newValue;
+                        changesMade = true;
                     }
                 }
                 else if (textField.Name.Equals("SKU"))
