@@ -680,6 +680,11 @@ namespace Main.ViewModel
                     subCondition = subCondition.TrimEnd(")".ToCharArray());
                     subCondition = subCondition.Replace("p.", "");
                     subCondition = tablePrefix + ".ListingTemplateID IN (SELECT DISTINCT ListingTemplateID FROM ListingTemplateVariations WHERE " + subCondition + ")";
+                    if (conditionsPartsAreAnded)
+                    {
+                        conditionsParts[i] = "(" + conditionsPart + " OR " + subCondition + ")";
+                        continue;
+                    }
                     if (!string.IsNullOrWhiteSpace(whereClause))
                     {
                         subCondition = subCondition + " AND " + whereClause;
@@ -806,6 +811,11 @@ namespace Main.ViewModel
                     subCondition = subCondition.TrimEnd(")".ToCharArray());
                     subCondition = subCondition.Replace("p.", "");
                     subCondition = tablePrefix + ".ListingID IN (SELECT DISTINCT ListingID FROM ListingVariations WHERE " + subCondition + ")";
+                    if (conditionsPartsAreAnded)
+                    {
+                        conditionsParts[i] = "(" + conditionsPart + " OR " + subCondition + ")";
+                        continue;
+                    }
                     if (!string.IsNullOrWhiteSpace(whereClause))
                     {
                         subCondition = subCondition + " AND " + whereClause;
