@@ -501,7 +501,7 @@ namespace Main.ViewModel
                 // Picking an auction type (Auction, or Chinese) forces Quantity to 1 and raises
                 // Quantity's change notification. Picking any other type leaves Quantity as it
                 // was.
-                if (value.Equals(ListingTypeCodeType.Auction.ToString()) || value.Equals(ListingTypeCodeType.Chinese.ToString()))
+                if (value != null && (value.Equals(ListingTypeCodeType.Auction.ToString()) || value.Equals(ListingTypeCodeType.Chinese.ToString())))
                 {
                     Quantity = 1;
                 }
