@@ -210,7 +210,7 @@ namespace Main.ViewModel
                 // valid SQL that follows the base query's WHERE clause.
                 sqlStatement = sqlStatement + " AND " + _sqlCondition;
             }
-            DataTable productListingCombosDataSet = DbManager.ExecuteSelectSQL(sqlStatement); 
+            DataTable productListingCombosDataSet = DbManager.ExecuteSelectSQLWithParameterValues(sqlStatement, _parameterValues); 
             this.ProcessProducts(productListingCombosDataSet);
         }
 
