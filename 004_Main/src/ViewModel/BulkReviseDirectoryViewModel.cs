@@ -101,7 +101,11 @@ namespace Main.ViewModel
                 // The prefix test ignores letter case. Pictures with no local path or a different
                 // prefix are left untouched.
                 if (pictureDO.LocalPath == null ||
-                    !pictureDO.LocalPath.ToLower().StartsWith(OldPath.ToLower()))
+                    !pictureDO.LocalPath.ToLower().StartsWith(OldPath.ToLower()) ||
+                    (pictureDO.LocalPath.Length > OldPath.Length &&
+                     !OldPath.EndsWith("\\") && !OldPath.EndsWith("/") &&
+                     pictureDO.LocalPath[OldPath.Length] != '\\' &&
+                     pictureDO.LocalPath[OldPath.Length] != '/'))
                 {
                     continue;
                 }
