@@ -53,7 +53,7 @@ namespace Main.ViewModel
         public DataRowView SelectedConsignor
         {
             get { return _selectedConsignor; }
-            private set { SetNotifyingProperty(() => SelectedConsignor, ref _selectedConsignor, value); }
+            set { SetNotifyingProperty(() => SelectedConsignor, ref _selectedConsignor, value); }
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Main.ViewModel
         public DataRowView SelectedConsignorPolicy
         {
             get { return _selectedConsignorPolicy; }
-            private set { SetNotifyingProperty(() => SelectedConsignorPolicy, ref _selectedConsignorPolicy, value); }
+            set { SetNotifyingProperty(() => SelectedConsignorPolicy, ref _selectedConsignorPolicy, value); }
         }
 
         /// <summary>
