@@ -124,8 +124,8 @@ namespace Main.ViewModel
                 {
                     this.SetNotifyingProperty(() => this.SelectedNameMappers, ref this._selectedViewName, value);
                     SetDefaultSaveAsViewName();
-                    // Only rows listed in the mapper are written; other rows keep the value they
-                    // already held.
+                    // All user-defined names are cleared first, then only rows listed in the
+                    // mapper are written.
                     UpdateUserDefinedColumnNames();
                 }
             }
@@ -326,6 +326,11 @@ namespace Main.ViewModel
             ViewTypeEnum viewType = (ViewTypeEnum)Enum.Parse(typeof(ViewTypeEnum), this.SelectedViewType);
 
             DataTable dt = DbManager.GetViewColumns(viewType, this.SelectedNameMappers, true);
+
+            foreach (DataRowView drv in this.AvailableViewColumns)
+            {
+                drv[3] = DBNull.Value;
+            }
 
             foreach (DataRow row in dt.Rows)
             {
