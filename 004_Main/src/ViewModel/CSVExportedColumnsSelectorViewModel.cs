@@ -380,8 +380,9 @@ namespace Main.ViewModel
             this.Message = new InfoMessageType("View successfully saved.");
             //Need to refresh available view names after saving a view
             //But then also we need to update the orig view columns. It is being selected inside.          
+            string savedViewName = this.SaveAsViewName;
             this.BuildListOfAvailableViewNamesForSelectedViewType();
-            this.SelectedViewName = this.SaveAsViewName;
+            this.SelectedViewName = savedViewName;
             // Sent after the selection is set, since the event carries SelectedViewName.
             this.FireViewSavedEvent();
         }
