@@ -877,7 +877,7 @@ namespace Main.ViewModel
                 // The default is picked by exact display name. If no encoding has that name,
                 // SelectedEncoding stays null and the preview does not run until the user picks
                 // one.
-                if (each.DisplayName == "Unicode (UTF-7)")
+                if (each.DisplayName == "Unicode (UTF-8)")
                 {
                     defaulEncoding = each;
                 }
