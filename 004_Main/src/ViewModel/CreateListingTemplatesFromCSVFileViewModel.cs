@@ -99,8 +99,6 @@ namespace Main.ViewModel
                 this.Message = new ErrorMessageType("No such file");
             else
             {
-                _importHasStarted = true;
-                UpdateListingsButtonText = STOP_CREATING;
                 Message = new InfoMessageType("Creating Inventory Items... Please stand by...");
                 int recordsProcessed = 0;
                 bool error = false;
@@ -112,20 +110,22 @@ namespace Main.ViewModel
 
                 using (DbConnection dbConnection = BaseViewModel.DbManager.GetConnection(true))
                 {
-
-                    DbTransaction dbTransaction = null;
-                    DataTable dtAllAdTemplates = BaseViewModel.DbManager.GetAllAdTemplates(dbConnection, dbTransaction);
-                    _mapOfAdTemplateIDToDataRow = new Dictionary<long, DataRow>();
-                    if (dtAllAdTemplates != null)
-                    {
-                        foreach (DataRow dr in dtAllAdTemplates.Rows)
-                        {
-                            _mapOfAdTemplateIDToDataRow.Add(Convert.ToInt64(dr["TemplateID"]), dr);
-                        }
-                    }
+                    _importHasStarted = true;
+                    UpdateListingsButtonText = STOP_CREATING;
 
                     try
                     {
+                        DbTransaction dbTransaction = null;
+                        DataTable dtAllAdTemplates = BaseViewModel.DbManager.GetAllAdTemplates(dbConnection, dbTransaction);
+                        _mapOfAdTemplateIDToDataRow = new Dictionary<long, DataRow>();
+                        if (dtAllAdTemplates != null)
+                        {
+                            foreach (DataRow dr in dtAllAdTemplates.Rows)
+                            {
+                                _mapOfAdTemplateIDToDataRow.Add(Convert.ToInt64(dr["TemplateID"]), dr);
+                            }
+                        }
+
                         using(GenericParser parser = new GenericParser())
                         {
                             try
@@ -661,6 +661,8 @@ namespace Main.ViewModel
             else
             {
                 long? tempPaymentProfileID = GetPaymentProfileID(parser, out errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
+                    return;
                 if(tempPaymentProfileID.HasValue)
                 paymentProfileID = Convert.ToInt64(tempPaymentProfileID);
             }
@@ -684,6 +686,8 @@ namespace Main.ViewModel
             else
             {
                 long? tempShippingProfileID = GetShippingProfileID(parser, out errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
+                    return;
                 if(tempShippingProfileID.HasValue)
                 shippingProfileID = Convert.ToInt64(tempShippingProfileID);
             }
@@ -707,6 +711,8 @@ namespace Main.ViewModel
             else
             {
                 long? tempReturnProfileID = GetReturnProfileID(parser, out errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
+                    return;
                 if (tempReturnProfileID.HasValue)
                 returnProfileID = Convert.ToInt64(tempReturnProfileID);
             }

@@ -270,30 +270,30 @@ namespace Main.ViewModel
             bool colsChecked = true;
             bool colCheckSuccess = false;
             
-            DataTable dt = DbManager.GetAllAdTemplates(dbConnection, dbTransaction);
-            _mapOfTemplateIDToDataRow = new Dictionary<long, DataRow>();
-            if(dt != null)
-            {
-				foreach (DataRow dr in dt.Rows)
-                {
-                    // Dictionary.Add throws ArgumentException on a repeated key, both here and for
-                    // rule names below.
-                    _mapOfTemplateIDToDataRow.Add(Convert.ToInt64(dr["TemplateID"]), dr);
-                }
-            }
-
-            this.dtListingAutomationRules = DbManager.GetAllListingAutomationRules(false, dbConnection, dbTransaction);
-			_mapOfAutomationRuleNameToDataRow = new Dictionary<string, DataRow>();
-	        if (this.dtListingAutomationRules != null)
-			{
-				foreach (DataRow dr in this.dtListingAutomationRules.Rows)
-				{
-					_mapOfAutomationRuleNameToDataRow.Add(Convert.ToString(dr["RuleName"]), dr);
-				}
-			}
-
             try
             {
+                DataTable dt = DbManager.GetAllAdTemplates(dbConnection, dbTransaction);
+                _mapOfTemplateIDToDataRow = new Dictionary<long, DataRow>();
+                if(dt != null)
+                {
+					foreach (DataRow dr in dt.Rows)
+                    {
+                        // Dictionary.Add throws ArgumentException on a repeated key, both here and for
+                        // rule names below.
+                        _mapOfTemplateIDToDataRow.Add(Convert.ToInt64(dr["TemplateID"]), dr);
+                    }
+                }
+
+                this.dtListingAutomationRules = DbManager.GetAllListingAutomationRules(false, dbConnection, dbTransaction);
+				_mapOfAutomationRuleNameToDataRow = new Dictionary<string, DataRow>();
+		        if (this.dtListingAutomationRules != null)
+				{
+					foreach (DataRow dr in this.dtListingAutomationRules.Rows)
+					{
+						_mapOfAutomationRuleNameToDataRow.Add(Convert.ToString(dr["RuleName"]), dr);
+					}
+				}
+
 				using (GenericParsing.GenericParser parser = new GenericParsing.GenericParser())
 				{
 					try
