@@ -824,6 +824,10 @@ namespace Main.ViewModel
             else
             {
                 long? paymentProfileIDInCSV = GetPaymentProfileID(parser, out errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
+                {
+                    return;
+                }
                 if (paymentProfileIDInCSV != null)
                 {
                     paymentProfileID = Convert.ToInt64(paymentProfileIDInCSV);
@@ -851,6 +855,10 @@ namespace Main.ViewModel
 			else
 			{
 				long? shippingProfileIDInCSV = GetShippingProfileID(parser, out errorMessage);
+				if (!string.IsNullOrWhiteSpace(errorMessage))
+				{
+					return;
+				}
 				if (shippingProfileIDInCSV != null)
 				{
                     shippingProfileID = Convert.ToInt64(shippingProfileIDInCSV);
@@ -878,6 +886,10 @@ namespace Main.ViewModel
 			else
 			{
 				long? returnProfileIDInCSV = GetReturnProfileID(parser, out errorMessage);
+				if (!string.IsNullOrWhiteSpace(errorMessage))
+				{
+					return;
+				}
 				if (returnProfileIDInCSV != null)
 				{
                     returnPolicyProfileID = Convert.ToInt64(returnProfileIDInCSV);
@@ -1255,6 +1267,10 @@ namespace Main.ViewModel
                     consignorID = Convert.ToInt64(dt.Rows[0][COL_NM_CONSIGNORID]);
                     pevm.SelectConsignorByID((long)consignorID);
                 }
+            }
+            else
+            {
+                pevm.SelectConsignorByID((long)consignorID);
             }
 
 			long consignorPolicyID = 0;
