@@ -149,6 +149,7 @@ namespace Main.ViewModel
         private void CreateProducts()
         {
             Message = null;
+            _stopUpdating.Reset();
             ImportUsingExcel impExcel = new ImportUsingExcel();
 
             try
