@@ -151,7 +151,7 @@ namespace Main.ViewModel
                         ReadRowIntoDataTable(parser);
                     }
 
-                    if (!hasFatalError)
+                    if (!hasFatalError && !firstRowHasNotBeenRead)
                     {
                         ProcesssDataTable();
                     }
