@@ -234,6 +234,7 @@ namespace Main.ViewModel
                 // transEx is never assigned, so every read below gets a null transaction on
                 // connEx.
                 DbTransaction transEx = null;
+                bool exported = false;
 
                 try
                 {
@@ -380,27 +381,35 @@ namespace Main.ViewModel
                         csvRowStr = UtilsType.StringArrayToCSV(csvRow);
                         swCSV.WriteLine(csvRowStr);
                     }
+                    exported = true;
+                }
+                catch (Exception ex)
+                {
+                    Message = new ErrorMessageType(ex.Message);
                 }
                 finally
                 {
                     // This runs even when the try block throws. Whatever was written so far is
-                    // closed, the info message is set and the file is opened, and the exception
-                    // still propagates afterwards.
+                    // closed; the info message is set and the file is opened only when the
+                    // export completed.
                     if (swCSV != null)
                     {
                         swCSV.Close();
                     }
-                    Message = new InfoMessageType(string.Format("CSV file created as {0}", _csvFileName));
-                    try
+                    if (exported)
                     {
-                        // With a bare file path, Process.Start opens the file in the application
-                        // associated with its extension. A failure, such as no association,
-                        // replaces the info message with the error text.
-                        Process.Start(_csvFileName);
-                    }
-                    catch (Exception ex)
-                    {
-                        Message = new ErrorMessageType(ex.Message);
+                        Message = new InfoMessageType(string.Format("CSV file created as {0}", _csvFileName));
+                        try
+                        {
+                            // With a bare file path, Process.Start opens the file in the application
+                            // associated with its extension. A failure, such as no association,
+                            // replaces the info message with the error text.
+                            Process.Start(_csvFileName);
+                        }
+                        catch (Exception ex)
+                        {
+                            Message = new ErrorMessageType(ex.Message);
+                        }
                     }
                 }
             }
