@@ -305,16 +305,17 @@ namespace Main.ViewModel
             TotalPages = 0;
             if (productResponse != null)
             {
-                if (productResponse.productSearchResult != null)
+                if (productResponse.productSearchResult != null && productResponse.productSearchResult.Length > 0)
                 {
-                    // Only the first search result is read and any others are ignored. The array
-                    // must have at least one element, and its products must be non-null.
+                    // Only the first search result is read and any others are ignored. An empty
+                    // array or a null product list gives no products.
                     if (productResponse.productSearchResult[0].paginationOutput != null)
                     {
                         // The service's counts are narrowed to int by these casts.
                         TotalEntries = (int) productResponse.productSearchResult[0].paginationOutput.totalEntries;
                         TotalPages = (int) productResponse.productSearchResult[0].paginationOutput.totalPages;
                     }
+                    if (productResponse.productSearchResult[0].products != null)
                     foreach (var eProduct in productResponse.productSearchResult[0].products)
                     {
                         var product = new CatalogProductDO(eProduct);
