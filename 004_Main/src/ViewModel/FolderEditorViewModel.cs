@@ -812,7 +812,7 @@ namespace Main.ViewModel
                         CurrentFolder.CountSQLStatement = tablePrefix + ".FolderID = " + CurrentFolder.FolderID;
                     }
                     DbManager.SaveFolder(CurrentFolder);
-                    if (CurrentFolder.ParentFolderID != null && CurrentFolder.ParentFolderID.Value > 0)
+                    if (_commandName == CommandNameEnum.CreateSubFolder && CurrentFolder.ParentFolderID != null && CurrentFolder.ParentFolderID.Value > 0)
                     {
                         DbManager.MoveFolderItems(CurrentFolder.ParentFolderID.Value, CurrentFolder.FolderID
                             , conn, trans);
