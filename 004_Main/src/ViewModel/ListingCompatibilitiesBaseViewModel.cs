@@ -247,6 +247,8 @@ namespace Main.ViewModel
 
             OnPropertyChanged("CompatibilitiesInUse");
             OnPropertyChanged("CompatibilitiesInUseTabItemHeader");
+            OnPropertyChanged("CompatibilitiesRemoved");
+            OnPropertyChanged("CompatibilitiesRemovedTabItemHeader");
             PopulateMakes(dbConnection, dbTransaction);
         }
 
