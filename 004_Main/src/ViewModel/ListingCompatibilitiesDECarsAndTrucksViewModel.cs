@@ -391,9 +391,11 @@ namespace Main.ViewModel
 
             ListOfYears = MyObservableCollection<string>.CreateObservableCollection( DbManager.GetDistincteBayCompatibilitySearchValuesForProperty( _siteCode, CompatibleVehicleType, propName, selectFilters, dbConnection, dbTransaction ) );
             SelectedYears.Clear();
-            // The first value returned is preselected. This expects the query to return at least
-            // one value.
-            SelectedYears.Add( ListOfYears[0] );
+            // The first value returned, if any, is preselected.
+            if ( ListOfYears.Count > 0 )
+            {
+                SelectedYears.Add( ListOfYears[0] );
+            }
         }
 
         private void PopulateSubmodels( DbConnection dbConnection, DbTransaction dbTransaction )
