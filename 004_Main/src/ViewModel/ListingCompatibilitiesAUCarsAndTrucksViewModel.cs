@@ -418,7 +418,8 @@ namespace Main.ViewModel
             // run and PopulateSubmodels is not triggered from here. The first returned year
             // becomes the default selection.
             this.SelectedYears.Clear();
-            this.SelectedYears.Add(ListOfYears[0]);
+            if (this.ListOfYears.Count > 0)
+                this.SelectedYears.Add(ListOfYears[0]);
 
         }
 

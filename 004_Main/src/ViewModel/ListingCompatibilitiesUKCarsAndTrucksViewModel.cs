@@ -423,7 +423,8 @@ namespace Main.ViewModel
             // These calls change the existing collection in place rather than assigning a new one,
             // so the SelectedYears setter does not run and the engine list is not refreshed here.
             this.SelectedYears.Clear();
-            this.SelectedYears.Add(this.ListOfYears[0]);
+            if (this.ListOfYears.Count > 0)
+                this.SelectedYears.Add(this.ListOfYears[0]);
         }
 
         /// <summary>

@@ -264,8 +264,9 @@ namespace Main.ViewModel
             ListOfYears = MyObservableCollection<string>.CreateObservableCollection(DbManager.GetAllYearsForMakeAndEngineType(_siteCode, CompatibleVehicleType, SelectedMake, SelectedEngineType, dbConnection, dbTransaction));
 
             SelectedYears.Clear();
-            // An empty year result makes index 0 throw ArgumentOutOfRangeException.
-            SelectedYears.Add(ListOfYears[0]);
+            // An empty year result leaves nothing selected.
+            if (ListOfYears.Count > 0)
+                SelectedYears.Add(ListOfYears[0]);
         }
 
         void PopulateEngines(System.Data.Common.DbConnection dbConnection, System.Data.Common.DbTransaction dbTransaction)

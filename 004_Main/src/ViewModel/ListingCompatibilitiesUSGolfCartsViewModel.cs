@@ -284,10 +284,10 @@ namespace Main.ViewModel
         private void PopulateYears()
         {
             this.ListOfYears = MyObservableCollection<string>.CreateObservableCollection(DbManager.GetAllYearsForMakeAndModel(this._siteCode, this.CompatibleVehicleType, this.SelectedMake, this.SelectedModel));
-            // Preselects the first year returned. An empty result throws at the index, so the make
-            // and model must have at least one year.
+            // Preselects the first year returned, if any.
             this.SelectedYears.Clear();
-            this.SelectedYears.Add(this.ListOfYears[0]);
+            if (this.ListOfYears.Count > 0)
+                this.SelectedYears.Add(this.ListOfYears[0]);
         }
 
         private void PopulateSubmodels()

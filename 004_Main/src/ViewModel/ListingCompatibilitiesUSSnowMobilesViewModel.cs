@@ -216,11 +216,11 @@ namespace Main.ViewModel
         
         private void PopulateYears()
         {
-            // Preselects the first year returned, so the year list for a make and model must not
-            // be empty.
+            // Preselects the first year returned, if any.
             ListOfYears = MyObservableCollection<string>.CreateObservableCollection(BaseViewModel.DbManager.GetAllYearsForMakeAndModel(_siteCode, CompatibleVehicleType, SelectedMake, SelectedModel));
             SelectedYears.Clear();
-            SelectedYears.Add(ListOfYears[0]);
+            if (ListOfYears.Count > 0)
+                SelectedYears.Add(ListOfYears[0]);
         }
         
         private void PopulateSubmodels()
