@@ -295,12 +295,12 @@ namespace Main.ViewModel
                 {
                     if (objToSaveIsTemplate == false)
                     {
-                        BaseViewModel.DbManager.SaveChanges(dtListingOrTemplate, TableNamesEnum.Listing.ToString(),  null, null, "ListingID");
+                        if (BaseViewModel.DbManager.SaveChanges(dtListingOrTemplate, TableNamesEnum.Listing.ToString(),  null, null, "ListingID") == false) return 0;
                         listingIDToUse = Convert.ToInt64(drListingOrTemplate["ListingID"]);
                     }
                     else
                     {
-                        BaseViewModel.DbManager.SaveChanges(dtListingOrTemplate, TableNamesEnum.ListingTemplates.ToString(), null, null, "ListingTemplateID");
+                        if (BaseViewModel.DbManager.SaveChanges(dtListingOrTemplate, TableNamesEnum.ListingTemplates.ToString(), null, null, "ListingTemplateID") == false) return 0;
                         listingIDToUse = Convert.ToInt64(drListingOrTemplate["ListingTemplateID"]);
                     }
                 }
@@ -310,11 +310,11 @@ namespace Main.ViewModel
                     // already exists.
                     if (objToSaveIsTemplate == false)
                     {
-                        BaseViewModel.DbManager.SaveChanges(dtListingOrTemplate, TableNamesEnum.Listing.ToString(), null,null, "");
+                        if (BaseViewModel.DbManager.SaveChanges(dtListingOrTemplate, TableNamesEnum.Listing.ToString(), null,null, "") == false) return 0;
                     }
                     else
                     {
-                        BaseViewModel.DbManager.SaveChanges(dtListingOrTemplate, TableNamesEnum.ListingTemplates.ToString(),  null, null, "");
+                        if (BaseViewModel.DbManager.SaveChanges(dtListingOrTemplate, TableNamesEnum.ListingTemplates.ToString(),  null, null, "") == false) return 0;
                     }
                 }
             }
@@ -2473,6 +2473,8 @@ namespace Main.ViewModel
             int x = 0;
             foreach (DataRow drPic in objProductEditor.ProductPicturesViewModelObj.GetPictures().Rows)
             {
+                if (drPic.RowState == DataRowState.Deleted)
+                    continue;
                 sqlprodPic = "PictureID = -1";
                 DataTable dtpic = BaseViewModel.DbManager.GetEmptyDataTable(TableNamesEnum.Pictures, sqlprodPic);
 
@@ -3077,7 +3079,7 @@ namespace Main.ViewModel
                     return;
                 }
 
-                BaseViewModel.DbManager.UpdateCustomFieldNamesAndValues(clvm._initializedUsingIsTemplate, listingID, clvm.ProductEditorViewModelObj.CustomFieldValuesEditorViewModelObj.GetCustomFieldNamesAndTheirValuesAsString(), conn, tran);
+                BaseViewModel.DbManager.UpdateCustomFieldNamesAndValues(false, listingID, clvm.ProductEditorViewModelObj.CustomFieldValuesEditorViewModelObj.GetCustomFieldNamesAndTheirValuesAsString(), conn, tran);
                 // The first argument is always false, so the notes go to the listing row, even for
                 // a submission from a preset.
                 BaseViewModel.DbManager.UpdateNotes(false, listingID, clvm.SelectFormatAndPricingViewModelObj.Notes, conn, tran);
