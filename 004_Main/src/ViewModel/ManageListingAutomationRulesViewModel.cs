@@ -118,6 +118,8 @@ namespace Main.ViewModel
 
                     this.TotalNbrOfRulesDisabled = nbrDisabled;
                     this.TotalNbrOfRulesEnabled = nbrEnabled;
+                    this.OnPropertyChanged("TotalNbrOfRulesDisabled");
+                    this.OnPropertyChanged("TotalNbrOfRulesEnabled");
                 }
             }
         }
