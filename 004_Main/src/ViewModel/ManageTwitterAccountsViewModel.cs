@@ -164,7 +164,7 @@ namespace Main.ViewModel
             {
                 return _selectedTwitterAccount;
             }
-            private set
+            set
             {
                 SetNotifyingProperty(() => this.SelectedTwitterAccount, ref _selectedTwitterAccount, value);
             }
