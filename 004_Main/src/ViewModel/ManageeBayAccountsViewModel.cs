@@ -330,7 +330,11 @@ namespace Main.ViewModel
 
             this.Message = new InfoMessageType("Fetching user information from eBay. This may take some time. Please stand by...");
             var uresp = ApiManager.GetUser(SiteCodeType.US);
-            Ensure.IsTrue(uresp.IsSuccessful());
+            if (!uresp.IsSuccessful())
+            {
+                this.Message = new ErrorMessageType(uresp.GetFirstErrorMessage);
+                return false;
+            }
             var usr = (GetUserResponseType)uresp.ApiResponse;
             // A blank value here means the session was started from
             // ConfigureAdditionaleBayAccount.
