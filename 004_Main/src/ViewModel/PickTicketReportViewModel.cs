@@ -112,6 +112,12 @@ namespace Main.ViewModel
         #region Private Methods
         private void ConvertToPDF()
         {
+            if (this.PickTicketReport == null)
+            {
+                this.Message = new ErrorMessageType("No sales specified for creating Pick Ticket Report.");
+                return;
+            }
+
             Common.InfoMessageType baseMessage = new Common.InfoMessageType("Exporting data as PDF. Please stand by...");
             this.Message = baseMessage;
 
@@ -242,7 +248,10 @@ namespace Main.ViewModel
                                             // Loading from web
                                             byte[] imageBytes = new WebClient().DownloadData(picture);
                                             MemoryStream ms = new MemoryStream(imageBytes);
-                                            image = System.Drawing.Image.FromStream(ms);
+                                            using (System.Drawing.Image streamImage = System.Drawing.Image.FromStream(ms))
+                                            {
+                                                image = new Bitmap(streamImage);
+                                            }
                                             ms.Close();
                                         }
                                         else
