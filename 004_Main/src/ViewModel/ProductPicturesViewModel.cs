@@ -271,7 +271,7 @@ namespace Main.ViewModel
                 ++dtIndex;  //Note this index is actually of the data rows while picIndex is of pictures.
                 if (picIndex >= 0 && dtIndex == picIndex) continue;
 
-                if ((drPicture["LocalPath"] as string).Equals(localPath))
+                if (localPath != null && localPath.Equals(drPicture["LocalPath"] as string))
                 {
                     isAlreadyInUse = true;
                     break;
@@ -855,7 +855,11 @@ namespace Main.ViewModel
                 DataTable dtOrdered = _dtPictures.Clone();
                 foreach (long pictureID in pictureIDsToKeep)
                 {
-                    dtOrdered.ImportRow(rowsByPictureID[pictureID]);
+                    DataRow drKept;
+                    if (rowsByPictureID.TryGetValue(pictureID, out drKept))
+                    {
+                        dtOrdered.ImportRow(drKept);
+                    }
                 }
                 _dtPictures = dtOrdered;
                 ImageSourceChanged();
