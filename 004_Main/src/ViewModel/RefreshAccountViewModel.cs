@@ -145,7 +145,11 @@ namespace Main.ViewModel
         {
             base.RunWorkerCompleted(sender, e);
             _canExecute = true;
-            if (_useCaseResponse.IsSuccessful())
+            if (_useCaseResponse == null)
+            {
+                Message = new ErrorMessageType(e.Error != null ? e.Error.Message : "Refresh eBay fees failed.");
+            }
+            else if (_useCaseResponse.IsSuccessful())
             {
                 Message = new InfoMessageType("Refresh eBay fees successfully completed.");
             }
