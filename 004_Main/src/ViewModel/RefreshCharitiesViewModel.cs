@@ -105,6 +105,7 @@ namespace Main.ViewModel
                 return;
             }
 
+            _canExecute = false;
             BackgroundWorker bw = CreateBackgroundWorker();
             bw.RunWorkerAsync(this);
 
