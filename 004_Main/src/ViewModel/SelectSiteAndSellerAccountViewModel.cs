@@ -277,7 +277,7 @@ namespace Main.ViewModel
                          this.SelectedeBayAccount = this.AvailableeBayAccounts[0];
                      }
 
-                     if (this.SelectedSite == SiteCodeType.CustomCode && AvailableSites.Count > 0)
+                     if (this.SelectedSite == SiteCodeType.CustomCode && AvailableSites != null && AvailableSites.Count > 0)
                      {
                          SelectedSite = AvailableSites[0];
                      }
