@@ -370,7 +370,7 @@ namespace Main.ViewModel
 
         private async Task SendTableAsync(string tableName, bool useBatchMode = true)
         {
-            await Task.Factory.StartNew(() => SendTable(tableName, useBatchMode));
+            await Task.Factory.StartNew(() => SendTable(tableName, useBatchMode)).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -487,7 +487,7 @@ namespace Main.ViewModel
 
         private async Task DeleteCustomerDataFromTableAsync(string tableName)
         {
-            await Task.Factory.StartNew(() => DeleteCustomerDataFromTable(tableName));
+            await Task.Factory.StartNew(() => DeleteCustomerDataFromTable(tableName)).ConfigureAwait(false);
         }
 
         private void DeleteCustomerDataFromTable(string tableName)
