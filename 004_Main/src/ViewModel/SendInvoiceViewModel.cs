@@ -201,6 +201,11 @@ namespace Main.ViewModel
 
             String sellerUserID = _drOrder["SellerUserID"] as String;
             DataTable dtSellerAccount = BaseViewModel.DbManager.GetSellerAccountByUserID(sellerUserID, null, null);
+            if (dtSellerAccount == null || dtSellerAccount.Rows.Count == 0)
+            {
+                this.Message = new ErrorMessageType("Seller account not found.");
+                return;
+            }
             DataRow drSellerAccount = dtSellerAccount.Rows[0];
             String sellerAuthToken = drSellerAccount["eBayAuthToken"] as String;
 
