@@ -286,10 +286,15 @@ namespace Main.ViewModel
         /// Copies override costs onto the service row whose SortOrderID equals
         /// ShippingServicePriority. Any ShippingServiceType other than "Domestic" counts as
         /// international. Service rows with no matching override keep their values. The copied
-        /// values stay pending row changes until AcceptChanges or RejectChanges.
+        /// values are accepted, so a later RejectChanges keeps them.
         /// </summary>
         private void UpdateShippingPoilcyInfoService(bool isDomestic)
         {            
+            DataView infoService = isDomestic ? DomesticShippingPolicyInfoService : IntlShippingPolicyInfoService;
+            if (infoService == null)
+            {
+                return;
+            }
             long sortOrderID;
             if (isDomestic)
             {
@@ -320,6 +325,7 @@ namespace Main.ViewModel
                         }
                     }
                 }
+                infoService.Table.AcceptChanges();
             }
             else
             {
@@ -348,6 +354,7 @@ namespace Main.ViewModel
                         }
                     }
                 }
+                infoService.Table.AcceptChanges();
             }            
         }
 
@@ -395,7 +402,6 @@ namespace Main.ViewModel
             {
                 IntlShippingPolicyInfoService.Table.RejectChanges();
             }
-            isDirty = false;
         }
 
         internal void ResetFromDbWLProfileID(long wlProfileID)
