@@ -901,6 +901,7 @@ namespace Main.ViewModel
                                     if (lcCreateListingForEditPage.SelectSiteAndSellerAccountViewModelObj.SelectedSite.ToString() != lvTmpCountryCodeStr)
                                     {
                                         lcCreateListingForEditPage.SelectSiteAndSellerAccountViewModelObj.SetSite(Convert.ToString(drvListing[Main.Helper.TableHelper.Listing.SiteColName]));
+                                        lvIsSetSite = true;
                                     }
                                 }
                                 else
@@ -910,6 +911,7 @@ namespace Main.ViewModel
                                     if (lcCreateListingForEditPage.SelectSiteAndSellerAccountViewModelObj.SelectedSite != SiteCodeType.US)
                                     {
                                         lcCreateListingForEditPage.SelectSiteAndSellerAccountViewModelObj.SetSite(SiteCodeType.US.ToString());
+                                        lvIsSetSite = true;
                                     }
                                 }
                             }
