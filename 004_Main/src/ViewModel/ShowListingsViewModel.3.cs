@@ -458,7 +458,7 @@ namespace Main.ViewModel
                         if (string.IsNullOrWhiteSpace(listingStatus))
                         {
                             string itemID = drv["eBayItemID"] as string;
-                            if (itemID.StartsWith("WL-") == false)
+                            if (itemID == null || itemID.StartsWith("WL-") == false)
                             {
                                 //only process WL scheduled listings and Active Listings. 
                                 nbrOfListingsSkipped++;
@@ -583,7 +583,7 @@ namespace Main.ViewModel
                             {
                                 errorMessagesDictionary.Add(listingID, vmCreateListing.Message.Content);
                             }
-                            else if (!string.IsNullOrWhiteSpace(vmCreateListing.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage))
+                            else if (vmCreateListing.CreateListingSubmissionResultsViewModelObj != null && !string.IsNullOrWhiteSpace(vmCreateListing.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage))
                             {
                                 errorMessagesDictionary.Add(listingID, vmCreateListing.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage);
                             }
@@ -914,7 +914,7 @@ namespace Main.ViewModel
                         else
                         {
                             nbrOfListingsInError++;
-                            if (!string.IsNullOrWhiteSpace(vmCreateListing.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage))
+                            if (vmCreateListing.CreateListingSubmissionResultsViewModelObj != null && !string.IsNullOrWhiteSpace(vmCreateListing.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage))
                             {
                                 drv[SYSTEM_MESSAGE] = vmCreateListing.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
                             }
@@ -1307,6 +1307,7 @@ namespace Main.ViewModel
                 cts.Cancel();
             }
             cts = new CancellationTokenSource();
+            var localCts = cts;
             var token = cts.Token;
             // The token is passed to Task.Run, so a task cancelled before it starts never runs.
             qlInitTask = Task.Run(() =>
@@ -1315,11 +1316,11 @@ namespace Main.ViewModel
                 {
                     // With nothing selected, the editor is initialised with listing id 0.
                     // Otherwise only the first selected listing is shown.
-                    QuickListerViewModelObj.Initialize(0, cts);
+                    QuickListerViewModelObj.Initialize(0, localCts);
                 }
                 else
                 {
-                    QuickListerViewModelObj.Initialize(Convert.ToInt64(_selectedListings[0]["ListingID"]), cts);
+                    QuickListerViewModelObj.Initialize(Convert.ToInt64(_selectedListings[0]["ListingID"]), localCts);
                 }
             }, token);
         }
