@@ -127,7 +127,7 @@ namespace Main.ViewModel
                     string eBayItemID = drv["eBayItemID"] as string;
                     // A listing selected twice is sent once. The first row decides its user ID and
                     // product ID, and both maps always hold the same keys.
-                    if (!ebayItemIDsToUserIDMap.ContainsKey(eBayItemID))
+                    if (!String.IsNullOrWhiteSpace(eBayItemID) && !ebayItemIDsToUserIDMap.ContainsKey(eBayItemID))
                     {
                         ebayItemIDsToUserIDMap.Add(eBayItemID, drv["eBayUserID"] as string);
                         ebayIDvsProductIDMap.Add(eBayItemID, Convert.ToInt64(drv["ProductID"]));
@@ -135,9 +135,13 @@ namespace Main.ViewModel
                 }
 
                 long nbrOfRecordsUpdated;
-                var uch = new ImportListingsUseCaseHandler(refreshAccountEntries: false, refreshOrderAlso: false, importEndedListingsAlso: true);
-                uch.ImportListings(ebayItemIDsToUserIDMap, ebayIDvsProductIDMap, null, null, DateTime.UtcNow, DateTime.UtcNow, true,
-                    false, out nbrOfRecordsUpdated, Owner);
+                // An empty map would make the handler import from every seller account instead.
+                if (ebayItemIDsToUserIDMap.Count > 0)
+                {
+                    var uch = new ImportListingsUseCaseHandler(refreshAccountEntries: false, refreshOrderAlso: false, importEndedListingsAlso: true);
+                    uch.ImportListings(ebayItemIDsToUserIDMap, ebayIDvsProductIDMap, null, null, DateTime.UtcNow, DateTime.UtcNow, true,
+                        false, out nbrOfRecordsUpdated, Owner);
+                }
                 // Reached only when the import returns without throwing. Otherwise the standby
                 // text stays until the reload below.
                 Owner.Message = null;//clear the message that is currently diplayed in the status ribbon 
@@ -176,9 +180,13 @@ namespace Main.ViewModel
 
                 foreach (DataRowView dataRowView in SelectedListings)
                 {
-                    // There is no duplicate check here: Dictionary.Add throws ArgumentException if
-                    // two selected rows share an eBayItemID.
-                    eBayItemIDAndUserIDMap.Add(dataRowView["eBayItemID"] as string, dataRowView["eBayUserID"] as string);
+                    // Rows without an eBayItemID are passed over, and a listing selected twice is
+                    // sent once.
+                    string eBayItemID = dataRowView["eBayItemID"] as string;
+                    if (!String.IsNullOrWhiteSpace(eBayItemID) && !eBayItemIDAndUserIDMap.ContainsKey(eBayItemID))
+                    {
+                        eBayItemIDAndUserIDMap.Add(eBayItemID, dataRowView["eBayUserID"] as string);
+                    }
                 }
 
                 bestOffersViewModel.GetOffers(eBayItemIDAndUserIDMap, this);
@@ -284,7 +292,18 @@ namespace Main.ViewModel
                 Dictionary<string, string> eBayItemIDAndUserIDMap = new Dictionary<string, string>();
                 foreach (DataRowView dataRowView in SelectedListings)
                 {
-                    eBayItemIDAndUserIDMap.Add(dataRowView["eBayItemID"] as string, dataRowView["eBayUserID"] as string);
+                    string eBayItemID = dataRowView["eBayItemID"] as string;
+                    if (!String.IsNullOrWhiteSpace(eBayItemID) && !eBayItemIDAndUserIDMap.ContainsKey(eBayItemID))
+                    {
+                        eBayItemIDAndUserIDMap.Add(eBayItemID, dataRowView["eBayUserID"] as string);
+                    }
+                }
+
+                // An empty map would make the handler refresh the fees of every listing instead.
+                if (eBayItemIDAndUserIDMap.Count == 0)
+                {
+                    Owner.Message = new ErrorMessageType("The selected listings are not yet listed on eBay.");
+                    return;
                 }
 
                 var uch = new RefreshAccountEntriesForItemsUseCaseHandler();
@@ -839,7 +858,10 @@ namespace Main.ViewModel
                 createListingViewModel.CloseCommand.ExecuteInCallingThread(null);
                 return null;
             }
-            errorMessage = createListingViewModel.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
+            if (createListingViewModel.CreateListingSubmissionResultsViewModelObj.MessageCollection != null)
+            {
+                errorMessage = createListingViewModel.CreateListingSubmissionResultsViewModelObj.MessageCollection.GetFirstErrorMessage;
+            }
 
             createListingViewModel.CloseCommand.ExecuteInCallingThread(null);
             return errorMessage;
