@@ -2111,7 +2111,11 @@ namespace Main.ViewModel
                 // case-sensitive, and rules added after the run began are not found.
                 if (relistRuleName.Equals(_DELETE_))
                 {
-                    clvm.SelectListingAutomationRuleViewModelObj.SelectedRule = null;
+                    if (clvm.SelectListingAutomationRuleViewModelObj.SelectedRule != null)
+                    {
+                        clvm.SelectListingAutomationRuleViewModelObj.SelectedRule = null;
+                        isDataChanged = true;
+                    }
                 }
                 else
                 {
@@ -2123,7 +2127,12 @@ namespace Main.ViewModel
                     }
                     DataRow drRule = _mapOfAutomationRuleNameToDataRow[relistRuleName];
                     Int64 ruleID = Convert.ToInt64(drRule["RuleID"]);
-                    clvm.SelectListingAutomationRuleViewModelObj.SelectRuleID(ruleID);
+                    DataRowView drvCurrentRule = clvm.SelectListingAutomationRuleViewModelObj.SelectedRule;
+                    if (drvCurrentRule == null || Convert.ToInt64(drvCurrentRule["RuleID"]) != ruleID)
+                    {
+                        clvm.SelectListingAutomationRuleViewModelObj.SelectRuleID(ruleID);
+                        isDataChanged = true;
+                    }
                 }
             }
 
