@@ -966,10 +966,10 @@ namespace Main.ViewModel
 
             #region CustomFields
             string customFields = string.Empty;
-            // Non-blank custom field values are joined as "full column name=value" lines separated
-            // by Environment.NewLine. "\n" characters are removed from the values first. For
-            // example, two columns give "<prefix>Color=Red" and "<prefix>Size=M" on separate
-            // lines.
+            // Non-blank custom field values are joined as "name=value" lines separated by
+            // Environment.NewLine, the name without its prefix as SaveCustomFieldNames stores it.
+            // "\n" characters are removed from the values first. For example, two columns give
+            // "Color=Red" and "Size=M" on separate lines.
             foreach (string strKey in setOfCustomFieldNames)
             {
                 string cfValue = GetValue(parser, strKey);
@@ -982,7 +982,7 @@ namespace Main.ViewModel
                 if (!string.IsNullOrWhiteSpace(customFields))
                     customFields += Environment.NewLine;
 
-                customFields += strKey + "=" + cfValue;
+                customFields += strKey.Substring(COL_NM_CF_COLON.Length).Trim() + "=" + cfValue;
 
             }
             #endregion

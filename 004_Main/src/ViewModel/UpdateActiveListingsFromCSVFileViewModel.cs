@@ -2163,15 +2163,18 @@ namespace Main.ViewModel
                     // stay.
                     value = value.Replace("\n", "");
 
+                    // The map holds the names as stored: without the column prefix, trimmed.
+                    string cfNameAsStored = cfName.Substring(COL_NM_CF_COLON.Length).Trim();
+
                     if (value.Equals(_DELETE_))
                     {
-                        if (mapOfCFNamesAndValues.ContainsKey(cfName)) //Only delete if it exists
+                        if (mapOfCFNamesAndValues.ContainsKey(cfNameAsStored)) //Only delete if it exists
                         {
                             //Remove it from here, but don't save currently, save happens later, this dictionary will be stringified later
                             //to be set back into these custom fields
-                            if (!string.IsNullOrWhiteSpace(mapOfCFNamesAndValues[cfName]))
+                            if (!string.IsNullOrWhiteSpace(mapOfCFNamesAndValues[cfNameAsStored]))
                             {
-                                mapOfCFNamesAndValues[cfName] = null; // This should delete on save, but if not will pick up nulls and show as emnpty
+                                mapOfCFNamesAndValues[cfNameAsStored] = null; // This should delete on save, but if not will pick up nulls and show as emnpty
                                 isDataChanged = true;
                             }
                         }
@@ -2180,12 +2183,12 @@ namespace Main.ViewModel
                     }
 
                     //At this point it's a new value to be added or an existing value to be updated.
-                    if (mapOfCFNamesAndValues.ContainsKey(cfName)) //Only replace if it exists
+                    if (mapOfCFNamesAndValues.ContainsKey(cfNameAsStored)) //Only replace if it exists
                     {
                         //Replace it
-                        if (mapOfCFNamesAndValues[cfName] != value)
+                        if (mapOfCFNamesAndValues[cfNameAsStored] != value)
                         {
-                            mapOfCFNamesAndValues[cfName] = value;
+                            mapOfCFNamesAndValues[cfNameAsStored] = value;
                             isDataChanged = true;
                         }
 
@@ -2193,7 +2196,7 @@ namespace Main.ViewModel
                     else
                     {
                         //A new custom field value, doesn't already exist
-                        mapOfCFNamesAndValues.Add(cfName, value);
+                        mapOfCFNamesAndValues.Add(cfNameAsStored, value);
                         isDataChanged = true;
                     }
 

@@ -1081,7 +1081,11 @@ namespace Main.ViewModel
             {
                 // The column states "do not use", so true turns UseTaxTable off and false turns it
                 // on.
-                clvm.SelectFormatAndPricingViewModelObj.UseTaxTable = (doNotUse == false);
+                if (clvm.SelectFormatAndPricingViewModelObj.UseTaxTable != (doNotUse == false))
+                {
+                    clvm.SelectFormatAndPricingViewModelObj.UseTaxTable = (doNotUse == false);
+                    isDataChanged = true;
+                }
             }
 
             // A parse error ends the row before the private flag is changed.
@@ -1686,8 +1690,8 @@ namespace Main.ViewModel
             }
 
             // Custom field values are merged into the existing name-to-value map and then written
-            // back as one string. Lookups use the column name with its prologue still on, so the
-            // map must use the same keys.
+            // back as one string. Map lookups use the column name with its prologue cut off and
+            // trimmed, as the names are stored.
             if (setOfCustomFieldNames.Count > 0)
             {
                 // The current values are read as a single string and split into a map.
@@ -1704,19 +1708,21 @@ namespace Main.ViewModel
                         continue;
                     }
 
+                    string customFieldName = customFieldNameWithPrologue.Substring(COL_NM_CF_COLON.Length).Trim();
+
                     // Newlines are stripped because the rebuilt string separates entries with
                     // Environment.NewLine. A value spanning lines would split into extra entries.
                     customFieldValue = customFieldValue.Replace("\n", "");
 
                     if(customFieldValue.Equals(_DELETE_))
                     {
-                        if (mapOfCustomFields.ContainsKey(customFieldNameWithPrologue))
+                        if (mapOfCustomFields.ContainsKey(customFieldName))
                         {
-                            if (!string.IsNullOrWhiteSpace(mapOfCustomFields[customFieldNameWithPrologue]))
+                            if (!string.IsNullOrWhiteSpace(mapOfCustomFields[customFieldName]))
                             {
                                 // Setting the value to null is how _DELETE_ removes a field. The
                                 // rebuild below skips blank values.
-                                mapOfCustomFields[customFieldNameWithPrologue] = null;
+                                mapOfCustomFields[customFieldName] = null;
                                 isDataChanged = true;
                             }
                         }
@@ -1726,17 +1732,17 @@ namespace Main.ViewModel
 
                     // An existing field changes only when the text differs, and a new name is
                     // added.
-                    if (mapOfCustomFields.ContainsKey(customFieldNameWithPrologue))
+                    if (mapOfCustomFields.ContainsKey(customFieldName))
                     {
-                        if (mapOfCustomFields[customFieldNameWithPrologue] != customFieldValue)
+                        if (mapOfCustomFields[customFieldName] != customFieldValue)
                         {
-                            mapOfCustomFields[customFieldNameWithPrologue] = customFieldValue;
+                            mapOfCustomFields[customFieldName] = customFieldValue;
                             isDataChanged = true;
                         }
                     }
                     else
                     {
-                        mapOfCustomFields.Add(customFieldNameWithPrologue, customFieldValue);
+                        mapOfCustomFields.Add(customFieldName, customFieldValue);
                         isDataChanged = true;
                     }
                 }
