@@ -1080,7 +1080,7 @@ namespace Main.ViewModel
                   this.AvailablePictureVariationNames.Add(previousName);
                }
             }
-            foreach (string itemInUse in this.AvailablePictureVariationNames)
+            foreach (string itemInUse in this.AvailablePictureVariationNames.ToList())
             {
                if (!previousNames.Contains(itemInUse))
                {
@@ -1263,7 +1263,7 @@ namespace Main.ViewModel
          foreach (DataRowView drvCurrent in drvsToDelete)
          {
             // Deleting the collected row view directly crashes the grid, so the row is deleted by its index
-            int index = AvailableVariations.Table.Rows.IndexOf(drvCurrent.Row);
+            int index = ((IList)AvailableVariations).IndexOf(drvCurrent);
             if (index < 0)
             {
                continue;
@@ -1773,7 +1773,18 @@ namespace Main.ViewModel
                nvlt.Name = s;
                nvlt.Value = new string[] { drv[s] as string };
                listVarNameVarValues.Add(nvlt);
-               setOfRowIDVariationValues.Add(drv[s] as string);
+            }
+            foreach (DataColumn dc in AvailableVariations.Table.Columns)
+            {
+               if (dc.ColumnName.Equals(VariationsViewModel.COLNM_THUMBNAIL))
+               {
+                  continue;
+               }
+               if (dc.ColumnName.Equals(VariationsViewModel.COLNM_SKU))
+               {
+                  break;
+               }
+               setOfRowIDVariationValues.Add(Convert.ToString(drv[dc.ColumnName]));
             }
             string variationRowID = GenerateRowID(setOfRowIDVariationValues.ToArray());
             setOfRowIDs.Add(variationRowID);
@@ -1807,6 +1818,10 @@ namespace Main.ViewModel
                   break;
                }
 
+               if (index >= variationValues.Length)
+               {
+                  break;
+               }
                NameValueListType nvlt = new NameValueListType();
                nvlt.Name = AvailableVariations.Table.Columns[i].ColumnName;
                nvlt.Value = new string[] { variationValues[index] };
