@@ -552,35 +552,43 @@ namespace Main.ViewModel
 
             // The migration runs before PolicyType and PercentOrAmount are dropped below, so those
             // columns are still present while it runs.
+            bool isMigrated = false;
             try
             {
                 BLManager.MigrateConsignorPolicies();
+                isMigrated = true;
             }
             catch (Exception ex)
             {
                 //do nothing... maybe a unique index violation
             }
 
-            try
+            // A failed migration keeps both source columns, so the policy data it did not copy is
+            // not lost. The error is not recorded: that would stop the new version from being
+            // saved, and a rerun after the columns are gone throws here again.
+            if (isMigrated)
             {
-                // Each drop has its own try, so a missing PolicyType column does not skip the
-                // PercentOrAmount drop.
-                string sqlStatement = "ALTER TABLE [ConsignorPolicies] DROP COLUMN [PolicyType]";
-                DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "does not exist");
-            }
-            catch (Exception ex)
-            {
-                //do nothing... maybe a missing column
-            }
+                try
+                {
+                    // Each drop has its own try, so a missing PolicyType column does not skip the
+                    // PercentOrAmount drop.
+                    string sqlStatement = "ALTER TABLE [ConsignorPolicies] DROP COLUMN [PolicyType]";
+                    DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "does not exist");
+                }
+                catch (Exception ex)
+                {
+                    //do nothing... maybe a missing column
+                }
 
-            try
-            {
-                string sqlStatement = "ALTER TABLE [ConsignorPolicies] DROP COLUMN [PercentOrAmount]";
-                DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "does not exist");
-            }
-            catch (Exception ex)
-            {
-                //do nothing... maybe a missing column
+                try
+                {
+                    string sqlStatement = "ALTER TABLE [ConsignorPolicies] DROP COLUMN [PercentOrAmount]";
+                    DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "does not exist");
+                }
+                catch (Exception ex)
+                {
+                    //do nothing... maybe a missing column
+                }
             }
 
             // These calls copy in the opposite direction: transaction to listing, then listing to
@@ -685,14 +693,28 @@ namespace Main.ViewModel
                     sqlStatement = "UPDATE Folders SET SQLStatement = NULL, CountSQLStatement = NULL WHERE IsSystem = 'false' AND IsRuleBased = 'false'";
                     DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "must be unique");
 
-                    // Only rows with a FolderID are copied. If one insert fails, the inserts after
-                    // it in this block are skipped.
+                    // Only rows with a FolderID are copied. Each insert has its own try, so one
+                    // that fails does not skip the others.
                     sqlStatement = "INSERT INTO FolderContents (FolderID, ContentID) SELECT FolderID, ProductID FROM Products WHERE FolderID IS NOT NULL";
                     DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "must be unique");
+                }
+                catch (Exception ex)
+                {
+                    //most likely a unique index violation
+                }
 
+                try
+                {
                     sqlStatement = "INSERT INTO FolderContents (FolderID, ContentID) SELECT FolderID, ListingID FROM Listing WHERE FolderID IS NOT NULL";
                     DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "must be unique");
+                }
+                catch (Exception ex)
+                {
+                    //most likely a unique index violation
+                }
 
+                try
+                {
                     sqlStatement = "INSERT INTO FolderContents (FolderID, ContentID) SELECT FolderID, OrderLineItemID FROM Transactions WHERE FolderID IS NOT NULL";
                     DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "must be unique");
                 }
