@@ -724,9 +724,8 @@ namespace Main.ViewModel
 
             try
             {
-                // Each name/value row yields one CustomFields row, so a title repeated within a
-                // group type gives repeated custom fields. Both dates get the same UTC time.
-                string q = "INSERT INTO CustomFields (CFType, CFName, DateCreated, DateLastUpdated) SELECT g.GroupType, p.Title, GetUTCDate(), GetUTCDate() FROM PropertyNamesAndValues p INNER JOIN PropertyNameAndValueGroups g ON g.NameValueGroupID = p.NameValueGroupID";
+                // One CustomFields row per group type and title. Both dates get the same UTC time.
+                string q = "INSERT INTO CustomFields (CFType, CFName, DateCreated, DateLastUpdated) SELECT g.GroupType, p.Title, GetUTCDate(), GetUTCDate() FROM PropertyNamesAndValues p INNER JOIN PropertyNameAndValueGroups g ON g.NameValueGroupID = p.NameValueGroupID GROUP BY g.GroupType, p.Title";
                 DbManager.ExecuteSQL(q);
             }
             catch (Exception ex)

@@ -213,12 +213,13 @@ namespace Main.ViewModel
             // copy from the old to new CustomFields namevalueGroup structure
             try
             {
-                // Unlike the CIS copy, there is no grouping here. One custom field is inserted per
-                // property row, typed by its group, with both dates set to the current UTC time.
+                // Like the CIS copy, rows are grouped. One custom field is inserted per group type
+                // and name, with both dates set to the current UTC time.
                 sql = "INSERT INTO CustomFields (CFType, CFName, DateCreated, DateLastUpdated) " +
                       "SELECT g.GroupType, p.Title, GetUTCDate(), GetUTCDate() " +
                       "FROM PropertyNamesAndValues p " +
-                      "INNER JOIN PropertyNameAndValueGroups g ON g.NameValueGroupID = p.NameValueGroupID";
+                      "INNER JOIN PropertyNameAndValueGroups g ON g.NameValueGroupID = p.NameValueGroupID " +
+                      "GROUP BY g.GroupType, p.Title";
                 DbManager.ExecuteSQL(sql, null, null, null, true, null, -1, null);
             }
             catch (Exception)
@@ -553,7 +554,7 @@ namespace Main.ViewModel
                                 // while VARCHAR(250) becomes NVARCHAR(250).
                                 sqlColumnLength = Convert.ToInt64(row["CHARACTER_MAXIMUM_LENGTH"]);
                                 //eg. password fields which one sets to "MAX" allow up to 2gb in TEXT fields, but only 4kb in NVARCHAR fields
-                                if (sqlColumnLength > 4000)
+                                if (sqlColumnLength > 4000 || sqlColumnLength == -1)
                                 {
                                     sql = "ALTER TABLE " + tableName + " ALTER COLUMN " +
                                       formerFieldName + " " + "NVARCHAR(MAX) " + (isColumnNullAllowed ? "NULL" : "NOT NULL");
