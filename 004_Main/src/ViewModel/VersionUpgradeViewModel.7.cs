@@ -143,14 +143,18 @@ namespace Main.ViewModel
                 //since for many transactions, we do not know whether feed back left - even though received, assume as not left
                 sqlStatement = "ALTER TABLE " + TableNamesEnum.Transactions + " ADD FeedbackLeft BIT NOT NULL DEFAULT 'false'";
                 DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "must be unique");
-                // FeedbackLeft defaults to false for every existing transaction.
+                // FeedbackLeft defaults to false; transactions with feedback comment text are then set to true.
                 sqlStatement = "UPDATE " + TableNamesEnum.Transactions + " SET FeedbackLeft = 'true' WHERE FeedbackLeft_CommentText IS NOT NULL";
+                DbManager.ExecuteSQL(sqlStatement);
 
                 sqlStatement = "ALTER TABLE " + TableNamesEnum.Transactions + " ADD FeedbackReceived INT NOT NULL DEFAULT 0";
                 DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "must be unique");
                 sqlStatement = "UPDATE " + TableNamesEnum.Transactions + " SET FeedbackReceived = 1 WHERE FeedbackReceived_CommentType = 'Positive'";
+                DbManager.ExecuteSQL(sqlStatement);
                 sqlStatement = "UPDATE " + TableNamesEnum.Transactions + " SET FeedbackReceived = 2 WHERE FeedbackReceived_CommentType = 'Neutral'";
+                DbManager.ExecuteSQL(sqlStatement);
                 sqlStatement = "UPDATE " + TableNamesEnum.Transactions + " SET FeedbackReceived = 3 WHERE FeedbackReceived_CommentType = 'Negative'";
+                DbManager.ExecuteSQL(sqlStatement);
 
                 sqlStatement = "ALTER TABLE " + TableNamesEnum.Transactions + " ADD SaleStatus VARCHAR(50) NULL";
                 DbManager.ExecuteSQL(sqlStatement, null, null, null, true, "must be unique");
