@@ -125,14 +125,24 @@ namespace Main
             LogManagerType.LogDebug(BaseViewModel.LogManager, "Service pack install arguments: " + psi.Arguments);
 
             int exitCode = 0;
-            // Blocks until the installer exits. The exit code is only logged, and the restart
-            // prompt follows whatever its value.
+            // Blocks until the installer exits. The restart prompt follows only a success exit
+            // code (0, or 3010 for success with a restart required).
             using (Process p = System.Diagnostics.Process.Start(psi))
             {
                 p.WaitForExit();
                 exitCode = p.ExitCode;
             }
             LogManagerType.LogDebug(BaseViewModel.LogManager, "VISTA Service pack 1 install completed. ExitCode: " + exitCode);
+
+            if (exitCode != 0 && exitCode != 3010)
+            {
+                MainWindowViewModel.Instance.Message = new Common.ErrorMessageType(
+                       "Microsoft Windows Vista Service Pack 2 install did not complete (exit code " + exitCode +
+                       "), Wonder Lister will now close.");
+                LogManagerType.LogDebug(BaseViewModel.LogManager, MainWindowViewModel.Instance.Message.Content);
+                MainWindowViewModel.Instance.Shutdown();
+                return;
+            }
 
             //if no errors, inform user to restart
             MessageBox.Show(
