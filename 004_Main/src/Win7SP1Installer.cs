@@ -121,14 +121,24 @@ namespace Main
             LogManagerType.LogDebug(BaseViewModel.LogManager, "Service pack install arguments: " + psi.Arguments);
 
             int exitCode = 0;
-            // Blocks until the installer exits. The exit code is only logged, and the restart
-            // prompt follows whatever its value.
+            // Blocks until the installer exits. The restart prompt only follows a success exit code.
             using (Process p = System.Diagnostics.Process.Start(psi))
             {
                 p.WaitForExit();
                 exitCode = p.ExitCode;
             }
             LogManagerType.LogDebug(BaseViewModel.LogManager, "Service pack install completed. ExitCode: " + exitCode);
+
+            // 0 is success; 3010 is success with a restart required.
+            if (exitCode != 0 && exitCode != 3010)
+            {
+                MainWindowViewModel.Instance.Message = new Common.ErrorMessageType(
+                       "Microsoft Windows 7 Service Pack 1 install did not complete (exit code " + exitCode +
+                       "), Wonder Lister will now close.");
+                LogManagerType.LogDebug(BaseViewModel.LogManager, MainWindowViewModel.Instance.Message.Content);
+                MainWindowViewModel.Instance.Shutdown();
+                return;
+            }
 
             //if no errors, inform user to restart
             MessageBox.Show(
