@@ -17,7 +17,7 @@ namespace eBayAPIManager.Tests
     public class eBayAPIManagerTests
     {
         /// <summary>
-        /// Answers one request on 127.0.0.1 with the given SOAP body and keeps what was sent.
+        /// Answers one request (or the given number) on 127.0.0.1 with the given SOAP body and keeps what the last one sent.
         /// </summary>
         private sealed class SoapStandIn : IDisposable
         {
@@ -29,7 +29,7 @@ namespace eBayAPIManager.Tests
             public Dictionary<string, string> Headers { get { _served.Wait(); return _headers; } }
             public string RequestBody { get { _served.Wait(); return _requestBody; } }
 
-            public SoapStandIn(string responseBody)
+            public SoapStandIn(string responseBody, int requests = 1)
             {
                 var probe = new TcpListener(IPAddress.Loopback, 0);
                 probe.Start();
@@ -40,14 +40,18 @@ namespace eBayAPIManager.Tests
                 _listener.Start();
                 _served = Task.Run(() =>
                 {
-                    var context = _listener.GetContext();
-                    foreach (string name in context.Request.Headers.AllKeys) _headers[name] = context.Request.Headers[name];
-                    using (var reader = new StreamReader(context.Request.InputStream)) _requestBody = reader.ReadToEnd();
-                    byte[] bytes = System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + responseBody + "</soap:Body></soap:Envelope>");
-                    context.Response.ContentType = "text/xml; charset=utf-8";
-                    context.Response.ContentLength64 = bytes.Length;
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    context.Response.Close();
+                    for (int i = 0; i < requests; i++)
+                    {
+                        var context = _listener.GetContext();
+                        _headers.Clear();
+                        foreach (string name in context.Request.Headers.AllKeys) _headers[name] = context.Request.Headers[name];
+                        using (var reader = new StreamReader(context.Request.InputStream)) _requestBody = reader.ReadToEnd();
+                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + responseBody + "</soap:Body></soap:Envelope>");
+                        context.Response.ContentType = "text/xml; charset=utf-8";
+                        context.Response.ContentLength64 = bytes.Length;
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        context.Response.Close();
+                    }
                 });
             }
 
@@ -117,6 +121,48 @@ namespace eBayAPIManager.Tests
                 Assert.Equal("getSellerProfiles", standIn.Headers["X-EBAY-SOA-OPERATION-NAME"]);
                 Assert.Equal("token-1", standIn.Headers["X-EBAY-SOA-SECURITY-TOKEN"]);
                 Assert.Contains("<includeDetails>true</includeDetails>", standIn.RequestBody);
+            }
+        }
+
+        [Fact]
+        public void SellerProfilesManagementServiceEx_SecondCallSendsAgainWithTheHeaders()
+        {
+            using (var standIn = new SoapStandIn("<getSellerProfilesResponse xmlns=\"http://www.ebay.com/marketplace/selling/v1/services\"><ack>Success</ack></getSellerProfilesResponse>", 2))
+            {
+                var service = new SellerProfilesManagementServiceEx(standIn.Url);
+                service.SetHeaderOperationName("getSellerProfiles");
+                service.SetHeaderSecurityToken("token-1");
+                service.getSellerProfiles(new Spms.GetSellerProfilesRequest());
+                var response = service.getSellerProfiles(new Spms.GetSellerProfilesRequest());
+
+                Assert.Equal(Spms.AckValue.Success, response.ack);
+                Assert.Equal("getSellerProfiles", standIn.Headers["X-EBAY-SOA-OPERATION-NAME"]);
+                Assert.Equal("token-1", standIn.Headers["X-EBAY-SOA-SECURITY-TOKEN"]);
+            }
+        }
+
+        [Fact]
+        public void ProductWrappers_SecondCallSendsAgainWithTheHeaders()
+        {
+            const string services = "http://www.ebay.com/marketplace/marketplacecatalog/v1/services";
+            using (var standIn = new SoapStandIn("<findProductsResponse xmlns=\"" + services + "\"><ack>Success</ack></findProductsResponse>", 2))
+            {
+                var service = new ProductServiceEx(standIn.Url);
+                service.SetHeaderOperationName("findProducts");
+                service.findProducts(new ProductService.FindProductsRequest());
+
+                Assert.Equal(ProductService.AckValue.Success, service.findProducts(new ProductService.FindProductsRequest()).ack);
+                Assert.Equal("findProducts", standIn.Headers["X-EBAY-SOA-OPERATION-NAME"]);
+            }
+            using (var standIn = new SoapStandIn("<getCompatibilitySearchDataVersionResponse xmlns=\"" + services + "\"><ack>Success</ack></getCompatibilitySearchDataVersionResponse>", 2))
+            {
+                var service = new ProductMetadataServiceEx(standIn.Url);
+                service.SetHeaderOperationName("getCompatibilitySearchDataVersion");
+                service.getCompatibilitySearchDataVersion(new ProductMetadataService.GetProductSearchDataVersionRequest());
+
+                Assert.Equal(ProductMetadataService.AckValue.Success,
+                    service.getCompatibilitySearchDataVersion(new ProductMetadataService.GetProductSearchDataVersionRequest()).ack);
+                Assert.Equal("getCompatibilitySearchDataVersion", standIn.Headers["X-EBAY-SOA-OPERATION-NAME"]);
             }
         }
 
