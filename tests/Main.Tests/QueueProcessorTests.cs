@@ -76,7 +76,7 @@ namespace Main.Tests
         /// replace those of the same first column. Another database has the same tables, empty.
         /// Backups are counted; the first FailingBackups of them fail.
         /// </summary>
-        private class InMemoryDatabaseManager : BaseSQLServerDatabaseManagerType
+        internal class InMemoryDatabaseManager : BaseSQLServerDatabaseManagerType
         {
             internal const string BACKUP_FILE = "backup.bak";
             internal DataSet Tables = new DataSet();

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Main.DatabaseManager;
+using eBayAPIManager.ebaySvc;
 using Xunit;
 
 namespace Main.Tests
@@ -57,6 +59,30 @@ namespace Main.Tests
             {
                 Assert.Contains("PropertyValue" + n, columns);
             }
+        }
+
+        [Fact]
+        public void ACompatibilityListedTwiceAndNotYetStoredIsSaved()
+        {
+            QueueProcessorTests.InMemoryDatabaseManager db = new QueueProcessorTests.InMemoryDatabaseManager();
+            DataTable stored = AddStoredTable(db, TableNamesEnum.eBayCompatibilitySearchValues);
+            MethodInfo save = typeof(BaseSQLServerDatabaseManagerType).GetMethod("SaveeBayCompatibilitySearchValuesForCompatibleVehicleType", BindingFlags.NonPublic | BindingFlags.Instance);
+            List<string> compatibilities = new List<string> { "Year=2010||Make=Ford||Model=Focus", "Year=2010||Make=Ford||Model=Focus" };
+
+            save.Invoke(db, new object[] { SiteCodeType.US, "Car", compatibilities, null, null });
+
+            DataRow saved = Assert.Single(stored.Rows.Cast<DataRow>());
+            Assert.Equal("USCar2010FordFocus", saved["PropertyValues"]);
+        }
+
+        private static DataTable AddStoredTable(QueueProcessorTests.InMemoryDatabaseManager db, TableNamesEnum tableName)
+        {
+            DataTable table = db.Tables.Tables.Add(tableName.ToString());
+            foreach (string column in ColumnsOfCreateTable(tableName))
+            {
+                table.Columns.Add(column);
+            }
+            return table;
         }
 
         /// <summary>
