@@ -131,7 +131,7 @@ namespace Main.UseCaseHandlers
                 if (listingTable != null && listingTable.Rows.Count > 0)
                 {
                     string siteOlder = listingTable.Rows[0]["Site"] as string;
-                    if (Enum.IsDefined(typeof(ebaySvc.SiteCodeType), siteOlder))
+                    if (siteOlder != null && Enum.IsDefined(typeof(ebaySvc.SiteCodeType), siteOlder))
                     {
                         siteCode = (ebaySvc.SiteCodeType)Enum.Parse(typeof(ebaySvc.SiteCodeType), siteOlder);
                     }
@@ -474,7 +474,15 @@ namespace Main.UseCaseHandlers
                 // The row is re-read by the eBay item ID rather than reused, because the earlier
                 // row may have been found under its WL- key.
                 listing = DbManager.GetListingByeBayItemID(itemID, dbConnection, dbTransaction);
-                BLManager.DuplicateSpecifiedListingForAutoList(Convert.ToInt64(listing.Rows[0]["ListingID"]));
+                // A failed duplicate is reported without stopping the rest of the refresh.
+                try
+                {
+                    BLManager.DuplicateSpecifiedListingForAutoList(Convert.ToInt64(listing.Rows[0]["ListingID"]));
+                }
+                catch (Exception ex)
+                {
+                    useCaseResponse.AddExceptionMessage(ex);
+                }
             }
         }
 

@@ -203,7 +203,7 @@ namespace Main.View
 
         void Button_DragEnter(object sender, DragEventArgs e)
 		{
-			if(sender is Button)
+			if(!(sender is Button))
 			{
 				e.Effects = DragDropEffects.None;
 				return;
@@ -277,7 +277,11 @@ namespace Main.View
 					return;
                 }
 
-                var fromIdx = Convert.ToInt32(_res);
+                int fromIdx;
+                if (!int.TryParse(_res, out fromIdx))
+                {
+                    return;
+                }
                 var toIdx = Convert.ToInt32((sender as Button)?.Tag);
 
                 // Dropping a picture onto its own slot changes nothing.

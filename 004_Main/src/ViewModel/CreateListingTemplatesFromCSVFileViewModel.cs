@@ -99,8 +99,6 @@ namespace Main.ViewModel
                 this.Message = new ErrorMessageType("No such file");
             else
             {
-                _importHasStarted = true;
-                UpdateListingsButtonText = STOP_CREATING;
                 Message = new InfoMessageType("Creating Inventory Items... Please stand by...");
                 int recordsProcessed = 0;
                 bool error = false;
@@ -112,20 +110,22 @@ namespace Main.ViewModel
 
                 using (DbConnection dbConnection = BaseViewModel.DbManager.GetConnection(true))
                 {
-
-                    DbTransaction dbTransaction = null;
-                    DataTable dtAllAdTemplates = BaseViewModel.DbManager.GetAllAdTemplates(dbConnection, dbTransaction);
-                    _mapOfAdTemplateIDToDataRow = new Dictionary<long, DataRow>();
-                    if (dtAllAdTemplates != null)
-                    {
-                        foreach (DataRow dr in dtAllAdTemplates.Rows)
-                        {
-                            _mapOfAdTemplateIDToDataRow.Add(Convert.ToInt64(dr["TemplateID"]), dr);
-                        }
-                    }
+                    _importHasStarted = true;
+                    UpdateListingsButtonText = STOP_CREATING;
 
                     try
                     {
+                        DbTransaction dbTransaction = null;
+                        DataTable dtAllAdTemplates = BaseViewModel.DbManager.GetAllAdTemplates(dbConnection, dbTransaction);
+                        _mapOfAdTemplateIDToDataRow = new Dictionary<long, DataRow>();
+                        if (dtAllAdTemplates != null)
+                        {
+                            foreach (DataRow dr in dtAllAdTemplates.Rows)
+                            {
+                                _mapOfAdTemplateIDToDataRow.Add(Convert.ToInt64(dr["TemplateID"]), dr);
+                            }
+                        }
+
                         using(GenericParser parser = new GenericParser())
                         {
                             try
@@ -661,6 +661,8 @@ namespace Main.ViewModel
             else
             {
                 long? tempPaymentProfileID = GetPaymentProfileID(parser, out errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
+                    return;
                 if(tempPaymentProfileID.HasValue)
                 paymentProfileID = Convert.ToInt64(tempPaymentProfileID);
             }
@@ -684,6 +686,8 @@ namespace Main.ViewModel
             else
             {
                 long? tempShippingProfileID = GetShippingProfileID(parser, out errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
+                    return;
                 if(tempShippingProfileID.HasValue)
                 shippingProfileID = Convert.ToInt64(tempShippingProfileID);
             }
@@ -707,6 +711,8 @@ namespace Main.ViewModel
             else
             {
                 long? tempReturnProfileID = GetReturnProfileID(parser, out errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
+                    return;
                 if (tempReturnProfileID.HasValue)
                 returnProfileID = Convert.ToInt64(tempReturnProfileID);
             }
@@ -960,10 +966,10 @@ namespace Main.ViewModel
 
             #region CustomFields
             string customFields = string.Empty;
-            // Non-blank custom field values are joined as "full column name=value" lines separated
-            // by Environment.NewLine. "\n" characters are removed from the values first. For
-            // example, two columns give "<prefix>Color=Red" and "<prefix>Size=M" on separate
-            // lines.
+            // Non-blank custom field values are joined as "name=value" lines separated by
+            // Environment.NewLine, the name without its prefix as SaveCustomFieldNames stores it.
+            // "\n" characters are removed from the values first. For example, two columns give
+            // "Color=Red" and "Size=M" on separate lines.
             foreach (string strKey in setOfCustomFieldNames)
             {
                 string cfValue = GetValue(parser, strKey);
@@ -976,7 +982,7 @@ namespace Main.ViewModel
                 if (!string.IsNullOrWhiteSpace(customFields))
                     customFields += Environment.NewLine;
 
-                customFields += strKey + "=" + cfValue;
+                customFields += strKey.Substring(COL_NM_CF_COLON.Length).Trim() + "=" + cfValue;
 
             }
             #endregion

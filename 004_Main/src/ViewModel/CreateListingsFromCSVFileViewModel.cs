@@ -270,30 +270,30 @@ namespace Main.ViewModel
             bool colsChecked = true;
             bool colCheckSuccess = false;
             
-            DataTable dt = DbManager.GetAllAdTemplates(dbConnection, dbTransaction);
-            _mapOfTemplateIDToDataRow = new Dictionary<long, DataRow>();
-            if(dt != null)
-            {
-				foreach (DataRow dr in dt.Rows)
-                {
-                    // Dictionary.Add throws ArgumentException on a repeated key, both here and for
-                    // rule names below.
-                    _mapOfTemplateIDToDataRow.Add(Convert.ToInt64(dr["TemplateID"]), dr);
-                }
-            }
-
-            this.dtListingAutomationRules = DbManager.GetAllListingAutomationRules(false, dbConnection, dbTransaction);
-			_mapOfAutomationRuleNameToDataRow = new Dictionary<string, DataRow>();
-	        if (this.dtListingAutomationRules != null)
-			{
-				foreach (DataRow dr in this.dtListingAutomationRules.Rows)
-				{
-					_mapOfAutomationRuleNameToDataRow.Add(Convert.ToString(dr["RuleName"]), dr);
-				}
-			}
-
             try
             {
+                DataTable dt = DbManager.GetAllAdTemplates(dbConnection, dbTransaction);
+                _mapOfTemplateIDToDataRow = new Dictionary<long, DataRow>();
+                if(dt != null)
+                {
+					foreach (DataRow dr in dt.Rows)
+                    {
+                        // Dictionary.Add throws ArgumentException on a repeated key, both here and for
+                        // rule names below.
+                        _mapOfTemplateIDToDataRow.Add(Convert.ToInt64(dr["TemplateID"]), dr);
+                    }
+                }
+
+                this.dtListingAutomationRules = DbManager.GetAllListingAutomationRules(false, dbConnection, dbTransaction);
+				_mapOfAutomationRuleNameToDataRow = new Dictionary<string, DataRow>();
+		        if (this.dtListingAutomationRules != null)
+				{
+					foreach (DataRow dr in this.dtListingAutomationRules.Rows)
+					{
+						_mapOfAutomationRuleNameToDataRow.Add(Convert.ToString(dr["RuleName"]), dr);
+					}
+				}
+
 				using (GenericParsing.GenericParser parser = new GenericParsing.GenericParser())
 				{
 					try
@@ -824,6 +824,10 @@ namespace Main.ViewModel
             else
             {
                 long? paymentProfileIDInCSV = GetPaymentProfileID(parser, out errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
+                {
+                    return;
+                }
                 if (paymentProfileIDInCSV != null)
                 {
                     paymentProfileID = Convert.ToInt64(paymentProfileIDInCSV);
@@ -851,6 +855,10 @@ namespace Main.ViewModel
 			else
 			{
 				long? shippingProfileIDInCSV = GetShippingProfileID(parser, out errorMessage);
+				if (!string.IsNullOrWhiteSpace(errorMessage))
+				{
+					return;
+				}
 				if (shippingProfileIDInCSV != null)
 				{
                     shippingProfileID = Convert.ToInt64(shippingProfileIDInCSV);
@@ -878,6 +886,10 @@ namespace Main.ViewModel
 			else
 			{
 				long? returnProfileIDInCSV = GetReturnProfileID(parser, out errorMessage);
+				if (!string.IsNullOrWhiteSpace(errorMessage))
+				{
+					return;
+				}
 				if (returnProfileIDInCSV != null)
 				{
                     returnPolicyProfileID = Convert.ToInt64(returnProfileIDInCSV);
@@ -1255,6 +1267,10 @@ namespace Main.ViewModel
                     consignorID = Convert.ToInt64(dt.Rows[0][COL_NM_CONSIGNORID]);
                     pevm.SelectConsignorByID((long)consignorID);
                 }
+            }
+            else
+            {
+                pevm.SelectConsignorByID((long)consignorID);
             }
 
 			long consignorPolicyID = 0;
