@@ -218,27 +218,26 @@ namespace Main.DatabaseManager
               if (result)
               {
                 MySqlResponseType mySqlResponse;
-                // The casts change nothing; the arguments are already of these list types.
-                result = SaveListingTemplateItemSpecifics(out mySqlResponse, (List<eBayListingItemSpecificsDOType>)eBayListingItemSpecificsDOs, eBayListingDO.ListingID, dbConnection, dbTransaction);
+                result = SaveListingTemplateItemSpecifics(out mySqlResponse, eBayListingItemSpecificsDOs, eBayListingDO.ListingID, dbConnection, dbTransaction);
                 myMethodResponse.MergeResponse(mySqlResponse);
               }
 
               if (result)
               {
                 MySqlResponseType mySqlResponse;
-                result = SaveListingTemplateCompatibilities(out mySqlResponse, (List<eBayListingCompatibilityDOType>)eBayListingCompatibilityDOs, eBayListingDO.ListingID, dbConnection, dbTransaction);
+                result = SaveListingTemplateCompatibilities(out mySqlResponse, eBayListingCompatibilityDOs, eBayListingDO.ListingID, dbConnection, dbTransaction);
                 myMethodResponse.MergeResponse(mySqlResponse);
               }
               if (result)
               {
                 MySqlResponseType mySqlResponse;
-                result = SaveListingTemplateVariations(out mySqlResponse, (List<eBayListingVariationDOType>)eBayListingVariationDOs, eBayListingDO.ListingID, dbConnection, dbTransaction);
+                result = SaveListingTemplateVariations(out mySqlResponse, eBayListingVariationDOs, eBayListingDO.ListingID, dbConnection, dbTransaction);
                 myMethodResponse.MergeResponse(mySqlResponse);
               }
               if (result)
               {
                 MySqlResponseType mySqlResponse;
-                result = SaveListingTemplateVariationsPictures(out mySqlResponse, (List<ListingVariationPicturesDOType>)listingVariationPicturesDOs, eBayListingDO.ListingID, dbConnection, dbTransaction);
+                result = SaveListingTemplateVariationsPictures(out mySqlResponse, listingVariationPicturesDOs, eBayListingDO.ListingID, dbConnection, dbTransaction);
                 myMethodResponse.MergeResponse(mySqlResponse);
               }
 

@@ -84,7 +84,7 @@ namespace Main.DatabaseManager {
                     }
                     shippingProfileDO.SalesTax_SalesTaxState = item.ShippingDetails.SalesTax.SalesTaxState;
                     if (item.ShippingDetails.SalesTax.ShippingIncludedInTaxSpecified == true) {
-                        shippingProfileDO.SalesTax_ShippingIncludedInTax = (bool)item.ShippingDetails.SalesTax.ShippingIncludedInTax;
+                        shippingProfileDO.SalesTax_ShippingIncludedInTax = item.ShippingDetails.SalesTax.ShippingIncludedInTax;
                     }
                 }
                 shippingProfileDO.ShippingDiscountProfileID = item.ShippingDetails.ShippingDiscountProfileID;
@@ -126,16 +126,16 @@ namespace Main.DatabaseManager {
                             serviceOptionDO.ShippingServiceCost = srvOption.ShippingServiceCost.Value;
                         }
                         if (srvOption.ShippingServicePrioritySpecified == true) {
-                            serviceOptionDO.ShippingServicePriority = (int)srvOption.ShippingServicePriority;
+                            serviceOptionDO.ShippingServicePriority = srvOption.ShippingServicePriority;
                         }
                         if (srvOption.ShippingSurcharge != null) {
                             serviceOptionDO.ShippingSurcharge = srvOption.ShippingSurcharge.Value;
                         }
                         if (srvOption.ShippingTimeMaxSpecified == true) {
-                            serviceOptionDO.ShippingTimeMax = (int)srvOption.ShippingTimeMax;
+                            serviceOptionDO.ShippingTimeMax = srvOption.ShippingTimeMax;
                         }
                         if (srvOption.ShippingTimeMinSpecified == true) {
-                            serviceOptionDO.ShippingTimeMin = (int)srvOption.ShippingTimeMin;
+                            serviceOptionDO.ShippingTimeMin = srvOption.ShippingTimeMin;
                         }
                     }
                 }
@@ -155,7 +155,7 @@ namespace Main.DatabaseManager {
                             serviceOptionDO.ShippingServiceCost = srvOption.ShippingServiceCost.Value;
                         }
                         if (srvOption.ShippingServicePrioritySpecified == true) {
-                            serviceOptionDO.ShippingServicePriority = (int)srvOption.ShippingServicePriority;
+                            serviceOptionDO.ShippingServicePriority = srvOption.ShippingServicePriority;
                         }
                         if (srvOption.ShipToLocation != null) {
                             // Per-option locations are joined by a helper, not the trailing-comma

@@ -21,13 +21,13 @@ namespace Main.DatabaseManager {
                 variationDO.SKU = variation.SKU;
                 variationDO.StartPrice = variation.StartPrice.Value;
                 if (variation.QuantitySpecified == true) {
-                    variationDO.Quantity = (int)variation.Quantity;
+                    variationDO.Quantity = variation.Quantity;
                 }
                 if (variation.UnitCost != null) {
                     variationDO.UnitCost = variation.UnitCost.Value;
                 }
                 if (variation.UnitsAvailableSpecified == true) {
-                    variationDO.UnitsAvailable = (int)variation.UnitsAvailable;
+                    variationDO.UnitsAvailable = variation.UnitsAvailable;
                 }
                 if (variation.VariationProductListingDetails != null) {
                     variationDO.EAN = variation.VariationProductListingDetails.EAN;

@@ -601,13 +601,13 @@ namespace Main.UseCaseHandlers
             {
                 if (_item.ShippingPackageDetails != null)
                 {
-                    DbManager.SetFieldValue(drProduct, "PackageLength", _item.ShippingPackageDetails.PackageLength == null ? (decimal?)null : (decimal)_item.ShippingPackageDetails.PackageLength.Value);
-                    DbManager.SetFieldValue(drProduct, "PackageWidth", _item.ShippingPackageDetails.PackageWidth == null ? (decimal?)null : (decimal)_item.ShippingPackageDetails.PackageWidth.Value);
+                    DbManager.SetFieldValue(drProduct, "PackageLength", _item.ShippingPackageDetails.PackageLength == null ? (decimal?)null : _item.ShippingPackageDetails.PackageLength.Value);
+                    DbManager.SetFieldValue(drProduct, "PackageWidth", _item.ShippingPackageDetails.PackageWidth == null ? (decimal?)null : _item.ShippingPackageDetails.PackageWidth.Value);
                     // The item's PackageDepth is stored in the PackageHeight column, here and in
                     // every branch below.
-                    DbManager.SetFieldValue(drProduct, "PackageHeight", _item.ShippingPackageDetails.PackageDepth == null ? (decimal?)null : (decimal)_item.ShippingPackageDetails.PackageDepth.Value);
-                    DbManager.SetFieldValue(drProduct, "WeightMajor", _item.ShippingPackageDetails.WeightMajor == null ? (decimal?)null : (decimal)_item.ShippingPackageDetails.WeightMajor.Value);
-                    DbManager.SetFieldValue(drProduct, "WeightMinor", _item.ShippingPackageDetails.WeightMinor == null ? (decimal?)null : (decimal)_item.ShippingPackageDetails.WeightMinor.Value);
+                    DbManager.SetFieldValue(drProduct, "PackageHeight", _item.ShippingPackageDetails.PackageDepth == null ? (decimal?)null : _item.ShippingPackageDetails.PackageDepth.Value);
+                    DbManager.SetFieldValue(drProduct, "WeightMajor", _item.ShippingPackageDetails.WeightMajor == null ? (decimal?)null : _item.ShippingPackageDetails.WeightMajor.Value);
+                    DbManager.SetFieldValue(drProduct, "WeightMinor", _item.ShippingPackageDetails.WeightMinor == null ? (decimal?)null : _item.ShippingPackageDetails.WeightMinor.Value);
 
                     DbManager.SetFieldValue(drProduct, "MetricPackageLength", _item.ShippingPackageDetails.PackageLength == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageLength.Value * 2.54));
                     DbManager.SetFieldValue(drProduct, "MetricPackageWidth", _item.ShippingPackageDetails.PackageWidth == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageWidth.Value * 2.54));
