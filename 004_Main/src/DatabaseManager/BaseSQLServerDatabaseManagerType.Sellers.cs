@@ -247,9 +247,7 @@ namespace Main.DatabaseManager
                 {
                     dr["OfferGlobalShippingProgramPreference"] = getUserPreferencesResponse.OfferGlobalShippingProgramPreference;
                 }
-                DataTable dataTable = dtSellerAccount;
-                string tableName = TableNamesEnum.eBaySellerAccounts.ToString();
-                return this.SaveChanges(dataTable, tableName, dbConnection, dbTransaction);
+                return this.SaveChanges(dtSellerAccount, TableNamesEnum.eBaySellerAccounts.ToString(), dbConnection, dbTransaction);
             }
             catch (Exception exc)
             {
@@ -430,9 +428,7 @@ namespace Main.DatabaseManager
                 {
                     dtSellerAccount.Rows.Add(dr);
                 }
-                DataTable dataTable = dtSellerAccount;
-                TableNamesEnum dg = TableNamesEnum.eBayShippingPolicyInfoService;
-                return this.SaveChanges(dataTable, dg.ToString(), dbConnection, dbTransaction);
+                return this.SaveChanges(dtSellerAccount, TableNamesEnum.eBayShippingPolicyInfoService.ToString(), dbConnection, dbTransaction);
             }
             catch (Exception exc)
             {

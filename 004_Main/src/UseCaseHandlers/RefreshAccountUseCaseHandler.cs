@@ -44,7 +44,6 @@ namespace Main.UseCaseHandlers
                 // A shutdown between accounts returns whatever was merged so far.
                 if (ViewModel.MainWindowViewModel.ShutdownInitiated) break;
 
-                var userID = eBayUserID;
                 var drForOldUserID = DbManager.GetSellerAccountDataRow(_dtSellerAccounts, eBayUserID);
                 // An old ID whose NewUserID is also selected is skipped, so that account is not
                 // fetched twice. If the new ID is not selected, the old row is refreshed under the
@@ -57,7 +56,7 @@ namespace Main.UseCaseHandlers
                         continue;
                     }
                 }
-                var result = RefreshAccountForSeller(userID, startDate, endDate, progressMessageHandler);
+                var result = RefreshAccountForSeller(eBayUserID, startDate, endDate, progressMessageHandler);
                 if (!result.IsSuccessful())
                 {
                     _useCaseResponse.MergeResponse(result);
