@@ -142,7 +142,7 @@ namespace Main.DatabaseManager
         {
             string strSql = "SELECT SessionID FROM " + TableNamesEnum.ClientComputerSessions.ToString() + " WHERE IsQueueProcessor = 'True' AND LastPingAt >= @p1";
             System.Data.Common.DbParameter[] dbParameters = GetDbParameters(1);
-            dbParameters[0].Value = DateTime.UtcNow.AddMinutes(-15);
+            dbParameters[0].Value = DateTime.UtcNow.AddMinutes(-MAX_WAIT_FOR_PING_IN_MINS);
 
             DataTable dtClientComputerSessions = ExecuteSelectSQL(strSql, dbParameters, dbConnection, dbTransaction);
 
@@ -164,7 +164,7 @@ namespace Main.DatabaseManager
         {
             string strSql = "SELECT ComputerName FROM " + TableNamesEnum.ClientComputerSessions.ToString() + " WHERE IsQueueProcessor = 'True' AND LastPingAt >= @p1";
             System.Data.Common.DbParameter[] dbParameters = GetDbParameters(1);
-            dbParameters[0].Value = DateTime.UtcNow.AddMinutes(-15);
+            dbParameters[0].Value = DateTime.UtcNow.AddMinutes(-MAX_WAIT_FOR_PING_IN_MINS);
 
             DataTable dtClientComputerSessions = ExecuteSelectSQL(strSql, dbParameters, dbConnection, dbTransaction);
 

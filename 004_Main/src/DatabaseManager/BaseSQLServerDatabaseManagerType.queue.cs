@@ -715,7 +715,7 @@ namespace Main.DatabaseManager
             // Builds back-to-back 7-day windows covering the next 119 days. For example, starting
             // at day 0 the windows begin on days 0, 7, ..., 112, which gives 17 entries, and the
             // last one ends on day 119.
-            DateTime dtEndDate = DateTime.UtcNow.AddDays(119);
+            DateTime dtEndDate = DateTime.UtcNow.AddDays(MAX_DAYS_FOR_DURATION);
             DateTime dtStartDate = DateTime.UtcNow;
             while (dtStartDate < dtEndDate)
             {
