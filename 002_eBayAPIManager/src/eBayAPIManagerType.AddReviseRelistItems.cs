@@ -48,13 +48,13 @@ namespace eBayAPIManager
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.VerifyRelistItem.ToString(), eBaySiteId);
                 // With the counter starting at 0 and the bound at 1, the body runs exactly once.
                 // Raising the bound is what would add real retries.
-                int retryCountLeft = 0;
+                int retryCount = 0;
                 string apiException = null;
                 // Each failure overwrites apiException, so only the last attempt's message reaches
                 // the response and the log.
-                while (retryCountLeft < 1)
+                while (retryCount < 1)
                 {
-                    retryCountLeft++;
+                    retryCount++;
                     try
                     {
                         apiResponse = service.VerifyRelistItem(apiRequest);
@@ -176,11 +176,11 @@ namespace eBayAPIManager
 
                 response.ApiRequest = apiRequest;
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.AddItem.ToString(), eBaySiteId);
-                int retryCountLeft = 0;
+                int retryCount = 0;
                 string apiException = null;
-                while (retryCountLeft < 1)
+                while (retryCount < 1)
                 {
-                    retryCountLeft++;
+                    retryCount++;
                     try
                     {
                         apiResponse = service.AddItem(apiRequest);
@@ -273,11 +273,11 @@ namespace eBayAPIManager
 
                 response.ApiRequest = apiRequest;
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.AddFixedPriceItem.ToString(), eBaySiteId);
-                int retryCountLeft = 0;
+                int retryCount = 0;
                 string apiException = null;
-                while (retryCountLeft < 1)
+                while (retryCount < 1)
                 {
-                    retryCountLeft++;
+                    retryCount++;
                     try
                     {
                         apiResponse = service.AddFixedPriceItem(apiRequest);
@@ -367,11 +367,11 @@ namespace eBayAPIManager
 
                 response.ApiRequest = apiRequest;
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.AddToItemDescription.ToString(), eBaySiteId);
-                int retryCountLeft = 0;
+                int retryCount = 0;
                 string apiException = null;
-                while (retryCountLeft < 1)
+                while (retryCount < 1)
                 {
-                    retryCountLeft++;
+                    retryCount++;
                     try
                     {
                         apiResponse = service.AddToItemDescription(apiRequest);
@@ -526,11 +526,11 @@ namespace eBayAPIManager
 
                 response.ApiRequest = apiRequest;
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.ReviseItem.ToString(), eBaySiteId);
-                int retryCountLeft = 0;
+                int retryCount = 0;
                 string apiException = null;
-                while (retryCountLeft < 1)
+                while (retryCount < 1)
                 {
-                    retryCountLeft++;
+                    retryCount++;
                     try
                     {
                         apiResponse = service.ReviseItem(apiRequest);
@@ -622,11 +622,11 @@ namespace eBayAPIManager
 
                 response.ApiRequest = apiRequest;
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.ReviseFixedPriceItem.ToString(), eBaySiteId);
-                int retryCountLeft = 0;
+                int retryCount = 0;
                 string apiException = null;
-                while (retryCountLeft < 1)
+                while (retryCount < 1)
                 {
-                    retryCountLeft++;
+                    retryCount++;
                     try
                     {
                         apiResponse = service.ReviseFixedPriceItem(apiRequest);
@@ -723,11 +723,11 @@ namespace eBayAPIManager
 
                 response.ApiRequest = apiRequest;
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.RelistItem.ToString(), eBaySiteId);
-                int retryCountLeft = 0;
+                int retryCount = 0;
                 string apiException = null;
-                while (retryCountLeft < 1)
+                while (retryCount < 1)
                 {
-                    retryCountLeft++;
+                    retryCount++;
                     try
                     {
                         apiResponse = service.RelistItem(apiRequest);

@@ -262,13 +262,13 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetSellerEvents.ToString(),
                     eBaySiteId, 0, null);
 
-                int maxRetryAttempts = 0;
+                int retryCount = 0;
                 string lastErrorMessage = null;
                 // The loop allows one attempt only, so the call is never repeated. The one-second
                 // sleep after a failure only delays the return.
-                while (maxRetryAttempts < 1)
+                while (retryCount < 1)
                 {
-                    maxRetryAttempts++;
+                    retryCount++;
 
                     try
                     {
@@ -437,11 +437,11 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetSellerTransactions.ToString(),
                     eBaySiteId, 0, null);
 
-                int maxRetryAttempts = 0;
+                int retryCount = 0;
                 string lastErrorMessage = null;
-                while (maxRetryAttempts < 1)
+                while (retryCount < 1)
                 {
-                    maxRetryAttempts++;
+                    retryCount++;
 
                     try
                     {
@@ -621,11 +621,11 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetMyeBaySelling.ToString(),
                     eBaySiteId, 0, null);
 
-                int maxRetryAttempts = 0;
+                int retryCount = 0;
                 string lastErrorMessage = null;
-                while (maxRetryAttempts < 1)
+                while (retryCount < 1)
                 {
-                    maxRetryAttempts++;
+                    retryCount++;
 
                     try
                     {
@@ -815,11 +815,11 @@ namespace eBayAPIManager
 
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetItem.ToString(), eBaySiteId, 0, null);
 
-                int maxRetryAttempts = 0;
+                int retryCount = 0;
                 string lastErrorMessage = null;
-                while (maxRetryAttempts < 1)
+                while (retryCount < 1)
                 {
-                    maxRetryAttempts++;
+                    retryCount++;
 
                     try
                     {
@@ -948,11 +948,11 @@ namespace eBayAPIManager
 
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.VerifyAddItem.ToString(), eBaySiteId, 0, null);
 
-                int maxRetryAttempts = 0;
+                int retryCount = 0;
                 string lastErrorMessage = null;
-                while (maxRetryAttempts < 1)
+                while (retryCount < 1)
                 {
-                    maxRetryAttempts++;
+                    retryCount++;
 
                     try
                     {
