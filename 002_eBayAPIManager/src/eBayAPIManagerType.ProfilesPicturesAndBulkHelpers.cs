@@ -236,7 +236,7 @@ namespace eBayAPIManager
             DateTime startTime = DateTime.Now;
             // The upload is tried up to 3 times, with a 1 second pause after each failure. The
             // pause also follows the last failed attempt. A non-blank link counts as success.
-            while (count < 3)
+            while (count < ApiNonUIConstants.MAX_UPLOAD_PICTURE_API_FAILURE_COUNT)
             {
                 count += 1;
                 LogManagerType.LogDebug(LogManager, "Uploading picture: " + imagefile + ", RetryCount: " + count);
