@@ -175,7 +175,7 @@ namespace eBayAPIManager
           rt.ApiRequest = apiReq;
 
           // make API call (execute eBay API call)
-          int maxTries = 1;
+          int maxTries = ApiNonUIConstants.MAX_API_FAILURE_COUNT;
           int retryCount = 0;
           string lastException = null;
           while (retryCount < maxTries)
@@ -290,7 +290,7 @@ namespace eBayAPIManager
           rt.ApiRequest = apiReq;
 
           // make API call (execute eBay API call)
-          int maxTries = 1;
+          int maxTries = ApiNonUIConstants.MAX_API_FAILURE_COUNT;
           int retryCount = 0;
           string lastException = null;
           while (retryCount < maxTries)

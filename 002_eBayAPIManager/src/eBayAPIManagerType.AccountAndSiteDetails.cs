@@ -131,7 +131,7 @@ namespace eBayAPIManager
                 // usage limit still waits one second before the loop ends.
                 var ctr = 0;
                 string exceptionFromApi = null;
-                while (ctr < 1)
+                while (ctr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     ctr++;
                     try
@@ -268,7 +268,7 @@ namespace eBayAPIManager
 
                 var ctr = 0;
                 string exceptionFromApi = null;
-                while (ctr < 1)
+                while (ctr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     ctr++;
                     try
@@ -386,7 +386,7 @@ namespace eBayAPIManager
 
                 var ctr = 0;
                 string exceptionFromApi = null;
-                while (ctr < 1)
+                while (ctr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     ctr++;
                     try
@@ -479,7 +479,7 @@ namespace eBayAPIManager
 
                 var ctr = 0;
                 string exceptionFromApi = null;
-                while (ctr < 1)
+                while (ctr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     ctr++;
                     try
@@ -607,7 +607,7 @@ namespace eBayAPIManager
 
                 var ctr = 0;
                 string exceptionFromApi = null;
-                while (ctr < 1)
+                while (ctr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     ctr++;
                     try
@@ -712,7 +712,7 @@ namespace eBayAPIManager
 
                 var ctr = 0;
                 string exceptionFromApi = null;
-                while (ctr < 1)
+                while (ctr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     ctr++;
                     try

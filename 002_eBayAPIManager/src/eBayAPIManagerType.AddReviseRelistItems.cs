@@ -52,7 +52,7 @@ namespace eBayAPIManager
                 string apiException = null;
                 // Each failure overwrites apiException, so only the last attempt's message reaches
                 // the response and the log.
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
                     try
@@ -178,7 +178,7 @@ namespace eBayAPIManager
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.AddItem.ToString(), eBaySiteId);
                 int retryCount = 0;
                 string apiException = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
                     try
@@ -275,7 +275,7 @@ namespace eBayAPIManager
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.AddFixedPriceItem.ToString(), eBaySiteId);
                 int retryCount = 0;
                 string apiException = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
                     try
@@ -369,7 +369,7 @@ namespace eBayAPIManager
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.AddToItemDescription.ToString(), eBaySiteId);
                 int retryCount = 0;
                 string apiException = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
                     try
@@ -528,7 +528,7 @@ namespace eBayAPIManager
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.ReviseItem.ToString(), eBaySiteId);
                 int retryCount = 0;
                 string apiException = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
                     try
@@ -624,7 +624,7 @@ namespace eBayAPIManager
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.ReviseFixedPriceItem.ToString(), eBaySiteId);
                 int retryCount = 0;
                 string apiException = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
                     try
@@ -725,7 +725,7 @@ namespace eBayAPIManager
                 ebaySvc.eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.RelistItem.ToString(), eBaySiteId);
                 int retryCount = 0;
                 string apiException = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
                     try

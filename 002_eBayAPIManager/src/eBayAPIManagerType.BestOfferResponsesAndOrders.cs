@@ -108,7 +108,7 @@ namespace eBayAPIManager
 				// The counter starts at 0 and the bound is 1, so the call is attempted once. Raise
 				// the bound to get real retries. The one-second pause only runs after a failure
 				// that is not the usage-limit message.
-				while (intRetryCount < 1)
+				while (intRetryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
 				{
 					intRetryCount++;
 					try
@@ -375,7 +375,7 @@ namespace eBayAPIManager
 				eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetOrders.ToString(), eBaySiteId, 0, null);
 				int intRetryCount = 0;
 				string strErrMessage = null;
-				while (intRetryCount < 1)
+				while (intRetryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
 				{
 					intRetryCount++;
 					try
@@ -482,7 +482,7 @@ namespace eBayAPIManager
 				eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetOrderTransactions.ToString(), eBaySiteId, 0, null);
 				int intRetryCount = 0;
 				string strErrMessage = null;
-				while (intRetryCount < 1)
+				while (intRetryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
 				{
 					intRetryCount++;
 					try
@@ -592,7 +592,7 @@ namespace eBayAPIManager
 				eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetItemTransactions.ToString(), eBaySiteId, 0, null);
 				int intRetryCount = 0;
 				string strErrMessage = null;
-				while (intRetryCount < 1)
+				while (intRetryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
 				{
 					intRetryCount++;
 					try
@@ -728,7 +728,7 @@ namespace eBayAPIManager
 				eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.ReviseCheckoutStatus.ToString(), eBaySiteId, 0, null);
 				int intRetryCount = 0;
 				string strErrMessage = null;
-				while (intRetryCount < 1)
+				while (intRetryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
 				{
 					intRetryCount++;
 					try

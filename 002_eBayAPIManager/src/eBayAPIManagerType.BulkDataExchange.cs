@@ -70,7 +70,7 @@ namespace eBayAPIManager
                     // The loop condition allows only one pass, so the call is made once and never
                     // repeated. A failure leaves resp null and falls through to the error branch
                     // below.
-                    while (retryCount < 1)
+                    while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                     {
                         retryCount++;
                         try
@@ -200,7 +200,7 @@ namespace eBayAPIManager
 
                     int retryCount = 0;
                     string errMsg = null;
-                    while (retryCount < 1)
+                    while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                     {
                         retryCount++;
                         try
@@ -303,7 +303,7 @@ namespace eBayAPIManager
 
                     int retryCount = 0;
                     string errMsg = null;
-                    while (retryCount < 1)
+                    while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                     {
                         retryCount++;
                         try
@@ -404,7 +404,7 @@ namespace eBayAPIManager
 
                     int retryCount = 0;
                     string errMsg = null;
-                    while (retryCount < 1)
+                    while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                     {
                         retryCount++;
                         try
@@ -542,7 +542,7 @@ namespace eBayAPIManager
 
                     int retryCount = 0;
                     string errMsg = null;
-                    while (retryCount < 1)
+                    while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                     {
                         retryCount++;
                         try
@@ -643,7 +643,7 @@ namespace eBayAPIManager
 
                     int retryCount = 0;
                     string errMsg = null;
-                    while (retryCount < 1)
+                    while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                     {
                         retryCount++;
                         try

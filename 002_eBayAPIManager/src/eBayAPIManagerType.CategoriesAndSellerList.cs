@@ -84,7 +84,7 @@ namespace eBayAPIManager
                 // holds the exception message.
                 Int32 retryCnt = 0;
                 String errMsg = null;
-                while(retryCnt < 1)
+                while(retryCnt < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCnt++;
                     try
@@ -223,7 +223,7 @@ namespace eBayAPIManager
                 String errMsg = null;
                 // Same single-attempt loop as GetCategories. Only a usage-limit failure skips the
                 // one-second wait.
-                while (retryCnt < 1)
+                while (retryCnt < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCnt++;
                     try
@@ -356,7 +356,7 @@ namespace eBayAPIManager
                 Int32 retryCnt = 0;
                 String errMsg = null;
                 // One attempt only, as in the other calls.
-                while (retryCnt < 1)
+                while (retryCnt < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCnt++;
                     try
@@ -469,7 +469,7 @@ namespace eBayAPIManager
                 Int32 retryCnt = 0;
                 String errMsg = null;
                 // One attempt only, as in the other calls.
-                while (retryCnt < 1)
+                while (retryCnt < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCnt++;
                     try
@@ -584,7 +584,7 @@ namespace eBayAPIManager
                 Int32 retryCnt = 0;
                 String errMsg = null;
                 // One attempt only, as in the other calls.
-                while (retryCnt < 1)
+                while (retryCnt < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCnt++;
                     try
@@ -819,7 +819,7 @@ namespace eBayAPIManager
                 String errMsg = null;
                 // One attempt only. Unlike the other calls, a non-limit failure is also written to
                 // the exception log before the one-second wait.
-                while (retryCnt < 1)
+                while (retryCnt < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCnt++;
                     try

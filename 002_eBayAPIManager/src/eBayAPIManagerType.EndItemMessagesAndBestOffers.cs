@@ -73,7 +73,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.RelistFixedPriceItem.ToString(), eBaySiteId, 0);
 
                 int currentCount = 0;
-                int maxTryCount = 1;
+                int maxTryCount = ApiNonUIConstants.MAX_API_FAILURE_COUNT;
                 string exceptionMessage = null;
                 // With maxTryCount at 1 the loop makes exactly one attempt. Raising it turns the
                 // loop into a retry loop: each failed attempt waits one second before the next,
@@ -220,7 +220,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.EndItem.ToString(), eBaySiteId, 0);
 
                 int currentCount = 0;
-                int maxTryCount = 1;
+                int maxTryCount = ApiNonUIConstants.MAX_API_FAILURE_COUNT;
                 string exceptionMessage = null;
                 while (currentCount < maxTryCount)
                 {
@@ -340,7 +340,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetAllBidders.ToString(), eBaySiteId, 0);
 
                 int currentCount = 0;
-                int maxTryCount = 1;
+                int maxTryCount = ApiNonUIConstants.MAX_API_FAILURE_COUNT;
                 string exceptionMessage = null;
                 while (currentCount < maxTryCount)
                 {
@@ -448,7 +448,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetShippingDiscountProfiles.ToString(), eBaySiteId, 0);
 
                 int currentCount = 0;
-                int maxTryCount = 1;
+                int maxTryCount = ApiNonUIConstants.MAX_API_FAILURE_COUNT;
                 string exceptionMessage = null;
                 while (currentCount < maxTryCount)
                 {
@@ -580,7 +580,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetMyMessages.ToString(), eBaySiteId, 0);
 
                 int currentCount = 0;
-                int maxTryCount = 1;
+                int maxTryCount = ApiNonUIConstants.MAX_API_FAILURE_COUNT;
                 string exceptionMessage = null;
                 while (currentCount < maxTryCount)
                 {
@@ -694,7 +694,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetMyMessages.ToString(), eBaySiteId, 0);
 
                 int currentCount = 0;
-                int maxTryCount = 1;
+                int maxTryCount = ApiNonUIConstants.MAX_API_FAILURE_COUNT;
                 string exceptionMessage = null;
                 while (currentCount < maxTryCount)
                 {
@@ -844,7 +844,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService service = PrepareCall(eBayAPICallName.GetBestOffers.ToString(), eBaySiteId, 0);
 
                 int currentCount = 0;
-                int maxTryCount = 1;
+                int maxTryCount = ApiNonUIConstants.MAX_API_FAILURE_COUNT;
                 string exceptionMessage = null;
                 while (currentCount < maxTryCount)
                 {

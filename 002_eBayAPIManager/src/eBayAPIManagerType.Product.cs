@@ -84,7 +84,7 @@ namespace eBayAPIManager
                 // The loop body runs at most once, because retryCtr reaches 1 on the first pass. A
                 // usage-limit message leaves the loop at once. Any other failure waits one second
                 // before the loop ends. In both cases errorMessage keeps the exception text.
-                while (retryCtr < 1)
+                while (retryCtr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCtr++;
                     try
@@ -249,7 +249,7 @@ namespace eBayAPIManager
 
                 int retryCtr = 0;
                 string errorMessage = null;
-                while (retryCtr < 1)
+                while (retryCtr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCtr++;
                     try
@@ -360,7 +360,7 @@ namespace eBayAPIManager
 
                 int retryCtr = 0;
                 string errorMessage = null;
-                while (retryCtr < 1)
+                while (retryCtr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCtr++;
                     try
@@ -459,7 +459,7 @@ namespace eBayAPIManager
 
                 int retryCtr = 0;
                 string errorMessage = null;
-                while (retryCtr < 1)
+                while (retryCtr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCtr++;
                     try
@@ -558,7 +558,7 @@ namespace eBayAPIManager
 
                 int retryCtr = 0;
                 string errorMessage = null;
-                while (retryCtr < 1)
+                while (retryCtr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCtr++;
                     try
@@ -699,7 +699,7 @@ namespace eBayAPIManager
 
                 int retryCtr = 0;
                 string errorMessage = null;
-                while (retryCtr < 1)
+                while (retryCtr < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCtr++;
                     try

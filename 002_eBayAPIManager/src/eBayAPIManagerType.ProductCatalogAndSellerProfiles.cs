@@ -59,7 +59,7 @@ namespace eBayAPIManager
                 // The loop runs exactly one attempt because counter is 1 after the first pass.
                 // Raising the bound turns it into a retry loop, and the break on success and the
                 // usage-limit break below already handle that case.
-                while (counter < 1)
+                while (counter < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     counter++;
                     try
@@ -195,7 +195,7 @@ namespace eBayAPIManager
                 // limit the calls for now
                 int counter = 0;
                 string msgString = null;
-                while (counter < 1)
+                while (counter < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     counter++;
                     try
@@ -321,7 +321,7 @@ namespace eBayAPIManager
                 int counter = 0;
                 string msgString = null;
                 // A single attempt. The bound controls how many times the call may be tried.
-                while (counter < 1)
+                while (counter < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     counter++;
                     try
@@ -518,7 +518,7 @@ namespace eBayAPIManager
                 // limit the calls for now
                 int counter = 0;
                 string msgString = null;
-                while (counter < 1)
+                while (counter < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     counter++;
                     try
@@ -658,7 +658,7 @@ namespace eBayAPIManager
                 // limit the calls for now
                 int counter = 0;
                 string msgString = null;
-                while (counter < 1)
+                while (counter < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     counter++;
                     try
@@ -791,7 +791,7 @@ namespace eBayAPIManager
                 // limit the calls for now
                 int counter = 0;
                 string msgString = null;
-                while (counter < 1)
+                while (counter < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     counter++;
                     try
@@ -917,7 +917,7 @@ namespace eBayAPIManager
                 // limit the calls for now
                 int counter = 0;
                 string msgString = null;
-                while (counter < 1)
+                while (counter < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     counter++;
                     try

@@ -63,7 +63,7 @@ namespace eBayAPIManager
                 string exceptionMessage = null;
                 // The limit of 1 means a single attempt with no retry. The sleep only delays
                 // returning after a failure. A usage-limit message skips the sleep.
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount += 1;
                     try
@@ -163,7 +163,7 @@ namespace eBayAPIManager
                 SellerProfilesManagementService.SellerProfilesManagementService sellerProfilesManagementService = PrepareCallForSellerProfilesManagementService(eBayAPICallName.setSellerProfile.ToString(), eBaySiteId, 0);
                 int retryCount = 0;
                 string exceptionMessage = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount += 1;
                     try
@@ -497,7 +497,7 @@ namespace eBayAPIManager
                 Shopping shoppingService = PrepareCallForShoppingService(eBayAPICallName.findProducts.ToString(), eBaySiteId, 0);
                 int retryCount = 0;
                 string exceptionMessage = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount += 1;
                     try

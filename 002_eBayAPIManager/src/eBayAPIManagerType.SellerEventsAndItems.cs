@@ -266,7 +266,7 @@ namespace eBayAPIManager
                 string lastErrorMessage = null;
                 // The loop allows one attempt only, so the call is never repeated. The one-second
                 // sleep after a failure only delays the return.
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
 
@@ -439,7 +439,7 @@ namespace eBayAPIManager
 
                 int retryCount = 0;
                 string lastErrorMessage = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
 
@@ -623,7 +623,7 @@ namespace eBayAPIManager
 
                 int retryCount = 0;
                 string lastErrorMessage = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
 
@@ -817,7 +817,7 @@ namespace eBayAPIManager
 
                 int retryCount = 0;
                 string lastErrorMessage = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
 
@@ -950,7 +950,7 @@ namespace eBayAPIManager
 
                 int retryCount = 0;
                 string lastErrorMessage = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount++;
 

@@ -75,7 +75,7 @@ namespace eBayAPIManager
                 // This loop makes a single attempt, because attemptNumber reaches 1 on the first
                 // pass. Raising the bound turns it into a retry loop that pauses one second
                 // between attempts.
-                while (attemptNumber < 1)
+                while (attemptNumber < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     attemptNumber++;
                     try
@@ -251,7 +251,7 @@ namespace eBayAPIManager
                 string errorMessage = null;
                 // This loop makes a single attempt, because attemptNumber reaches 1 on the first
                 // pass.
-                while (attemptNumber < 1)
+                while (attemptNumber < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     attemptNumber++;
                     try
@@ -406,7 +406,7 @@ namespace eBayAPIManager
                 string errorMessage = null;
                 // This loop makes a single attempt, because attemptNumber reaches 1 on the first
                 // pass.
-                while (attemptNumber < 1)
+                while (attemptNumber < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     attemptNumber++;
                     try
@@ -543,7 +543,7 @@ namespace eBayAPIManager
                 string errorMessage = null;
                 // This loop makes a single attempt, because attemptNumber reaches 1 on the first
                 // pass.
-                while (attemptNumber < 1)
+                while (attemptNumber < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     attemptNumber++;
                     try
@@ -678,7 +678,7 @@ namespace eBayAPIManager
                 string errorMessage = null;
                 // This loop makes a single attempt, because attemptNumber reaches 1 on the first
                 // pass.
-                while (attemptNumber < 1)
+                while (attemptNumber < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     attemptNumber++;
                     try
@@ -824,7 +824,7 @@ namespace eBayAPIManager
                 string errorMessage = null;
                 // This loop makes a single attempt, because attemptNumber reaches 1 on the first
                 // pass.
-                while (attemptNumber < 1)
+                while (attemptNumber < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     attemptNumber++;
                     try
@@ -960,7 +960,7 @@ namespace eBayAPIManager
                 string errorMessage = null;
                 // This loop makes a single attempt, because attemptNumber reaches 1 on the first
                 // pass.
-                while (attemptNumber < 1)
+                while (attemptNumber < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     attemptNumber++;
                     try

@@ -52,7 +52,7 @@ namespace eBayAPIManager
                 // The loop body runs only once, because numcall becomes 1 before the call. On any
                 // failure other than the usage limit, the method still waits one second before it
                 // goes on to the null-response branch.
-                while (numcall < 1)
+                while (numcall < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     numcall++;
                     try
@@ -177,7 +177,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService apiService = PrepareCall(eBayAPIManagerType.eBayAPICallName.GetUser.ToString(), eBaySiteId);
                 var numcall = 0;
                 string responseException = null;
-                while (numcall < 1)
+                while (numcall < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     numcall++;
                     try
@@ -281,7 +281,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService apiService = PrepareCall(eBayAPIManagerType.eBayAPICallName.GetStore.ToString(), eBaySiteId);
                 var numcall = 0;
                 string responseException = null;
-                while (numcall < 1)
+                while (numcall < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     numcall++;
                     try
@@ -397,7 +397,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService apiService = PrepareCall(eBayAPIManagerType.eBayAPICallName.GetPromotionalSaleDetails.ToString(), eBaySiteId);
                 var numcall = 0;
                 string responseException = null;
-                while (numcall < 1)
+                while (numcall < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     numcall++;
                     try
@@ -508,7 +508,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService apiService = PrepareCall(eBayAPIManagerType.eBayAPICallName.SetPromotionalSale.ToString(), eBaySiteId);
                 var numcall = 0;
                 string responseException = null;
-                while (numcall < 1)
+                while (numcall < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     numcall++;
                     try
@@ -626,7 +626,7 @@ namespace eBayAPIManager
                 eBayAPIInterfaceService apiService = PrepareCall(eBayAPIManagerType.eBayAPICallName.SetPromotionalSaleListings.ToString(), eBaySiteId);
                 var numcall = 0;
                 string responseException = null;
-                while (numcall < 1)
+                while (numcall < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     numcall++;
                     try
@@ -739,7 +739,7 @@ namespace eBayAPIManager
                 eBayAPIManager.ProductMetadataService.ProductMetadataService apiService = PrepareCallForProductMetadataService(eBaySiteId, eBayAPIManagerType.eBayAPIProductMetadataCallName.getCompatibilitySearchDataVersion.ToString());
                 var numcall = 0;
                 string responseException = null;
-                while (numcall < 1)
+                while (numcall < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     numcall++;
                     try
