@@ -63,7 +63,7 @@ namespace eBayAPIManager
                 string exceptionMessage = null;
                 // The limit of 1 means a single attempt with no retry. The sleep only delays
                 // returning after a failure. A usage-limit message skips the sleep.
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount += 1;
                     try
@@ -163,7 +163,7 @@ namespace eBayAPIManager
                 SellerProfilesManagementService.SellerProfilesManagementService sellerProfilesManagementService = PrepareCallForSellerProfilesManagementService(eBayAPICallName.setSellerProfile.ToString(), eBaySiteId, 0);
                 int retryCount = 0;
                 string exceptionMessage = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount += 1;
                     try
@@ -236,7 +236,7 @@ namespace eBayAPIManager
             DateTime startTime = DateTime.Now;
             // The upload is tried up to 3 times, with a 1 second pause after each failure. The
             // pause also follows the last failed attempt. A non-blank link counts as success.
-            while (count < 3)
+            while (count < ApiNonUIConstants.MAX_UPLOAD_PICTURE_API_FAILURE_COUNT)
             {
                 count += 1;
                 LogManagerType.LogDebug(LogManager, "Uploading picture: " + imagefile + ", RetryCount: " + count);
@@ -497,7 +497,7 @@ namespace eBayAPIManager
                 Shopping shoppingService = PrepareCallForShoppingService(eBayAPICallName.findProducts.ToString(), eBaySiteId, 0);
                 int retryCount = 0;
                 string exceptionMessage = null;
-                while (retryCount < 1)
+                while (retryCount < ApiNonUIConstants.MAX_API_FAILURE_COUNT)
                 {
                     retryCount += 1;
                     try
