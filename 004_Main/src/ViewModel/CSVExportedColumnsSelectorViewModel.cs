@@ -336,7 +336,7 @@ namespace Main.ViewModel
                 string columnName = row["ColumnName"] as string;
                 // DisplayIndex must be a boxed Int32; any other type or DBNull gives null here and
                 // .Value throws.
-                int displayIndex = (int) (row["DisplayIndex"] as int?).Value;
+                int displayIndex = (row["DisplayIndex"] as int?).Value;
                 // Saved columns missing from the available list are skipped. Matches are collected
                 // and moved afterwards, since removing from AvailableViewColumns inside this loop
                 // would break its enumeration.

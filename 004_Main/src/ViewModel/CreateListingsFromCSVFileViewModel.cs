@@ -1571,7 +1571,7 @@ namespace Main.ViewModel
                             if (isDO.ValuesAvailable == null)
                             {
                                 string filter = "SiteID = 'ZZZ'";
-                                isDO.ValuesAvailable = ((DataTable)DbManager.GetEmptyDataTable(TableNamesEnum.eBayCategorySpecificsValues, filter, null, null)).AsDataView();
+                                isDO.ValuesAvailable = DbManager.GetEmptyDataTable(TableNamesEnum.eBayCategorySpecificsValues, filter, null, null).AsDataView();
                             }
 
                             DataRowView newRow = isDO.ValuesAvailable.AddNew();
@@ -1643,7 +1643,7 @@ namespace Main.ViewModel
                             if (isDO.ValuesAvailable == null)
                             {
                                 string filter = "SiteID = 'ZZZ'";
-                                isDO.ValuesAvailable = ((DataTable)DbManager.GetEmptyDataTable(TableNamesEnum.eBayCategorySpecificsValues, filter, null, null)).AsDataView();
+                                isDO.ValuesAvailable = DbManager.GetEmptyDataTable(TableNamesEnum.eBayCategorySpecificsValues, filter, null, null).AsDataView();
                             }
 
                             DataRowView newRow = isDO.ValuesAvailable.AddNew();
@@ -1719,7 +1719,7 @@ namespace Main.ViewModel
                             if (isDO.ValuesAvailable == null)
                             {
                                 string filter = "SiteID = 'ZZZ'";
-                                isDO.ValuesAvailable = ((DataTable)DbManager.GetEmptyDataTable(TableNamesEnum.eBayCategorySpecificsValues, filter, null, null)).AsDataView();
+                                isDO.ValuesAvailable = DbManager.GetEmptyDataTable(TableNamesEnum.eBayCategorySpecificsValues, filter, null, null).AsDataView();
                             }
 
                             DataRowView newRow = isDO.ValuesAvailable.AddNew();

@@ -311,9 +311,8 @@ namespace Main.ViewModel
                     // array or a null product list gives no products.
                     if (productResponse.productSearchResult[0].paginationOutput != null)
                     {
-                        // The service's counts are narrowed to int by these casts.
-                        TotalEntries = (int) productResponse.productSearchResult[0].paginationOutput.totalEntries;
-                        TotalPages = (int) productResponse.productSearchResult[0].paginationOutput.totalPages;
+                        TotalEntries = productResponse.productSearchResult[0].paginationOutput.totalEntries;
+                        TotalPages = productResponse.productSearchResult[0].paginationOutput.totalPages;
                     }
                     if (productResponse.productSearchResult[0].products != null)
                     foreach (var eProduct in productResponse.productSearchResult[0].products)

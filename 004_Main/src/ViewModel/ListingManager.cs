@@ -2852,7 +2852,7 @@ namespace Main.ViewModel
             if (submissionMode == ListingModesEnum.Create)
             {
                 LogManagerType.LogDebug(BaseViewModel.LogManager, "Calling AddItem");
-                response = (MyApiResponseType)currentApiManager.AddItem(clvm.Item, clvm.SelectSiteAndSellerAccountViewModelObj.SelectedSite);
+                response = currentApiManager.AddItem(clvm.Item, clvm.SelectSiteAndSellerAccountViewModelObj.SelectedSite);
             }
             else if (submissionMode == ListingModesEnum.Relist)
             {
@@ -2875,12 +2875,12 @@ namespace Main.ViewModel
                         }
                     }
                 }
-                response = (MyApiResponseType)currentApiManager.RelistItem(clvm.Item, clvm.SelectSiteAndSellerAccountViewModelObj.SelectedSite, deletedFields, useAddFixedPriceItemCallForRelisting);
+                response = currentApiManager.RelistItem(clvm.Item, clvm.SelectSiteAndSellerAccountViewModelObj.SelectedSite, deletedFields, useAddFixedPriceItemCallForRelisting);
             }
             else if (submissionMode == ListingModesEnum.Revise)
             {
                 LogManagerType.LogDebug(BaseViewModel.LogManager, "Calling ReviseItem");
-                response = (MyApiResponseType)currentApiManager.ReviseItem(clvm.Item, clvm.SelectSiteAndSellerAccountViewModelObj.SelectedSite, deletedFields, true, MainWindowViewModel.Instance.DoNotUpdatePriceOneBay);
+                response = currentApiManager.ReviseItem(clvm.Item, clvm.SelectSiteAndSellerAccountViewModelObj.SelectedSite, deletedFields, true, MainWindowViewModel.Instance.DoNotUpdatePriceOneBay);
             }
             DateTime timeAfterApiCall = DateTime.UtcNow;
             // Rounded to whole seconds, so a call of 0.4 s logs as 0.

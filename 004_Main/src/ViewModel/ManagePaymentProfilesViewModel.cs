@@ -209,7 +209,7 @@ namespace Main.ViewModel
         void OnPaymentProfilesChangedEvent(object sender, EventBusEventArgs<PaymentProfilesChangedEventObj> e)
         {
             RefreshProfiles(); // refresh profiles
-            PaymentProfilesChangedEventObj paymentProfilesChangedEventObj = (PaymentProfilesChangedEventObj)e.Message;
+            PaymentProfilesChangedEventObj paymentProfilesChangedEventObj = e.Message;
             if (paymentProfilesChangedEventObj.ProfileIDsAdded != null && paymentProfilesChangedEventObj.ProfileIDsAdded.Length > 0)
             {
                 SelectCurrentRowWithProfileID(paymentProfilesChangedEventObj.ProfileIDsAdded[0]);

@@ -29,7 +29,7 @@ namespace Main.ViewModel
 
         void OnReturnPolicyProfilesChangedEvent(object sender, EventBusEventArgs<ReturnPolicyProfilesChangedEventObj> e)
         {
-            ReturnPolicyProfilesChangedEventObj changedEventObj = (ReturnPolicyProfilesChangedEventObj)e.Message;
+            ReturnPolicyProfilesChangedEventObj changedEventObj = e.Message;
             OnProfilesChanged(changedEventObj.ProfileIDsAdded, changedEventObj.ProfileIDsUpdated);
         }
 

@@ -29,7 +29,7 @@ namespace Main.ViewModel
 
         void OnShippingProfilesChangedEvent(object sender, EventBusEventArgs<ShippingProfilesChangedEventObj> e)
         {
-            ShippingProfilesChangedEventObj changedEventObj = (ShippingProfilesChangedEventObj)e.Message;
+            ShippingProfilesChangedEventObj changedEventObj = e.Message;
             OnProfilesChanged(changedEventObj.ProfileIDsAdded, changedEventObj.ProfileIDsUpdated);
         }
 
