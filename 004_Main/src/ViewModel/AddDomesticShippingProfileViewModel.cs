@@ -925,15 +925,10 @@ namespace Main.ViewModel
                 // replaced, because the old row views belong to the old list. Each name is looked
                 // up again in the new list; a service the new site lacks comes back as null and
                 // leaves its slot empty. An empty slot is captured as an empty string.
-                var encurrentlySelectedShippingService1 = _shippingService1;
-                var encurrentlySelectedShippingService2 = _shippingService2;
-                var encurrentlySelectedShippingService3 = _shippingService3;
-                var encurrentlySelectedShippingService4 = _shippingService4;
-
-                string currentlySelectedShippingService1 = encurrentlySelectedShippingService1 != null ? encurrentlySelectedShippingService1["ShippingService"] as string : string.Empty;
-                string currentlySelectedShippingService2 = encurrentlySelectedShippingService2 != null ? encurrentlySelectedShippingService2["ShippingService"] as string : string.Empty;
-                string currentlySelectedShippingService3 = encurrentlySelectedShippingService3 != null ? encurrentlySelectedShippingService3["ShippingService"] as string : string.Empty;
-                string currentlySelectedShippingService4 = encurrentlySelectedShippingService4 != null ? encurrentlySelectedShippingService4["ShippingService"] as string : string.Empty;
+                string currentlySelectedShippingService1 = _shippingService1 != null ? _shippingService1["ShippingService"] as string : string.Empty;
+                string currentlySelectedShippingService2 = _shippingService2 != null ? _shippingService2["ShippingService"] as string : string.Empty;
+                string currentlySelectedShippingService3 = _shippingService3 != null ? _shippingService3["ShippingService"] as string : string.Empty;
+                string currentlySelectedShippingService4 = _shippingService4 != null ? _shippingService4["ShippingService"] as string : string.Empty;
 
                 AvailableShippingServices = DbManager.GetDomesticShippingServices(siteCode, null, null).AsDataView();
                 // The new view starts unfiltered, so the current mode's filter is applied again
