@@ -115,7 +115,7 @@ namespace Main.ViewModel
         /// </summary>
         private void TestShopifyAddProductAPI()
         {
-            int listPrice = DEFAULT_FONT_SIZE;
+            int listPrice = 12;
             // The same 200 is used for both Grams and Weight, and WeightUnit is GR, so both fields
             // describe the same mass.
             decimal weight = 200M;
