@@ -44,7 +44,7 @@ namespace Main.Tests
             Assert.Null(second.VariationProductListingDetails);
             Assert.Equal("Color", item.Variations.Pictures[0].VariationSpecificName);
             Assert.Equal("Red", item.Variations.Pictures[0].VariationSpecificPictureSet.Single().VariationSpecificValue);
-            Assert.Throws<System.ArgumentNullException>(() => listing.UpdateItem1(null));
+            Assert.Throws<System.ArgumentNullException>(() => listing.UpdateItemWithSiteAndSeller(null));
         }
     }
 }

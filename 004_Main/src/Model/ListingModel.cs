@@ -104,7 +104,7 @@ namespace Main.Model
 
         }
 
-        public void UpdateItem1(ItemType item)
+        public void UpdateItemWithSiteAndSeller(ItemType item)
         {
             if(item == null)
             {
@@ -123,7 +123,7 @@ namespace Main.Model
             item.SiteSpecified = true;
         }
 
-        internal void UpdateItem2(ItemType item)
+        internal void UpdateItemWithProductDetails(ItemType item)
         {
             item.Title = ProductTitle;
             // The title is cut to its first 80 characters and the subtitle, below, to 55.
@@ -246,7 +246,7 @@ namespace Main.Model
             }
         }
 
-        bool UpdateItem3(ItemType item)
+        bool UpdateItemWithPictures(ItemType item)
         {
             // _dtPictures must not be null. With no rows, PictureDetails is left as it is. Both
             // paths return true.
@@ -276,7 +276,7 @@ namespace Main.Model
             return true;
         }
 
-        public void UpdateItem4(ItemType item)
+        public void UpdateItemWithCategories(ItemType item)
         {
             if(item == null)
             {
@@ -315,7 +315,7 @@ namespace Main.Model
             }
         }
 
-        internal void UpdateItem5(ItemType item)
+        internal void UpdateItemWithCategorySpecificProperties(ItemType item)
         {
             if(ConditionID != null)
             {
@@ -350,8 +350,9 @@ namespace Main.Model
             }
             item.HitCounterSpecified = true;
 
-            // PictureDetails may not exist yet if UpdateItem3 found no pictures. UpdateItem3 keeps
-            // an existing PictureDetails, so the gallery type survives either call order.
+            // PictureDetails may not exist yet if UpdateItemWithPictures found no pictures.
+            // UpdateItemWithPictures keeps an existing PictureDetails, so the gallery type survives
+            // either call order.
             if(item.PictureDetails == null)
             {
                 item.PictureDetails = new PictureDetailsType();
@@ -369,7 +370,7 @@ namespace Main.Model
             item.PictureDetails.GalleryTypeSpecified = true;
         }
 
-        internal void UpdateItem6(ItemType item)
+        internal void UpdateItemWithFormatAndPricing(ItemType item)
         {
             if(item.ListingDetails == null)
             {
@@ -585,7 +586,7 @@ namespace Main.Model
             }
         }
 
-        internal void UpdateItem7(ItemType item)
+        internal void UpdateItemWithPaymentProfile(ItemType item)
         {
             if(item == null)
             {
@@ -611,7 +612,7 @@ namespace Main.Model
             }
         }
 
-        internal void UpdateItem8(ItemType item)
+        internal void UpdateItemWithShippingProfile(ItemType item)
         {
             // The finally block writes the cost overrides even if the package or profile steps
             // throw. The exception still propagates after UpdateItemWithShippingCosts returns.
@@ -769,7 +770,7 @@ namespace Main.Model
             item.ShippingServiceCostOverrideList.ShippingServiceCostOverride = list.ToArray();
         }
 
-        internal void UpdateItem9(ItemType item)
+        internal void UpdateItemWithReturnPolicyProfile(ItemType item)
         {
             if(item == null)
             {
@@ -797,7 +798,7 @@ namespace Main.Model
         /// item specifics
         /// </summary>
         /// <param name="item"></param>
-        void Update10(ItemType item)
+        void UpdateItemWithItemSpecifics(ItemType item)
         {
             if(ItemSpecifics == null || ItemSpecifics.Count == 0)
             {
@@ -933,7 +934,7 @@ namespace Main.Model
                 x.StartPrice = new AmountType();
                 x.StartPrice.Value = variation.StartPrice;
                 // Variation prices take item.Currency, so the currency must be set on the item, as
-                // UpdateItem6 does, before this runs.
+                // UpdateItemWithFormatAndPricing does, before this runs.
                 x.StartPrice.currencyID = item.Currency;
 
                 if(variation.Quantity != null)
