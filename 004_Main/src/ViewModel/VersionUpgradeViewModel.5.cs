@@ -9,7 +9,7 @@ namespace Main.ViewModel
     {
         #region Locals
 
-        #region /* 00002 */ Upgrade
+        #region Upgrade
 
         /// <summary>
         /// Each upgrade step runs only when CheckIfNeedToUpgrade returns true for the version in
