@@ -43,15 +43,7 @@ namespace eBayAPIManager
         /// </summary>
         protected override WebRequest GetWebRequest(Uri uri)
         {
-            WebRequest request = base.GetWebRequest(new Uri(Url));
-            request.Method = webRequest.Method;
-            request.ContentType = webRequest.ContentType;
-            foreach (string name in webRequest.Headers.AllKeys)
-            {
-                if (!WebHeaderCollection.IsRestricted(name))
-                    request.Headers[name] = webRequest.Headers[name];
-            }
-            return request;
+            return ServiceRequests.CopyHeaders(webRequest, base.GetWebRequest(new Uri(Url)));
         }
 
         public void SetHeaderContentType(string headerValue)

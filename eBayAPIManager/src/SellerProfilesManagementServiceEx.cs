@@ -31,17 +31,7 @@ namespace eBayAPIManager
         /// </summary>
         protected override WebRequest GetWebRequest(Uri uri)
         {
-            WebRequest request = base.GetWebRequest(webRequest.RequestUri);
-            request.Method = webRequest.Method;
-            request.ContentType = webRequest.ContentType;
-            foreach (string key in webRequest.Headers.AllKeys)
-            {
-                if (WebHeaderCollection.IsRestricted(key))
-                    continue;
-                foreach (string value in webRequest.Headers.GetValues(key))
-                    request.Headers.Add(key, value);
-            }
-            return request;
+            return ServiceRequests.CopyHeaders(webRequest, base.GetWebRequest(webRequest.RequestUri));
         }
 
         public void SetHeaderContentType(string headerValue)

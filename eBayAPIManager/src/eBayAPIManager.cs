@@ -640,26 +640,19 @@ namespace eBayAPIManager
     public ProductMetadataServiceEx(string endPoint) : base()
     {
       this.Url = endPoint;
-      // The first request is created here from the endpoint. Headers must therefore be set after
+      // The request is created once, here, from the endpoint. Headers must therefore be set after
       // construction and before the service call.
       this.webRequest = base.GetWebRequest(new Uri(this.Url));
       this.webRequest.Method = "POST";
     }
 
     /// <summary>
-    /// Returns the stored request and ignores uri, then stores a fresh request with the same headers
-    /// for the next call.
+    /// Ignores uri and gives each call a new request for Url carrying the method, content type
+    /// and headers of the stored one.
     /// </summary>
     protected override System.Net.WebRequest GetWebRequest(Uri uri)
     {
-      System.Net.WebRequest request = this.webRequest;
-      this.webRequest = base.GetWebRequest(new Uri(this.Url));
-      this.webRequest.Method = "POST";
-      this.webRequest.ContentType = request.ContentType;
-      foreach (string name in request.Headers.AllKeys)
-        if (!WebHeaderCollection.IsRestricted(name))
-          this.webRequest.Headers[name] = request.Headers[name];
-      return request;
+      return ServiceRequests.CopyHeaders(this.webRequest, base.GetWebRequest(new Uri(this.Url)));
     }
 
     public void SetHeaderContentType(string headerValue)

@@ -46,6 +46,26 @@ namespace eBayAPIManager {
         FeeSettlementReport,
         SoldReport
     }
+
+    /// <summary>
+    /// A sent request can't be sent again, so the service wrappers keep their headers on one
+    /// request and give each call a fresh one that carries them.
+    /// </summary>
+    internal static class ServiceRequests {
+        /// <summary>
+        /// Copies the method, content type and the headers that may be set directly from template
+        /// onto request, and returns request.
+        /// </summary>
+        internal static System.Net.WebRequest CopyHeaders(System.Net.WebRequest template, System.Net.WebRequest request) {
+            request.Method = template.Method;
+            request.ContentType = template.ContentType;
+            foreach (string name in template.Headers.AllKeys) {
+                if (!System.Net.WebHeaderCollection.IsRestricted(name))
+                    request.Headers[name] = template.Headers[name];
+            }
+            return request;
+        }
+    }
 }
 
 namespace eBayAPIManager.BDX {
