@@ -32,6 +32,12 @@ namespace Main
         public const string MOTORS_VEHICLE = "MOTORS_VEHICLE";
         public const string SETTING_DIRECTORY_NAME_FOR_EXPORTED_CSVS = "DirectoryNameForExportedCSVs";
 
+        /// <summary>
+        /// Pounds to kilograms and ounces to grams, for the products' metric weight columns.
+        /// </summary>
+        public const double KILOGRAMS_PER_POUND = 0.45359237;
+        public const double GRAMS_PER_OUNCE = 28.349523125;
+
         public const int MAX_UPLOADER_TASKS = 5;
         public const int MAX_NBR_OF_SELECTED_RECORDS_ALLOWED_FOR_NON_SUBSCRIBER = 1;
 

@@ -364,8 +364,8 @@ namespace Main.UseCaseHandlers {
 					drProduct["MetricPackageLength"] = _item.ShippingPackageDetails.PackageLength == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageLength.Value * 2.54);
 					drProduct["MetricPackageWidth"] = _item.ShippingPackageDetails.PackageWidth == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageWidth.Value * 2.54);
 					drProduct["MetricPackageHeight"] = _item.ShippingPackageDetails.PackageDepth == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageDepth.Value * 2.54);
-					drProduct["MetricWeightMajor"] = _item.ShippingPackageDetails.WeightMajor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value * 0.45359237);
-					drProduct["MetricWeightMinor"] = _item.ShippingPackageDetails.WeightMinor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value * 28.349523125);
+					drProduct["MetricWeightMajor"] = _item.ShippingPackageDetails.WeightMajor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value * MainNonUIConstantsType.KILOGRAMS_PER_POUND);
+					drProduct["MetricWeightMinor"] = _item.ShippingPackageDetails.WeightMinor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value * MainNonUIConstantsType.GRAMS_PER_OUNCE);
 				}
 
 			} else {
@@ -376,8 +376,8 @@ namespace Main.UseCaseHandlers {
 					drProduct["PackageLength"] = _item.ShippingPackageDetails.PackageLength == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageLength.Value / 2.54);
 					drProduct["PackageWidth"] = _item.ShippingPackageDetails.PackageWidth == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageWidth.Value / 2.54);
 					drProduct["PackageHeight"] = _item.ShippingPackageDetails.PackageDepth == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageDepth.Value / 2.54);
-					drProduct["WeightMajor"] = _item.ShippingPackageDetails.WeightMajor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value / 0.45359237);
-					drProduct["WeightMinor"] = _item.ShippingPackageDetails.WeightMinor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value / 28.349523125);
+					drProduct["WeightMajor"] = _item.ShippingPackageDetails.WeightMajor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value / MainNonUIConstantsType.KILOGRAMS_PER_POUND);
+					drProduct["WeightMinor"] = _item.ShippingPackageDetails.WeightMinor == null ? DBNull.Value : (object)Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value / MainNonUIConstantsType.GRAMS_PER_OUNCE);
 
 					//Save metric too
 					drProduct["MetricPackageLength"] = _item.ShippingPackageDetails.PackageLength == null ? DBNull.Value : (object)_item.ShippingPackageDetails.PackageLength.Value;

@@ -595,8 +595,8 @@ namespace Main.UseCaseHandlers
             DbManager.SetFieldValue(drProduct, "LotSize", _item.LotSizeSpecified ? _item.LotSize : (int?)null);
             DbManager.SetFieldValue(drProduct, "MeasurementSystem", measurementSystem);
             // English input is stored as entered and the metric columns are derived. Lengths use
-            // 2.54 per inch, so 10 gives 25.4. WeightMajor uses 0.453592 per pound, so 2 gives
-            // 0.907184.
+            // 2.54 per inch, so 10 gives 25.4. WeightMajor uses KILOGRAMS_PER_POUND, so 2 gives
+            // 0.90718474.
             if (measurementSystem.Equals(eBayAPIManager.ebaySvc.MeasurementSystemCodeType.English.ToString()))
             {
                 if (_item.ShippingPackageDetails != null)
@@ -612,14 +612,14 @@ namespace Main.UseCaseHandlers
                     DbManager.SetFieldValue(drProduct, "MetricPackageLength", _item.ShippingPackageDetails.PackageLength == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageLength.Value * 2.54));
                     DbManager.SetFieldValue(drProduct, "MetricPackageWidth", _item.ShippingPackageDetails.PackageWidth == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageWidth.Value * 2.54));
                     DbManager.SetFieldValue(drProduct, "MetricPackageHeight", _item.ShippingPackageDetails.PackageDepth == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageDepth.Value * 2.54));
-                    DbManager.SetFieldValue(drProduct, "MetricWeightMajor", _item.ShippingPackageDetails.WeightMajor == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value * 0.453592));
-                    DbManager.SetFieldValue(drProduct, "MetricWeightMinor", _item.ShippingPackageDetails.WeightMinor == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value * 28.3495));
+                    DbManager.SetFieldValue(drProduct, "MetricWeightMajor", _item.ShippingPackageDetails.WeightMajor == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value * MainNonUIConstantsType.KILOGRAMS_PER_POUND));
+                    DbManager.SetFieldValue(drProduct, "MetricWeightMinor", _item.ShippingPackageDetails.WeightMinor == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value * MainNonUIConstantsType.GRAMS_PER_OUNCE));
                 }
             }
             else
             {
                 // Non-English input is taken as metric, stored as is, and the English columns are
-                // derived by division. A length of 25.4 gives 10, and a WeightMajor of 0.907184
+                // derived by division. A length of 25.4 gives 10, and a WeightMajor of 0.90718474
                 // gives 2.
                 if (_item.ShippingPackageDetails != null)
                 {
@@ -629,8 +629,8 @@ namespace Main.UseCaseHandlers
                     DbManager.SetFieldValue(drProduct, "PackageLength", _item.ShippingPackageDetails.PackageLength == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageLength.Value / 2.54));
                     DbManager.SetFieldValue(drProduct, "PackageWidth", _item.ShippingPackageDetails.PackageWidth == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageWidth.Value / 2.54));
                     DbManager.SetFieldValue(drProduct, "PackageHeight", _item.ShippingPackageDetails.PackageDepth == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.PackageDepth.Value / 2.54));
-                    DbManager.SetFieldValue(drProduct, "WeightMajor", _item.ShippingPackageDetails.WeightMajor == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value / 0.453592));
-                    DbManager.SetFieldValue(drProduct, "WeightMinor", _item.ShippingPackageDetails.WeightMinor == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value / 28.3495));
+                    DbManager.SetFieldValue(drProduct, "WeightMajor", _item.ShippingPackageDetails.WeightMajor == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMajor.Value / MainNonUIConstantsType.KILOGRAMS_PER_POUND));
+                    DbManager.SetFieldValue(drProduct, "WeightMinor", _item.ShippingPackageDetails.WeightMinor == null ? (decimal?)null : Convert.ToDecimal((double)_item.ShippingPackageDetails.WeightMinor.Value / MainNonUIConstantsType.GRAMS_PER_OUNCE));
 
                     DbManager.SetFieldValue(drProduct, "MetricPackageLength", _item.ShippingPackageDetails.PackageLength == null ? (decimal?)null : _item.ShippingPackageDetails.PackageLength.Value);
                     DbManager.SetFieldValue(drProduct, "MetricPackageWidth", _item.ShippingPackageDetails.PackageWidth == null ? (decimal?)null : _item.ShippingPackageDetails.PackageWidth.Value);
