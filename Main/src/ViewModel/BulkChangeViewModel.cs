@@ -306,7 +306,7 @@ namespace Main.ViewModel
                 return _selectedBulkChangeOptionsForEndedListings;
             }
 
-            private set
+            set
             {
                 SetNotifyingProperty(() => SelectedBulkChangeOptionsForEndedListings, ref _selectedBulkChangeOptionsForEndedListings, value);
             }
@@ -2107,8 +2107,7 @@ namespace Main.ViewModel
             AvailableBulkChangeOptionsForEndedListings.Add(BulkChangeModeForEndedListingsEnum.DuplicateAndSave.ToString());
             AvailableBulkChangeOptionsForEndedListings.Add(BulkChangeModeForEndedListingsEnum.DuplicateAndSubmitToeBay.ToString());
             AvailableBulkChangeOptionsForEndedListings.Add(BulkChangeModeForEndedListingsEnum.Relist.ToString());
-            // Defaults to the first option, DoNoProcessEndedListings. The setter is private, so
-            // the default holds unless this class changes it.
+            // Defaults to the first option, DoNoProcessEndedListings, until the user picks another.
             SelectedBulkChangeOptionsForEndedListings = AvailableBulkChangeOptionsForEndedListings[0];
 
             // The site list is loaded once here. ChangeSite and SelectedSite are not part of
