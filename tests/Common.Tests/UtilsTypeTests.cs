@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Common.Tests
@@ -32,6 +36,26 @@ namespace Common.Tests
             Assert.True(UtilsType.AreNotEqual("Lamp", "lamp"));
             Assert.False(UtilsType.AreNotEqual((int?)null, 0, true));
             Assert.True(UtilsType.AreNotEqual((long?)null, 0, false));
+        }
+
+        [Fact]
+        public async Task FTPClientUpload_AsksForTlsBeforeItSendsTheLogin()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task<string> firstCommand = Task.Run(() =>
+            {
+                using (TcpClient server = listener.AcceptTcpClient())
+                {
+                    byte[] greeting = Encoding.ASCII.GetBytes("220 ready\r\n");
+                    server.GetStream().Write(greeting, 0, greeting.Length);
+                    return new StreamReader(server.GetStream()).ReadLine();
+                }
+            });
+            try { new FTPClient("ftp://" + listener.LocalEndpoint, "anonymous", "guest").upload("report.txt", Path.GetTempFileName()); }
+            catch (WebException) { }
+            listener.Stop();
+            Assert.Equal("AUTH TLS", await firstCommand);
         }
     }
 }
