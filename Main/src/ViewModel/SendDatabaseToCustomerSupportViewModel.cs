@@ -94,7 +94,7 @@ namespace Main.ViewModel
                     {
                         using (WebClient client = new WebClient())
                         {
-                            client.UploadFile("http://dbupload.support-desk.example", zipFileName);
+                            client.UploadFile("https://dbupload.support-desk.example", zipFileName);
                         }
                     }
 
