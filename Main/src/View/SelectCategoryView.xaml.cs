@@ -33,15 +33,15 @@ namespace Main.View
         }
 
         /// <summary>
-        /// Handlers, names and DataContext are only released when UnloadViewIfRequired returns
-        /// true.
+        /// The event bus handlers are released on every unload, as Loaded takes them again; names
+        /// and DataContext only when UnloadViewIfRequired returns true.
         /// </summary>
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            if (!ViewHelper.UnloadViewIfRequired(this))
-                return;
             EventBus<CategoryChangedEventObj>.Instance.MessageHandler -= OnCategoryChangedEvent;
             EventBus<SecondaryCategoryChangedEventObj>.Instance.MessageHandler -= OnSecondaryCategoryChangedEvent;
+            if (!ViewHelper.UnloadViewIfRequired(this))
+                return;
             this.UnregisterName("cmbCategories");
             this.UnregisterName("txtCategoryID");
             this.UnregisterName("cmbSecondaryCategories");
