@@ -206,16 +206,11 @@ namespace Main.ViewModel
 
         internal static Dictionary<long, int> GetCountOfItemsInEachUserDefinedFolder(ContentTypeEnum contentType, SiteCodeType? siteCode, string eBayUserID)
         {
-            // Sales are redirected only when a site or user filter is given. Without either, SL
-            // goes on to the generic query below with ContentType SL.
-            if (siteCode != null || !string.IsNullOrWhiteSpace(eBayUserID))
+            if (contentType == ContentTypeEnum.SL)
             {
-                if (contentType == ContentTypeEnum.SL)
-                {
-                    //eBay Sales must be handled differently because we need to join Transactions 
-                    //also to the folder content.
-                    return GetCountOfTransactionsInEachUserDefinedFolder(siteCode, eBayUserID);
-                }
+                //eBay Sales must be handled differently because we need to join Transactions 
+                //also to the folder content.
+                return GetCountOfTransactionsInEachUserDefinedFolder(siteCode, eBayUserID);
             }
 
             string tableNm;

@@ -81,14 +81,10 @@ namespace Main.ViewModel
         internal static int GetCountOfItemsInUserDefinedFolderAndAllItsChildren(long folderID, Main.DataObject.ContentTypeEnum contentType, SiteCodeType? siteCode,
             string eBayUserID, Dictionary<long, int> mapOfFolderCountsByFolderID)
         {
-            // SL content goes to the order-based count only when a site or seller filter is given.
-            // With neither filter, SL falls through to the code below.
-            if (siteCode != null || !String.IsNullOrWhiteSpace(eBayUserID))
+            // SL content is counted against order line items, with or without a site or seller filter.
+            if (contentType == Main.DataObject.ContentTypeEnum.SL)
             {
-                if (contentType == Main.DataObject.ContentTypeEnum.SL)
-                {
-                    return GetCountOfTransactionsInUserDefinedFolderAndAllItsChildren(folderID, siteCode, eBayUserID, mapOfFolderCountsByFolderID);
-                }
+                return GetCountOfTransactionsInUserDefinedFolderAndAllItsChildren(folderID, siteCode, eBayUserID, mapOfFolderCountsByFolderID);
             }
             int count = 0;
             List<long> listOfFolderIDs = GetAllChildrenFolders(folderID);
