@@ -647,7 +647,10 @@ namespace Main.ViewModel
                     // becomes errorMessage.
                     errorMessage1 = "Picture # " + (i + 1) + ": Picture does not exist. Upload ignored.";
                     drPicture["UploadErrorMessage"] = errorMessage1;
-                    mapOfErrorMessageByPictureID.Add(pictureID, errorMessage1);
+                    lock (mapOfErrorMessageByPictureID)
+                    {
+                        mapOfErrorMessageByPictureID.Add(pictureID, errorMessage1);
+                    }
                     if (errorMessage == null)
                     {
                         errorMessage = new ErrorMessageType(errorMessage1);
@@ -815,7 +818,10 @@ namespace Main.ViewModel
                 {
                     errorMessage1 = "Picture # " + (i + 1) + ": Picture does not exist. Upload ignored.";
                     drPicture["UploadErrorMessage"] = errorMessage1;
-                    mapOfErrorMessageByPictureID.Add(pictureID, errorMessage1);
+                    lock (mapOfErrorMessageByPictureID)
+                    {
+                        mapOfErrorMessageByPictureID.Add(pictureID, errorMessage1);
+                    }
                     if (errorMessage == null)
                     {
                         errorMessage = new ErrorMessageType(errorMessage1);
@@ -963,7 +969,10 @@ namespace Main.ViewModel
                     errorMessage = "Error uploading image file: '" + picLocalPath + "', " + Environment.NewLine + errorMessage;
                     drPicture["UploadErrorMessage"] = errorMessage;
                     var pictureID = Convert.ToInt64(drPicture["PictureID"]);
-                    mapOfErrorMessageByPictureID.Add(pictureID, errorMessage);
+                    lock (mapOfErrorMessageByPictureID)
+                    {
+                        mapOfErrorMessageByPictureID.Add(pictureID, errorMessage);
+                    }
 
                     LogManager.LogError(errorMessage);
                 }

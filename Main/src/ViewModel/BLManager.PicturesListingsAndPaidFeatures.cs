@@ -95,7 +95,10 @@ namespace Main.ViewModel
                 errorMessage = "Error uploading image file: '" + picLocalPath + "', " + Environment.NewLine + errorMessage;
                 drPicture["UploadErrorMessage"] = errorMessage;
                 Int64 id = Convert.ToInt64(drPicture["PictureID"]);
-                mapOfErrorMessageByPictureID.Add(id, errorMessage);
+                lock (mapOfErrorMessageByPictureID)
+                {
+                    mapOfErrorMessageByPictureID.Add(id, errorMessage);
+                }
 
                 LogManagerType.LogError(LogManager, errorMessage);
             }
