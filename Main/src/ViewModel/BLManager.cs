@@ -549,10 +549,10 @@ namespace Main.ViewModel
             drSource["MergedIntoProductID"] = drTarget["ProductID"];
             if (!DbManager.SaveChanges(dtSource, DatabaseManager.TableNamesEnum.Products.ToString()))
             {
-                MergeDescription(drTarget, drSource);
                 return false;
             }
 
+            MergeDescription(drTarget, drSource);
             return true;
         }
 
