@@ -137,7 +137,7 @@ namespace Main.ViewModel
                 }
                 else
                 {
-                    selectIDs = "SELECT * FROM " + tableName + " WHERE CFNamesAndValues IS NULL OR CFNamesAndValues = ''";
+                    selectIDs = "SELECT * FROM " + tableName;
                 }
             }
             else
@@ -198,7 +198,7 @@ namespace Main.ViewModel
             }
             else if (operation == OperationEnum.DoesNotContain)
             {
-                selectFilter += "[" + cfDBColumnName + "] NOT LIKE '%" + valueToSearch + "%'";
+                selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfDBColumnName + "] NOT LIKE '%" + valueToSearch + "%'";
             }
             else if (operation == OperationEnum.EndingWith)
             {
@@ -221,18 +221,18 @@ namespace Main.ViewModel
             }
             else if (operation == OperationEnum.NotEndingWith)
             {
-                selectFilter += "[" + cfDBColumnName + "] NOT LIKE '%" + valueToSearch + "'";
+                selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfDBColumnName + "] NOT LIKE '%" + valueToSearch + "'";
             }
             else if (operation == OperationEnum.NotEqualTo)
             {
                 if (!string.IsNullOrWhiteSpace(valueToSearch))
                 {
-                    selectFilter += "[" + cfDBColumnName + "] <> '" + valueToSearch + "'";
+                    selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfDBColumnName + "] <> '" + valueToSearch + "'";
                 }
             }
             else if (operation == OperationEnum.NotStartingWith)
             {
-                selectFilter += "[" + cfDBColumnName + "] NOT LIKE '" + valueToSearch + "%'";
+                selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfDBColumnName + "] NOT LIKE '" + valueToSearch + "%'";
             }
             else if (operation == OperationEnum.StartingWith)
             {
