@@ -137,7 +137,7 @@ namespace Main.ViewModel
                 }
                 else
                 {
-                    selectIDs = "SELECT * FROM " + tableName + " WHERE CFNamesAndValues IS NULL OR CFNamesAndValues = ''";
+                    selectIDs = "SELECT * FROM " + tableName;
                 }
             }
             else
@@ -198,7 +198,7 @@ namespace Main.ViewModel
             }
             else if (operation == OperationEnum.DoesNotContain)
             {
-                selectFilter += "[" + cfDBColumnName + "] NOT LIKE '%" + valueToSearch + "%'";
+                selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfDBColumnName + "] NOT LIKE '%" + valueToSearch + "%'";
             }
             else if (operation == OperationEnum.EndingWith)
             {
@@ -221,18 +221,18 @@ namespace Main.ViewModel
             }
             else if (operation == OperationEnum.NotEndingWith)
             {
-                selectFilter += "[" + cfDBColumnName + "] NOT LIKE '%" + valueToSearch + "'";
+                selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfDBColumnName + "] NOT LIKE '%" + valueToSearch + "'";
             }
             else if (operation == OperationEnum.NotEqualTo)
             {
                 if (!string.IsNullOrWhiteSpace(valueToSearch))
                 {
-                    selectFilter += "[" + cfDBColumnName + "] <> '" + valueToSearch + "'";
+                    selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfDBColumnName + "] <> '" + valueToSearch + "'";
                 }
             }
             else if (operation == OperationEnum.NotStartingWith)
             {
-                selectFilter += "[" + cfDBColumnName + "] NOT LIKE '" + valueToSearch + "%'";
+                selectFilter += "[" + cfDBColumnName + "] IS NULL OR [" + cfDBColumnName + "] NOT LIKE '" + valueToSearch + "%'";
             }
             else if (operation == OperationEnum.StartingWith)
             {
@@ -647,7 +647,10 @@ namespace Main.ViewModel
                     // becomes errorMessage.
                     errorMessage1 = "Picture # " + (i + 1) + ": Picture does not exist. Upload ignored.";
                     drPicture["UploadErrorMessage"] = errorMessage1;
-                    mapOfErrorMessageByPictureID.Add(pictureID, errorMessage1);
+                    lock (mapOfErrorMessageByPictureID)
+                    {
+                        mapOfErrorMessageByPictureID.Add(pictureID, errorMessage1);
+                    }
                     if (errorMessage == null)
                     {
                         errorMessage = new ErrorMessageType(errorMessage1);
@@ -815,7 +818,10 @@ namespace Main.ViewModel
                 {
                     errorMessage1 = "Picture # " + (i + 1) + ": Picture does not exist. Upload ignored.";
                     drPicture["UploadErrorMessage"] = errorMessage1;
-                    mapOfErrorMessageByPictureID.Add(pictureID, errorMessage1);
+                    lock (mapOfErrorMessageByPictureID)
+                    {
+                        mapOfErrorMessageByPictureID.Add(pictureID, errorMessage1);
+                    }
                     if (errorMessage == null)
                     {
                         errorMessage = new ErrorMessageType(errorMessage1);
@@ -963,7 +969,10 @@ namespace Main.ViewModel
                     errorMessage = "Error uploading image file: '" + picLocalPath + "', " + Environment.NewLine + errorMessage;
                     drPicture["UploadErrorMessage"] = errorMessage;
                     var pictureID = Convert.ToInt64(drPicture["PictureID"]);
-                    mapOfErrorMessageByPictureID.Add(pictureID, errorMessage);
+                    lock (mapOfErrorMessageByPictureID)
+                    {
+                        mapOfErrorMessageByPictureID.Add(pictureID, errorMessage);
+                    }
 
                     LogManager.LogError(errorMessage);
                 }
