@@ -164,8 +164,7 @@ namespace Main.ViewModel
             {
                 return;
             }
-            // Sales are counted through Transactions (ContentID is the OrderLineItemID); without a
-            // site or seller GetCountOfItemsInEachUserDefinedFolder would join them to Listing.
+            // Sales are counted through Transactions (ContentID is the OrderLineItemID).
             Dictionary<long, int> countsByFolderID = ContentType == ContentTypeEnum.SL
                 ? BLManager.GetCountOfTransactionsInEachUserDefinedFolder(null, null)
                 : BLManager.GetCountOfItemsInEachUserDefinedFolder(ContentType, null, null);
