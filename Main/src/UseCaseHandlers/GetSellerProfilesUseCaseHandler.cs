@@ -18,7 +18,7 @@ namespace Main.UseCaseHandlers
     {
         /// <summary>
         /// Instance-level lock: concurrent calls on the same handler run one at a time, since they
-        /// share _dtSellerAccounts and _progressMessageHandler.
+        /// share _dtSellerAccounts, _progressMessageHandler and _useCaseResponse.
         /// </summary>
         object alreadyInGetSellerProfiles = new object();
 
@@ -29,10 +29,10 @@ namespace Main.UseCaseHandlers
         public UseCaseResponseType GetSellerProfiles(List<string> listOfSellerAccountsSelected, SiteCodeType? siteCode,
                                                      IProgressMessageHandler progressMessageHandler)
         {
-            _useCaseResponse = new UseCaseResponseType();
-
             lock(alreadyInGetSellerProfiles)
             {
+                _useCaseResponse = new UseCaseResponseType();
+
                 // Must be loaded before the loop, because GetSellerProfilesForSellerAndSite looks
                 // each account up in this table.
                 _dtSellerAccounts = DbManager.GetAllSellerAccounts();
@@ -61,9 +61,9 @@ namespace Main.UseCaseHandlers
 
                     _useCaseResponse.MergeResponse(sellerProfilesForSellerUseCaseResponse);
                 }
-            }
 
-            return _useCaseResponse;
+                return _useCaseResponse;
+            }
         }
 
         /// <summary>
