@@ -1,4 +1,6 @@
 using System.Data;
+using System.Reflection;
+using eBayAPIManager.ebaySvc;
 using Main.DatabaseManager;
 using Main.UseCaseHandlers;
 using Xunit;
@@ -6,8 +8,9 @@ using Xunit;
 namespace Main.Tests
 {
     /// <summary>
-    /// A product saved on its own updates the stored product found by its SKU, and the products
-    /// with pictures are found through ProductPictures.
+    /// A product saved on its own updates the stored product found by its SKU, a stored product
+    /// reused for a listing keeps its ISBN, and the products with pictures are found through
+    /// ProductPictures.
     /// </summary>
     public class ProductSaveTests
     {
@@ -40,6 +43,28 @@ namespace Main.Tests
             // The SKU was changed in the editor: the product it holds, not another one.
             Assert.Equal(7, SaveListingUseCaseHandler.GetProductIDToUpdate(ProductsWithSKU(), 7));
             Assert.Equal(0, SaveListingUseCaseHandler.GetProductIDToUpdate(ProductsWithSKU(), null));
+        }
+
+        [Fact]
+        public void AListingWithoutISBNThatReusesAStoredProductKeepsTheProductsISBN()
+        {
+            // The update IsaMatch runs after a match, called directly: IsaMatch's comparison goes
+            // through BLManager, which needs WPF. The blank ISBN_13 matched the missing ISBN.
+            QueueProcessorTests.InMemoryDatabaseManager db = new QueueProcessorTests.InMemoryDatabaseManager();
+            DataTable products = db.Tables.Tables.Add("Products");
+            foreach (string name in new[] { "ProductID", "UPC", "ISBN", "ISBN_13", "EAN", "Brand", "MPN" })
+            {
+                products.Columns.Add(name);
+            }
+            DataRow product = products.Rows.Add("1", null, "0306406152");
+            BaseUseCaseHandler.DbManager = db;
+            FindExactSameProduct finder = new FindExactSameProduct(new ItemType { Title = "A Book" }, null, null, null, null, 0, false, false,
+                null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+
+            typeof(FindExactSameProduct).GetMethod("UpdateMiscFieldsFromItemIfMissing", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(finder, new object[] { product, null, null });
+
+            Assert.Equal("0306406152", product["ISBN"]);
         }
 
         [Fact]

@@ -256,7 +256,7 @@ namespace Main.UseCaseHandlers
             DbManager.SetFieldValue(drProduct, "UPC", upc);
             // Only one ISBN column is written, and ISBN_13 takes precedence. The other column
             // keeps its stored value, which the either-one ISBN match relies on. When the listing
-            // has no ISBN at all, both columns are cleared.
+            // has no ISBN at all, both columns keep their stored values.
             if (!string.IsNullOrWhiteSpace(isbn13))
             {
                 DbManager.SetFieldValue(drProduct, "ISBN_13", isbn13);
@@ -264,11 +264,6 @@ namespace Main.UseCaseHandlers
             else if (!string.IsNullOrWhiteSpace(isbn))
             {
                 DbManager.SetFieldValue(drProduct, "ISBN", isbn);
-            }
-            else
-            {
-                DbManager.SetFieldValue(drProduct, "ISBN_13", string.Empty);
-                DbManager.SetFieldValue(drProduct, "ISBN", string.Empty);
             }
             DbManager.SetFieldValue(drProduct, "EAN", ean);
             DbManager.SetFieldValue(drProduct, "Brand", brand);
