@@ -414,6 +414,10 @@ namespace Main.UseCaseHandlers
                 return;
             }
 
+            // GetSellerList returns the listings as they are now, so the builder saves this time
+            // per account.
+            processedUpto = DateTime.UtcNow;
+
             if (_useStartDateRange.HasValue)
             {
                 DetermineItemsToImportWithinSpecifiedDateRange(userId, eBayAuthToken, sellersRegisteredSiteCode, _useStartDateRange.Value, _startDate, _endDate);
