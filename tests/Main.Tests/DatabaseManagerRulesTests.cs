@@ -44,5 +44,20 @@ namespace Main.Tests
             Assert.False(check("CategoryName; DROP TABLE eBayCategories"));
             Assert.False(check("LEN(CategoryName)"));
         }
+
+        [Fact]
+        public void BestOfferCountTakesOnlyListingsWithBestOffer()
+        {
+            DataTable listings = new DataTable();
+            listings.Columns.Add("IsArchived", typeof(bool));
+            listings.Columns.Add("BestOfferEnabled", typeof(bool));
+            listings.Rows.Add(false, true);
+            listings.Rows.Add(false, false);
+
+            string clause = new QueueProcessorTests.InMemoryDatabaseManager().GetCountOfListingsWithBestOfferWhereClause(null);
+            string prefix = BaseSQLServerDatabaseManagerType.GetTablePrefix(TableNamesEnum.Listing) + ".";
+
+            Assert.Single(listings.Select(clause.Replace(prefix, "")));
+        }
     }
 }
