@@ -519,6 +519,7 @@ namespace Main.DatabaseManager
             using (SqlConnection conn = (SqlConnection)GetConnection())
             {
                 SqlDataAdapter adapter = new SqlDataAdapter(sql, conn);
+                var cmdBuilder = GetCommandBuilder(adapter);
                 result = adapter.Update(dataTable);
             }
 
