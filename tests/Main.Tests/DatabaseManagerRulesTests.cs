@@ -1,5 +1,7 @@
 using System.Data;
+using System.Data.Common;
 using System.Reflection;
+using System.Runtime.Serialization;
 using Main.DatabaseManager;
 using Xunit;
 
@@ -58,6 +60,20 @@ namespace Main.Tests
             string prefix = BaseSQLServerDatabaseManagerType.GetTablePrefix(TableNamesEnum.Listing) + ".";
 
             Assert.Single(listings.Select(clause.Replace(prefix, "")));
+        }
+
+        [Fact]
+        public void NoDatabaseIsFoundOnAServerThatDoesNotAnswer()
+        {
+            // Made without its constructor, which reads the view models' logger (WPF).
+            UnreachableServer server = (UnreachableServer)FormatterServices.GetUninitializedObject(typeof(UnreachableServer));
+            Assert.False(server.DoesDatabaseExist("Enterprise"));
+        }
+
+        private class UnreachableServer : SQLServerDatabaseManagerType
+        {
+            private UnreachableServer() : base("server", null) { }
+            public override DbConnection GetConnection(string databaseName, bool retry = true) { return null; }
         }
     }
 }

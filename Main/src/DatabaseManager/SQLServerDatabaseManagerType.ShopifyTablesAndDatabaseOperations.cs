@@ -459,7 +459,8 @@ namespace Main.DatabaseManager
         {
             bool result = false;
 
-            string[] dbNames = GetListOfDatabaseNames();
+            // No list when the server does not answer: the database is then not found.
+            string[] dbNames = GetListOfDatabaseNames() ?? new string[0];
             foreach (string db in dbNames)
             {
                 if (databaseName.Equals(db, StringComparison.CurrentCultureIgnoreCase))
