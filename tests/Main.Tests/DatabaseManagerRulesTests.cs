@@ -1,5 +1,7 @@
 using System.Data;
+using System.Data.Common;
 using System.Reflection;
+using System.Runtime.Serialization;
 using Main.DatabaseManager;
 using Xunit;
 
@@ -43,6 +45,35 @@ namespace Main.Tests
             Assert.False(check(null));
             Assert.False(check("CategoryName; DROP TABLE eBayCategories"));
             Assert.False(check("LEN(CategoryName)"));
+        }
+
+        [Fact]
+        public void BestOfferCountTakesOnlyListingsWithBestOffer()
+        {
+            DataTable listings = new DataTable();
+            listings.Columns.Add("IsArchived", typeof(bool));
+            listings.Columns.Add("BestOfferEnabled", typeof(bool));
+            listings.Rows.Add(false, true);
+            listings.Rows.Add(false, false);
+
+            string clause = new QueueProcessorTests.InMemoryDatabaseManager().GetCountOfListingsWithBestOfferWhereClause(null);
+            string prefix = BaseSQLServerDatabaseManagerType.GetTablePrefix(TableNamesEnum.Listing) + ".";
+
+            Assert.Single(listings.Select(clause.Replace(prefix, "")));
+        }
+
+        [Fact]
+        public void NoDatabaseIsFoundOnAServerThatDoesNotAnswer()
+        {
+            // Made without its constructor, which reads the view models' logger (WPF).
+            UnreachableServer server = (UnreachableServer)FormatterServices.GetUninitializedObject(typeof(UnreachableServer));
+            Assert.False(server.DoesDatabaseExist("Enterprise"));
+        }
+
+        private class UnreachableServer : SQLServerDatabaseManagerType
+        {
+            private UnreachableServer() : base("server", null) { }
+            public override DbConnection GetConnection(string databaseName, bool retry = true) { return null; }
         }
     }
 }
