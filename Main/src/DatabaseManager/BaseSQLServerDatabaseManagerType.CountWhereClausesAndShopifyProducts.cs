@@ -54,8 +54,8 @@ namespace Main.DatabaseManager
         {
             string listingTableName = GetTablePrefix (TableNamesEnum.Listing);
             string sqlToBeExecuted = (includeArchivedListings ? listingTableName + ".IsArchived = 'true'" : listingTableName + ".IsArchived = 'false'") + " AND ";
-            sqlToBeExecuted += listingTableName + ".BestOfferEnabled = 'true' AND "
-            + ((siteCode != null) ? listingTableName + ".Site = @p1" : "1 = 1");
+            sqlToBeExecuted += listingTableName + ".BestOfferEnabled = 'true' AND ";
+            sqlToBeExecuted += (siteCode != null) ? listingTableName + ".Site = @p1" : "1 = 1";
             return sqlToBeExecuted;
         }
 
