@@ -164,10 +164,7 @@ namespace Main.ViewModel
             {
                 return;
             }
-            // Sales are counted through Transactions (ContentID is the OrderLineItemID).
-            Dictionary<long, int> countsByFolderID = ContentType == ContentTypeEnum.SL
-                ? BLManager.GetCountOfTransactionsInEachUserDefinedFolder(null, null)
-                : BLManager.GetCountOfItemsInEachUserDefinedFolder(ContentType, null, null);
+            Dictionary<long, int> countsByFolderID = BLManager.GetCountOfItemsInEachUserDefinedFolder(ContentType, null, null);
             foreach (FolderDO folder in _folders)
             {
                 if (folder.IsRuleBased || folder.IsSystem)
