@@ -368,6 +368,14 @@ namespace Main.ViewModel
                                     }
 
                                     this.setOfItemSpecificNames = this.GenerateItemSpecificNames(parser);
+
+                                    // Custom field columns are named and saved once, as the
+                                    // item specific names are.
+                                    if (MainWindowViewModel.Instance.IsCustomFieldsAvailableToUser)
+                                    {
+                                        this.setOfCustomFieldNames = this.GenerateCustomFields(parser, dbConnection, dbTransaction);
+                                        this.SaveCustomFieldNames(this.setOfCustomFieldNames, dbConnection, dbTransaction);
+                                    }
                                 }
 
                                 rowsProcessed++;
@@ -599,7 +607,7 @@ namespace Main.ViewModel
         {
             foreach (string customFieldName in setOfCustomFieldNames)
             {
-                DbManager.SaveCustomField(customFieldName, CustomFieldTypeEnum.Products, null, dbConnection, dbTransaction);
+                DbManager.SaveCustomField(customFieldName.Substring(COL_NM_CF_COLON.Length).Trim(), CustomFieldTypeEnum.Products, null, dbConnection, dbTransaction);
             }
         }
 
@@ -1790,7 +1798,7 @@ namespace Main.ViewModel
                 if (!string.IsNullOrWhiteSpace(customFieldsAssignmentString))
                     customFieldsAssignmentString += Environment.NewLine;
 
-                customFieldsAssignmentString += customFieldName + "=" + customFieldValue;
+                customFieldsAssignmentString += customFieldName.Substring(COL_NM_CF_COLON.Length).Trim() + "=" + customFieldValue;
             }
 
             if (!string.IsNullOrWhiteSpace(customFieldsAssignmentString))
