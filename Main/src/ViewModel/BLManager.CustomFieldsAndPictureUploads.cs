@@ -375,10 +375,11 @@ namespace Main.ViewModel
                 foreach (DataRow dr in dt.Rows)
                 {
                     var cfnv = Convert.ToString(dr["CFNamesAndValues"]);
-                    // Only the first "oldName=" in the text is renamed. dr3 starts at the '=' so
-                    // the value is kept. Example: "Color=Red" with old "Color" and new "Colour"
-                    // gives "" + "Colour" + "=Red" = "Colour=Red".
-                    var ind = cfnv.IndexOf(oldName + "=");
+                    // Only the first line that starts with "oldName=" is renamed, so a field
+                    // whose name ends with oldName is left alone. dr3 starts at the '=' so the
+                    // value is kept. Example: "Color=Red" with old "Color" and new "Colour" gives
+                    // "" + "Colour" + "=Red" = "Colour=Red".
+                    var ind = ("\n" + cfnv).IndexOf("\n" + oldName + "=");
                     if (ind < 0)
                     {
                         continue;
