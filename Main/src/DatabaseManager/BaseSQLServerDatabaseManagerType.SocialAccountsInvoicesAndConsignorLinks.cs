@@ -112,7 +112,7 @@ namespace Main.DatabaseManager
             return count;
         }
 
-        internal int RemoveItemsFromAllFolders(List<string> contentIDs, ContentTypeEnum contentType)
+        internal int RemoveItemsFromAllFolders(List<string> contentIDs, ContentTypeEnum contentType, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
 
             // The IDs are written into the IN list as quoted literals rather than passed as
@@ -124,7 +124,7 @@ namespace Main.DatabaseManager
             DbParameter[] pars = this.GetDbParameters(1);
             pars[0].Value = contentType.ToString();
 
-            return this.ExecuteSQL(sqlCommand, pars);
+            return this.ExecuteSQL(sqlCommand, pars, dbConnection, dbTransaction);
         }
 
         internal string GetShippingServiceDescription(string shippingServiceSelected, DbConnection dbConnection = null, DbTransaction dbTransaction = null)

@@ -725,7 +725,7 @@ namespace Main.DatabaseManager
 
             // A blank setting means the policy is off. Convert.ToBoolean accepts "True" or "False"
             // in any letter case and throws FormatException for other text.
-            string strEnforceOneItemOneFolderPolicy = GetSettingValue(SettingNameEnum.EnforceOneItemOneFolderPolicy);
+            string strEnforceOneItemOneFolderPolicy = GetSettingValue(SettingNameEnum.EnforceOneItemOneFolderPolicy, null, dbConnection, dbTransaction);
             bool enforceOneItemOneFolderPolicy = false;
             if (!string.IsNullOrWhiteSpace(strEnforceOneItemOneFolderPolicy))
             {
@@ -735,7 +735,7 @@ namespace Main.DatabaseManager
             if (enforceOneItemOneFolderPolicy)
             {
                 //Use the code which moves the item from one folder to the other
-                return this.MoveItemsToFolder(folderID, contentIDs, contentType);
+                return this.MoveItemsToFolder(folderID, contentIDs, contentType, dbConnection, dbTransaction);
             }
             else
             {
@@ -760,7 +760,7 @@ namespace Main.DatabaseManager
                         parameters[1].Value = contentID;
                         parameters[2].Value = contentType.ToString();
 
-                        DataTable dtFolderContent = this.ExecuteSelectSQL(strSQL, parameters);
+                        DataTable dtFolderContent = this.ExecuteSelectSQL(strSQL, parameters, dbConnection, dbTransaction);
                         if (dtFolderContent == null)
                         {
                             // A null result stops the loop, and the count of items added so far is
@@ -784,7 +784,7 @@ namespace Main.DatabaseManager
                         dtFolderContent.Rows.Add(newRow);
                         // Each item is saved on its own, so an earlier item stays saved when a
                         // later one fails; only successful saves are counted.
-                        if (this.SaveChanges(dtFolderContent, TableNamesEnum.FolderContents.ToString()))
+                        if (this.SaveChanges(dtFolderContent, TableNamesEnum.FolderContents.ToString(), dbConnection, dbTransaction))
                         {
                             totalAddCount++;
                         }
@@ -795,11 +795,11 @@ namespace Main.DatabaseManager
             }
         }
 
-        private int MoveItemsToFolder(long folderID, List<string> contentIDs, ContentTypeEnum contentType)
+        private int MoveItemsToFolder(long folderID, List<string> contentIDs, ContentTypeEnum contentType, DbConnection dbConnection = null, DbTransaction dbTransaction = null)
         {
 
             //Remove the items from all folders
-            this.RemoveItemsFromAllFolders(contentIDs, contentType);
+            this.RemoveItemsFromAllFolders(contentIDs, contentType, dbConnection, dbTransaction);
 
             // The items were removed from every folder above, so with folderID 0 or below they end
             // up in no folder and 0 is returned.
@@ -823,7 +823,7 @@ namespace Main.DatabaseManager
                     parameters[0].Value = contentID;
                     parameters[1].Value = contentType.ToString();
 
-                    DataTable dtFolderContent = this.ExecuteSelectSQL(strSQL, parameters);
+                    DataTable dtFolderContent = this.ExecuteSelectSQL(strSQL, parameters, dbConnection, dbTransaction);
                     if (dtFolderContent == null)
                     {
                         break;
@@ -843,7 +843,7 @@ namespace Main.DatabaseManager
                     dtFolderContent.Rows.Add(newRow);
                     // Each item is saved on its own, so earlier inserts stay when a later one
                     // fails; only successful saves are counted.
-                    if (this.SaveChanges(dtFolderContent, TableNamesEnum.FolderContents.ToString()))
+                    if (this.SaveChanges(dtFolderContent, TableNamesEnum.FolderContents.ToString(), dbConnection, dbTransaction))
                     {
                         successCount++;
                     }
