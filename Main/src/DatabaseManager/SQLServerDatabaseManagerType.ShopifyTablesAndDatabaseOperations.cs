@@ -718,8 +718,6 @@ namespace Main.DatabaseManager
                     if (String.IsNullOrWhiteSpace(backupDir))
                     {
                         var appDataDir = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                        // backupDir must end in a separator because the file name is appended by
-                        // concatenation below. The built-in default does.
                         backupDir = Path.Combine(appDataDir, @"WonderLister\DbBackups\");
                     }
                     if (!System.IO.Directory.Exists(backupDir))
@@ -730,7 +728,7 @@ namespace Main.DatabaseManager
                     // The file name follows the pattern Backup_yyyy_MM_dd_HH_mm_ss.bak in local
                     // time.
                     var backupFileNme = "Backup_" + string.Format("{0:yyyy_MM_dd_HH_mm_ss}", DateTime.Now) + ".bak";
-                    backupFileFullPath = backupDir + backupFileNme;
+                    backupFileFullPath = Path.Combine(backupDir, backupFileNme);
                 }
 
                 // This is set before the backup runs, so the path is returned even when the backup
