@@ -595,10 +595,9 @@ namespace Main.ViewModel
                 }
                 else if (childNode is XmlText)
                 {
-                    // Keys must be unique within one dictionary. Dictionary.Add throws if two
-                    // descendants give the same path, such as repeated sibling elements with one
-                    // name.
-                    attributes.Add(parentElementName, childNode.Value);
+                    // Repeated sibling elements of one name give the same path, and their values
+                    // are joined with ", " in document order.
+                    attributes[parentElementName] = attributes.ContainsKey(parentElementName) ? attributes[parentElementName] + ", " + childNode.Value : childNode.Value;
                     // Only the first text node of an element is recorded, and the element's
                     // remaining children are not visited. Whitespace nodes are neither XmlElement
                     // nor XmlText, so they are passed over.
@@ -809,12 +808,15 @@ namespace Main.ViewModel
 
             Dictionary<String, List<String>> requestIds = new Dictionary<string, List<string>>();
             List<String> marketplaceIds = (DbManager.GetAllAmznSellerMarketPlacesForSeller(sellerId));
-            // Each marketplace is requested on its own. An exception for one is swallowed and the
-            // loop moves on to the next.
+            // The stored ids are MWS marketplace ids; each is sent to its own marketplace.
+            Dictionary<String, MarketplaceEnum> marketplacesById = Enum.GetValues(typeof(MarketplaceEnum)).Cast<MarketplaceEnum>().ToDictionary(mp => AmznUtils.GetMarketPlaceID(mp));
+            // Each marketplace is requested on its own. An exception for one, such as an id of no
+            // known marketplace, is swallowed and the loop moves on to the next.
             foreach (String marketplaceId in marketplaceIds)
             {
                 try
                 {
+                    marketPlace = marketplacesById[marketplaceId];
                     MWSReportsAPIManager mwsReportsAPIManager = new MWSReportsAPIManager(accessKey, secretKey, appName, appVersion, sellerId, marketPlace, LogManager);
 
                     RequestReportResponse mwsResponse = mwsReportsAPIManager.RequestReport_BrowseTreeGuideReport(false, null);
@@ -846,6 +848,7 @@ namespace Main.ViewModel
             // Only the marketplaces whose request returned an id have request ids to wait for.
             foreach (String marketplaceId in requestIds.Keys)
             {
+                marketPlace = marketplacesById[marketplaceId];
                 MWSReportsAPIManager mwsReportsAPIManager = new MWSReportsAPIManager(accessKey, secretKey, appName, appVersion, sellerId, marketPlace, LogManager);
                 List<string> reqIds = requestIds[marketplaceId];
                 while (true)
@@ -873,8 +876,8 @@ namespace Main.ViewModel
                     // seconds.
                     Thread.Sleep(45000);
 
-                    // A failed status query leaves every pending id unchanged, so the same ids are
-                    // asked for again after the next wait.
+                    // The manager already waits out throttling, so a status query that still fails
+                    // is shown and ends the polling of this marketplace.
                     try
                     {
                         GetReportRequestListResponse mwsResponse = mwsReportsAPIManager.GetReportRequestList(nextBatchOfReportRequestIds);
@@ -915,9 +918,10 @@ namespace Main.ViewModel
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        Main.Helper.WLExceptionHandler.HandleException(ex, this);
+                        break;
                     }
 
                 }
@@ -927,6 +931,7 @@ namespace Main.ViewModel
             {
                 foreach (string sellerMarketplaceId in generatedReportIds.Keys)
                 {
+                    marketPlace = marketplacesById[sellerMarketplaceId];
                     MWSReportsAPIManager mwsReportsAPIManager = new MWSReportsAPIManager(accessKey, secretKey, appName, appVersion, sellerId, marketPlace, LogManager);
                     GetReportListResponse mwsResponse = mwsReportsAPIManager.GetReportList(generatedReportIds[sellerMarketplaceId]);
                     if (mwsResponse.IsSetGetReportListResult())
